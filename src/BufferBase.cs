@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty marker type.
+/// </summary>
+public class BufferBase : MonoBehaviour
+{
+    
+}

@@ -1,0 +1,6 @@
+public class CallbackTest
+{
+    public void print()
+    {
+    }
+}

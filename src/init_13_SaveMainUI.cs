@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class init_13_SaveMainUI : MonoBehaviour
+{
+	private void Start()
+	{
+		save();
+	}
+
+	private void save()
+	{
+		GameVariable.mainUI = gameObject;
+	}
+}

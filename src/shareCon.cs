@@ -1,0 +1,8 @@
+using UnityEngine;
+using UnityEngine.Networking;
+using LitJson;
+using UnityEngine.UI;
+
+public class shareCon : MonoBehaviour
+{
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Same behaviour as ZhiYuShu.
+/// </summary>
+public class shenshengzhanjiashu : ZhiYuShu {
+
+
+    
+}
