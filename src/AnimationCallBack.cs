@@ -9,6 +9,6 @@ public class AnimationCallBack : MonoBehaviour {
 	/// </summary>
 	void fun(Object o)
     {
-        QUAVIRA.Log.error(o+ "funObject"+ this.gameObject.name);
+        WW.Log.error(o+ "funObject"+ this.gameObject.name);
 	}
 }

@@ -232,7 +232,7 @@ public class BattleTurnSystem : MonoBehaviour
             {
                 battleUIManager.init();
             }
-            QUAVIRA.Log.error(PadGameVariable.isTheBattle);
+            WW.Log.error(PadGameVariable.isTheBattle);
         }
         );
 
@@ -294,7 +294,7 @@ public class BattleTurnSystem : MonoBehaviour
         {
             return;
         }
-        QUAVIRA.Log.error("开始回合战斗");
+        WW.Log.error("开始回合战斗");
         enemyUnits = GameObject.FindGameObjectsWithTag("EnemyUnit");
         RunBackEnd();
         //敌方单位进场攻击
@@ -327,7 +327,7 @@ public class BattleTurnSystem : MonoBehaviour
             {
                 if (!_currentActUnit.GetComponent<UnitStats>().IsDead())
                 {
-                    QUAVIRA.Log.log("判断取出的战斗单位是否存活");
+                    WW.Log.log("判断取出的战斗单位是否存活");
                     FindTarget(_currentActUnit, battleroundContNum);
                 }
                 else
@@ -344,7 +344,7 @@ public class BattleTurnSystem : MonoBehaviour
         //如果当前行动单位是敌人，随机取一个我方目标
         if (_currentActUnit.tag == "EnemyUnit")
         {
-            QUAVIRA.Log.log("currentActUnit.tag == EnemyUnit");
+            WW.Log.log("currentActUnit.tag == EnemyUnit");
             // Enemies pick a random living hero. Random.Range with int arguments excludes the
             // maximum, so the index always stays inside the array.
             var index = Random.Range(0, RemainingPlayerUnits.Length);
@@ -364,7 +364,7 @@ public class BattleTurnSystem : MonoBehaviour
         //如果当前行动单位是我方，取一个敌方目标
         else if (_currentActUnit.tag == "PlayerUnit")
         {
-            QUAVIRA.Log.log("currentActUnit.tag == PlayerUnit");
+            WW.Log.log("currentActUnit.tag == PlayerUnit");
             GameObject currentActUnitTarget;
             currentActUnitTarget = _instance.getTargetGame();
             attackTypeName = "无情撕咬";
@@ -381,7 +381,7 @@ public class BattleTurnSystem : MonoBehaviour
         }
         else
         {
-            QUAVIRA.Log.log("currentActUnit.tag == null");
+            WW.Log.log("currentActUnit.tag == null");
         }
     }
     //移动
@@ -534,7 +534,7 @@ public class BattleTurnSystem : MonoBehaviour
         if (_currentActUnit.tag == "PlayerUnit")
         {
             UnitStats _currentActUnitStats = _currentActUnit.GetComponent<UnitStats>();
-            QUAVIRA.Log.log(" itUnitStats.heroId" + _currentActUnitStats.heroId);
+            WW.Log.log(" itUnitStats.heroId" + _currentActUnitStats.heroId);
             DBInfocardnew itinfo_card = DBInfocardnew.Get(_currentActUnitStats.heroId);
             string[] hero_skills = itinfo_card.skill.Split('|');
             //杀手初始技能
@@ -675,7 +675,7 @@ public class BattleTurnSystem : MonoBehaviour
     public IEnumerator WaitForRunBack(float time,GameObject _currentActUnit)
     {
         yield return new WaitForSeconds(time);
-        QUAVIRA.Log.log("进行下一回合");
+        WW.Log.log("进行下一回合");
         //隐藏血条
         if (_currentActUnit.GetComponent<UnitStats>()!=null)
         {
@@ -694,13 +694,13 @@ public class BattleTurnSystem : MonoBehaviour
         }
         else if (_currentActUnit.GetComponent<UnitStats>().heroType == 2)
         {
-            QUAVIRA.Log.log("敌人攻击");
+            WW.Log.log("敌人攻击");
             battleUnits.Remove(_currentActUnit);
             // When the last enemy finishes, the accumulated damage is applied and control of the
             // board goes back to the player through isTheBattle.
             if (battleUnits.Count <= 0)
             {
-                QUAVIRA.Log.log("敌人攻击结束");
+                WW.Log.log("敌人攻击结束");
                 //我方受击掉血
                 if (PadGameVariable.attackDataCount > 0)
                 {
@@ -717,7 +717,7 @@ public class BattleTurnSystem : MonoBehaviour
                 {
                 }
                 );
-                QUAVIRA.Log.log("初始设置可以拖动的转珠" + padnovice.padnoviceCount);
+                WW.Log.log("初始设置可以拖动的转珠" + padnovice.padnoviceCount);
                 if(PadGameVariable.checkpointId == 91001)
                 {
 
@@ -729,7 +729,7 @@ public class BattleTurnSystem : MonoBehaviour
                     {
                         noviceView._instance.initIdOpen(padnovice.padnoviceCount);
                         padnovice.setPearlList(padnovice.exchangeData(), GameManager.Instance.Sweets);
-                        QUAVIRA.Log.log("===============敌人敌人攻击引导");
+                        WW.Log.log("===============敌人敌人攻击引导");
                     }
                 }
                 else if(PadGameVariable.checkpointId == 91003)
@@ -782,7 +782,7 @@ public class BattleTurnSystem : MonoBehaviour
                     }
                     //开启玩家操作主控柱
                     PadGameVariable.isTheBattle = true;
-                    QUAVIRA.Log.error(PadGameVariable.isTheBattle);
+                    WW.Log.error(PadGameVariable.isTheBattle);
                     GameManager.Instance.setGameManMask(false);
                     // The enemy round counter, which drives the choice of skill index, only
                     // advances when no wave transition is in progress.
@@ -790,10 +790,10 @@ public class BattleTurnSystem : MonoBehaviour
                     {
                         //敌人攻击的轮数加一
                         PadGameVariable.waveroundCount++;
-                        QUAVIRA.Log.error("当前回合数"+PadGameVariable.waveroundCount);
+                        WW.Log.error("当前回合数"+PadGameVariable.waveroundCount);
                     }
                    
-                    QUAVIRA.Log.log("初始设置可以拖动的转珠" + padnovice.padnoviceCount);
+                    WW.Log.log("初始设置可以拖动的转珠" + padnovice.padnoviceCount);
                     if (PadGameVariable.checkpointId == 91001)
                     {
 
@@ -805,7 +805,7 @@ public class BattleTurnSystem : MonoBehaviour
                         {
                             noviceView._instance.initIdOpen(padnovice.padnoviceCount);
                             padnovice.setPearlList(padnovice.exchangeData(), GameManager.Instance.Sweets);
-                            QUAVIRA.Log.log("===============敌人敌人攻击引导=="+padnovice.padnoviceCount);
+                            WW.Log.log("===============敌人敌人攻击引导=="+padnovice.padnoviceCount);
                             // On tutorial count 3 of this stage, the recovery tutorial is shown
                             // and the second pearl step is closed.
                             if (padnovice.padnoviceCount == 3)
@@ -874,7 +874,7 @@ public class BattleTurnSystem : MonoBehaviour
                 PadGameVariable.battleroundCont++;
                 isMapRunning = false;
                 DBInfochapter itinfo_chapter = DBInfochapter.Get(PadGameVariable.checkpointId);
-                QUAVIRA.Log.log("当前波次" + itinfo_chapter.batch);
+                WW.Log.log("当前波次" + itinfo_chapter.batch);
                 if (wave >= itinfo_chapter.batch)
                 {
                     //完成任务
@@ -916,7 +916,7 @@ public class BattleTurnSystem : MonoBehaviour
             // as a win.
             if (PadGameVariable.health <= 0)
             {
-                QUAVIRA.Log.log("我方全灭，战斗失败");
+                WW.Log.log("我方全灭，战斗失败");
                 //卡牌的游戏结束处理
                 endGame(2);
                 return true;
@@ -980,7 +980,7 @@ public class BattleTurnSystem : MonoBehaviour
     //新的技能添加  触发技能
     public void theTriggerSkill(int id,GameObject _currentActUnit, GameObject _currentActUnitTarget,int battleroundContNum)
     {
-        QUAVIRA.Log.error("触发技能" + id);
+        WW.Log.error("触发技能" + id);
         DBInfoskill itinfo_skill = DBInfoskill.Get(id);
         //皮特技能
         if (id == 101)
@@ -1106,7 +1106,7 @@ public class BattleTurnSystem : MonoBehaviour
     //加载技能特效
     public void effectPreloading()
     {
-        QUAVIRA.Log.log("特效预加载");
+        WW.Log.log("特效预加载");
             // Each skill effect is fetched once and returned to the pool, so the first real use
             // does not have to load it. Effects without a name are skipped.
             foreach (DBInfoskill itinfo_skill in DBInfoskill.Get())

@@ -40,7 +40,7 @@ public class Bullet : MonoBehaviour
         // arrive and short ones drop past the target.
         if (time >= 1)
         {
-            QUAVIRA.Log.log("所用时间" + time, new object[0]);
+            WW.Log.log("所用时间" + time, new object[0]);
             return;
         }
         time += Time.deltaTime;

@@ -173,7 +173,7 @@ public class CQGameVariable : GameVariable
         OnclikMove mmm = null;
         if(mmm ==null)
         {
-            return FindObjectOfType<OnclikMove>();
+            return UnityEngine.Object.FindObjectOfType<OnclikMove>();
         }
         return mmm;
     }

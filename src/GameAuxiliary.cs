@@ -101,7 +101,7 @@ public class GameAuxiliary
 	public static bool sendDataWait(JsonCommand data, Func<ReceiveData, bool> methodCall, float waitTime, int type = 2)
 	{
 		data = addCmdIndex(data);
-		string str = "https://api.game-server.example/armyMain/json";
+		string str = GameLoadInitial.gameServerUrl;
 		int num = 8081;
 		GameInit.initConnect(str, num);
 		UtilConnection.sendDataWait(data, methodCall, waitTime, type);
@@ -115,7 +115,7 @@ public class GameAuxiliary
 	public static bool sendDataWait_ad(JsonCommand data, Func<ReceiveData, bool> methodCall)
 	{
 		data = addCmdIndex(data);
-		string str = "https://api.game-server.example/adUser/json";
+		string str = GameLoadInitial.gameServerUrl.Replace("/armyMain/", "/adUser/");
 		int num = 8081;
 		GameInit.initConnect(str, num);
 		UtilConnection.sendDataWait(data, methodCall, 10f, 2);

@@ -156,15 +156,14 @@ public class GameLoadInitial : MonoBehaviour
 		{
 			GameLoadInitial.serverUrl = GameLoadInitial.serverList[0];
 		}
-		// Only the port is taken from the entry, 10001 by default; the host is replaced by the
-		// fixed endpoint below.
+		// The entry is "host:port", port 10001 by default; the armyMain endpoint is on that host.
 		string[] strArrays = GameLoadInitial.serverUrl.Split(new char[] { ':' });
 		int num = 10001;
 		if ((int)strArrays.Length == 2)
 		{
 			num = int.Parse(strArrays[1]);
 		}
-		GameLoadInitial.serverUrl = "https://api.game-server.example/armyMain/json";
+		GameLoadInitial.serverUrl = string.Concat("http://", strArrays[0], ":", num, "/armyMain/json");
 		GameLoadInitial.gameServerUrl = GameLoadInitial.serverUrl;
 		GameInit.initConnect(GameLoadInitial.gameServerUrl, num);
 		UtilConnection.addServerIPLists(ServerType.GameServer, GameLoadInitial.gameServerUrl);

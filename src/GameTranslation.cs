@@ -66,7 +66,14 @@ public class GameTranslation : MonoBehaviour
     /// <returns></returns>
     public static string getTranslationStr(int id)
     {
-        // Throws if the table was never assigned, since list is not created here.
+        // The table is read on first use; ids it lacks give "" and an error line.
+        if (list == null)
+        {
+            // Read the translation table once, on first use.
+            try { GameData.getInstance.loadTableAll<info_translation>(TABLE_NAME.info_translation); }
+            catch (Exception e) { Log.error("info_translation not readable: " + e.Message); }
+            list = GameData.getInstance.getTableAllData(TABLE_NAME.info_translation) ?? new Dictionary<int, IReadSql>();
+        }
         if (list.ContainsKey(id))
         {
             string name = (list[id] as info_translation).getStr(translation);

@@ -15,7 +15,7 @@ using LitJson;
 public class GameVariable
 {
     public static bool isGray = false;
-    public static number isOpenAdvertising = new decimal(3);
+    public static decimal isOpenAdvertising = new decimal(3);
     public static bool isUpdate = false;
     public static int activity_levelId = 0;
     public static string endActivityStr = "";

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using TableDataBase;
 using WW;
-using WWW;
 using DG.Tweening;
 using LitJson;
 using UnityEngine;

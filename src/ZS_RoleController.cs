@@ -115,7 +115,7 @@ public class ZS_RoleController : RoleController
                       transform.position, skill2, GetFindTarget().IdSelf);
 
                 _onClickMove.isMove = false;
-                jianfaTexiao = WW.Singleton<ObjectPool>.Instance.SwpanObject("banyuezhan", transform.position, transform.rotation, 2);
+                jianfaTexiao = Singleton<ObjectPool>.Instance.SwpanObject("banyuezhan", transform.position, transform.rotation, 2);
                 jianfaTexiao.GetComponent<EffectBase>().Init(this, skill2);
                 Log.error(getDisEnemy(banyueDis).Count + "getBanYue(banyueDis).Count");
                 // The hit check waits 0.2 s so it lines up with the effect; the target or enemies
@@ -287,7 +287,7 @@ public class ZS_RoleController : RoleController
                       transform.position, skill5, GetFindTarget().IdSelf);
 
                 _onClickMove.isMove = false;
-                jianfaTexiao = WW.Singleton<ObjectPool>.Instance.SwpanObject("cishajianfa", transform.position, transform.rotation, 2);
+                jianfaTexiao = Singleton<ObjectPool>.Instance.SwpanObject("cishajianfa", transform.position, transform.rotation, 2);
                 jianfaTexiao.GetComponent<EffectBase>().Init(this, skill5);
                 Log.error(getDisEnemy(cishaDis).Count+"getBanYue(banyueDis).Count");
                 DTime.ExecuteAfterSeconds(0.1f, () =>

@@ -46,7 +46,7 @@ public class houseGridItemCon : MonoBehaviour
 			cq_info_stditems data = GameData.getInstance.getTableByID<cq_info_stditems>(TABLE_NAME.cq_info_stditems, item.DataID);
 			myItem = item;
 
-			back.sprite = QUAVIRA.UtilPic.setUGUISprite("Texture/prop/" + data.Looks);
+			back.sprite = WW.UtilPic.setUGUISprite("Texture/prop/" + data.Looks);
 			houseGridItemDrag data2 = dataView.GetComponent<houseGridItemDrag>();
 			if (data2 != null)
 			{

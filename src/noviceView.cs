@@ -78,7 +78,7 @@ public class noviceView : MonoBehaviour
             if (padnoviceCountNum == 3)
             {
                 haedview1.SetActive(true);
-                headviewImage.sprite = QUAVIRA.UtilPic.setUGUISprite("UI/novice/BTM_1");
+                headviewImage.sprite = WW.UtilPic.setUGUISprite("UI/novice/BTM_1");
                 store_2.SetActive(true);
                 store_2Text.text = DBNovice.Get(6).instru;
                 this.fingerMove(3);
@@ -89,7 +89,7 @@ public class noviceView : MonoBehaviour
             if (padnoviceCountNum == 1)
             {
                 haedview1.SetActive(true);
-                headviewImage.sprite = QUAVIRA.UtilPic.setUGUISprite("UI/novice/BTM_2");
+                headviewImage.sprite = WW.UtilPic.setUGUISprite("UI/novice/BTM_2");
                 store_2.SetActive(true);
                 store_2Text.text = DBNovice.Get(8).instru;
                 this.fingerMove(4);
@@ -97,7 +97,7 @@ public class noviceView : MonoBehaviour
             else if (padnoviceCountNum == 2)
             {
                 haedview1.SetActive(true);
-                headviewImage.sprite = QUAVIRA.UtilPic.setUGUISprite("UI/novice/BTM_3");
+                headviewImage.sprite = WW.UtilPic.setUGUISprite("UI/novice/BTM_3");
                 store_2.SetActive(true);
                 store_2Text.text = DBNovice.Get(18).instru;
                 this.fingerMove(5);
@@ -107,7 +107,7 @@ public class noviceView : MonoBehaviour
         {
             // Checkpoint 1_3 ignores padnoviceCountNum and always shows step 6.
             haedview1.SetActive(true);
-            headviewImage.sprite = QUAVIRA.UtilPic.setUGUISprite("UI/novice/BTM_4");
+            headviewImage.sprite = WW.UtilPic.setUGUISprite("UI/novice/BTM_4");
             store_2.SetActive(true);
             store_2Text.text = DBNovice.Get(20).instru;
             this.fingerMove(6);
@@ -207,7 +207,7 @@ public class noviceView : MonoBehaviour
     {
         // Stops the repeating finger animation before hiding the panels; any reset callback
         // already queued by DTime still fires afterwards.
-        QUAVIRA.InvokeManager.removeTimeCount(checkIndex);
+        WW.InvokeManager.removeTimeCount(checkIndex);
 
         store_2.SetActive(false);
         xsydshouGame.SetActive(false);
@@ -216,7 +216,7 @@ public class noviceView : MonoBehaviour
 
     private void OnDisable()
     {
-        QUAVIRA.InvokeManager.removeTimeCount(checkIndex);
+        WW.InvokeManager.removeTimeCount(checkIndex);
     }
 
     /// <summary>
@@ -377,7 +377,7 @@ public class noviceView : MonoBehaviour
     /// </summary>
     public void enemyAttackButtonInit()
     {
-        QUAVIRA.Log.log("===敌人攻击", new object[0]);
+        WW.Log.log("===敌人攻击", new object[0]);
         if (enemyAttackViewBool)
         {
             enemyAttackViewBool = false;
@@ -416,7 +416,7 @@ public class noviceView : MonoBehaviour
 
     public void huifuInstructions()
     {
-        QUAVIRA.Log.log("恢复说明", new object[0]);
+        WW.Log.log("恢复说明", new object[0]);
         store_2.SetActive(true);
         store_2Text.text = DBNovice.Get(19).instru;
         store_2.gameObject.GetComponent<RectTransform>().localPosition = new Vector3(0f, 0f, 0);
@@ -429,7 +429,7 @@ public class noviceView : MonoBehaviour
 
     public void trickViewInit()
     {
-        QUAVIRA.Log.log("开启必杀技", new object[0]);
+        WW.Log.log("开启必杀技", new object[0]);
         setTrickViewGame(true);
         store_2Text.text = DBNovice.Get(21).instru;
     }

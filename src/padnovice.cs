@@ -239,7 +239,7 @@ public class padnovice
 	/// </summary>
 	public static void setPearlList(string paralStr, GameSweet[,] sweets)
     {
-		QUAVIRA.Log.log ("提高  固定转珠 层级", new object[0]);
+		WW.Log.log ("提高  固定转珠 层级", new object[0]);
 		mysweets = sweets;
         List<GameSweet> tmpPearlList = new List<GameSweet>();
 
@@ -289,7 +289,7 @@ public class padnovice
 
 			oldStr += ((int)_allPearl[i].ColoredComponent.Color).ToString() + "#";
 		}
-		QUAVIRA.Log.log("old" + oldStr, new object[0]);
+		WW.Log.log("old" + oldStr, new object[0]);
 	}
 
 	/// <summary>
@@ -345,7 +345,7 @@ public class padnovice
 
         if (oldStr == newStr)
         {
-			QUAVIRA.Log.log ("交换完成", new object[0]);
+			WW.Log.log ("交换完成", new object[0]);
 
             // The new count picks the next step in exchangeData and noviceFillData, so the order
             // of checkpoint and count values matters.
@@ -379,13 +379,13 @@ public class padnovice
                     openCompleteNoviceData(21);
                 }
             }
-			QUAVIRA.Log.error ("padnovice.padnoviceCount" + padnoviceCount, new object[0]);
+			WW.Log.error ("padnovice.padnoviceCount" + padnoviceCount, new object[0]);
             return true;
         }
         restore(myallPearl);
         // Reopens input for a retry after a wrong swap.
         PadGameVariable.isTheBattle = true;
-        QUAVIRA.Log.log("没有完成交换", new object[0]);
+        WW.Log.log("没有完成交换", new object[0]);
         return false;
     }
 
@@ -463,7 +463,7 @@ public class padnovice
             dataStr = DBEmbattle.Get(1).round1;
         }
 		else if (PadGameVariable.checkpointId == 91002){
-			QUAVIRA.Log.log ("padnoviceCount==" + padnoviceCount, new object[0]);
+			WW.Log.log ("padnoviceCount==" + padnoviceCount, new object[0]);
 			// Checkpoint 1_2 uses round1 at count 2 and round2 at count 3; in other cases dataStr
 			// stays "" and the list is empty.
 			if (padnoviceCount == 2) {
@@ -552,7 +552,7 @@ public class padnovice
 	public static bool armyUserDataSave_BlackCall(ReceiveData data)
 	{
 		if (data.isSuccess()){
-			QUAVIRA.Log.log("GetRemainTime_BlackCall", new object[0]);
+			WW.Log.log("GetRemainTime_BlackCall", new object[0]);
 		}
 		return data.isSuccess();
 	}

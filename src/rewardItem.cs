@@ -17,7 +17,7 @@ public class rewardItem : MonoBehaviour
     {
         if (type == 2)
         {
-            nameText.text = QUAVIRA.GameMoreLanguage.getTranslationStrId(41)+" x" + num;
+            nameText.text = WW.GameMoreLanguage.getTranslationStrId(41)+" x" + num;
 
         }
         else if (type == 1)
@@ -27,7 +27,7 @@ public class rewardItem : MonoBehaviour
         else if (type == 5)
         {
 
-            nameText.text = QUAVIRA.GameMoreLanguage.getTranslationStrId(46) +"x"+ num;
+            nameText.text = WW.GameMoreLanguage.getTranslationStrId(46) +"x"+ num;
         }
 
         if (numText != null)

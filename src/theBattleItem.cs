@@ -16,7 +16,7 @@ public class theBattleItem : MonoBehaviour, IPointerDownHandler, IPointerUpHandl
     public UnityEvent onLongPress = new UnityEvent();
     public UnityEvent onClick = new UnityEvent();
     public float durationThreshold = 1.0f;
-    QUAVIRA.heroData myheroData;
+    WW.heroData myheroData;
     private bool isPointerDown = false;
     private bool longPressTriggered = false;
     private float timePressStarted;
@@ -24,12 +24,12 @@ public class theBattleItem : MonoBehaviour, IPointerDownHandler, IPointerUpHandl
     {
         onLongPress.AddListener(delegate
         {
-            QUAVIRA.Log.error("长按方法");
+            WW.Log.error("长按方法");
             onLongPressInit();
         });
         onClick.AddListener(delegate
         {
-            QUAVIRA.Log.error("点击方法");
+            WW.Log.error("点击方法");
             onClickInit();
         });
     }
@@ -39,7 +39,7 @@ public class theBattleItem : MonoBehaviour, IPointerDownHandler, IPointerUpHandl
         // click that follows the release is swallowed.
         if (isPointerDown && !longPressTriggered && Time.time - timePressStarted > durationThreshold)
         {
-            QUAVIRA.Log.error("开始长按");
+            WW.Log.error("开始长按");
             longPressTriggered = true;
             onLongPress.Invoke(); // 触发事件
         }
@@ -48,16 +48,16 @@ public class theBattleItem : MonoBehaviour, IPointerDownHandler, IPointerUpHandl
     /// <summary>
     /// Must run before any tap or hold, since both handlers read myheroData without a null check.
     /// </summary>
-    public void init(QUAVIRA.heroData itheroData)
+    public void init(WW.heroData itheroData)
     {
         myheroData = itheroData;
         levelText.text = itheroData.Level.ToString();
         DBInfocardnew cardData = DBInfocardnew.Get(itheroData.Id);
         nameText.text = cardData.name;
-        headImage.sprite = QUAVIRA.UtilPic.setUGUISprite("UI/head/" + cardData.pic);
+        headImage.sprite = WW.UtilPic.setUGUISprite("UI/head/" + cardData.pic);
         // Troop-type rows are keyed by 30000 plus the card id, so card 4 reads row 30004.
         DBPadbead padbaedData = DBPadbead.Get(30000 + cardData.id);
-        soldiersTypeImage.sprite = QUAVIRA.UtilPic.setUGUISprite("UI/zdui/" + padbaedData.headType);
+        soldiersTypeImage.sprite = WW.UtilPic.setUGUISprite("UI/zdui/" + padbaedData.headType);
     }
 
     void onClickInit()
@@ -120,7 +120,7 @@ public class theBattleItem : MonoBehaviour, IPointerDownHandler, IPointerUpHandl
     {
         if (data.isSuccess())
         {
-            QUAVIRA.Log.log("GetRemainTime_BlackCall");
+            WW.Log.log("GetRemainTime_BlackCall");
         }
         return data.isSuccess();
     }
@@ -138,7 +138,7 @@ public class theBattleItem : MonoBehaviour, IPointerDownHandler, IPointerUpHandl
     {
         if (data.isSuccess())
         {
-            QUAVIRA.Log.log("GetRemainTime_BlackCall");
+            WW.Log.log("GetRemainTime_BlackCall");
         }
         return data.isSuccess();
     }

@@ -39,7 +39,7 @@ public class toPlay : MonoBehaviour
             theBateleGameList[i].SetActive(false);
         }
         int itemNum = 0;
-            foreach (QUAVIRA.heroData itheroData in PadGameVariable.heroDataList.Values)
+            foreach (WW.heroData itheroData in PadGameVariable.heroDataList.Values)
             {
                 // 0 marks a hero already in the lineup.
                 if (itheroData.IsTheBattle == 0)//已上阵
@@ -78,7 +78,7 @@ public class toPlay : MonoBehaviour
             notTheBateleGameList[i].SetActive(false);
         }
         int itemNum = 0;
-        foreach (QUAVIRA.heroData itheroData in PadGameVariable.heroDataList.Values)
+        foreach (WW.heroData itheroData in PadGameVariable.heroDataList.Values)
         {
             // 1 marks a hero on the bench.
             if (itheroData.IsTheBattle == 1)  //没上阵
@@ -132,7 +132,7 @@ public class toPlay : MonoBehaviour
 
     public bool isHaveHreoShangZheng()
     {
-        foreach (QUAVIRA.heroData heroData in PadGameVariable.heroDataList.Values)
+        foreach (WW.heroData heroData in PadGameVariable.heroDataList.Values)
         {
             if (heroData.IsTheBattle == 1)
             {            

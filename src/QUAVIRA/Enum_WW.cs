@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.ComponentModel;
 
-namespace QUAVIRA
+namespace WW
 {
 	/// <summary>
 	/// Each member's Description attribute carries the table name used as text, and the number is
@@ -294,6 +294,8 @@ namespace QUAVIRA
         pad_bead = 194, //玩家拥有数据
         [Description("pad_config")]
         pad_config = 195, //本地数据存储
+        [Description("info_translation")]
+        info_translation = 196, //text per language, read by GameTranslation
 
     }
 

@@ -2,7 +2,7 @@ using Mono.Data.Sqlite;
 using System;
 using System.Text;
 using UnityEngine;
-namespace QUAVIRA
+namespace WW
 {
     /// <summary>
     /// One row of the map table. Composite columns stay as raw strings and are split by the

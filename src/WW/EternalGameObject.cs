@@ -25,7 +25,7 @@ namespace WW
                 eternalObj.name = "AuxiliaryObj";
                 eternalObj.transform.position = Vector3.zero;
                 monoHelper = eternalObj.AddComponent<BriraTroHelper>() as BriraTroHelper;
-                DBInit.Init(null);
+                DBInit.Init((AssetBundle)null);
 
                 monoSdkManager = eternalObj.AddComponent<SdkManager>() as SdkManager;
 

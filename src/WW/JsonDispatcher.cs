@@ -67,7 +67,7 @@ namespace WW
             string[] split = UtilTools.splitStrs(netData.Service,'.',StringSplitOptions.RemoveEmptyEntries);
             if (split.Length == 2)
             {
-                object objs = this.getObj(split[0]);
+                object objs = this.getObj(split[0], split[1]);
                 MethodInfo methodInfo = this.getMethod(objs, netData.Service, split[1]);
                 // The method must return bool, or the cast throws.
                 bool isSuc = (bool)methodInfo.Invoke(objs, BindingFlags.Instance | BindingFlags.Public, null, new object[] { netData }, null);
@@ -75,32 +75,48 @@ namespace WW
         }
 
         /// <summary>
-        /// Handler instances are cached per service prefix, so each handler is created once and
-        /// reused.
+        /// Handler class suffixes in the order they are tried: the COC client's handlers are
+        /// the *CommandHandlerCOC classes.
         /// </summary>
-        private object getObj(string name)
+        public static string[] handlerSuffixes = { "", "COC" };
+
+        /// <summary>
+        /// Handler instances are cached per handler class, so each handler is created once and
+        /// reused. The class is the first one, in WW or QUAVIRA and in handlerSuffixes order,
+        /// that has the method.
+        /// </summary>
+        private object getObj(string name, string method)
         {
-            object obj = null; ;
-            if (this.objMaps.ContainsKey(name))
+            char[] chs = name.ToCharArray();
+            // Upper-cases the first letter to build the type name, so "mail" becomes "Mail";
+            // an empty name would throw here.
+            chs[0] = char.ToUpper(chs[0]);
+            string serviceName = new string(chs);
+            Type type = null;
+            foreach (string suffix in handlerSuffixes)
+                foreach (string ns in new string[] { "WW.", "QUAVIRA." })
+                {
+                    Type t = Type.GetType(ns + serviceName + "CommandHandler" + suffix);
+                    if (type == null && t != null && t.GetMethod(method) != null)
+                        type = t;
+                }
+            string key = type == null ? name : type.FullName;
+            object obj = null;
+            if (this.objMaps.ContainsKey(key))
             {
-                obj = this.objMaps[name];
+                obj = this.objMaps[key];
             }
             if (obj == null)
             {
-                char[] chs = name.ToCharArray();
-                // Upper-cases the first letter to build the type name, so "mail" becomes "Mail";
-                // an empty name would throw here.
-                chs[0] = char.ToUpper(chs[0]);
-                string serviceName = new string(chs);
                 Log.warn("serviceName " + serviceName);
                 // Type.GetType returns null for an unknown class, and CreateInstance then throws
                 // instead of returning null.
-                obj = Activator.CreateInstance(Type.GetType("WW." + serviceName + "CommandHandler"));
+                obj = Activator.CreateInstance(type);
                 if (obj == null)
                 {
                     Log.warn("类不存在 " + name);
                 }
-                this.objMaps.Add(name, obj);
+                this.objMaps.Add(key, obj);
             }
             return obj;
         }

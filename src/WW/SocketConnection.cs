@@ -53,7 +53,7 @@ namespace WW
         public override bool startConnectSyn()
         {
             // Starts as failed so that any exception or early return leaves the state at failure.
-            State = CONNECT_STATE.CNT_ESTABLISH_FAIL;
+            State = CONNECT_STATE.CNT_ESTABLISH_FAILD;
             workSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
             IPEndPoint ipe = new IPEndPoint(IPAddress.Parse(ip), port);
             try

@@ -50,7 +50,7 @@ namespace WW
 			{
 				systemSetting = new Dictionary<string, system_setting> ();
 				var r = GameData.getInstance.getTableAllData<system_setting>(TABLE_NAME.system_setting);
-				foreach(var v in r.Values)
+				foreach(system_setting v in r.Values)
 				{
 					if (!systemSetting.ContainsKey(v.Key))
 					{

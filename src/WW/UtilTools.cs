@@ -10,7 +10,7 @@ namespace WW
     /// Static helpers for parsing delimited table text, converting between screen, world and map
     /// coordinates, and restyling buttons.
     /// </summary>
-    public class UtilTools
+    public static class UtilTools
     {
         private static float scaleX = 0.1f;
         private static float scaleY = 0.1f;
@@ -135,7 +135,7 @@ namespace WW
         /// <summary>
         /// Empty entries are dropped by default, so "1,,2" yields two items; a null info throws.
         /// </summary>
-        public static string[] splitStrs(string info, char split = ',', StringSplitOptions option = StringSplitOptions.RemoveEmptyEntries)
+        public static string[] splitStrs(this string info, char split = ',', StringSplitOptions option = StringSplitOptions.RemoveEmptyEntries)
         {
             return info.Split(new char[] { split }, option);
         }
@@ -160,7 +160,7 @@ namespace WW
         /// <summary>
         /// int.Parse throws on any non-numeric entry and uses the current culture.
         /// </summary>
-        public static int[] splitInts(string info, char split = ',', StringSplitOptions option = StringSplitOptions.RemoveEmptyEntries)
+        public static int[] splitInts(this string info, char split = ',', StringSplitOptions option = StringSplitOptions.RemoveEmptyEntries)
         {
             return Array.ConvertAll<string, int>(splitStrs(info, split, option), s => int.Parse(s));
         }
@@ -268,7 +268,7 @@ namespace WW
         /// Returns a zero vector when fewer than three numbers are present, and ignores any numbers
         /// after the third.
         /// </summary>
-        public static Vector3 splitVector3(string info, char split = ',', StringSplitOptions option = StringSplitOptions.RemoveEmptyEntries)
+        public static Vector3 splitVector3(this string info, char split = ',', StringSplitOptions option = StringSplitOptions.RemoveEmptyEntries)
         {
             float[] m_f = splitFloats(info, split, option);
             if (m_f != null && m_f.Length >= 3)
@@ -656,7 +656,7 @@ namespace WW
 
        
 
-        public static bool checkStrNull(string str)
+        public static bool checkStrNull(this string str)
         {
             if (str == null || str == "" || str.Length==0)
             {

@@ -66,7 +66,7 @@ namespace WW
         public string getModelStr(sex_type sex)
         {
             int modelID = 0;
-            if (sex == sex_type.Man)
+            if (sex == sex_type.man)
             {
                 modelID = modelMan;
             }
@@ -83,7 +83,7 @@ namespace WW
         /// </summary>
         public string getHeadStr(sex_type sex)
         {
-            if (sex == sex_type.Man)
+            if (sex == sex_type.man)
             {
                 return headMan;
             }

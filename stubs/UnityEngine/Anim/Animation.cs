@@ -1,0 +1,228 @@
+// Stand-in for the Unity engine's legacy Animation, AnimationState, AnimationClip, AnimationEvent and WrapMode (no Unity here): clip states whose time follows game time.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1 }
+
+    public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
+
+    public class AnimationEvent
+    {
+        public string functionName = "";
+        public string stringParameter = "";
+        public float floatParameter;
+        public int intParameter;
+        public Object objectReferenceParameter;
+        public float time;
+        public AnimationState animationState;
+    }
+
+    public class AnimationClip : Object
+    {
+        private readonly List<AnimationEvent> eventList = new List<AnimationEvent>();
+
+        public float length = 1f;
+        public float frameRate = 30f;
+        public WrapMode wrapMode = WrapMode.Default;
+        public bool legacy = true;
+
+        public AnimationEvent[] events
+        {
+            get { return eventList.ToArray(); }
+            set { eventList.Clear(); if (value != null) eventList.AddRange(value); }
+        }
+
+        public void AddEvent(AnimationEvent evt) { eventList.Add(evt); }
+    }
+
+    public class AnimationState
+    {
+        private float mTime;
+        private float lastSample = float.NaN;
+        private bool mEnabled;
+        internal Animation owner;
+
+        public string name;
+        public AnimationClip clip;
+        public float speed = 1f;
+        public float weight;
+        public int layer;
+        public WrapMode wrapMode = WrapMode.Default;
+
+        public float length { get { return clip != null ? clip.length : 0f; } }
+
+        private WrapMode Mode { get { return wrapMode != WrapMode.Default ? wrapMode : (clip != null && clip.wrapMode != WrapMode.Default ? clip.wrapMode : (owner != null ? owner.wrapMode : WrapMode.Once)); } }
+
+        // Brings time up to now; a clip that plays once stops at its end.
+        internal void Advance()
+        {
+            float now = Time.time;
+            if (mEnabled && !float.IsNaN(lastSample) && owner != null && owner.enabled)
+            {
+                mTime += (now - lastSample) * speed;
+                WrapMode m = Mode;
+                if ((m == WrapMode.Once || m == WrapMode.Default) && length > 0 && (speed >= 0 ? mTime >= length : mTime <= 0))
+                {
+                    mTime = 0f;
+                    mEnabled = false;
+                    weight = 0f;
+                }
+            }
+            lastSample = now;
+        }
+
+        public bool enabled
+        {
+            get { Advance(); return mEnabled; }
+            set { Advance(); mEnabled = value; }
+        }
+
+        public float time
+        {
+            get { Advance(); return mTime; }
+            set { Advance(); mTime = value; }
+        }
+
+        public float normalizedTime
+        {
+            get { float l = length; return l > 0 ? time / l : 0f; }
+            set { time = value * length; }
+        }
+    }
+
+    public class Animation : Behaviour, IEnumerable
+    {
+        private readonly List<AnimationState> states = new List<AnimationState>();
+
+        public AnimationClip clip;
+        public bool playAutomatically = true;
+        public WrapMode wrapMode = WrapMode.Default;
+        public bool animatePhysics;
+
+        public AnimationState this[string name]
+        {
+            get
+            {
+                foreach (AnimationState s in states) if (s.name == name) return s;
+                return null;
+            }
+        }
+
+        public bool isPlaying
+        {
+            get
+            {
+                foreach (AnimationState s in states) if (s.enabled) return true;
+                return false;
+            }
+        }
+
+        public bool IsPlaying(string name)
+        {
+            AnimationState s = this[name];
+            return s != null && s.enabled;
+        }
+
+        public int GetClipCount() { return states.Count; }
+
+        public AnimationClip GetClip(string name)
+        {
+            AnimationState s = this[name];
+            return s == null ? null : s.clip;
+        }
+
+        public void AddClip(AnimationClip clip, string newName)
+        {
+            if (clip == null) return;
+            RemoveClip(newName);
+            AnimationState s = new AnimationState();
+            s.name = newName;
+            s.clip = clip;
+            s.owner = this;
+            states.Add(s);
+            if (this.clip == null) this.clip = clip;
+        }
+
+        public void RemoveClip(string clipName)
+        {
+            states.RemoveAll(s => s.name == clipName);
+        }
+
+        private AnimationState DefaultState()
+        {
+            if (clip == null) return null;
+            foreach (AnimationState s in states) if (s.clip == clip) return s;
+            AddClip(clip, clip.name);
+            return this[clip.name];
+        }
+
+        public bool Play() { return Play(PlayMode.StopSameLayer); }
+
+        public bool Play(PlayMode mode)
+        {
+            AnimationState s = DefaultState();
+            return s != null && Play(s.name, mode);
+        }
+
+        public bool Play(string animation) { return Play(animation, PlayMode.StopSameLayer); }
+
+        // Starts the named clip from the beginning and stops the others on its layer; false when there is no such clip.
+        public bool Play(string animation, PlayMode mode)
+        {
+            AnimationState target = this[animation];
+            if (target == null)
+            {
+                Debug.LogWarning("The animation state " + animation + " could not be played because it couldn't be found!");
+                return false;
+            }
+            foreach (AnimationState s in states)
+            {
+                if (s != target && (mode == PlayMode.StopAll || s.layer == target.layer))
+                {
+                    s.enabled = false;
+                    s.time = 0f;
+                }
+            }
+            target.time = 0f;
+            target.weight = 1f;
+            target.enabled = true;
+            return true;
+        }
+
+        public void CrossFade(string animation) { Play(animation); }
+        public void CrossFade(string animation, float fadeLength) { Play(animation); }
+        public void CrossFade(string animation, float fadeLength, PlayMode mode) { Play(animation, mode); }
+
+        public void Stop()
+        {
+            foreach (AnimationState s in states) { s.enabled = false; s.time = 0f; }
+        }
+
+        public void Stop(string name)
+        {
+            AnimationState s = this[name];
+            if (s != null) { s.enabled = false; s.time = 0f; }
+        }
+
+        public void Rewind()
+        {
+            foreach (AnimationState s in states) s.time = 0f;
+        }
+
+        public void Rewind(string name)
+        {
+            AnimationState s = this[name];
+            if (s != null) s.time = 0f;
+        }
+
+        public void Sample() { }
+
+        public IEnumerator GetEnumerator()
+        {
+            return states.ToArray().GetEnumerator();
+        }
+    }
+}

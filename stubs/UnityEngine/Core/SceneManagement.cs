@@ -1,0 +1,374 @@
+// Stand-in for the Unity engine's UnityEngine.SceneManagement (no Unity here): scenes are built from a registry of root objects and their script names.
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace UnityEngine.SceneManagement
+{
+    public enum LoadSceneMode { Single = 0, Additive = 1 }
+
+    public enum UnloadSceneOptions { None = 0, UnloadAllEmbeddedSceneObjects = 1 }
+
+    public struct Scene
+    {
+        internal int handle;
+
+        internal Scene(int handle) { this.handle = handle; }
+
+        public string name { get { SceneManager.Loaded s = SceneManager.Info(handle); return s == null ? null : s.name; } }
+
+        public string path { get { string n = name; return n == null ? null : "Assets/Scenes/" + n + ".unity"; } }
+
+        public int buildIndex { get { SceneManager.Loaded s = SceneManager.Info(handle); return s == null ? -1 : s.buildIndex; } }
+
+        public bool isLoaded { get { SceneManager.Loaded s = SceneManager.Info(handle); return s != null && s.loaded; } }
+
+        public int rootCount { get { return GetRootGameObjects().Length; } }
+
+        public bool IsValid() { return SceneManager.Info(handle) != null; }
+
+        public GameObject[] GetRootGameObjects()
+        {
+            List<GameObject> list = new List<GameObject>();
+            foreach (GameObject g in EngineHost.Roots())
+                if (g.sceneHandle == handle) list.Add(g);
+            return list.ToArray();
+        }
+
+        public static bool operator ==(Scene a, Scene b) { return a.handle == b.handle; }
+        public static bool operator !=(Scene a, Scene b) { return a.handle != b.handle; }
+        public override bool Equals(object other) { return other is Scene && ((Scene)other).handle == handle; }
+        public override int GetHashCode() { return handle; }
+    }
+
+    // One root object of a registered scene: its name and the script types on it (by name).
+    public class SceneRootSpec
+    {
+        public string name;
+        public List<string> components = new List<string>();
+
+        public SceneRootSpec() { }
+
+        public SceneRootSpec(string name, params string[] components)
+        {
+            this.name = name;
+            this.components.AddRange(components);
+        }
+    }
+
+    // The table of scenes the player can load: name -> roots; build index = order of registration (0 = first).
+    public static class SceneRegistry
+    {
+        static List<KeyValuePair<string, List<SceneRootSpec>>> scenes = new List<KeyValuePair<string, List<SceneRootSpec>>>();
+
+        public static void Register(string sceneName, IEnumerable<SceneRootSpec> roots)
+        {
+            List<SceneRootSpec> list = new List<SceneRootSpec>(roots);
+            for (int i = 0; i < scenes.Count; i++)
+                if (scenes[i].Key == sceneName) { scenes[i] = new KeyValuePair<string, List<SceneRootSpec>>(sceneName, list); return; }
+            scenes.Add(new KeyValuePair<string, List<SceneRootSpec>>(sceneName, list));
+        }
+
+        public static void Register(string sceneName, params SceneRootSpec[] roots) { Register(sceneName, (IEnumerable<SceneRootSpec>)roots); }
+
+        // One line of the scene table: "Name: root; root; ..." where a root is "ObjName=TypeA+TypeB", "TypeA+TypeB"
+        // (named after its first type) or "ObjName" (a blank object). Returns false for blank and comment lines.
+        public static bool RegisterLine(string line)
+        {
+            if (line == null) return false;
+            line = line.Trim();
+            if (line.Length == 0 || line.StartsWith("#")) return false;
+            int colon = line.IndexOf(':');
+            if (colon <= 0) { Debug.LogWarning("scene table: no ':' in line: " + line); return false; }
+            string sceneName = line.Substring(0, colon).Trim();
+            List<SceneRootSpec> roots = new List<SceneRootSpec>();
+            foreach (string rawRoot in line.Substring(colon + 1).Split(';'))
+            {
+                string r = rawRoot.Trim();
+                if (r.Length == 0) continue;
+                SceneRootSpec spec = new SceneRootSpec();
+                string types = r;
+                int eq = r.IndexOf('=');
+                if (eq >= 0)
+                {
+                    spec.name = r.Substring(0, eq).Trim();
+                    types = r.Substring(eq + 1);
+                }
+                bool explicitName = eq >= 0;
+                foreach (string t in types.Split('+'))
+                    if (t.Trim().Length > 0) spec.components.Add(t.Trim());
+                if (!explicitName)
+                {
+                    if (!r.Contains("+") && TypeFinder.Find(r) == null) { spec.name = r; spec.components.Clear(); }
+                    else spec.name = spec.components.Count > 0 ? spec.components[0] : r;
+                }
+                roots.Add(spec);
+            }
+            Register(sceneName, roots);
+            return true;
+        }
+
+        public static int LoadTable(string file)
+        {
+            int n = 0;
+            foreach (string line in File.ReadAllLines(file))
+                if (RegisterLine(line)) n++;
+            return n;
+        }
+
+        public static void Clear() { scenes.Clear(); }
+
+        public static int Count { get { return scenes.Count; } }
+
+        public static int IndexOf(string sceneName)
+        {
+            for (int i = 0; i < scenes.Count; i++)
+                if (scenes[i].Key == sceneName) return i;
+            return -1;
+        }
+
+        public static string NameAt(int index)
+        {
+            return index >= 0 && index < scenes.Count ? scenes[index].Key : null;
+        }
+
+        public static List<SceneRootSpec> Roots(string sceneName)
+        {
+            int i = IndexOf(sceneName);
+            return i < 0 ? null : scenes[i].Value;
+        }
+    }
+
+    public static class SceneManager
+    {
+        internal class Loaded
+        {
+            public string name;
+            public int buildIndex;
+            public bool loaded;
+        }
+
+        class Request
+        {
+            public string name;
+            public LoadSceneMode mode;
+            public AsyncOperation op;
+            public bool unload;
+        }
+
+        internal const int DontDestroyHandle = -1;
+        static int nextHandle = 1;
+        static Dictionary<int, Loaded> scenes = new Dictionary<int, Loaded>();
+        static List<Request> pending = new List<Request>();
+        static int active = NewHandle("", -1);
+
+        public static event Action<Scene, LoadSceneMode> sceneLoaded;
+        public static event Action<Scene> sceneUnloaded;
+        public static event Action<Scene, Scene> activeSceneChanged;
+
+        static int NewHandle(string name, int index)
+        {
+            int h = nextHandle++;
+            if (scenes == null) scenes = new Dictionary<int, Loaded>();
+            scenes[h] = new Loaded { name = name, buildIndex = index, loaded = true };
+            return h;
+        }
+
+        internal static int ActiveHandle { get { return active; } }
+
+        internal static Loaded Info(int handle)
+        {
+            if (handle == DontDestroyHandle) return new Loaded { name = "DontDestroyOnLoad", buildIndex = -1, loaded = true };
+            Loaded l;
+            return scenes.TryGetValue(handle, out l) ? l : null;
+        }
+
+        internal static Scene SceneOfHandle(int handle) { return new Scene(handle); }
+
+        public static int sceneCount { get { return scenes.Count; } }
+
+        public static int sceneCountInBuildSettings { get { return SceneRegistry.Count; } }
+
+        public static Scene GetActiveScene() { return new Scene(active); }
+
+        public static bool SetActiveScene(Scene scene)
+        {
+            if (!scene.IsValid()) return false;
+            Scene old = GetActiveScene();
+            active = scene.handle;
+            Action<Scene, Scene> c = activeSceneChanged;
+            if (c != null) c(old, scene);
+            return true;
+        }
+
+        public static Scene GetSceneByName(string name)
+        {
+            foreach (KeyValuePair<int, Loaded> kv in scenes)
+                if (kv.Value.name == name) return new Scene(kv.Key);
+            return new Scene(0);
+        }
+
+        public static Scene GetSceneByBuildIndex(int buildIndex)
+        {
+            foreach (KeyValuePair<int, Loaded> kv in scenes)
+                if (kv.Value.buildIndex == buildIndex) return new Scene(kv.Key);
+            return new Scene(0);
+        }
+
+        public static Scene GetSceneAt(int index)
+        {
+            int i = 0;
+            foreach (KeyValuePair<int, Loaded> kv in scenes)
+                if (i++ == index) return new Scene(kv.Key);
+            return new Scene(0);
+        }
+
+        static string Resolve(string sceneName)
+        {
+            if (SceneRegistry.IndexOf(sceneName) >= 0) return sceneName;
+            // Names may be given as paths ("Assets/Scenes/Login.unity").
+            string plain = Path.GetFileNameWithoutExtension(sceneName ?? "");
+            return SceneRegistry.IndexOf(plain) >= 0 ? plain : null;
+        }
+
+        static AsyncOperation Enqueue(string sceneName, LoadSceneMode mode)
+        {
+            string resolved = Resolve(sceneName);
+            if (resolved == null)
+            {
+                Debug.LogError("Scene '" + sceneName + "' couldn't be loaded because it has not been added to the build settings or the AssetBundle has not been loaded.");
+                return null;
+            }
+            AsyncOperation op = new AsyncOperation();
+            pending.Add(new Request { name = resolved, mode = mode, op = op });
+            return op;
+        }
+
+        public static void LoadScene(string sceneName) { Enqueue(sceneName, LoadSceneMode.Single); }
+        public static void LoadScene(string sceneName, LoadSceneMode mode) { Enqueue(sceneName, mode); }
+        public static void LoadScene(int sceneBuildIndex) { LoadScene(sceneBuildIndex, LoadSceneMode.Single); }
+
+        public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode)
+        {
+            string n = SceneRegistry.NameAt(sceneBuildIndex);
+            if (n == null) { Debug.LogError("Cannot load scene: Invalid scene index " + sceneBuildIndex); return; }
+            Enqueue(n, mode);
+        }
+
+        public static AsyncOperation LoadSceneAsync(string sceneName) { return Enqueue(sceneName, LoadSceneMode.Single); }
+        public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode) { return Enqueue(sceneName, mode); }
+        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) { return LoadSceneAsync(sceneBuildIndex, LoadSceneMode.Single); }
+
+        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode)
+        {
+            string n = SceneRegistry.NameAt(sceneBuildIndex);
+            if (n == null) { Debug.LogError("Cannot load scene: Invalid scene index " + sceneBuildIndex); return null; }
+            return Enqueue(n, mode);
+        }
+
+        public static AsyncOperation UnloadSceneAsync(string sceneName)
+        {
+            AsyncOperation op = new AsyncOperation();
+            pending.Add(new Request { name = sceneName, op = op, unload = true });
+            return op;
+        }
+
+        public static AsyncOperation UnloadSceneAsync(int sceneBuildIndex) { return UnloadSceneAsync(SceneRegistry.NameAt(sceneBuildIndex)); }
+
+        public static AsyncOperation UnloadSceneAsync(Scene scene) { return UnloadSceneAsync(scene.name); }
+
+        // Called by EngineHost at the start of a frame.
+        internal static void ProcessPending()
+        {
+            if (pending.Count == 0) return;
+            Request[] batch = pending.ToArray();
+            pending.Clear();
+            foreach (Request r in batch)
+            {
+                if (r.unload) { Unload(r.name); r.op.Complete(); continue; }
+                if (!r.op.allowSceneActivation)
+                {
+                    r.op.SetProgress(0.9f);
+                    pending.Add(r);
+                    continue;
+                }
+                Load(r.name, r.mode);
+                r.op.Complete();
+            }
+        }
+
+        static void Unload(string sceneName)
+        {
+            foreach (KeyValuePair<int, Loaded> kv in new List<KeyValuePair<int, Loaded>>(scenes))
+            {
+                if (kv.Value.name != sceneName) continue;
+                Scene s = new Scene(kv.Key);
+                foreach (GameObject g in s.GetRootGameObjects()) EngineHost.DestroyNow(g);
+                kv.Value.loaded = false;
+                Action<Scene> u = sceneUnloaded;
+                if (u != null) u(s);
+                scenes.Remove(kv.Key);
+                if (active == kv.Key)
+                {
+                    active = 0;
+                    foreach (int h in scenes.Keys) { active = h; break; }
+                    if (active == 0) active = NewHandle("", -1);
+                }
+            }
+        }
+
+        static void Load(string sceneName, LoadSceneMode mode)
+        {
+            if (mode == LoadSceneMode.Single)
+            {
+                foreach (GameObject g in EngineHost.Roots())
+                    if (g.sceneHandle != DontDestroyHandle) EngineHost.DestroyNow(g);
+                foreach (KeyValuePair<int, Loaded> kv in new List<KeyValuePair<int, Loaded>>(scenes))
+                {
+                    kv.Value.loaded = false;
+                    Action<Scene> u = sceneUnloaded;
+                    if (u != null && kv.Value.name.Length > 0) u(new Scene(kv.Key));
+                }
+                scenes.Clear();
+            }
+            int handle = NewHandle(sceneName, SceneRegistry.IndexOf(sceneName));
+            Scene old = GetActiveScene();
+            if (mode == LoadSceneMode.Single) active = handle;
+            List<GameObject> made = new List<GameObject>();
+            EngineHost.suspend++;
+            try
+            {
+                foreach (SceneRootSpec spec in SceneRegistry.Roots(sceneName))
+                {
+                    GameObject go = new GameObject(spec.name);
+                    go.sceneHandle = handle;
+                    go.placeholder = true;
+                    foreach (string typeName in spec.components)
+                    {
+                        Type t = TypeFinder.Find(typeName);
+                        if (t == null) { Debug.LogError("scene " + sceneName + ": no script type named " + typeName); continue; }
+                        go.AddComponentInternal(t, false);
+                    }
+                    made.Add(go);
+                }
+            }
+            finally { EngineHost.suspend--; }
+            EngineHost.levelLoadTime = Time.gameTime;
+            foreach (GameObject go in made) EngineHost.Refresh(go);
+            if (mode == LoadSceneMode.Single)
+            {
+                Action<Scene, Scene> c = activeSceneChanged;
+                if (c != null) c(old, new Scene(handle));
+            }
+            Action<Scene, LoadSceneMode> l = sceneLoaded;
+            if (l != null) l(new Scene(handle), mode);
+        }
+
+        internal static void ResetAll()
+        {
+            pending.Clear();
+            scenes.Clear();
+            active = NewHandle("", -1);
+        }
+    }
+}
