@@ -227,6 +227,8 @@ public class BattleTurnSystem : MonoBehaviour
 
             //获取生成的敌方单位
             enemyUnits = GameObject.FindGameObjectsWithTag("EnemyUnit");
+            // The wave's units are in place, so the enemy phase may run again.
+            PadGameVariable.addHero = true;
             BattleUIManager battleUIManager = GameObject.FindObjectOfType<BattleUIManager>();
             if (battleUIManager != null)
             {
@@ -885,8 +887,8 @@ public class BattleTurnSystem : MonoBehaviour
                     PadGameVariable.addHero = false;
                     PadGameVariable.waveroundCount = 0;
                     // The next wave is spawned half a second later, and isMapRunning then starts
-                    // the scroll in Update. addHero stays false until other code sets it, so
-                    // startRoundInit_2 returns early until then.
+                    // the scroll in Update. addHero stays false until creatEnemyUnits has spawned
+                    // that wave, so startRoundInit_2 returns early until then.
                     DTime.ExecuteAfterSeconds(0.5f, () => {
                         creatEnemyUnits(wave);
                         // battleUnits is emptied so that callbacks left over from the finished

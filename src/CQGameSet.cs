@@ -665,7 +665,7 @@ public class CQGameSet
     {
         // Returns the first place whose StdMode1 matches, or 0 when none does. Dictionary order
         // decides which one wins when several match.
-        Dictionary<int, cq_info_stditemplace> itePlace = GameData.getInstance.getTableAllData<cq_info_stditemplace>(TABLE_NAME.cq_info_stditemplace);
+        Dictionary<int, IReadSql> itePlace = GameData.getInstance.getTableAllData<cq_info_stditemplace>(TABLE_NAME.cq_info_stditemplace);
         foreach (cq_info_stditemplace v in itePlace.Values)
         {
             if (std == v.StdMode1)
@@ -692,7 +692,7 @@ public class CQGameSet
             list.Clear();
         }
 
-        Dictionary<int, cq_info_stditemplace> itePlace = GameData.getInstance.getTableAllData<cq_info_stditemplace>(TABLE_NAME.cq_info_stditemplace);
+        Dictionary<int, IReadSql> itePlace = GameData.getInstance.getTableAllData<cq_info_stditemplace>(TABLE_NAME.cq_info_stditemplace);
         foreach (cq_info_stditemplace v in itePlace.Values)
         {
             if (std == v.StdMode1)
@@ -761,7 +761,7 @@ public class CQGameSet
         Log.log("装备类型" + myStd.StdMode);
         // Returns the first strengthen row whose EquipPosition equals the item's StdMode, or null
         // when none matches.
-        Dictionary<int, cq_info_strengthenprop> itePlace = GameData.getInstance.getTableAllData<cq_info_strengthenprop>(TABLE_NAME.cq_info_strengthenprop);
+        Dictionary<int, IReadSql> itePlace = GameData.getInstance.getTableAllData<cq_info_strengthenprop>(TABLE_NAME.cq_info_strengthenprop);
         foreach (cq_info_strengthenprop v in itePlace.Values)
         {
             Log.log("装备位" + v.EquipPosition);

@@ -28,6 +28,7 @@ public class CQ_BeginGame : MonoBehaviour
         instace = this;
 
         EternalGameObject.getInstance();
+        GameInit.initDatabase();
         BriraTroHelper.instance.GetComponent<AudioListener>().enabled = true;
         if (!GameVariable.isLogion)
         {

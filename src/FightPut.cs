@@ -45,7 +45,7 @@ public class FightPut : MonoBehaviour
 
     public void init(int infoId)
     {
-        bool b = GameVariable.noviceXinShou;
+        int b = GameVariable.noviceXinShou;
 
         isStart = true;
 
@@ -74,7 +74,7 @@ public class FightPut : MonoBehaviour
             int rs = GameVariable.noviceXinShou_2;
             if (rs < 10)
             {
-                bool b = GameVariable.noviceXinShou;
+                int b = GameVariable.noviceXinShou;
             }
         }
         info_card_new ss = (info_card_new)GameData.getInstance.getTableByID(WW.TABLE_NAME.info_card_new, infoId);

@@ -113,6 +113,12 @@ public class GameManager : MonoBehaviour
         SoundManager.Instance.PlayAudioEffect(6);
     }
 
+    private void Start()
+    {
+        // The board is made when the battle scene starts.
+        StartInit();
+    }
+
     public void StartInit()
     {
         // If two prefab entries share a type, the first one wins and later ones are skipped.

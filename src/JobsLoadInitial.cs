@@ -94,14 +94,11 @@ using System.Linq;
 		{
 			ONStart ();
 			GameInit.isPrintCommand = true;
-			// This value is overwritten by the literal list a few lines below, so the configured
-			// server list has no effect here.
+			// Entries are "host:port" separated by '|'; serverInt picks one, and index 0 is used
+			// when serverInt is past the end.
 			serverList=UtilEnum.getSystemValueStrArr("server.Server");
 			serverInt=0;
 			version="0.1.0";
-			// Entries are "host:port" separated by '|'; serverInt picks one, and index 0 is used
-			// when serverInt is past the end.
-			serverList="jobs1.jobsportal.example:31101|192.168.0.164:31101|jobstest.jobsportal.example:31101".splitStrs('|');
 			Log.log("serverList "+serverList);
 			Log.log("serverList.Length "+serverList.Length);
 			allServer=serverList;

@@ -83,7 +83,7 @@ public class PaoDianMapCon : MonoBehaviour
         if (receiveData.isSuccess())
         {
             // Shows the granted exp from the reply as a system chat line.
-            int Exp=(receiveData as JsonReceiveData).Data.getInt("exp");
+            int Exp=UtilJson.getInt((receiveData as JsonReceiveData).Data, "exp");
             CQGameSet.addSysTemChat("已获得 "+Exp+ " 点经验值");
             return true;
         }

@@ -264,7 +264,7 @@ public class artOfWarcon : MonoBehaviour {
         if (data.isSuccess())
         {             
             RefData();
-            string jb = ((JsonReceiveData)data).Data;
+            JsonData jb = ((JsonReceiveData)data).Data;
             GameAuxiliary.LogDuihuanTips(itcq_info_stditems.Name, itcq_info_stditems.Quality);
         }
         return data.isSuccess();

@@ -176,7 +176,7 @@ public class chatCon : MonoBehaviour
 	/// </summary>
 	/// <param name="isShow">If set to <c>true</c> is show.</param>
 	/// <param name="type">Type.</param>
-	public void setNoSendTextType (bool isShow, int type,string str) {
+	public void setNoSendTextType (bool isShow, int type,string str = "") {
 		// Showing the notice hides the send input and showing the input hides the notice.
 		chatSendInput.SetActive (!isShow);
 		noSend.SetActive (isShow);

@@ -46,7 +46,7 @@ public class heroItem : MonoBehaviour
     {
         promptShow.gameObject.SetActive(false);
         // A null result for the next level ends the check, so no hint shows at the top level.
-        DBAtt ad = padGameSet.hero_att(item.Id, item.Level + 1);
+        DBInfocardatt ad = padGameSet.hero_att(item.Id, item.Level + 1);
         if (ad != null)
         {
             // The cost is looked up by the arms of the card and the current level, not the next

@@ -31,6 +31,7 @@ public class init_12_tournament : MonoBehaviour
         }
         NGUITools.SetActive(it, true);
         JsonCommand json = new JsonCommand("role.getCupInfo");
+        GameAuxiliary.sendDataWait(json, beginCup_BlackCall);
     }
 
     public bool beginCup_BlackCall(ReceiveData data)

@@ -9,6 +9,6 @@ public class init_13_SaveMainUI : MonoBehaviour
 
 	private void save()
 	{
-		GameVariable.mainUI = gameObject;
+		GameVariable.sceneFather = gameObject;
 	}
 }

@@ -41,6 +41,7 @@ public class init_3_game_landing : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
+		JsonDispatcher.handlerSuffixes = new string[] { "COC", "" };
 		JsonCommand jsonCommand = new JsonCommand("user.linkMainServer");
 		jsonCommand.appendParam("version", "0.0.1");
 		jsonCommand.appendParam("platformType", GamePlatform.RealPlatformType);

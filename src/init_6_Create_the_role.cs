@@ -56,7 +56,7 @@ public class init_6_Create_the_role : MonoBehaviour
         if (!isInit)
         {
             isInit = true;
-            GameObject button = GameAuxiliary.addExitButton(this.gameObject, UIAnchor.Side.BottomLeft);
+            GameObject button = GameAuxiliary.addExitButton(this.gameObject, UIAnchor.Side.BottomLeft, true, Vector2.zero);
             button.GetComponent<ExitButton>().setBG("cj_5");
             RaceButton1 = GameAuxiliary.getPrefab("Button_only_PF/Button_Race", RaceButtonParent);
             UIButton buttonButton = RaceButton1.GetComponent<UIButton>();

@@ -106,6 +106,9 @@ public class loginCon : MonoBehaviour {
 			// getSMSLostTime read.
 			setTimeCount(59);
 			JobsLoadInitial.getSMSTime = Time.time;
+			JsonCommand tempJson = new JsonCommand("jobs.SMSGetVCode");
+			tempJson.appendParam("phone",input_1.value);
+			GameAuxiliary.sendDataHttp(tempJson);
 
 
 		}
@@ -159,6 +162,10 @@ public class loginCon : MonoBehaviour {
 	{
 		if(data.isSuccess())
 		{
+			// The checked phone becomes the login the shell keeps and logs in with.
+			PlayerPrefs.SetString("phone",input_1.value);
+			PlayerPrefs.SetString("country","86");
+			ituiMain.openLogin.loginUser();
 			close();
 			return true;
 		}

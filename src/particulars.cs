@@ -54,14 +54,14 @@ public class particulars : MonoBehaviour
         // myMail is assigned only after the goods are built, so an exception while building leaves
         // the previous mail in place.
         myMail = itMail;
-        // Both branches hide the claim and delete buttons, whether or not the mail has items.
+        // A mail with items shows the claim button, one without shows the delete button.
         if (itMail.Items != "")
         {
-            setShowGetButton(false, false);
+            setShowGetButton(true, false);
         }
         else
         {
-            setShowGetButton(false, false);
+            setShowGetButton(false, true);
         }
 
     }
@@ -248,13 +248,10 @@ public class particulars : MonoBehaviour
 
 
 
-    /// <summary>
-    /// The second flag is ignored, and the delete button is always hidden here.
-    /// </summary>
     public void setShowGetButton(bool isShow, bool isShow_2)
     {
         acquireButton.gameObject.SetActive(isShow);
-        deleteButton.gameObject.SetActive(false);
+        deleteButton.gameObject.SetActive(isShow_2);
     }
     /// <summary>
     /// 关闭

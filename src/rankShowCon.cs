@@ -53,10 +53,7 @@ public class rankShowCon : MonoBehaviour {
             if (CQGameVariable.TeamLevelRkDataList != null)
             {
                 setToggleValue(true, false);
-                // The own-rank line is worked out from TeamGuildRkDataList while this tab checks
-                // and shows the level list; the two lists are crossed here, in toggleButton_2 and
-                // in batchDelBreak.
-                GetRanks(CQGameVariable.TeamGuildRkDataList);
+                GetRanks(CQGameVariable.TeamLevelRkDataList);
             }
             else
             {
@@ -78,7 +75,7 @@ public class rankShowCon : MonoBehaviour {
             if (CQGameVariable.TeamGuildRkDataList != null)
             {
                 setToggleValue(false, true);
-                GetRanks(CQGameVariable.TeamLevelRkDataList);
+                GetRanks(CQGameVariable.TeamGuildRkDataList);
             }
             else
             {
@@ -146,13 +143,13 @@ public class rankShowCon : MonoBehaviour {
             if (parent_name == "levelView")
             {
                 setToggleValue(true, false);
-                GetRanks(CQGameVariable.TeamGuildRkDataList);
+                GetRanks(CQGameVariable.TeamLevelRkDataList);
                 CloseBtnbg();
             }
             else if (parent_name == "fightView")
             {
                 setToggleValue(false, true);
-                GetRanks(CQGameVariable.TeamLevelRkDataList);
+                GetRanks(CQGameVariable.TeamGuildRkDataList);
                 CloseBtnbg();
             }
         }

@@ -123,7 +123,7 @@ public class recoverItemcon : MonoBehaviour
         string[] itempros = UtilTools.splitStrs(itcq_info_recover.ItemId, '|', System.StringSplitOptions.RemoveEmptyEntries);
         foreach (var item in itempros)
         {
-            cqprop itcqProp = UtilJsonData.getPropEx(int.Parse(item));
+            CQPackData itcqProp = UtilJsonData.getPropEx(int.Parse(item));
             if (itcqProp != null) {
                 return true;
             }
@@ -175,7 +175,7 @@ public class recoverItemcon : MonoBehaviour
         if (data.isSuccess()){
             JsonReceiveData jsonData = (JsonReceiveData)data;
            
-            UtilJson count  = UtilJson.getData(jsonData.Data, "data");
+            LitJson.JsonData count  = UtilJson.getData(jsonData.Data, "data");
         }
         return data.isSuccess();
     }

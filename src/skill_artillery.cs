@@ -47,7 +47,7 @@ public class skill_artillery
         // The attack point is moved by the offset, not set to it. attackpos must hold three
         // '|'-separated floats parsed with the current culture.
         attackTans.position += new Vector3(float.Parse(_attackpos[0]), float.Parse(_attackpos[1]), float.Parse(_attackpos[2]));
-        GameObject itGameSelf = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.selfAnimation, false);
+        GameObject itGameSelf = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.selfAnimation);
         itGameSelf.transform.position = attackTans.transform.position;
         // Scale is '#'-separated. Empty entries are dropped, so "1##1#1" still gives three values.
         // Fewer than three throws.
@@ -84,7 +84,7 @@ public class skill_artillery
         }
         else
         {
-            GameObject itGamefly = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.contrailAnimation, false);
+            GameObject itGamefly = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.contrailAnimation);
             attackOwner.PlayAudioEffect(10);
             itGamefly.transform.position = attackTans.position;
             float[] array2 = UtilTools.splitFloats(itinfo_skill.contrailAnimationScale, '#', StringSplitOptions.RemoveEmptyEntries);
@@ -132,7 +132,7 @@ public class skill_artillery
                     // targetAnimationDes needs at least two.
                     DTime.ExecuteAfterSeconds(targetAnimationTime[0], delegate ()
                     {
-                        GameObject itGameorther = dianPrefabPool.GetInstance().GetObj("skill/" + targetAnimationList[0], false);
+                        GameObject itGameorther = dianPrefabPool.GetInstance().GetObj("skill/" + targetAnimationList[0]);
                         itGameorther.transform.position = _currentActUnitTargetvector + attackstrVector;
                         float[] array4 = UtilTools.splitFloats(targetAnimationScaleLsit[0], '#', StringSplitOptions.RemoveEmptyEntries);
                         itGameorther.transform.localScale = new Vector3(array4[0], array4[1], array4[2]);
@@ -145,7 +145,7 @@ public class skill_artillery
                     });
                     DTime.ExecuteAfterSeconds(targetAnimationTime[2], delegate ()
                     {
-                        GameObject itGameorther = dianPrefabPool.GetInstance().GetObj("skill/" + targetAnimationList[2], false);
+                        GameObject itGameorther = dianPrefabPool.GetInstance().GetObj("skill/" + targetAnimationList[2]);
                         itGameorther.transform.position = _currentActUnitTargetvector;
                         float[] array5 = UtilTools.splitFloats(targetAnimationScaleLsit[2], '#', StringSplitOptions.RemoveEmptyEntries);
                         itGameorther.transform.localScale = new Vector3(array5[0], array5[1], array5[2]);
@@ -182,7 +182,7 @@ public class skill_artillery
     {
         // The charge effect plays for 1.2 s, the attack trigger fires as it is recycled, and the
         // shot follows 1.25 s later, about 2.45 s after the call.
-        GameObject itGameXuli = dianPrefabPool.GetInstance().GetObj("skill/feijixuli", false);
+        GameObject itGameXuli = dianPrefabPool.GetInstance().GetObj("skill/feijixuli");
         itGameXuli.transform.localScale = new Vector3(1.5f, 1.5f, 1.5f);
         itGameXuli.transform.position = _currentActUnit.transform.position + new Vector3(0f, 0.1f, 0f);
         DTime.ExecuteAfterSeconds(1.2f, delegate ()
@@ -210,7 +210,7 @@ public class skill_artillery
         // The offset is added to attackTans, so it accumulates across calls, the same as in the
         // single shot.
         attackTans.position += new Vector3(float.Parse(_attackpos[0]), float.Parse(_attackpos[1]), float.Parse(_attackpos[2]));
-        GameObject itGameSelf = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.selfAnimation, false);
+        GameObject itGameSelf = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.selfAnimation);
         itGameSelf.transform.position = attackTans.transform.position;
         float[] array3 = UtilTools.splitFloats(itinfo_skill.selfAnimationScale, '#', StringSplitOptions.RemoveEmptyEntries);
         itGameSelf.transform.localScale = new Vector3(array3[0], array3[1], array3[2]);
@@ -238,7 +238,7 @@ public class skill_artillery
         }
         else
         {
-            GameObject itGamefly = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.contrailAnimation, false);
+            GameObject itGamefly = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.contrailAnimation);
             attackOwner.PlayAudioEffect(10);
             itGamefly.transform.position = attackTans.position;
             float[] array2 = UtilTools.splitFloats(itinfo_skill.contrailAnimationScale, '#', StringSplitOptions.RemoveEmptyEntries);
@@ -282,7 +282,7 @@ public class skill_artillery
                 float[] targetAnimationTime = UtilTools.splitFloats(itinfo_skill.targetAnimationTime, '|', StringSplitOptions.RemoveEmptyEntries);
                 DTime.ExecuteAfterSeconds(targetAnimationTime[0], delegate ()
                 {
-                    GameObject itGameorther = dianPrefabPool.GetInstance().GetObj("skill/" + targetAnimationList[0], false);
+                    GameObject itGameorther = dianPrefabPool.GetInstance().GetObj("skill/" + targetAnimationList[0]);
                     float[] array4 = UtilTools.splitFloats(targetAnimationScaleLsit[0], '#', StringSplitOptions.RemoveEmptyEntries);
                     itGameorther.transform.localScale = new Vector3(array4[0], array4[1], array4[2]);
                     // The world hit position is written to localPosition. This only matches world
@@ -295,7 +295,7 @@ public class skill_artillery
                 });
                 DTime.ExecuteAfterSeconds(targetAnimationTime[2], delegate ()
                 {
-                    GameObject itGameorther = dianPrefabPool.GetInstance().GetObj("skill/" + targetAnimationList[2], false);
+                    GameObject itGameorther = dianPrefabPool.GetInstance().GetObj("skill/" + targetAnimationList[2]);
                     float[] array4 = UtilTools.splitFloats(targetAnimationScaleLsit[2], '#', StringSplitOptions.RemoveEmptyEntries);
                     itGameorther.transform.localScale = new Vector3(array4[0], array4[1], array4[2]);
                     itGameorther.transform.localPosition = would;
@@ -480,7 +480,7 @@ public class skill_artillery
         Transform attackTans = _currentActUnit.GetComponent<UnitStats>().attackTans;
         string[] _attackpos = itinfo_skill.attackpos.Split('|');
         attackTans.position += new Vector3(float.Parse(_attackpos[0]), float.Parse(_attackpos[1]), float.Parse(_attackpos[2]));
-        GameObject itGameSelf = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.selfAnimation, false);
+        GameObject itGameSelf = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.selfAnimation);
         itGameSelf.transform.position = attackTans.transform.position;
         // This skill's scale fields are split on '|' rather than '#'. Its table entries must use
         // '|' with at least three numbers, or indexing throws.
@@ -498,7 +498,7 @@ public class skill_artillery
         {
             return;
         }
-        GameObject itGamefly = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.contrailAnimation, false);
+        GameObject itGamefly = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.contrailAnimation);
         attackOwner.PlayAudioEffect(10);
         // Some contrail prefabs carry a particle system that must be restarted when taken from the
         // pool.
@@ -538,7 +538,7 @@ public class skill_artillery
                 attackOwner.PlayAudioEffect(11);
                 // Here targetAnimation is used whole as one prefab name, not as a '|' list as in
                 // the other attacks.
-                GameObject itGameorther = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.targetAnimation, false);
+                GameObject itGameorther = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.targetAnimation);
                 itGameorther.transform.position = _currentActUnitTarget.transform.position + attackstrVector;
                 float[] array4 = UtilTools.splitFloats(itinfo_skill.targetAnimationScale, '|', StringSplitOptions.RemoveEmptyEntries);
                 itGameorther.transform.localScale = new Vector3(array4[0], array4[1], array4[2]);
@@ -593,7 +593,7 @@ public class skill_artillery
         Transform attackTans = _currentActUnit.GetComponent<UnitStats>().attackTans;
         string[] _attackpos = itinfo_skill.attackpos.Split('|');
         attackTans.position += new Vector3(float.Parse(_attackpos[0]), float.Parse(_attackpos[1]), float.Parse(_attackpos[2]));
-        GameObject itGameSelf = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.selfAnimation, false);
+        GameObject itGameSelf = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.selfAnimation);
         itGameSelf.transform.position = attackTans.transform.position;
         float[] array3 = UtilTools.splitFloats(itinfo_skill.selfAnimationScale, '#', StringSplitOptions.RemoveEmptyEntries);
         itGameSelf.transform.localScale = new Vector3(array3[0], array3[1], array3[2]);
@@ -638,7 +638,7 @@ public class skill_artillery
         UnitStats attackOwner = _currentActUnit.GetComponent<UnitStats>();
         UnitStats attackReceiver = remainingUnitsGame.GetComponent<UnitStats>();
         Transform attackTans = _currentActUnit.GetComponent<UnitStats>().attackTans;
-        GameObject itGamefly = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.contrailAnimation, false);
+        GameObject itGamefly = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.contrailAnimation);
         itGamefly.transform.position = attackTans.position;
         float[] array2 = UtilTools.splitFloats(itinfo_skill.contrailAnimationScale, '#', StringSplitOptions.RemoveEmptyEntries);
         itGamefly.transform.localScale = new Vector3(array2[0], array2[1], array2[2]);
@@ -670,7 +670,7 @@ public class skill_artillery
                 // indices 0 and 2 are read. targetAnimationDes needs at least two.
                 DTime.ExecuteAfterSeconds(targetAnimationTime[0], delegate ()
                 {
-                    GameObject itGameorther = dianPrefabPool.GetInstance().GetObj("skill/" + targetAnimationList[0], false);
+                    GameObject itGameorther = dianPrefabPool.GetInstance().GetObj("skill/" + targetAnimationList[0]);
                     itGameorther.transform.position = _currentActUnitTargetvector + attackstrVector;
                     float[] array4 = UtilTools.splitFloats(targetAnimationScaleLsit[0], '#', StringSplitOptions.RemoveEmptyEntries);
                     itGameorther.transform.localScale = new Vector3(array4[0], array4[1], array4[2]);
@@ -683,7 +683,7 @@ public class skill_artillery
                 });
                 DTime.ExecuteAfterSeconds(targetAnimationTime[2], delegate ()
                 {
-                    GameObject itGameorther = dianPrefabPool.GetInstance().GetObj("skill/" + targetAnimationList[2], false);
+                    GameObject itGameorther = dianPrefabPool.GetInstance().GetObj("skill/" + targetAnimationList[2]);
                     itGameorther.transform.position = _currentActUnitTargetvector;
                     float[] array4 = UtilTools.splitFloats(targetAnimationScaleLsit[2], '#', StringSplitOptions.RemoveEmptyEntries);
                     itGameorther.transform.localScale = new Vector3(array4[0], array4[1], array4[2]);

@@ -58,7 +58,7 @@ namespace WW
         /// The scene object must be set before creatSliderHp and saveColoer run, since both read
         /// it.
         /// </summary>
-        public Data_fightObj(int id,int level, int hp, int maxHp, GameObject fightPreLoadGameObj, GameObject rootPool, GameObject rootBloodFather, GameObject obj, int moveSpeed, String owner, int infoId, float x1, float y1, float x2, float y2, bool isRect)
+        public Data_fightObj(int id,int level, int hp, int maxHp, GameObject fightPreLoadGameObj, GameObject rootPool, GameObject rootBloodFather, GameObject obj, int moveSpeed, String owner, int infoId, float x1 = 0, float y1 = 0, float x2 = 0, float y2 = 0, bool isRect = false)
         {
             this.level = level;
             this.obj = obj;

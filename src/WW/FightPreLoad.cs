@@ -1427,9 +1427,9 @@ namespace WW {
 		/// whose prefab is missing returns from the whole method, so later entries in the same
 		/// packet are skipped.
 		/// </summary>
-		public void changeBuffer(JsonReceiveData data) {
-			if (UtilJson.hasNode(data.Data, "buffAdd")) {
-				JsonData buffAdd = UtilJson.getData(data.Data, "buffAdd");
+		public void changeBuffer(JsonReceiveData receiveData) {
+			if (UtilJson.hasNode(receiveData.Data, "buffAdd")) {
+				JsonData buffAdd = UtilJson.getData(receiveData.Data, "buffAdd");
 				if (buffAdd.IsArray) {
 					for (int i = 0; i < buffAdd.Count; i++) {
 						JsonData singldData = buffAdd[i];
@@ -1479,8 +1479,8 @@ namespace WW {
 				}
 			}
 
-			if (UtilJson.hasNode(data.Data, "buffRemove")) {
-				JsonData buffRemove = UtilJson.getData(data.Data, "buffRemove");
+			if (UtilJson.hasNode(receiveData.Data, "buffRemove")) {
+				JsonData buffRemove = UtilJson.getData(receiveData.Data, "buffRemove");
 				if (buffRemove.IsArray) {
 					for (int i = 0; i < buffRemove.Count; i++) {
 						JsonData singldData = buffRemove[i];

@@ -59,8 +59,9 @@ namespace WW
         /// <summary>
         /// On Android the database inside the APK cannot be opened directly, so it is copied out to
         /// persistent storage on every start, overwriting any earlier copy. The WWW load is
-        /// busy-waited and blocks the main thread. On any platform other than Android, the editors
-        /// and iOS this returns null, and isCopy is not used.
+        /// busy-waited and blocks the main thread. On Linux the database in persistent storage is made
+        /// from the SQL text shipped in Resources/db when it is missing or older. On any other
+        /// platform this returns null, and isCopy is not used.
         /// </summary>
         public static SQLiteHelper loadDbNew(string sqlFileName, bool isCopy)
         {
@@ -96,6 +97,12 @@ namespace WW
             {
                 string filepath = Application.dataPath + "/Raw/" + sqlFileName;
                 instance = new SQLiteHelper("data source=" + filepath);
+            }
+            else if (Application.platform == RuntimePlatform.LinuxPlayer)
+            {
+                string appDBPath = Application.persistentDataPath + "/" + sqlFileName;
+                SqlTextDatabase.makeIfOlder(appDBPath);
+                instance = new SQLiteHelper("data source=" + appDBPath);
             }
             return instance;
         }

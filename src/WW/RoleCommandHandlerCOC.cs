@@ -253,7 +253,7 @@ namespace WW
                 // The whole role object is replaced from "roleInfo", so any field held on the old
                 // GameVariable.Roler that roleInfoHandle does not fill is lost.
                 GameVariable.Roler = UtilJsonData.roleInfoHandle(
-                UtilJson.getData(receiveData.Data, "roleInfo"));
+                UtilJson.getData(receiveData.Data, "roleInfo"), true);
             }
             return receiveData.isSuccess();
         }
@@ -551,7 +551,7 @@ namespace WW
                 // of it, so the money and card values end up newer than anything roleInfo carried.
                 GameVariable.Roler =
                     UtilJsonData.roleInfoHandle(
-                    UtilJson.getData(receiveData.Data, "roleInfo"));
+                    UtilJson.getData(receiveData.Data, "roleInfo"), true);
                 UtilJsonData.roleMoneyHandle(
                     UtilJson.getData(receiveData.Data, "roleMoney"));
                 // The card comes under "singleRoleCard" here, not "roleCard" as in the other

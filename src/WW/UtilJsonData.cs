@@ -1695,7 +1695,7 @@ namespace WW
         public static Dictionary<ATTRIBUTE, float> attributesSUIT(string str)
         {
             Dictionary<ATTRIBUTE, float> attributes = new Dictionary<ATTRIBUTE, float>();
-            TypeValue[] tvs = UtilTools.splitTypeValue<float>(str, '|', '#');
+            List<TypeValue> tvs = UtilTools.splitTypeValue<float>(str, '|', '#');
             foreach (TypeValue tv in tvs)
             {
                 attributes.Add((ATTRIBUTE)tv.Type, tv.ValueFloat);
@@ -1730,7 +1730,7 @@ namespace WW
             if (tempdata != null)
             {
                 string equipListStr = UtilJson.getStr(tempdata, "listStr");
-                TypeValue[] tvs = UtilTools.splitTypeValue<float>(equipListStr, '|', '#');
+                List<TypeValue> tvs = UtilTools.splitTypeValue<float>(equipListStr, '|', '#');
 
             }
         }

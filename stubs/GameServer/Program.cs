@@ -21,6 +21,9 @@ public static class Program
     static Dictionary<string, int> turns = new Dictionary<string, int>();
     static object gate = new object();
 
+    /// <summary>Services received so far, in order (tests read it).</summary>
+    public static List<string> Received = new List<string>();
+
     public static int Main(string[] args)
     {
         if (args.Length < 1)
@@ -28,29 +31,52 @@ public static class Program
             Console.Error.WriteLine("usage: GameServer <replies.json> [httpPort] [tcpPort]");
             return 2;
         }
-        replies = JsonNode.Parse(File.ReadAllText(args[0])) as JsonObject;
-        if (replies == null)
+        if (!SetReplies(File.ReadAllText(args[0])))
         {
             Console.Error.WriteLine("replies file must hold a JSON object keyed by service name");
             return 2;
         }
         int httpPort = args.Length > 1 ? int.Parse(args[1]) : 8080;
         int tcpPort = args.Length > 2 ? int.Parse(args[2]) : 8081;
-        var threads = new List<Thread>();
-        foreach (int port in new[] { httpPort, tcpPort })
-        {
-            var listener = new TcpListener(IPAddress.Loopback, port);
-            listener.Start();
-            var t = new Thread(() => AcceptLoop(listener));
-            t.Start();
-            threads.Add(t);
-        }
+        List<Thread> threads = Start(httpPort, tcpPort);
         Log("listening on 127.0.0.1:" + httpPort + " (http) and 127.0.0.1:" + tcpPort + " (tcp), " + replies.Count + " services in " + args[0]);
         foreach (var t in threads)
         {
             t.Join();
         }
         return 0;
+    }
+
+    /// <summary>Replaces the replies (a JSON object keyed by service name) and restarts the turns of list entries.</summary>
+    public static bool SetReplies(string json)
+    {
+        var parsed = JsonNode.Parse(json) as JsonObject;
+        if (parsed == null)
+        {
+            return false;
+        }
+        lock (gate)
+        {
+            replies = parsed;
+            turns.Clear();
+            Received.Clear();
+        }
+        return true;
+    }
+
+    /// <summary>Listens on both ports (background threads) and returns the accept threads.</summary>
+    public static List<Thread> Start(int httpPort, int tcpPort)
+    {
+        var threads = new List<Thread>();
+        foreach (int port in new[] { httpPort, tcpPort })
+        {
+            var listener = new TcpListener(IPAddress.Loopback, port);
+            listener.Start();
+            var t = new Thread(() => AcceptLoop(listener)) { IsBackground = true };
+            t.Start();
+            threads.Add(t);
+        }
+        return threads;
     }
 
     static void Log(string line)
@@ -261,6 +287,10 @@ public static class Program
                 list.Add(copy);
             }
             envelope["otherResp"] = list;
+        }
+        lock (gate)
+        {
+            Received.Add(service);
         }
         Log(transport + " " + service + " " + shown + (entry == null ? "  [no reply in file]" : ""));
         return envelope.ToJsonString();

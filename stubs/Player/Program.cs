@@ -1,4 +1,4 @@
-// The player program (no Unity here): registers the scene table, loads a scene and runs frames; stdin commands click, drag, type, wait, print, quit.
+// The player program (no Unity here): registers the scene table, loads a scene and runs frames; stdin commands click, drag, type, send, wait, print, quit.
 using System;
 using System.Collections;
 using System.Collections.Concurrent;
@@ -109,6 +109,13 @@ namespace Player
                         else { GameObject go = Need(p); if (go != null) Print(go, 0); }
                         break;
                     }
+                case "send":
+                    {
+                        GameObject go = Need(Word(ref line));
+                        string method = Word(ref line);
+                        if (go != null) Send(go, method, line.Length == 0 ? new string[0] : line.Split(' '));
+                        break;
+                    }
                 case "quit": quit = true; break;
                 default: Console.Out.WriteLine("[player] unknown command: " + cmd); break;
             }
@@ -209,6 +216,32 @@ namespace Player
             if (go == null) return;
             CallHandlers(go, "IPointerClickHandler", "OnPointerClick", MakePointerEvent(go));
             if (go.activeInHierarchy) go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+        }
+
+        // What a button wired in the editor does (scenes and prefabs are not here): calls the named method, with
+        // the words given as its arguments, on the first script of the object that has it.
+        public static void Send(GameObject go, string method, string[] words)
+        {
+            bool found = false;
+            foreach (Component c in go.GetComponents<Component>())
+            {
+                for (Type t = c.GetType(); t != null && !found; t = t.BaseType)
+                {
+                    foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    {
+                        ParameterInfo[] ps = m.GetParameters();
+                        if (m.Name != method || ps.Length != words.Length) continue;
+                        object[] args = new object[ps.Length];
+                        for (int i = 0; i < ps.Length; i++)
+                            args[i] = Convert.ChangeType(words[i], ps[i].ParameterType, System.Globalization.CultureInfo.InvariantCulture);
+                        try { m.Invoke(c, args); }
+                        catch (TargetInvocationException e) { UnityEngine.Debug.LogException(e.InnerException ?? e); }
+                        found = true;
+                        break;
+                    }
+                }
+            }
+            if (!found) Console.Out.WriteLine("[player] no method " + method + " with " + words.Length + " arguments on " + go.name);
         }
 
         public static void Drag(GameObject from, GameObject to)

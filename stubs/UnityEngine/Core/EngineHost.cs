@@ -310,6 +310,7 @@ namespace UnityEngine
                 CallAll(Live(), "FixedUpdate");
             }
             if (fixedSteps == 5) fixedAccumulator = 0;
+            Physics.SyncTriggers();
 
             CallAll(Live(), "Update");
             TickCoroutines(false);

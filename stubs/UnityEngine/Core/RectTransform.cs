@@ -116,4 +116,21 @@ namespace UnityEngine
 
         public void ForceUpdateRectTransforms() { }
     }
+
+    // Screen points are world points here (no cameras render): converts through the rectangle's transform.
+    public static class RectTransformUtility
+    {
+        public static bool ScreenPointToLocalPointInRectangle(RectTransform rect, Vector2 screenPoint, Camera cam, out Vector2 localPoint)
+        {
+            Vector3 p = rect.InverseTransformPoint(new Vector3(screenPoint.x, screenPoint.y, 0f));
+            localPoint = new Vector2(p.x, p.y);
+            return true;
+        }
+
+        public static bool ScreenPointToWorldPointInRectangle(RectTransform rect, Vector2 screenPoint, Camera cam, out Vector3 worldPoint)
+        {
+            worldPoint = new Vector3(screenPoint.x, screenPoint.y, rect.position.z);
+            return true;
+        }
+    }
 }

@@ -1,0 +1,18 @@
+-- COC client rows (appended after cqLocalInfo.sql): only what its screens read.
+-- Role creation (init_6_Create_the_role): one creation preset offering jobs 1 and 2, their model,
+-- the job texts, name pools and the name length limit.
+CREATE TABLE IF NOT EXISTS system_setting (id int, "key" text, "values" text, "desc" text, "type" text, "clasz" text);
+INSERT INTO system_setting (id, "key", "values", "desc", "type", "clasz") VALUES (8001, 'nameLengthMax', '12', 'longest role name', 'int', 'coc');
+CREATE TABLE IF NOT EXISTS info_role_create (id int, model int, pic text, chooseJob text, sex int);
+INSERT INTO info_role_create (id, model, pic, chooseJob, sex) VALUES (1, 1, 'race_1', '1|2', 0);
+CREATE TABLE IF NOT EXISTS info_model (id int, model text);
+INSERT INTO info_model (id, model) VALUES (1, 'role_1');
+CREATE TABLE IF NOT EXISTS info_role (id int, pic text, headMan text, headWomen text, name text, "desc" text, HP int, MP int, physicAtt int, magicAtt int, magicDef int, phycDef int, speed int, crit int, commonSkill int, talentSkill int, skillList text, tiLiUp int, faLiUp int, liLiangUp int, naLiUp int, minJieUp int, point int, modelMan int, modelWomen int);
+INSERT INTO info_role VALUES (1, 'job_1', 'head_1', 'head_2', 'Swordsman', 'Strikes hard up close.', 120, 40, 20, 5, 8, 12, 10, 5, 0, 0, '', 2, 1, 3, 2, 1, 5, 1, 1);
+INSERT INTO info_role VALUES (2, 'job_2', 'head_1', 'head_2', 'Mage', 'Casts spells from afar.', 80, 100, 5, 22, 12, 6, 9, 5, 0, 0, '', 1, 3, 1, 1, 2, 5, 1, 1);
+CREATE TABLE IF NOT EXISTS info_role_name_first (id int, name text);
+INSERT INTO info_role_name_first (id, name) VALUES (1, 'Ash');
+CREATE TABLE IF NOT EXISTS info_role_name_man (id int, name text);
+INSERT INTO info_role_name_man (id, name) VALUES (1, 'Rowan'), (2, 'Bram');
+CREATE TABLE IF NOT EXISTS info_role_name_women (id int, name text);
+INSERT INTO info_role_name_women (id, name) VALUES (1, 'Lena'), (2, 'Mira');
