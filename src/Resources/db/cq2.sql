@@ -35,3 +35,6 @@ INSERT INTO cq_info_signin ("id", "type", "day", "price", "startTime", "endTime"
 INSERT INTO cq_info_signin ("id", "type", "day", "price", "startTime", "endTime", "receiveOrder") VALUES (2, '1', '2', 901, '', '', 2);
 INSERT INTO cq_info_signin ("id", "type", "day", "price", "startTime", "endTime", "receiveOrder") VALUES (3, '1', '3', 901, '', '', 3);
 INSERT INTO cq_info_activity_price ("id", "coins", "items", "equips", "jobsEquips") VALUES (901, '4#100', '1#1', '', '');
+
+-- Chat text colour entry (liaotianItemCon and the private chat rows read entry 1).
+INSERT INTO cq_info_chatWord ("id", "type", "color", "canHit") VALUES (1, 1, 'ffffff', 1);
