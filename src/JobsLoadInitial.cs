@@ -95,7 +95,10 @@ using System.Linq;
 			ONStart ();
 			GameInit.isPrintCommand = true;
 			// Entries are "host:port" separated by '|'; serverInt picks one, and index 0 is used
-			// when serverInt is past the end.
+			// when serverInt is past the end. The setting comes from the local database's
+			// system_setting table, loaded here first.
+			GameInit.initDatabase();
+			GameInit.loadData_system_setting();
 			serverList=UtilEnum.getSystemValueStrArr("server.Server");
 			serverInt=0;
 			version="0.1.0";

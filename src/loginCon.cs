@@ -165,7 +165,7 @@ public class loginCon : MonoBehaviour {
 			// The checked phone becomes the login the shell keeps and logs in with.
 			PlayerPrefs.SetString("phone",input_1.value);
 			PlayerPrefs.SetString("country","86");
-			ituiMain.openLogin.loginUser();
+			ituiMain.gameObject.GetComponent<Demo>().loginUser();
 			close();
 			return true;
 		}

@@ -32,13 +32,10 @@ public static class GameHost
 
     public static string RepoRoot
     {
-        get
-        {
-            string dir = AppContext.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "Game.sln"))) dir = Path.GetDirectoryName(dir);
-            return dir;
-        }
+        get { return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(ThisFile()), "..")); }
     }
+
+    static string ThisFile([System.Runtime.CompilerServices.CallerFilePath] string path = "") { return path; }
 
     /// <summary>Services the server stand-in has received since the replies were set.</summary>
     public static List<string> Requests

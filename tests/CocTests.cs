@@ -1,0 +1,125 @@
+using System.Text.Json.Nodes;
+using Xunit;
+
+/// <summary>
+/// The COC client from its start scene ("COC": the NGUI root MainUI and the landing screen), driven as a
+/// player does (type, send = what an editor-wired button calls), against the server stand-in with
+/// stubs/GameServer/replies/coc.json.
+/// </summary>
+public class CocTests
+{
+    const string Replies = "stubs/GameServer/replies/coc.json";
+
+    static string RepliesWith(string service, string entryJson)
+    {
+        JsonObject all = JsonNode.Parse(File.ReadAllText(Path.Combine(GameHost.RepoRoot, Replies))).AsObject();
+        all[service] = JsonNode.Parse(entryJson);
+        return all.ToJsonString();
+    }
+
+    static bool Sent(string service) { return GameHost.Requests.Contains(service); }
+
+    /// <summary>
+    /// A fresh start: no saved account (a saved one can't be read back: WW/UtilEncrpy.RSADecrypt's key is a
+    /// placeholder, so reading it throws inside the reply callback and leaves that wait behind) and no
+    /// replies still awaited from an earlier test's screens.
+    /// </summary>
+    static void Start(string replies = null)
+    {
+        if (replies == null) GameHost.ServerFile(Replies); else GameHost.Server(replies);
+        File.Delete(Path.Combine(UnityEngine.Application.persistentDataPath, "auth.bat"));
+        WW.UtilConnection.waitCommandDic.Clear();
+        GameHost.Load("COC");
+    }
+
+    /// <summary>Landing -> account login -> server list -> the start button's token login.</summary>
+    static void LogIn(string replies = null)
+    {
+        Start(replies);
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("3_game_landing/Account_Login_window/Input_UP") != null));
+        GameHost.Do("type 3_game_landing/Account_Login_window/Input_UP player1");
+        GameHost.Do("type 3_game_landing/Account_Login_window/Input_Down secret1");
+        GameHost.Do("send 3_game_landing/Account_Login_window Log_button_BlackCall");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("3_game_landing/Server_selection_windows") != null));
+        GameHost.Do("send 3_game_landing Plate_refresh_controller 3");
+        Assert.Contains("ServerName_Label", GameHost.Print("3_game_landing/Server_selection_windows"));
+        GameHost.Do("send 3_game_landing/Server_selection_windows Start_game_button_BlackCall");
+    }
+
+    static void ToMainScreen()
+    {
+        LogIn();
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("MainUI/1_Main_Ui") != null));
+    }
+
+    [Fact]
+    public void Landing_login_and_server_choice_enter_the_main_screen()
+    {
+        LogIn();
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("MainUI/1_Main_Ui") != null));
+        foreach (string s in new[] { "user.linkMainServer", "user.loginUser", "user.getGameServerList", "role.tokenLogin" })
+            Assert.True(Sent(s), s);
+        Assert.True(GameHost.RunUntil(() => GameHost.Print("MainUI/1_Main_Ui").Contains("任务数")));
+    }
+
+    [Fact]
+    public void A_new_user_is_sent_to_role_creation()
+    {
+        LogIn(RepliesWith("role.tokenLogin", "{\"data\":{\"isNewUser\":1}}"));
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("MainUI/6_Create_the_role") != null));
+        Assert.Null(GameHost.Find("MainUI/1_Main_Ui"));
+    }
+
+    [Fact]
+    public void Registration_sends_addUser_and_returns_to_login_with_the_account()
+    {
+        Start();
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("3_game_landing/Account_Login_window/Input_UP") != null));
+        GameHost.Do("send 3_game_landing/Account_Login_window Sign_button_BlakCall");
+        Assert.NotNull(GameHost.Find("3_game_landing/Registration_module_window"));
+        Assert.Null(GameHost.Find("3_game_landing/Account_Login_window"));
+        GameHost.Do("send 3_game_landing Plate_refresh_controller 2");
+        GameHost.Do("type 3_game_landing/Registration_module_window/Input_UP_ZZ newbie1");
+        GameHost.Do("type 3_game_landing/Registration_module_window/Input_Down_ZZ secret1");
+        GameHost.Do("send 3_game_landing/Registration_module_window OK_GO_button_ZZ_Black_Call");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("3_game_landing/Account_Login_window") != null));
+        Assert.True(Sent("user.addUser"));
+        Assert.Null(GameHost.Find("3_game_landing/Registration_module_window"));
+    }
+
+    [Fact]
+    public void A_short_account_name_is_refused_without_asking_the_server()
+    {
+        Start();
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("3_game_landing/Account_Login_window/Input_UP") != null));
+        GameHost.Do("type 3_game_landing/Account_Login_window/Input_UP abc");
+        GameHost.Do("type 3_game_landing/Account_Login_window/Input_Down secret1");
+        GameHost.Do("send 3_game_landing/Account_Login_window Log_button_BlackCall");
+        GameHost.Run(0.5);
+        Assert.False(Sent("user.loginUser"));
+    }
+
+    [Fact]
+    public void Partners_screen_lists_tabs_and_switches_the_team()
+    {
+        ToMainScreen();
+        GameHost.Do("send MainUI/1_Main_Ui button_blackCal_04");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("MainUI/9_Fighting_partner") != null));
+        Assert.Contains("战斗伙伴", GameHost.Print("MainUI/9_Fighting_partner"));
+        GameHost.Do("send MainUI/9_Fighting_partner/Function_Layer_01_Script/formation_windows_list/5001 State_Switch_Button_BlackCall");
+        Assert.True(GameHost.RunUntil(() => Sent("user.usePartnerTeam")));
+    }
+
+    [Fact]
+    public void Mail_lists_the_mails_and_takes_and_deletes()
+    {
+        ToMainScreen();
+        GameHost.Do("send MainUI/1_Main_Ui button_blackCal_06");
+        Assert.True(GameHost.RunUntil(() => GameHost.Print("MainUI/11_mail").Contains("Season news")));
+        Assert.Contains("Welcome", GameHost.Print("MainUI/11_mail"));
+        GameHost.Do("send MainUI/11_mail/Left_layer_Sp/Rigth_layer get_item_button_BlackCall");
+        Assert.True(GameHost.RunUntil(() => Sent("talk.getGoods")));
+        GameHost.Do("send MainUI/11_mail/Left_layer_Sp/Rigth_layer Del_Mail_button_BlackCall");
+        Assert.True(GameHost.RunUntil(() => Sent("talk.delMail")));
+    }
+}

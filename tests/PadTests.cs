@@ -1,0 +1,289 @@
+using Xunit;
+
+/// <summary>
+/// The pad client from its start scene, with the server stand-in answering from
+/// stubs/GameServer/replies/pad.json.
+/// </summary>
+public class PadTests
+{
+    static void StartScene()
+    {
+        FreshStart();
+        GameHost.ServerFile("stubs/GameServer/replies/pad.json");
+        GameHost.Load("StartGame");
+    }
+
+    // Each test stands for a new start of the app: the client keeps its saves in static tables
+    // (PadGameVariable) that a real start finds empty, and adding a save twice throws.
+    static void FreshStart()
+    {
+        PadGameVariable.checkpointIdList.Clear();
+        PadGameVariable.checkpointEnterList.Clear();
+        PadGameVariable.haveToreceiveMedal.Clear();
+        PadGameVariable.heroDataList.Clear();
+        PadGameVariable.noviceData.Clear();
+        PadGameVariable.choukaInfoData.Clear();
+        PadGameVariable.storeInfoData.Clear();
+    }
+
+    // Job 1: accepting the privacy notice hides it; the start button then loads every save
+    // (army.armyUserDataAll) and goes on to the chapter map.
+    [Fact]
+    public void StartButton_LoadsSaves_AndOpensChapterMap()
+    {
+        StartScene();
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("GameLoadInitial/button") != null));
+        if (GameHost.Find("privacy/enterButton") != null)
+        {
+            GameHost.Do("click privacy/enterButton");
+            Assert.Null(GameHost.Find("privacy"));
+        }
+        GameHost.Do("click GameLoadInitial/button");
+        Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("army.armyUserDataAll")));
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("chooseView") != null, 15));
+        // 30 stamina of the cap 30 (pad config 18) and the saved 500 gold.
+        Assert.Contains("\"30/30\"", GameHost.Print("chooseView/strengthLabel"));
+        Assert.Contains("\"500\"", GameHost.Print("chooseView/goldNumText"));
+    }
+
+    // Job 1: confirming "reset data" sends army.armyUserDataDel; the loading cover shows until the
+    // reply and is hidden by it.
+    [Fact]
+    public void ResetData_SendsDelete_AndHidesLoadingOnReply()
+    {
+        StartScene();
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("GameLoadInitial/button") != null));
+        GameHost.Do("click GameLoadInitial/resetButton");
+        GameHost.Do("click GameLoadInitial/resetViewButton");
+        Assert.Null(GameHost.Find("GameLoadInitial/resetView"));
+        Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("army.armyUserDataDel")));
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("loadingCon/itGame") == null));
+    }
+
+    // Job 1: declining the privacy notice quits the app.
+    [Fact]
+    public void PrivacyDecline_Quits()
+    {
+        StartScene();
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("GameLoadInitial/button") != null));
+        GameHost.Do("click privacy/cancelButton");
+        Assert.True(UnityEngine.EngineHost.QuitRequested);
+    }
+
+    // Job 6: the recruit screen (entered as the lottery item does, SceneLoading "HeroRecruit")
+    // reveals the next card of the recruit list (hero 4 first), shows its model, saves the new
+    // hero (army.armyUserDataSave) and its back button returns to the chapter map.
+    [Fact]
+    public void Recruit_RevealsHero_SavesIt_AndGoesBack()
+    {
+        StartScene();
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("GameLoadInitial/button") != null));
+        GameHost.Do("click GameLoadInitial/button");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("chooseView") != null, 15));
+        GameHost.Do("send AuxiliaryObj SceneLoading HeroRecruit 1");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("HeroRecruitCon/effectbtn") != null, 15));
+        GameHost.Do("click HeroRecruitCon/effectbtn");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("HeroRecruitCon/Canvas1/Child0/hero4(Clone)") != null, 10));
+        Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("army.armyUserDataSave")));
+        GameHost.Do("click HeroRecruitCon/backBtn");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("chooseView") != null, 15));
+    }
+
+    static void ChapterMap()
+    {
+        StartScene();
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("GameLoadInitial/button") != null));
+        GameHost.Do("click GameLoadInitial/button");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("chooseView") != null, 15));
+    }
+
+    // Job 5: the upgrade screen shows hero 1's next level from DBInfocardatt and its cost from
+    // DBStrengthen (2 material, 100 gold); upgrading raises the level, takes the cost and saves
+    // the heroes and the currency.
+    [Fact]
+    public void Upgrade_RaisesLevel_TakesCost_AndSaves()
+    {
+        ChapterMap();
+        Assert.True(GameHost.RunUntil(() => GameHost.Print("strengthening/itstrengUpGame/nameText").Contains("\"Hero 1\"")));
+        Assert.Contains("\"140\"", GameHost.Print("strengthening/itstrengUpGame/attributteHp"));
+        GameHost.Do("click strengthening/itstrengUpGame/upButton");
+        Assert.True(GameHost.RunUntil(() => GameHost.Print("strengthening/itstrengUpGame/levelText").Contains("\"2\"")));
+        Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("army.armyUserDataSave")));
+        Assert.Contains("\"400\"", GameHost.Print("strengthening/goldNum"));
+        Assert.Contains("\"400\"", GameHost.Print("chooseView/goldNumText"));
+    }
+
+    // Job 7: the chapter medal rewards (DBChapterPrice) show 3 of 3 medals for the first reward;
+    // receiving it adds its gold and saves the received medal.
+    [Fact]
+    public void MedalReward_Receive_AddsGold_AndSaves()
+    {
+        ChapterMap();
+        GameHost.Run(0.2);
+        GameHost.Do("click checkpoint/medalButton");
+        Assert.Contains("\"3/3\"", GameHost.Print("checkpoint/medalrewardGame/priceTypeListParent/medalreward/progressNum"));
+        GameHost.Do("click checkpoint/medalrewardGame/priceTypeListParent/medalreward/receive");
+        Assert.True(GameHost.RunUntil(() => GameHost.Print("chooseView/goldNumText").Contains("\"555\"")));
+        Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("army.armyUserDataSave")));
+    }
+
+    // Job 4: a lost battle (BattleTurnSystem.endGame(2)) opens the results a second later: the
+    // stamina point is spent and saved, and the revive offer shows its gold price (pad config 24)
+    // and the player's gold; "continue" takes the ad revive, which waits on an ad that never plays
+    // here, so the offer stays.
+    [Fact]
+    public void LostBattle_SpendsStamina_AndOffersRevive()
+    {
+        ChapterMap();
+        GameHost.Do("send AuxiliaryObj SceneLoading gameInit 1");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("BattleManager") != null, 15));
+        GameHost.Do("send BattleManager endGame 2");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("settlementView/failure") != null
+            && GameHost.Print("settlementView/goldNum").Contains("\"100\""), 10));
+        Assert.Contains("you have 500", GameHost.Print("settlementView/youhaveNeed"));
+        Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("army.armyUserDataSave")));
+        GameHost.Do("click settlementView/ContinueButton");
+        GameHost.Run(0.5);
+        Assert.NotNull(GameHost.Find("settlementView/failure"));
+    }
+
+    // Job 3, the board rules: a 6x5 board of the GameManager (with the two sweet prefabs the
+    // scene gives it: an EMPTY cell and a NORMAL orb); dragging an orb onto its neighbour swaps
+    // them, the line of three that this makes is cleared (one group, colour 0 -> bead type 1) and
+    // the board is refilled with new orbs.
+    [Fact]
+    public void Board_DragMakesLine_ClearsAndRefills()
+    {
+        StartScene();
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("GameLoadInitial/button") != null));
+        WW.padGameData.initHeroDataListNet("");
+        padnovice.readlocalNoviceDataNet("1,2|2,2|3,2|4,2|5,2|6,2|7,2|8,2|9,2|10,2|11,2|12,2|13,2|14,2|15,2|16,2|17,2|18,2|19,2|20,2|21,2|");
+        PadGameVariable.checkpointId = 91004;
+        GameManager gm = Board();
+        int[] row = { 0, 0, 1, 0, 2, 3 };
+        for (int y = 0; y < 5; y++)
+            for (int x = 0; x < 6; x++)
+                gm.Sweets[x, y].ColoredComponent.SetColor((ColorSweet.ColorType)(y == 0 ? row[x] : ((x / 2 + y) % 2 == 0 ? 4 : 5)));
+        PadGameVariable.isTheBattle = true;
+        PadGameVariable.eliminateDataList.Clear();
+        GameSweet moved = gm.Sweets[3, 0];
+
+        Player.Program.Drag(moved.gameObject, gm.Sweets[2, 0].gameObject);
+
+        Assert.Equal(2, moved.X);
+        Assert.False(PadGameVariable.isTheBattle);
+        Assert.True(GameHost.RunUntil(() => PadGameVariable.eliminateDataList.Count > 0, 5));
+        Assert.Equal(1, PadGameVariable.eliminateDataList[0].TypeId);
+        Assert.Equal(3, PadGameVariable.eliminateDataList[0].ComboNum);
+        Assert.True(GameHost.RunUntil(() => AllNormal(gm), 8));
+    }
+
+    // Job 3: an orb only pressed and let go goes back to its cell and does not end the turn.
+    [Fact]
+    public void Board_PressWithoutMove_KeepsTurn()
+    {
+        StartScene();
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("GameLoadInitial/button") != null));
+        WW.padGameData.initHeroDataListNet("");
+        PadGameVariable.checkpointId = 91004;
+        GameManager gm = Board();
+        PadGameVariable.isTheBattle = true;
+        GameSweet sweet = gm.Sweets[1, 1];
+        Player.Program.Drag(sweet.gameObject, sweet.gameObject);
+        Assert.True(PadGameVariable.isTheBattle);
+        Assert.False(PadGameVariable.DragAndDrop);
+        Assert.Equal(1, sweet.X);
+    }
+
+    // Job 8, the tutorial's expected moves: the third tutorial stage (91003) lays the board out
+    // from DBEmbattle 3 and expects the orb of cell 4 to be moved onto cell 3 (DBNew 4, "4|3").
+    // Another move puts the board back and lets the player try again; the expected move counts
+    // the step and clears the line it makes.
+    [Fact]
+    public void Tutorial_WrongMoveRestores_ExpectedMoveCounts()
+    {
+        StartScene();
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("GameLoadInitial/button") != null));
+        WW.padGameData.initHeroDataListNet("");
+        padnovice.readlocalNoviceDataNet("");
+        PadGameVariable.checkpointId = 91003;
+        UnityEngine.Object.Instantiate(UnityEngine.Resources.Load<UnityEngine.GameObject>("noviceView")).AddComponent<noviceView>();
+        GameManager gm = Board();
+        Assert.Equal(1, padnovice.padnoviceCount);
+        string before = Colours(gm);
+        Assert.StartsWith("001023", before);
+
+        Player.Program.Drag(gm.Sweets[3, 1].gameObject, gm.Sweets[4, 1].gameObject);
+        Assert.Equal(before, Colours(gm));
+        Assert.True(PadGameVariable.isTheBattle);
+        Assert.Equal(1, padnovice.padnoviceCount);
+
+        PadGameVariable.eliminateDataList.Clear();
+        Player.Program.Drag(gm.Sweets[3, 0].gameObject, gm.Sweets[2, 0].gameObject);
+        Assert.Equal(2, padnovice.padnoviceCount);
+        Assert.True(GameHost.RunUntil(() => PadGameVariable.eliminateDataList.Count > 0, 5));
+        Assert.Equal(1, PadGameVariable.eliminateDataList[0].TypeId);
+    }
+
+    static string Colours(GameManager gm)
+    {
+        string s = "";
+        for (int y = 0; y < 5; y++)
+            for (int x = 0; x < 6; x++)
+                s += (int)gm.Sweets[x, y].ColoredComponent.Color;
+        return s;
+    }
+
+    // Stamina (strengthMgr): below the cap (pad config 18) one point comes back every pad config
+    // 19 minutes (6), also while the game was closed; the rest carries on in miaoTime and the
+    // count is saved.
+    [Fact]
+    public void Stamina_ComesBackWhileAway()
+    {
+        StartScene();
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("GameLoadInitial/button") != null));
+        strengthMgr mgr = UnityEngine.Object.FindObjectOfType<strengthMgr>();
+        PadGameVariable.strengNumStr = "10";
+        PadGameVariable.huifutimeNumStr = (GameVariable.getServerCurrentDate() - 13 * 60).ToString();
+        mgr.init();
+        Assert.Equal(12, PadGameVariable.strengNum);
+        Assert.InRange(mgr.miaoTime, 59, 61);
+        Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("army.armyUserDataSave")));
+    }
+
+    // The battle scene's board data: the EMPTY and NORMAL sweet prefabs and the grid size the
+    // editor gives GameManager.
+    static GameManager Board()
+    {
+        UnityEngine.GameObject empty = UnityEngine.Resources.Load<UnityEngine.GameObject>("Prefab/sweet/empty");
+        empty.AddComponent<GameSweet>();
+        UnityEngine.GameObject normal = UnityEngine.Resources.Load<UnityEngine.GameObject>("Prefab/sweet/normal");
+        normal.AddComponent<UnityEngine.SpriteRenderer>();
+        normal.AddComponent<GameSweet>();
+        normal.AddComponent<MovedSweet>();
+        normal.AddComponent<ColorSweet>();
+        normal.AddComponent<ClearedSweet>();
+        UnityEngine.GameObject go = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load<UnityEngine.GameObject>("GameManager"));
+        go.name = "GameManager";
+        GameManager gm = go.AddComponent<GameManager>();
+        gm.xColumn = 6;
+        gm.yRow = 5;
+        gm.girdSprite = new UnityEngine.Sprite[2];
+        gm.sweetPrefabs = new GameManager.SweetPrefab[]
+        {
+            new GameManager.SweetPrefab { type = GameManager.SweetsType.EMPTY, prefab = empty },
+            new GameManager.SweetPrefab { type = GameManager.SweetsType.NORMAL, prefab = normal },
+        };
+        GameHost.Run(0.1);
+        Assert.True(AllNormal(gm));
+        return gm;
+    }
+
+    static bool AllNormal(GameManager gm)
+    {
+        for (int x = 0; x < 6; x++)
+            for (int y = 0; y < 5; y++)
+                if (gm.Sweets[x, y] == null || gm.Sweets[x, y].Type != GameManager.SweetsType.NORMAL) return false;
+        return true;
+    }
+}
