@@ -42,6 +42,8 @@ public class init_3_game_landing : MonoBehaviour
 	void Start () 
 	{
 		JsonDispatcher.handlerSuffixes = new string[] { "COC", "" };
+		GameInit.initDatabase();
+		GameData.getInstance.loadTableAll<info_goods_common>(TABLE_NAME.info_goods_common);
 		JsonCommand jsonCommand = new JsonCommand("user.linkMainServer");
 		jsonCommand.appendParam("version", "0.0.1");
 		jsonCommand.appendParam("platformType", GamePlatform.RealPlatformType);

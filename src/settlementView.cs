@@ -249,10 +249,10 @@ public class settlementView : MonoBehaviour
     {
         int     myType       = 0;
         string  starAll      = DBInfochapter.Get(PadGameVariable.checkpointId).star;
-        string[] starOneList = UtilTools.splitStrs(starAll);
+        string[] starOneList = UtilTools.splitStrs(starAll, '|');
         foreach (string oneStar in starOneList)
         {
-            var starOne         = UtilTools.splitInts(oneStar);
+            var starOne         = UtilTools.splitInts(oneStar, '#');
             var priceType       = starOne[0];
             var condition_count = starOne[2];
             // Type 1 counts as met whenever the level lists it, because reaching this screen is
@@ -292,10 +292,10 @@ public class settlementView : MonoBehaviour
     {
         int     myType       = 0;
         string  starAll      = DBInfochapter.Get(PadGameVariable.checkpointId).star;
-        string[] starOneList = UtilTools.splitStrs(starAll);
+        string[] starOneList = UtilTools.splitStrs(starAll, '|');
         foreach (string oneStar in starOneList)
         {
-            var starOne         = UtilTools.splitInts(oneStar);
+            var starOne         = UtilTools.splitInts(oneStar, '#');
             var priceType       = starOne[0];
             var condition_count = starOne[2];
             if (type == 1 && priceType == type)
@@ -473,18 +473,18 @@ public class settlementView : MonoBehaviour
 
         float timeCount1 = 0.5f;
         jingliGame.gameObject.SetActive(true);
-        // The reward string is split into ints, and index 1 is the id of a DBStoryprice row. That
-        // row's priceType holds entries of the form "typeId,number", and each entry becomes one
+        // The reward string is "#"-separated ints, and index 1 is the id of a DBStoryprice row. That
+        // row's priceType holds "|"-separated entries "typeId#number", and each entry becomes one
         // rewardItem_3.
         string   rewardAll      = DBInfochapter.Get(PadGameVariable.checkpointId).reward;
-        int[]    rewardOne      = UtilTools.splitInts(rewardAll);
+        int[]    rewardOne      = UtilTools.splitInts(rewardAll, '#');
         int      priceTypeId    = rewardOne[1];
         string   priceTypeAll   = DBStoryprice.Get(priceTypeId).priceType;
-        string[] priceType1List = UtilTools.splitStrs(priceTypeAll);
+        string[] priceType1List = UtilTools.splitStrs(priceTypeAll, '|');
         int      m              = 0;
         for (int i = 0; i < priceType1List.Length; i++)
         {
-            int[]      priceType1 = UtilTools.splitInts(priceType1List[i]);
+            int[]      priceType1 = UtilTools.splitInts(priceType1List[i], '#');
             int        typeId     = priceType1[0];
             int        number     = priceType1[1];
             // The local variable hides this component's gameObject. The iTween callback target
@@ -631,10 +631,10 @@ public class settlementView : MonoBehaviour
         tuichu_2.SetActive(true);
 
         string   rewardAll      = DBInfochapter.Get(PadGameVariable.checkpointId).reward;
-        int[]    rewardOne      = UtilTools.splitInts(rewardAll);
+        int[]    rewardOne      = UtilTools.splitInts(rewardAll, '#');
         int      priceTypeId    = rewardOne[1];
         string   priceTypeAll   = DBStoryprice.Get(priceTypeId).priceType;
-        string[] priceType1List = UtilTools.splitStrs(priceTypeAll);
+        string[] priceType1List = UtilTools.splitStrs(priceTypeAll, '|');
 
         int      m              = 0;
 
@@ -647,7 +647,7 @@ public class settlementView : MonoBehaviour
 
         for (int i = 0; i < priceType1List.Length; i++)
         {
-            int[]      priceType1 = UtilTools.splitInts(priceType1List[i]);
+            int[]      priceType1 = UtilTools.splitInts(priceType1List[i], '#');
             int        typeId     = priceType1[0];
             int        number     = priceType1[1];
 
@@ -914,12 +914,12 @@ public class settlementView : MonoBehaviour
     public int setRewardNum(int _type)
     {
         // This reads the same reward chain as jiangliGame. Entries with the same type are added
-        // together; for example, "2,50" and "2,30" give 80 for type 2.
-        string[] rewardAllList   = UtilTools.splitStrs(DBStoryprice.Get(UtilTools.splitInts(DBInfochapter.Get(PadGameVariable.checkpointId).reward)[1]).priceType);
+        // together; for example, "2#50|2#30" gives 80 for type 2.
+        string[] rewardAllList   = UtilTools.splitStrs(DBStoryprice.Get(UtilTools.splitInts(DBInfochapter.Get(PadGameVariable.checkpointId).reward, '#')[1]).priceType, '|');
         int myType = 0;
         for (int i = 0; i < rewardAllList.Length; i++)
         {
-            int[]  priceType1 = UtilTools.splitInts(rewardAllList[i]);
+            int[]  priceType1 = UtilTools.splitInts(rewardAllList[i], '#');
             int    typeId     = priceType1[0];
             int    number     = priceType1[1];
             if (_type == typeId)

@@ -122,4 +122,41 @@ public class CocTests
         GameHost.Do("send MainUI/11_mail/Left_layer_Sp/Rigth_layer Del_Mail_button_BlackCall");
         Assert.True(GameHost.RunUntil(() => Sent("talk.delMail")));
     }
+
+    [Fact]
+    public void Backpack_shows_goods_taken_from_mail_and_uses_one()
+    {
+        ToMainScreen();
+        GameHost.Do("send MainUI/1_Main_Ui button_blackCal_06");
+        Assert.True(GameHost.RunUntil(() => GameHost.Print("MainUI/11_mail").Contains("Welcome")));
+        GameHost.Do("send MainUI/11_mail/Left_layer_Sp/Rigth_layer get_item_button_BlackCall");
+        Assert.True(GameHost.RunUntil(() => Sent("talk.getGoods")));
+        GameHost.Run(0.5);
+        GameHost.Do("send MainUI/11_mail exit_Button_black");
+        GameHost.Do("send MainUI/1_Main_Ui button_blackCal_02");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("MainUI/7_Backpack/Icon_goods_List/1000/this_Button") != null));
+        Assert.Contains("物品数量:1/100", GameHost.Print("MainUI/7_Backpack/Backpack_Max"));
+        GameHost.Do("click MainUI/7_Backpack/Icon_goods_List/1000/this_Button");
+        string info = GameHost.Print("MainUI/7_Backpack/left_item_information_windows_socket");
+        Assert.Contains("Healing potion", info);
+        GameHost.Do("click MainUI/7_Backpack/left_item_information_windows_socket/item_information_windows(Clone)/item_information_windows_button_list/1000/this_Button");
+        Assert.True(GameHost.RunUntil(() => Sent("goods.goodsUse")));
+        GameHost.Run(0.5);
+        GameHost.Do("send MainUI/7_Backpack paging_ButtonBlack 0");
+        Assert.Contains("[UILabel \"4\"]", GameHost.Print("MainUI/7_Backpack/Icon_goods_List/1000"));
+    }
+
+    [Fact]
+    public void Chat_window_opens_its_channels_and_shows_a_sent_line()
+    {
+        ToMainScreen();
+        GameHost.Do("send MainUI/1_Main_Ui button_blackCal_01");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("MainUI/5_chat_window_component") != null));
+        GameHost.Do("send MainUI/5_chat_window_component pop_up_Details_chat_windows_Laber");
+        string chat = GameHost.Print("MainUI/5_chat_window_component/Details_chat_windows_Laber");
+        Assert.Contains("世 界", chat);
+        GameHost.Do("type MainUI/5_chat_window_component/Details_chat_windows_Laber/Input_Chat hello partners");
+        GameHost.Do("send MainUI/5_chat_window_component/Details_chat_windows_Laber send_chat_button_BlackCall");
+        Assert.Contains("hello partners", GameHost.Print("MainUI/5_chat_window_component/Details_chat_windows_Laber/chat_message_unit_cell_List"));
+    }
 }

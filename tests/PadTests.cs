@@ -24,6 +24,9 @@ public class PadTests
         PadGameVariable.noviceData.Clear();
         PadGameVariable.choukaInfoData.Clear();
         PadGameVariable.storeInfoData.Clear();
+        PadGameVariable.eliminateEnergyList.Clear();
+        PadGameVariable.eliminateDataList.Clear();
+        PadGameVariable.allClearAllMatchedSweetData.Clear();
     }
 
     // Job 1: accepting the privacy notice hides it; the start button then loads every save
@@ -97,6 +100,57 @@ public class PadTests
         Assert.True(GameHost.RunUntil(() => GameHost.Find("chooseView") != null, 15));
     }
 
+    // Job 2: the chapter map lists the six stages of page 0 (DBInfochapter 91001-91006): the
+    // cleared first stage, the open second one (its openValue 91001 is cleared) and locked ones;
+    // opening the second stage's panel shows its name and goals, and entering it sends
+    // army.armyOpenArea and loads the battle scene. The lists the editor fills (route layouts,
+    // the six stage tiles with their medals, goal texts and stars) are given here.
+    [Fact]
+    public void ChapterMap_EntersOpenStage_AndOpensArea()
+    {
+        ChapterMap();
+        checkpoint map = UnityEngine.Object.FindObjectOfType<checkpoint>();
+        map.xianluGameList = Blanks(map.gameObject, "xianlu", 3);
+        checkpointEnter enter = map.checkpointEnterGame.AddComponent<checkpointEnter>();
+        enter.startTextList = Blanks(enter.gameObject, "startText", 3).ConvertAll(g => g.AddComponent<UnityEngine.UI.Text>());
+        enter.startImageList = Blanks(enter.gameObject, "startImage", 3).ConvertAll(g => g.AddComponent<UnityEngine.UI.Image>());
+        enter.statNumGameList = Blanks(enter.gameObject, "statNum", 3);
+        for (int i = 0; i < 6; i++)
+        {
+            UnityEngine.GameObject item = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load<UnityEngine.GameObject>("Prefab/ui/checkpointItem"));
+            checkpointItem tile = item.AddComponent<checkpointItem>();
+            tile.setXunZhangList = Blanks(item, "medal", 3).ConvertAll(g => g.AddComponent<UnityEngine.UI.Image>());
+            map.itemGameList.Add(item);
+        }
+        GameHost.Do("send checkpoint init 0");
+        UnityEngine.Transform items = GameHost.Find("checkpoint/checkpointItemParent").transform;
+        Assert.Equal(6, items.childCount);
+        Assert.Equal(3, items.GetChild(0).GetComponent<checkpointItem>().checkpointStateEnum);
+        Assert.Equal(2, items.GetChild(1).GetComponent<checkpointItem>().checkpointStateEnum);
+        Assert.Equal(1, items.GetChild(2).GetComponent<checkpointItem>().checkpointStateEnum);
+
+        GameHost.Run(0.1);
+        Player.Program.Click(items.GetChild(1).Find("selfButton").gameObject);
+        Assert.Contains("\"1-2\"", GameHost.Print("checkpoint/checkpointEnterGame/titleText"));
+        GameHost.Run(0.1);
+        GameHost.Do("click checkpoint/checkpointEnterGame/enterButton");
+        Assert.Equal(91002, PadGameVariable.checkpointId);
+        Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("army.armyOpenArea")));
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("BattleManager") != null, 15));
+    }
+
+    static System.Collections.Generic.List<UnityEngine.GameObject> Blanks(UnityEngine.GameObject parent, string name, int count)
+    {
+        var list = new System.Collections.Generic.List<UnityEngine.GameObject>();
+        for (int i = 0; i < count; i++)
+        {
+            UnityEngine.GameObject go = new UnityEngine.GameObject(name + i);
+            go.transform.SetParent(parent.transform, false);
+            list.Add(go);
+        }
+        return list;
+    }
+
     // Job 5: the upgrade screen shows hero 1's next level from DBInfocardatt and its cost from
     // DBStrengthen (2 material, 100 gold); upgrading raises the level, takes the cost and saves
     // the heroes and the currency.
@@ -127,6 +181,40 @@ public class PadTests
         Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("army.armyUserDataSave")));
     }
 
+    // Job 7: the timed gift (DBPadGift 1 -> DBStoryprice 7) gives 100 gold and 5 stamina, saves
+    // them and starts the countdown to the next gift (DBPadGift 2: 60 minutes).
+    [Fact]
+    public void TimedGift_Claim_AddsGoldAndStamina_AndStartsCountdown()
+    {
+        ChapterMap();
+        GameHost.Do("click giftBag/giftBagButton");
+        Assert.Contains("\"金币 x100\"", GameHost.Print("giftBag/priceTypeListParent"));
+        GameHost.Do("click giftBag/lingquButton");
+        Assert.True(GameHost.RunUntil(() => GameHost.Print("giftBag/daojishi").Contains("0:59:")));
+        Assert.Contains("\"600\"", GameHost.Print("chooseView/goldNumText"));
+        Assert.Contains("\"35/30\"", GameHost.Print("chooseView/strengthLabel"));
+        Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("army.armyUserDataSave")));
+    }
+
+    // Job 7: a new account (no saves) gets the first-login story (DBInfostore 1, eject "3|0");
+    // tapping it opens the story chained to it (DBInfostore 2, eject "1|1"), and tapping that
+    // one closes the popup.
+    [Fact]
+    public void NewAccount_PlaysChainedStory()
+    {
+        FreshStart();
+        GameHost.ServerFile("stubs/GameServer/pad-start.json");
+        GameHost.Load("StartGame");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("GameLoadInitial/button") != null));
+        GameHost.Do("click GameLoadInitial/button");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("tipsRoot/store") != null, 15));
+        Assert.Contains("The outpost is under attack", GameHost.Print("tipsRoot/store/des"));
+        GameHost.Do("click tipsRoot/store/bgbtn");
+        Assert.Contains("Lead your squad", GameHost.Print("tipsRoot/store/des"));
+        GameHost.Do("click tipsRoot/store/bgbtn");
+        Assert.Null(GameHost.Find("tipsRoot/store"));
+    }
+
     // Job 4: a lost battle (BattleTurnSystem.endGame(2)) opens the results a second later: the
     // stamina point is spent and saved, and the revive offer shows its gold price (pad config 24)
     // and the player's gold; "continue" takes the ad revive, which waits on an ad that never plays
@@ -145,6 +233,45 @@ public class PadTests
         GameHost.Do("click settlementView/ContinueButton");
         GameHost.Run(0.5);
         Assert.NotNull(GameHost.Find("settlementView/failure"));
+    }
+
+    // Job 3: entering stage 91004 loads the battle (heroes 1-3 against enemy 101); a drag that
+    // lines up three orbs of hero 1's colour makes hero 1 attack (the enemy loses health), the
+    // enemy answers (the team loses health) and the board goes back to the player. The board's
+    // sweet prefabs and the battle screen's lists are the editor's data, given here.
+    [Fact]
+    public void Battle_Turn_HeroAttacks_EnemyAnswers()
+    {
+        ChapterMap();
+        PadGameVariable.checkpointId = 91004;
+        GameHost.Do("send AuxiliaryObj SceneLoading gameInit 1");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("BattleManager") != null, 15));
+        GameHost.Run(0.2);
+        gameManagerUI ui = gameManagerUI._instance;
+        ui.hongdian = Blanks(ui.gameObject, "hongdian", 5);
+        ui.headImageFillList = Blanks(ui.gameObject, "headImageFill", 5).ConvertAll(g => g.AddComponent<UnityEngine.UI.Image>());
+        ui.skill_murphyList = Blanks(ui.gameObject, "skill_murphy", 5);
+        ui.skill_murphyGameList = Blanks(ui.gameObject, "skill_murphyGame", 5);
+        ui.roundCountTextList = Blanks(ui.gameObject, "roundCountText", 3);
+        GameHost.Do("send gameManagerUI initBloodFill");
+        Assert.Equal(360, PadGameVariable.maxHp);
+        GameManager gm = GameManager.Instance;
+        GiveSweetPrefabs(gm);
+        GameHost.Do("send GameManager StartInit");
+        Assert.True(AllNormal(gm));
+        int[] row = { 0, 0, 1, 0, 2, 3 };
+        for (int y = 0; y < 5; y++)
+            for (int x = 0; x < 6; x++)
+                gm.Sweets[x, y].ColoredComponent.SetColor((ColorSweet.ColorType)(y == 0 ? row[x] : ((x / 2 + y) % 2 == 0 ? 4 : 5)));
+        UnitStats enemy = UnityEngine.GameObject.FindGameObjectWithTag("EnemyUnit").GetComponent<UnitStats>();
+        Assert.Equal(120, enemy.health);
+
+        Player.Program.Drag(gm.Sweets[3, 0].gameObject, gm.Sweets[2, 0].gameObject);
+
+        Assert.True(GameHost.RunUntil(() => enemy.health < 120, 10));
+        Assert.True(GameHost.RunUntil(() => PadGameVariable.health < 360, 10));
+        Assert.True(GameHost.RunUntil(() => PadGameVariable.isTheBattle, 10));
+        Assert.Equal(1, PadGameVariable.roundCount);
     }
 
     // Job 3, the board rules: a 6x5 board of the GameManager (with the two sweet prefabs the
@@ -255,6 +382,17 @@ public class PadTests
     // editor gives GameManager.
     static GameManager Board()
     {
+        UnityEngine.GameObject go = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load<UnityEngine.GameObject>("GameManager"));
+        go.name = "GameManager";
+        GameManager gm = go.AddComponent<GameManager>();
+        GiveSweetPrefabs(gm);
+        GameHost.Run(0.1);
+        Assert.True(AllNormal(gm));
+        return gm;
+    }
+
+    static void GiveSweetPrefabs(GameManager gm)
+    {
         UnityEngine.GameObject empty = UnityEngine.Resources.Load<UnityEngine.GameObject>("Prefab/sweet/empty");
         empty.AddComponent<GameSweet>();
         UnityEngine.GameObject normal = UnityEngine.Resources.Load<UnityEngine.GameObject>("Prefab/sweet/normal");
@@ -263,9 +401,6 @@ public class PadTests
         normal.AddComponent<MovedSweet>();
         normal.AddComponent<ColorSweet>();
         normal.AddComponent<ClearedSweet>();
-        UnityEngine.GameObject go = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load<UnityEngine.GameObject>("GameManager"));
-        go.name = "GameManager";
-        GameManager gm = go.AddComponent<GameManager>();
         gm.xColumn = 6;
         gm.yRow = 5;
         gm.girdSprite = new UnityEngine.Sprite[2];
@@ -274,9 +409,6 @@ public class PadTests
             new GameManager.SweetPrefab { type = GameManager.SweetsType.EMPTY, prefab = empty },
             new GameManager.SweetPrefab { type = GameManager.SweetsType.NORMAL, prefab = normal },
         };
-        GameHost.Run(0.1);
-        Assert.True(AllNormal(gm));
-        return gm;
     }
 
     static bool AllNormal(GameManager gm)

@@ -24,7 +24,7 @@ namespace QUAVIRA
 				string userGoodsMd5=UtilJson.getStr (data.Data, "userGoodsMd5");
 				// Records the new goods checksum together with the reply time.
 				GameVariable.Roler.setdataMd5 (md5Type.UserGoods, userGoodsMd5, data.Time);
-				UtilJsonData.goodsHandle (UtilJson.getData (data.Data, "goodsStr"), data.Time);
+				UtilJsonData.goodsHandle (data.Data, data.Time);
 
 			} else {
 				Log.warn ("道具使用失败了!!!!!!!!!!!");

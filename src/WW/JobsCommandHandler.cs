@@ -197,6 +197,12 @@ using DG.Tweening;
                 // Tips are appended straight from "jobsTipsAll" without logging, unlike the other
                 // list handlers.
                 JobsLoadInitial.JobsTipsInfoListAddByArray(UtilJson.getData(receiveData.Data, "jobsTipsAll"));
+                // The home banner shows the tips as they arrive, as the job list does.
+                initJobsTips jobsTips = UnityEngine.Object.FindObjectOfType<initJobsTips>();
+                if (jobsTips != null)
+                {
+                    jobsTips.init();
+                }
             }
             return receiveData.isSuccess();
         }

@@ -78,14 +78,15 @@ namespace WW
         boss = 5,
     }
 
-    // Attack mode; the server's settings carry it as the int "attackType".
+    // Attack mode; the server's settings carry it as the int "attackType". The mode button
+    // (experienceCon.attackTypeSet) steps up to 5 and wraps to heping, so the five modes are 1..5.
     public enum AttackType
     {
-        heping = 0,
-        zudui = 1,
-        hanghui = 2,
-        shane = 3,
-        gongji = 4,
+        heping = 1,
+        zudui = 2,
+        hanghui = 3,
+        shane = 4,
+        gongji = 5,
     }
 
     // Where a prop-details panel was opened from.

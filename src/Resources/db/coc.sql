@@ -16,3 +16,7 @@ CREATE TABLE IF NOT EXISTS info_role_name_man (id int, name text);
 INSERT INTO info_role_name_man (id, name) VALUES (1, 'Rowan'), (2, 'Bram');
 CREATE TABLE IF NOT EXISTS info_role_name_women (id int, name text);
 INSERT INTO info_role_name_women (id, name) VALUES (1, 'Lena'), (2, 'Mira');
+-- Goods (the backpack, mail attachments): the common goods table the items' protos come from.
+CREATE TABLE IF NOT EXISTS info_goods_common (name text, id int, pic text, "desc" text, isShow bool, type int, smallType int, quality int, num int, belongBag int, level int, isUsing int, sellPrice text, sort long);
+INSERT INTO info_goods_common VALUES ('Healing potion', 1001, 'goods_1001', 'Restores some health.', 1, 5, 1, 1, 99, 2, 1, 2, '1#10', 1);
+INSERT INTO info_goods_common VALUES ('Iron ore', 1002, 'goods_1002', 'Used for forging.', 1, 6, 1, 1, 99, 4, 1, 0, '1#5', 2);

@@ -126,18 +126,20 @@ namespace UnityEngine
                 return null;
             }
             if (type == typeof(Transform) || type == typeof(RectTransform)) return tr;
-            foreach (object a in type.GetCustomAttributes(typeof(RequireComponent), true))
-            {
-                RequireComponent rc = (RequireComponent)a;
-                foreach (Type req in new Type[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-                    if (req != null && GetComponent(req) == null && !req.IsAbstract && !req.IsInterface)
-                        AddComponentInternal(req, false);
-            }
             EngineHost.suspend++;
             Component c;
             try
             {
                 c = CreateComponent(type);
+                // Required components come after the requiring one is on the object (and without the
+                // placeholder's add-on-lookup), so their own references can find it.
+                foreach (object a in type.GetCustomAttributes(typeof(RequireComponent), true))
+                {
+                    RequireComponent rc = (RequireComponent)a;
+                    foreach (Type req in new Type[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
+                        if (req != null && FindComponent(req) == null && !req.IsAbstract && !req.IsInterface)
+                            AddComponentInternal(req, false);
+                }
                 if (placeholder) Placeholders.Fill(c);
             }
             finally { EngineHost.suspend--; }

@@ -111,9 +111,14 @@ namespace UnityEngine
                     bool plain = ft == typeof(GameObject) || ft == typeof(Transform) || ft == typeof(RectTransform);
                     if (!plain && ft.Assembly != typeof(Object).Assembly)
                     {
-                        // A game script type that already lives in the scene is taken as the reference (no second manager).
+                        // A game script type that already lives in the scene is taken as the reference (no second manager);
+                        // first one on this object or its parents (what a prefab's own parts are wired to).
                         Object existing = null;
-                        foreach (Object o in EngineHost.EnumerateLive(ft, true)) { existing = o; break; }
+                        for (Transform t = go.transform; !ReferenceEquals(t, null) && existing == null; t = t.parent)
+                            foreach (Component k in t.gameObject.GetComponents<Component>())
+                                if (!ReferenceEquals(k, c) && ft.IsInstanceOfType(k)) { existing = k; break; }
+                        if (existing == null)
+                            foreach (Object o in EngineHost.EnumerateLive(ft, true)) { existing = o; break; }
                         if (existing != null) { f.SetValue(c, existing); continue; }
                     }
                     if (!plain && go.placeholderDepth >= MaxDepth) continue;
