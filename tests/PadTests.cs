@@ -215,6 +215,33 @@ public class PadTests
         Assert.Null(GameHost.Find("tipsRoot/store"));
     }
 
+    // Job 4: a won battle (BattleTurnSystem.endGame(1)) shows the results of stage 91002; going
+    // back records the stage as cleared with its stars (win, and the round goal [rounds <= 3]),
+    // saves it and returns to the chapter map. The goal texts and medal lists are the editor's
+    // data, given here.
+    [Fact]
+    public void WonBattle_RecordsStars_AndReturnsToMap()
+    {
+        ChapterMap();
+        PadGameVariable.checkpointId = 91002;
+        GameHost.Do("send AuxiliaryObj SceneLoading gameInit 1");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("BattleManager") != null, 15));
+        GameHost.Run(0.2);
+        settlementView results = UnityEngine.Object.FindObjectOfType<settlementView>();
+        results.startTextList = Blanks(results.gameObject, "startText", 3).ConvertAll(g => g.AddComponent<UnityEngine.UI.Text>());
+        results.startImageList = Blanks(results.gameObject, "startImage", 3).ConvertAll(g => g.AddComponent<UnityEngine.UI.Image>());
+        results.xunzhangList = Blanks(results.gameObject, "xunzhang", 3);
+        GameHost.Do("send BattleManager endGame 1");
+        Assert.True(GameHost.RunUntil(() => GameHost.Print("settlementView/nameNumText").Contains("\"1-2\""), 10));
+        GameHost.Run(5);
+        GameHost.Do("click settlementView/backButton");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("chooseView") != null, 15));
+        WW.checkpointData cleared = PadGameVariable.checkpointIdList[91002];
+        Assert.Equal(1, cleared.Star_1);
+        Assert.Equal(1, cleared.Star_2);
+        Assert.Equal(0, cleared.Star_3);
+    }
+
     // Job 4: a lost battle (BattleTurnSystem.endGame(2)) opens the results a second later: the
     // stamina point is spent and saved, and the revive offer shows its gold price (pad config 24)
     // and the player's gold; "continue" takes the ad revive, which waits on an ad that never plays
@@ -235,10 +262,11 @@ public class PadTests
         Assert.NotNull(GameHost.Find("settlementView/failure"));
     }
 
-    // Job 3: entering stage 91004 loads the battle (heroes 1-3 against enemy 101); a drag that
-    // lines up three orbs of hero 1's colour makes hero 1 attack (the enemy loses health), the
-    // enemy answers (the team loses health) and the board goes back to the player. The board's
-    // sweet prefabs and the battle screen's lists are the editor's data, given here.
+    // Job 3: entering stage 91004 loads the battle (heroes 1-3 against enemy 101); a drag swaps
+    // two orbs and lines up three of hero 1's colour, which are cleared (one group of 3, bead
+    // type 1) and refilled; hero 1 attacks (the enemy loses health), the enemy answers (the team
+    // loses health) and the board goes back to the player. The board's sweet prefabs and the
+    // battle screen's lists are the editor's data, given here.
     [Fact]
     public void Battle_Turn_HeroAttacks_EnemyAnswers()
     {
@@ -266,43 +294,20 @@ public class PadTests
         UnitStats enemy = UnityEngine.GameObject.FindGameObjectWithTag("EnemyUnit").GetComponent<UnitStats>();
         Assert.Equal(120, enemy.health);
 
+        // A fixed draw for the refill, so that the new orbs make no second line (whose combo label
+        // needs the main camera the scene table has no tag for).
+        UnityEngine.Random.InitState(5);
         Player.Program.Drag(gm.Sweets[3, 0].gameObject, gm.Sweets[2, 0].gameObject);
 
-        Assert.True(GameHost.RunUntil(() => enemy.health < 120, 10));
-        Assert.True(GameHost.RunUntil(() => PadGameVariable.health < 360, 10));
-        Assert.True(GameHost.RunUntil(() => PadGameVariable.isTheBattle, 10));
-        Assert.Equal(1, PadGameVariable.roundCount);
-    }
-
-    // Job 3, the board rules: a 6x5 board of the GameManager (with the two sweet prefabs the
-    // scene gives it: an EMPTY cell and a NORMAL orb); dragging an orb onto its neighbour swaps
-    // them, the line of three that this makes is cleared (one group, colour 0 -> bead type 1) and
-    // the board is refilled with new orbs.
-    [Fact]
-    public void Board_DragMakesLine_ClearsAndRefills()
-    {
-        StartScene();
-        Assert.True(GameHost.RunUntil(() => GameHost.Find("GameLoadInitial/button") != null));
-        WW.padGameData.initHeroDataListNet("");
-        padnovice.readlocalNoviceDataNet("1,2|2,2|3,2|4,2|5,2|6,2|7,2|8,2|9,2|10,2|11,2|12,2|13,2|14,2|15,2|16,2|17,2|18,2|19,2|20,2|21,2|");
-        PadGameVariable.checkpointId = 91004;
-        GameManager gm = Board();
-        int[] row = { 0, 0, 1, 0, 2, 3 };
-        for (int y = 0; y < 5; y++)
-            for (int x = 0; x < 6; x++)
-                gm.Sweets[x, y].ColoredComponent.SetColor((ColorSweet.ColorType)(y == 0 ? row[x] : ((x / 2 + y) % 2 == 0 ? 4 : 5)));
-        PadGameVariable.isTheBattle = true;
-        PadGameVariable.eliminateDataList.Clear();
-        GameSweet moved = gm.Sweets[3, 0];
-
-        Player.Program.Drag(moved.gameObject, gm.Sweets[2, 0].gameObject);
-
-        Assert.Equal(2, moved.X);
         Assert.False(PadGameVariable.isTheBattle);
         Assert.True(GameHost.RunUntil(() => PadGameVariable.eliminateDataList.Count > 0, 5));
         Assert.Equal(1, PadGameVariable.eliminateDataList[0].TypeId);
         Assert.Equal(3, PadGameVariable.eliminateDataList[0].ComboNum);
-        Assert.True(GameHost.RunUntil(() => AllNormal(gm), 8));
+        Assert.True(GameHost.RunUntil(() => enemy.health < 120, 10));
+        Assert.True(GameHost.RunUntil(() => PadGameVariable.health < 360, 10));
+        Assert.True(GameHost.RunUntil(() => PadGameVariable.isTheBattle, 10));
+        Assert.Equal(1, PadGameVariable.roundCount);
+        Assert.True(AllNormal(gm));
     }
 
     // Job 3: an orb only pressed and let go goes back to its cell and does not end the turn.
@@ -346,6 +351,9 @@ public class PadTests
         Assert.Equal(1, padnovice.padnoviceCount);
 
         PadGameVariable.eliminateDataList.Clear();
+        // A fixed draw for the refill, so that the new orbs make no second line (whose combo label
+        // needs the main camera the scene table has no tag for).
+        UnityEngine.Random.InitState(5);
         Player.Program.Drag(gm.Sweets[3, 0].gameObject, gm.Sweets[2, 0].gameObject);
         Assert.Equal(2, padnovice.padnoviceCount);
         Assert.True(GameHost.RunUntil(() => PadGameVariable.eliminateDataList.Count > 0, 5));

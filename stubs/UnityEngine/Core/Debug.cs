@@ -65,7 +65,8 @@ namespace UnityEngine
             int count;
             if (Throttle(text + where, out count)) return;
             string shown = count > 3 ? text + " (seen " + count + " times)" : text;
-            string firstFrame = where.Split('\n')[0].Trim();
+            string[] frames = where.Split('\n');
+            string firstFrame = string.Join("\n    ", frames, 0, Math.Min(3, frames.Length)).Trim();
             Write(LogType.Exception, shown + (firstFrame.Length > 0 ? "\n    " + firstFrame : ""), where);
         }
 

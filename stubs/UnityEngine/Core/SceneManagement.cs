@@ -71,8 +71,16 @@ namespace UnityEngine.SceneManagement
 
         public static void Register(string sceneName, params SceneRootSpec[] roots) { Register(sceneName, (IEnumerable<SceneRootSpec>)roots); }
 
+        // "Type(list=3,other=2)" -> "Type": the words in brackets give list fields of the scene's script blank entries.
+        internal static string TypeOnly(string component)
+        {
+            int p = component.IndexOf('(');
+            return p < 0 ? component.Trim() : component.Substring(0, p).Trim();
+        }
+
         // One line of the scene table: "Name: root; root; ..." where a root is "ObjName=TypeA+TypeB", "TypeA+TypeB"
-        // (named after its first type) or "ObjName" (a blank object). Returns false for blank and comment lines.
+        // (named after its first type) or "ObjName" (a blank object). A type may carry "(field=N,...)": that serialized
+        // list or array field holds N blank entries, as the scene filled it. Returns false for blank and comment lines.
         public static bool RegisterLine(string line)
         {
             if (line == null) return false;
@@ -89,6 +97,7 @@ namespace UnityEngine.SceneManagement
                 SceneRootSpec spec = new SceneRootSpec();
                 string types = r;
                 int eq = r.IndexOf('=');
+                if (r.IndexOf('(') >= 0 && eq > r.IndexOf('(')) eq = -1;
                 if (eq >= 0)
                 {
                     spec.name = r.Substring(0, eq).Trim();
@@ -99,8 +108,8 @@ namespace UnityEngine.SceneManagement
                     if (t.Trim().Length > 0) spec.components.Add(t.Trim());
                 if (!explicitName)
                 {
-                    if (!r.Contains("+") && TypeFinder.Find(r) == null) { spec.name = r; spec.components.Clear(); }
-                    else spec.name = spec.components.Count > 0 ? spec.components[0] : r;
+                    if (!r.Contains("+") && TypeFinder.Find(TypeOnly(r)) == null) { spec.name = r; spec.components.Clear(); }
+                    else spec.name = spec.components.Count > 0 ? TypeOnly(spec.components[0]) : r;
                 }
                 roots.Add(spec);
             }
@@ -343,11 +352,21 @@ namespace UnityEngine.SceneManagement
                     GameObject go = new GameObject(spec.name);
                     go.sceneHandle = handle;
                     go.placeholder = true;
-                    foreach (string typeName in spec.components)
+                    // Unity's default camera object carries the MainCamera tag.
+                    if (spec.name == "Main Camera") go.tag = "MainCamera";
+                    foreach (string component in spec.components)
                     {
+                        string typeName = SceneRegistry.TypeOnly(component);
                         Type t = TypeFinder.Find(typeName);
                         if (t == null) { Debug.LogError("scene " + sceneName + ": no script type named " + typeName); continue; }
-                        go.AddComponentInternal(t, false);
+                        Component c = go.AddComponentInternal(t, false);
+                        int open = component.IndexOf('(');
+                        if (open < 0) continue;
+                        foreach (string arg in component.Substring(open + 1).TrimEnd(')').Split(','))
+                        {
+                            string[] kv = arg.Split('=');
+                            if (kv.Length == 2) Placeholders.FillList(c, kv[0].Trim(), int.Parse(kv[1].Trim()));
+                        }
                     }
                     made.Add(go);
                 }

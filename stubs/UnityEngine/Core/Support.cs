@@ -83,6 +83,23 @@ namespace UnityEngine
                     yield return f;
         }
 
+        // Gives a serialized array or List<> field of an engine object type n blank entries: children named field0, field1, ...
+        public static void FillList(Component c, string field, int n)
+        {
+            FieldInfo f = null;
+            foreach (FieldInfo x in OwnFields(c.GetType())) if (x.Name == field) { f = x; break; }
+            if (f == null || !(f.FieldType.IsArray || f.FieldType.IsGenericType)) { Debug.LogWarning("scene table: no list field " + field + " on " + c.GetType().Name); return; }
+            Type et = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType.GetGenericArguments()[0];
+            System.Collections.IList list = f.FieldType.IsArray ? Array.CreateInstance(et, n) : (System.Collections.IList)Activator.CreateInstance(f.FieldType);
+            for (int i = 0; i < n; i++)
+            {
+                GameObject child = GameObject.MakePlaceholder(field + i, c.gameObject.transform);
+                object v = et == typeof(GameObject) ? child : (et == typeof(Transform) || et == typeof(RectTransform)) ? (object)child.transform : child.FindOrAdd(et);
+                if (f.FieldType.IsArray) list[i] = v; else list.Add(v);
+            }
+            f.SetValue(c, list);
+        }
+
         // Fills the component's unassigned serialized references with blank children of its own object named after the field.
         public static void Fill(Component c)
         {
