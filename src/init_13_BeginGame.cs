@@ -35,6 +35,8 @@ public class init_13_BeginGame : MonoBehaviour
 
 	private void Start()
 	{
+		JsonDispatcher.handlerSuffixes = new string[] { "COC", "" };
+		GameInit.initDatabase();
 		Application.runInBackground = true;
 
 		Log.log ("用户" + Social.localUser, null);

@@ -159,4 +159,35 @@ public class CocTests
         GameHost.Do("send MainUI/5_chat_window_component/Details_chat_windows_Laber send_chat_button_BlackCall");
         Assert.Contains("hello partners", GameHost.Print("MainUI/5_chat_window_component/Details_chat_windows_Laber/chat_message_unit_cell_List"));
     }
+
+    [Fact]
+    public void Tasks_pushed_with_the_login_reply_show_on_the_main_screen()
+    {
+        ToMainScreen();
+        Assert.True(GameHost.RunUntil(() => GameHost.Print("MainUI/1_Main_Ui").Contains("任务数:2")));
+        Assert.Contains("日常任务数:1", GameHost.Print("MainUI/1_Main_Ui"));
+    }
+
+    [Fact]
+    public void Guest_start_finds_a_match_readies_and_loads_the_battle_map()
+    {
+        GameHost.ServerFile(Replies);
+        WW.UtilConnection.waitCommandDic.Clear();
+        GameVariable.fightData.FightID = 0;
+        GameHost.Load("BeginGame");
+        Assert.True(GameHost.RunUntil(() => Sent("role.roleLogin")));
+        GameHost.Run(0.5);
+        GameHost.Do("send MainUI loginUserByPlatType_No");
+        Assert.True(GameHost.RunUntil(() => Sent("role.getRoleGo1") && GameHost.Find("12_tempStart/roleBasicDataGame") != null));
+        GameHost.Do("send 12_tempStart enterFight 1 1000 0");
+        Assert.True(GameHost.RunUntil(() => GameVariable.fightData.FightID == 7001));
+        Assert.True(Sent("fight.fightMacth"));
+        Assert.True(GameHost.Requests.FindAll(r => r == "fight.fightMacthResult").Count >= 2);
+        // The match names the fight server; the client readies there and learns its side from the reply.
+        Assert.True(GameHost.RunUntil(() => WW.UtilFight.fightStatus == WW.fightStatus.fightStatus_ready));
+        Assert.True(Sent("fight.readyFight"));
+        Assert.Equal("A", WW.UtilFight.roleOwn);
+        // Then the loading screen brings in the battle map of the match's scene (info_scene 1: map_1).
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("FightPreLoad/bottomUi/Show_time") != null));
+    }
 }

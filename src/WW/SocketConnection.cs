@@ -156,9 +156,12 @@ namespace WW
 
         protected override bool closeConnection()
         {
-            // Shutdown throws on a socket that never connected, so this expects a connection that
-            // was established.
-            workSocket.Shutdown(SocketShutdown.Both);
+            // The receive loop closes on an error and again when it ends, so a second close finds
+            // the socket gone; a socket that is no longer connected is closed without a shutdown.
+            if (workSocket == null)
+                return false;
+            if (workSocket.Connected)
+                workSocket.Shutdown(SocketShutdown.Both);
             workSocket.Close();
             workSocket = null;
             return true;

@@ -103,8 +103,8 @@ namespace WW
 				UtilJsonData.getFightData (newdata);
 				FightData fi = GameVariable.fightData;
 				fightMap = fi.getSceneMapStr ();
-				GameInit.fightServerPort = fi.Port;
-				GameInit.fightServerUrl = fi.Ip;
+				GameInit.fightServerPort = GameLoadInitial.newServerPort = fi.Port;
+				GameInit.fightServerUrl = GameLoadInitial.newServerIp = fi.Ip;
 				Log.error (GameInit.fightServerPort + MonoHelper.PrintLog + GameInit.fightServerUrl);
 				GameInit.initSocketConnect ();
 				// Runs with no end; readyFightNofity removes it after the first successful ready
@@ -128,8 +128,8 @@ namespace WW
 				UtilJsonData.getFightData (fightMatchingResult);
 				FightData fi = GameVariable.fightData;
 				fightMap = fi.getSceneMapStr ();
-				GameInit.fightServerPort = fi.Port;
-				GameInit.fightServerUrl = fi.Ip;
+				GameInit.fightServerPort = GameLoadInitial.newServerPort = fi.Port;
+				GameInit.fightServerUrl = GameLoadInitial.newServerIp = fi.Ip;
 				GameInit.initSocketConnect ();
 				sendReadyFightIndex = InvokeManager.addTimeCount (sendReadyFight, 1f, InvokeManager.FOREVER);
 			}

@@ -20,3 +20,14 @@ INSERT INTO info_role_name_women (id, name) VALUES (1, 'Lena'), (2, 'Mira');
 CREATE TABLE IF NOT EXISTS info_goods_common (name text, id int, pic text, "desc" text, isShow bool, type int, smallType int, quality int, num int, belongBag int, level int, isUsing int, sellPrice text, sort long);
 INSERT INTO info_goods_common VALUES ('Healing potion', 1001, 'goods_1001', 'Restores some health.', 1, 5, 1, 1, 99, 2, 1, 2, '1#10', 1);
 INSERT INTO info_goods_common VALUES ('Iron ore', 1002, 'goods_1002', 'Used for forging.', 1, 6, 1, 1, 99, 4, 1, 0, '1#5', 2);
+-- The card battle's map (FightData.getSceneMapStr reads info_scene by the match's sceneId).
+CREATE TABLE IF NOT EXISTS info_scene (id int, name text, height int, width int, rate double, mapName text, attackRobot text, defenceRobot text, mapdrop text, mapColor text);
+INSERT INTO info_scene VALUES (1, 'Grassland', 12, 8, 1.0, 'map_1', '', '', '1', 'DDDDDD');
+INSERT INTO info_scene VALUES (0, 'Grassland', 12, 8, 1.0, 'map_1', '', '', '1', 'DDDDDD');
+CREATE TABLE IF NOT EXISTS info_map_drop (id int, a_base text, a_left text, a_right text, b_base text, b_left text, b_right text, map_scale int, move_next_length int, name text, no_move_drop text, a_right_bottom text, a_right_up text, a_left_bottom text, a_left_up text, b_right_up text, b_right_bottom text, b_left_up text, b_left_bottom text, openArea text, openEvent text, map_collision text, coordinateOff text);
+INSERT INTO info_map_drop VALUES (1, '0#0', '0#0', '0#0', '0#0', '0#0', '0#0', 1, 1, 'Grassland', '0#0', '0#0', '0#0', '0#0', '0#0', '0#0', '0#0', '0#0', '0#0', '', '', '0,0,0|0,0,0', '0#0');
+-- The cards of the battle's hand (BottomUI.setCards reads info_card_new by the ready reply's waitCardList).
+CREATE TABLE IF NOT EXISTS info_card_new (id int, "desc" text, nameID int, descID int, pic text, type int, model text, skillList text, modelScale text, hpPos text, hpscale text, skill text, arms int, restraint int);
+INSERT INTO info_card_new VALUES (101, 'Spearman', 0, 0, 'card_101', 1, 'unit_101', '', '1#1#1', '0#2#0', '1#1#1', '', 1, 0);
+INSERT INTO info_card_new VALUES (102, 'Archer', 0, 0, 'card_102', 1, 'unit_102', '', '1#1#1', '0#2#0', '1#1#1', '', 2, 0);
+INSERT INTO info_card_new VALUES (103, 'Knight', 0, 0, 'card_103', 1, 'unit_103', '', '1#1#1', '0#2#0', '1#1#1', '', 3, 0);
