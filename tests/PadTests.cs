@@ -203,7 +203,7 @@ public class PadTests
     public void NewAccount_PlaysChainedStory()
     {
         FreshStart();
-        GameHost.ServerFile("stubs/GameServer/pad-start.json");
+        GameHost.ServerFile("stubs/GameServer/replies/pad-new.json");
         GameHost.Load("StartGame");
         Assert.True(GameHost.RunUntil(() => GameHost.Find("GameLoadInitial/button") != null));
         GameHost.Do("click GameLoadInitial/button");
