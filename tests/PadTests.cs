@@ -210,9 +210,9 @@ public class PadTests
         Assert.True(GameHost.RunUntil(() => GameHost.Find("tipsRoot/store") != null, 15));
         Assert.Contains("The outpost is under attack", GameHost.Print("tipsRoot/store/des"));
         GameHost.Do("click tipsRoot/store/bgbtn");
-        Assert.Contains("Lead your squad", GameHost.Print("tipsRoot/store/des"));
+        Assert.True(GameHost.RunUntil(() => GameHost.Print("tipsRoot/store/des").Contains("Lead your squad"), 5));
         GameHost.Do("click tipsRoot/store/bgbtn");
-        Assert.Null(GameHost.Find("tipsRoot/store"));
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("tipsRoot/store") == null, 5));
     }
 
     // Job 4: a won battle (BattleTurnSystem.endGame(1)) shows the results of stage 91002; going
