@@ -209,8 +209,10 @@ public class PadTests
         GameHost.Do("click GameLoadInitial/button");
         Assert.True(GameHost.RunUntil(() => GameHost.Find("tipsRoot/store") != null, 15));
         Assert.Contains("The outpost is under attack", GameHost.Print("tipsRoot/store/des"));
+        GameHost.Run(0.1);
         GameHost.Do("click tipsRoot/store/bgbtn");
         Assert.True(GameHost.RunUntil(() => GameHost.Print("tipsRoot/store/des").Contains("Lead your squad"), 5));
+        GameHost.Run(0.1);
         GameHost.Do("click tipsRoot/store/bgbtn");
         Assert.True(GameHost.RunUntil(() => GameHost.Find("tipsRoot/store") == null, 5));
     }
