@@ -13,21 +13,6 @@ public class CqSocialTests
 {
     const string Root = "GameLoadInitial";
 
-    static void EnterMap()
-    {
-        GameHost.ServerFile("stubs/GameServer/replies/cq.json");
-        GameHost.Load("Login");
-        GameObject denglu = GameHost.Find(Root + "/dengluPanel");
-        GameHost.Do("type " + Root + "/userText tester");
-        GameHost.Do("click " + Root + "/dengluBut");
-        Assert.True(GameHost.RunUntil(() => !denglu.activeSelf), "server panel not shown");
-        GameHost.Do("click " + Root + "/_loginBut");
-        Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("role.getRoleList") && CQ_BeginGame.instace._roleDataJiChuA != null), "no role list");
-        GameHost.Do("send " + Root + "/xuanzaPanel xuanzhe_1");
-        GameHost.Do("click " + Root + "/xuanzaPanel/LoginJinRuBut");
-        Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "map1" && CQGameVariable._cqplayerCon != null), "map not entered");
-    }
-
     static string Text(string path)
     {
         GameObject go = GameHost.Find(path);
@@ -38,7 +23,7 @@ public class CqSocialTests
     [Fact]
     public void ChatSendsOnTheWorldChannel_ShowsPushedMessages_AndLinksAnItem()
     {
-        EnterMap();
+        CqTests.EnterMap();
         GameHost.Do("send ZhuUi chatButtonInit");
         Assert.NotNull(UnityEngine.Object.FindObjectOfType<chatCon>());
         GameHost.Do("send liaotian setChatTypeCount 2");
@@ -60,10 +45,10 @@ public class CqSocialTests
         Assert.Equal("", GameHost.Find("liaotian/inputChat").GetComponent<InputField>().text);
     }
 
-    [Fact(Skip = "Flaky: the map entry throws on the hero's health-bar name text (a blank placeholder too deep to be filled), which drops the replies that arrive in the same batch")]
+    [Fact]
     public void MailListReadTakeGoodsAndDeleteMany()
     {
-        EnterMap();
+        CqTests.EnterMap();
         Assert.True(GameHost.RunUntil(() => CQGameVariable.MailDatas.Count == 2), "mail list not received");
         Assert.True(GameHost.Find("friendMallCon/getButton").activeSelf);
         GameHost.Do("send mailItemCon ScrollCellIndex 0");
@@ -88,7 +73,7 @@ public class CqSocialTests
     [Fact]
     public void FriendsListThenDeleteOne()
     {
-        EnterMap();
+        CqTests.EnterMap();
         GameHost.Do("send friendCon sendViewFriends");
         Assert.True(GameHost.RunUntil(() => CQGameVariable.friendDataScrllList.Count == 1), "friend list not shown");
         GameHost.Do("send friendItemCon ScrollCellIndex 0");
@@ -105,7 +90,7 @@ public class CqSocialTests
     [Fact]
     public void GuildInfoShowsTheGuild_AndApplyingToJoinAsksForApproval()
     {
-        EnterMap();
+        CqTests.EnterMap();
         Assert.True(GameHost.RunUntil(() => CQGameVariable.myCQGuildData != null), "no guild info");
         GameHost.Do("send CQGuildXinXi Init");
         Assert.Equal("Dawn", Text("CQGuildXinXi/guildName"));
@@ -124,10 +109,10 @@ public class CqSocialTests
         Assert.Null(CQGameVariable.myCQGuildData);
     }
 
-    [Fact(Skip = "Flaky: the map entry throws on the hero's health-bar name text (a blank placeholder too deep to be filled), which drops the replies that arrive in the same batch")]
+    [Fact]
     public void RankListAndNobilityTitles()
     {
-        EnterMap();
+        CqTests.EnterMap();
         GameHost.Do("send rankShowCon sendGetLevelRank 0");
         Assert.True(GameHost.RunUntil(() => CQGameVariable.TeamLevelRkDataList != null && CQGameVariable.TeamLevelRkDataList.Count == 2), "rank list not received");
         Assert.Equal("Tester", CQGameVariable.TeamLevelRkDataList[0].Name);
@@ -139,10 +124,10 @@ public class CqSocialTests
         Assert.Contains("team.getGovernment", GameHost.Requests);
     }
 
-    [Fact(Skip = "Flaky: the map entry throws on the hero's health-bar name text (a blank placeholder too deep to be filled), which drops the replies that arrive in the same batch")]
+    [Fact]
     public void SignInListsTheMonthsDays_AndSigningInMarksToday()
     {
-        EnterMap();
+        CqTests.EnterMap();
         GameHost.Do("send ZhuUi openSignInView");
         const string View = "ZhuUi/view/signInAward(Clone)";
         Assert.True(GameHost.RunUntil(() => GameHost.Find(View + "/signInParent/signInDayItem(Clone)") != null), "sign-in days not shown");
@@ -153,22 +138,25 @@ public class CqSocialTests
         Assert.False(CQGameVariable.mySignInData.CurrentSignIn);
         GameHost.Do("send " + View + "/signInParent/signInDayItem(Clone) sendConfirm");
         Assert.True(GameHost.RunUntil(() => CQGameVariable.mySignInData.CurrentSignIn), "not signed in");
-        Assert.Contains("签到成功!", GameHost.Print("tipsRoot"));
+        Assert.True(GameHost.RunUntil(() => GameHost.Print("tipsRoot").Contains("签到成功!")), "no sign-in tip");
     }
 
-    [Fact(Skip = "Flaky: the map entry throws on the hero's health-bar name text (a blank placeholder too deep to be filled), which drops the replies that arrive in the same batch")]
+    [Fact]
     public void RunesReadTheRuneTables_AndTheRolesRunesFromTheServer()
     {
-        EnterMap();
-        Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("roleRune.getRoleRuneUse")), "rune use not asked");
+        CqTests.EnterMap();
         RuneManager runes = RuneManager._instance;
+        // The worn runes (roleRune.getRoleRuneUse: rune 1 in the first layout) leave the bag.
+        Assert.True(GameHost.RunUntil(() => runes.runeBodylist.Count == 1), "worn runes not read");
         Assert.Equal(3, runes.runeDict.Count);
         Assert.Contains(1, runes.AllAttackpsIdList);
         Assert.Contains(2, runes.AllDefensepsIdList);
         // Property codes 1-9 are flat values, 101-109 their percent variants.
         Assert.Equal(new[] { RuneType.Hp, RuneType.HpPercent }, runes.runeDict[2].RuneTypeArray);
         Assert.Equal("血量", runes.getRuneType((int)runes.runeDict[2].RuneTypeArray[1]));
+        Assert.Equal(1, runes.runeBodylist[0].RuneInfoId);
+        // Two of rune 1 owned, one worn: one stays in the bag.
+        Assert.Equal(1, runes.runeRolelist.Find(r => r.RuneInfoId == 1).Num);
         Assert.Equal(2, runes.runeRolelist.Count);
-        Assert.Equal(2, runes.runeRolelist.Find(r => r.RuneInfoId == 1).Num);
     }
 }

@@ -20,6 +20,7 @@ public class CqTests
         // What leaving the map (CQFightProLoad.exitGame_BlackCall) resets, so each test logs in afresh.
         GameVariable.isLogion = false;
         CQGameVariable.ClearnAllDic();
+        CQGameVariable.isXiaoTui = false;
         GameHost.Load("Login");
         GameObject denglu = GameHost.Find(Root + "/dengluPanel");
         GameHost.Do("type " + Root + "/userText tester");
@@ -97,7 +98,7 @@ public class CqTests
         Assert.False(creat.activeSelf);
     }
 
-    static void EnterMap()
+    internal static void EnterMap()
     {
         ToRoleList();
         GameHost.Do("send " + Root + "/xuanzaPanel xuanzhe_1");
@@ -105,7 +106,7 @@ public class CqTests
         Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "map1" && CQGameVariable._cqplayerCon != null), "map not entered");
     }
 
-    [Fact(Skip = "Flaky: the map entry throws on the hero's health-bar name text (a blank placeholder too deep to be filled), which drops the replies that arrive in the same batch")]
+    [Fact]
     public void MonsterPushedByTheServerAppearsMovesTakesHitsAndDies()
     {
         EnterMap();
@@ -141,7 +142,7 @@ public class CqTests
         GameHost.Server(all.ToJsonString());
     }
 
-    [Fact(Skip = "Flaky: the map entry throws on the hero's health-bar name text (a blank placeholder too deep to be filled), which drops the replies that arrive in the same batch")]
+    [Fact]
     public void KilledRoleSeesWhoKilledItAndIsLoggedOutByTheLowHpSetting()
     {
         EnterMap();
@@ -159,7 +160,7 @@ public class CqTests
         Reply("role.ping", "{\"data\":{}}");
     }
 
-    [Fact(Skip = "Flaky: the map entry throws on the hero's health-bar name text (a blank placeholder too deep to be filled), which drops the replies that arrive in the same batch")]
+    [Fact]
     public void EnteringTheMapLoadsWornEquipmentBagItemsAndGroundDrops()
     {
         EnterMap();

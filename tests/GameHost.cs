@@ -12,6 +12,7 @@ using Xunit;
 public static class GameHost
 {
     static bool serverStarted;
+    static readonly string[] startSuffixes = WW.JsonDispatcher.handlerSuffixes;
 
     /// <summary>Starts the server stand-in once and gives it these replies (JSON keyed by service).</summary>
     public static void Server(string repliesJson)
@@ -47,7 +48,10 @@ public static class GameHost
     public static void Load(string scene)
     {
         EngineHost.Reset();
-        System.Reflection.Assembly.Load("Assembly-CSharp");
+        // As in a fresh start: no reply of an earlier test's request is awaited, and the handler
+        // order is the shared one until a client's start scene sets its own.
+        WW.UtilConnection.waitCommandDic.Clear();
+        WW.JsonDispatcher.handlerSuffixes = startSuffixes;
         Player.Program.RegisterScenes(Path.Combine(AppContext.BaseDirectory, "scenes.txt"));
         SceneManager.LoadScene(scene);
         EngineHost.Step();

@@ -236,7 +236,12 @@ namespace UnityEngine
         internal Component InChildrenOrAdd(Type type, bool includeInactive)
         {
             Component c = FindInChildren(type, includeInactive);
-            if (c == null && placeholder) c = FindOrAdd(type);
+            // A blank object answers with a blank child named after the type (what a prefab's child would hold).
+            if (c == null && placeholder && !destroyed)
+            {
+                Transform child = tr.FindPath(type.Name, false);
+                c = (ReferenceEquals(child, null) ? MakePlaceholder(type.Name, tr) : child.gameObject).FindOrAdd(type);
+            }
             return c;
         }
 

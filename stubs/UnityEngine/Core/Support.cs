@@ -138,7 +138,7 @@ namespace UnityEngine
                             foreach (Object o in EngineHost.EnumerateLive(ft, true)) { existing = o; break; }
                         if (existing != null) { f.SetValue(c, existing); continue; }
                     }
-                    if (!plain && go.placeholderDepth >= MaxDepth) continue;
+                    if (!plain && ft.Assembly != typeof(Object).Assembly && go.placeholderDepth >= MaxDepth) continue;
                     Transform child = go.transform.FindPath(f.Name, false);
                     if (ReferenceEquals(child, null))
                         child = GameObject.MakePlaceholder(f.Name, go.transform).transform;
