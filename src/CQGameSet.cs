@@ -1031,11 +1031,6 @@ public class CQGameSet
         data.Attach = "";
         data.RoleName = "系统";
         data.Job = 1;
-        chatCon chat = Object.FindObjectOfType<chatCon>();
-        if (chat != null)
-        {
-            chat.setChatData(data);
-        }
         // The notice is kept in noticeChatList whether or not a chat window is open, so windows
         // opened later can still show it.
         CQGameVariable.noticeChatList.Add(data);
@@ -1055,6 +1050,12 @@ public class CQGameSet
             List<roleChatRceData> dataList = new List<roleChatRceData>();
             dataList.Add(data);
             UtilJsonCommandData.addChatDialogueList(data.Channel, dataList);
+        }
+        // The chat screen is updated last, after the notice has been stored.
+        chatCon chat = Object.FindObjectOfType<chatCon>();
+        if (chat != null)
+        {
+            chat.setChatData(data);
         }
     }
 

@@ -37,6 +37,7 @@ public class init_13_BeginGame : MonoBehaviour
 	{
 		JsonDispatcher.handlerSuffixes = new string[] { "COC", "" };
 		GameInit.initDatabase();
+		GameInit.loadData();
 		Application.runInBackground = true;
 
 		Log.log ("用户" + Social.localUser, null);

@@ -47,9 +47,9 @@ public class propertyCon : MonoBehaviour {
 			propertyTextList[tempA].SetActive(false);
 		}
 		Log.log("-----------"+myStd.Pro);
-		string[] ProStr = myStd.Pro.splitStrs(); 
+		string[] ProStr = myStd.Pro.splitStrs('|'); 
 		for(int i = 0; i < ProStr.Length; i++){
-			int[] temprilAry = ProStr[i].splitInts();
+			int[] temprilAry = ProStr[i].splitInts('#');
 			if(basicProList.ContainsKey(temprilAry[0])){
 				propertyData temprilAryAdd = new propertyData();
 				temprilAryAdd.Id        = temprilAry[0];
@@ -66,7 +66,7 @@ public class propertyCon : MonoBehaviour {
 		}
 		int textI = 0;
 		for(int i = 0; i < ProStr.Length; i++){
-			int[] temprilAry = ProStr[i].splitInts();
+			int[] temprilAry = ProStr[i].splitInts('#');
 			// Ids 12, 14, 16, 18 and 20 get no row of their own; they are the upper end shown as a
 			// range on the row of the id just below them.
 			if(temprilAry[0] != 12 && temprilAry[0] != 14 && temprilAry[0] != 16 && temprilAry[0] != 18 && temprilAry[0] != 20){
@@ -238,11 +238,11 @@ public class propertyCon : MonoBehaviour {
 		// An empty IsAddProp leaves every row hidden.
 		if(myStd.IsAddProp != "")
 		{
-			string[] ItemAddAttStr = myStd.IsAddProp.splitStrs();
+			string[] ItemAddAttStr = myStd.IsAddProp.splitStrs('|');
 			int textI = 0;
 			for(int i = 0; i < ItemAddAttStr.Length; i++){
 
-				int[] temprilAry = ItemAddAttStr[i].splitInts();
+				int[] temprilAry = ItemAddAttStr[i].splitInts('#');
 				GameObject temp = null;
 				// Zero-value entries get no row.
 				if(temprilAry[1] != 0){
@@ -314,11 +314,11 @@ public class propertyCon : MonoBehaviour {
 		// Runs only for a pack item with a non-empty OtherAtt string.
 		if(ititem != null && ititem.OtherAtt != "")
 		{
-			string[] OtherAttStr = ititem.OtherAtt.splitStrs();
+			string[] OtherAttStr = ititem.OtherAtt.splitStrs('|');
 			int textI = 0;
 			for(int i = 0; i < OtherAttStr.Length; i++){
 
-				int[] temprilAry = OtherAttStr[i].splitInts();
+				int[] temprilAry = OtherAttStr[i].splitInts('#');
 				
 				// Stats already in the base list are skipped here because jiben already shows
 				// their bonus.
@@ -407,10 +407,10 @@ public class propertyCon : MonoBehaviour {
 	/// Duplicate ids after the first are ignored.
 	/// </summary>
 	public int propertyPrice(string attProp, int proType){ 
-		string[] idStrAndNumStr = attProp.splitStrs();
+		string[] idStrAndNumStr = attProp.splitStrs('|');
 		
 		for(int i = 0; i < idStrAndNumStr.Length; i++){
-			int[] temprilAry = idStrAndNumStr[i].splitInts();
+			int[] temprilAry = idStrAndNumStr[i].splitInts('#');
 			if(proType == temprilAry[0]){
 				return temprilAry[1];
 			}

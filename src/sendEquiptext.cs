@@ -99,16 +99,16 @@ public class sendEquiptext : MonoBehaviour
 
         foreach (WW.sendEquip newSendEquip1 in this.chuShiTextEquip2.Values)
         {
-            if (sendList.Contains(newSendEquip1.con))
+            if (!sendList.Contains(newSendEquip1.con))
             {
                 sendList.Add(newSendEquip1.con);
                 quIndex = 0;
                 for (int i = 0; i < index; i++)
                 {
-                    if (chushiText[index].Equals(newSendEquip1.con)&&quIndex<newSendEquip1.cishu)
+                    if (chushiText[i].Equals(newSendEquip1.con)&&quIndex<newSendEquip1.cishu)
                     {
                         quIndex++;
-                        indexList.Add(index);
+                        indexList.Add(i);
                     }
                 }
 

@@ -169,7 +169,7 @@ public class CocTests
     }
 
     [Fact]
-    public void Guest_start_finds_a_match_readies_and_loads_the_battle_map()
+    public void Guest_start_finds_a_match_readies_and_plays_the_server_turns_to_the_result()
     {
         GameHost.ServerFile(Replies);
         WW.UtilConnection.waitCommandDic.Clear();
@@ -189,5 +189,18 @@ public class CocTests
         Assert.Equal("A", WW.UtilFight.roleOwn);
         // Then the loading screen brings in the battle map of the match's scene (info_scene 1: map_1).
         Assert.True(GameHost.RunUntil(() => GameHost.Find("FightPreLoad/bottomUi/Show_time") != null));
+        // The fight server's object list and start put both castles and the rival's spearman on the map;
+        // the hand holds the ready reply's cards with their level stats (info_card_att).
+        Assert.True(GameHost.RunUntil(() => Sent("fight.startFight") && GameHost.Print("FightPreLoad").Contains("unit_101")));
+        CardInfoSaver[] hand = WW.FightPreLoad.Instance.bottomUi.GetComponentsInChildren<CardInfoSaver>(true);
+        Assert.Equal(40, Array.Find(hand, c => c.infoId == 101).infoCard.getAttData(1).Attack);
+        // The first fight starts paused; once continued, each energy request's reply carries the next turn.
+        GameHost.Do("send FightPreLoad continueFight");
+        Assert.True(GameHost.RunUntil(() => WW.UtilFight.fightStatus == WW.fightStatus.fightStatus_end));
+        Assert.Contains("[UILabel \"940\"]", GameHost.Print("FightPreLoad"));
+        Assert.True(GameVariable.EndIsA && GameVariable.EndIsB);
+        Assert.Equal(1, GameVariable.Roler.EndWinCont);
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("FightPreLoad/theEndIcon(Clone)") != null));
     }
+
 }

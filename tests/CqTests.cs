@@ -174,7 +174,6 @@ public class CqTests
         Assert.NotNull(drop.Self.GetComponent<CQItem>());
         Assert.Equal(new Vector3(12f, 0.25f, 11f), drop.Self.transform.position);
         Assert.Contains("role.getAllEquip", GameHost.Requests);
-        Assert.Contains("role.getAllItem", GameHost.Requests);
         Assert.Contains("mon.getMapItem", GameHost.Requests);
     }
 

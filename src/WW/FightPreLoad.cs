@@ -226,6 +226,7 @@ namespace WW {
 			loadFightUnit();
 			fightData = GameAuxiliary.getFightData();
 			lastEnergeTime = Time.time;
+			sendGetFightObjList();
 		}
 		
 		/// <summary>
@@ -378,6 +379,7 @@ namespace WW {
 			else {
 				data = new Data_fightObj(id, level, newHp, maxHp, gameObject, pool, bloodFather, gob, moveSpeed, own, infoId);
 			}
+			gob.GetComponent<CocModelPlay>().InitdataObj(data);
 			Log.log("存储的"+id);
 			// Replaying the same id overwrites the stored data, but the old GameObject is left in
 			// the scene.
@@ -494,6 +496,7 @@ namespace WW {
 				data = new Data_fightObj(id, level, newHp, maxHp, gameObject, pool, bloodFather, gob, moveSpeed, own, infoId);
 			}
 
+			gob.GetComponent<CocModelPlay>().InitdataObj(data);
 			if (!fightObjList.ContainsKey(id)) {
 				fightObjList.Add(data.Id, data);
 			} else {

@@ -42,14 +42,14 @@ namespace WW
 
         public JsonCommand(string service)
         {
-            // Builds a query string, for example "service=fight.getFightInfo&fightId=7"; values
-            // are not URL-encoded.
+            // Builds a query string, for example "service=fight.getFightInfo&fightId=7"; string
+            // values are URL-encoded, so a '#', '&' or '=' in them reaches the server whole.
             command = new StringBuilder("service=").Append(service);
             this.service = service;
         }
         public JsonCommand appendParam(string key, string value)
         {
-            command.Append('&').Append(key).Append('=').Append(value);
+            command.Append('&').Append(key).Append('=').Append(value == null ? null : System.Uri.EscapeDataString(value));
             return this;
         }
         public JsonCommand appendParam(string key, System.ValueType value)

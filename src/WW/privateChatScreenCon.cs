@@ -94,7 +94,8 @@ public class privateChatScreenCon : MonoBehaviour
         {
             viewScroll.GetComponent<LoopVerticalScrollRect>().prefabSource.prefabName = "Prefab/Global/ui/chat/chatItem";
             LoopScrollRect loopScrollRect = viewScroll.GetComponent<LoopScrollRect>();
-            // A contact with no stored dialogue shows an empty view but is not set as chooseId.
+            // A contact with no stored dialogue yet shows an empty view and is the one sent to.
+            chooseId = privateId;
             loopScrollRect.totalCount = 0;
             loopScrollRect.RefillCells(0);
             Invoke("onBottom", 0.2f);

@@ -229,8 +229,7 @@ public static class Program
         stream.Flush();
     }
 
-    // Splits "service=x.y&k=v&..." on '&' and the first '='; the client does not URL-encode, so
-    // values are only decoded for %XX escapes that tools like curl may add.
+    // Splits "service=x.y&k=v&..." on '&' and the first '=', and decodes the client's %XX escapes.
     static Dictionary<string, string> ParseParams(string query)
     {
         var result = new Dictionary<string, string>();

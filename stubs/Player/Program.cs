@@ -49,6 +49,8 @@ namespace Player
             }
             EngineHost.Shutdown();
             Console.Out.Flush();
+            // The player's end ends the game's own threads too (the HTTP one is not a background thread).
+            Environment.Exit(0);
             return 0;
         }
 
@@ -232,8 +234,10 @@ namespace Player
                         ParameterInfo[] ps = m.GetParameters();
                         if (m.Name != method || ps.Length != words.Length) continue;
                         object[] args = new object[ps.Length];
+                        // A GameObject argument is given by its path, as the object a button hands its listener.
                         for (int i = 0; i < ps.Length; i++)
-                            args[i] = Convert.ChangeType(words[i], ps[i].ParameterType, System.Globalization.CultureInfo.InvariantCulture);
+                            args[i] = ps[i].ParameterType == typeof(GameObject) ? FindPath(words[i])
+                                : Convert.ChangeType(words[i], ps[i].ParameterType, System.Globalization.CultureInfo.InvariantCulture);
                         try { m.Invoke(c, args); }
                         catch (TargetInvocationException e) { UnityEngine.Debug.LogException(e.InnerException ?? e); }
                         found = true;

@@ -25,9 +25,23 @@ CREATE TABLE IF NOT EXISTS info_scene (id int, name text, height int, width int,
 INSERT INTO info_scene VALUES (1, 'Grassland', 12, 8, 1.0, 'map_1', '', '', '1', 'DDDDDD');
 INSERT INTO info_scene VALUES (0, 'Grassland', 12, 8, 1.0, 'map_1', '', '', '1', 'DDDDDD');
 CREATE TABLE IF NOT EXISTS info_map_drop (id int, a_base text, a_left text, a_right text, b_base text, b_left text, b_right text, map_scale int, move_next_length int, name text, no_move_drop text, a_right_bottom text, a_right_up text, a_left_bottom text, a_left_up text, b_right_up text, b_right_bottom text, b_left_up text, b_left_bottom text, openArea text, openEvent text, map_collision text, coordinateOff text);
-INSERT INTO info_map_drop VALUES (1, '0#0', '0#0', '0#0', '0#0', '0#0', '0#0', 1, 1, 'Grassland', '0#0', '0#0', '0#0', '0#0', '0#0', '0#0', '0#0', '0#0', '0#0', '', '', '0,0,0|0,0,0', '0#0');
+INSERT INTO info_map_drop VALUES (1, '0#0|8#3', '0#0', '0#0', '0#9|8#12', '0#0', '0#0', 1, 1, 'Grassland', '0#0', '0#0', '0#0', '0#0', '0#0', '0#0', '0#0', '0#0', '0#0', '', '', '0,0,0|0,0,0', '0#0');
 -- The cards of the battle's hand (BottomUI.setCards reads info_card_new by the ready reply's waitCardList).
 CREATE TABLE IF NOT EXISTS info_card_new (id int, "desc" text, nameID int, descID int, pic text, type int, model text, skillList text, modelScale text, hpPos text, hpscale text, skill text, arms int, restraint int);
-INSERT INTO info_card_new VALUES (101, 'Spearman', 0, 0, 'card_101', 1, 'unit_101', '', '1#1#1', '0#2#0', '1#1#1', '', 1, 0);
-INSERT INTO info_card_new VALUES (102, 'Archer', 0, 0, 'card_102', 1, 'unit_102', '', '1#1#1', '0#2#0', '1#1#1', '', 2, 0);
-INSERT INTO info_card_new VALUES (103, 'Knight', 0, 0, 'card_103', 1, 'unit_103', '', '1#1#1', '0#2#0', '1#1#1', '', 3, 0);
+INSERT INTO info_card_new VALUES (101, 'Spearman', 0, 0, 'card_101', 1, 'unit_101', '', '1|1|1', '0|2|0', '1|1|1', '', 1, 0);
+INSERT INTO info_card_new VALUES (102, 'Archer', 0, 0, 'card_102', 1, 'unit_102', '', '1|1|1', '0|2|0', '1|1|1', '', 2, 0);
+INSERT INTO info_card_new VALUES (103, 'Knight', 0, 0, 'card_103', 1, 'unit_103', '', '1|1|1', '0|2|0', '1|1|1', '', 3, 0);
+-- The castle each side defends (type 6, the main base of the fight's object list).
+INSERT INTO info_card_new VALUES (201, 'Castle', 0, 0, 'card_201', 6, 'base_201', '', '1|1|1', '0|3|0', '1|1|1', '', 0, 0);
+-- The preset tables GameInit.loadData reads at the guest start; the battle's card levels (info_card:
+-- info_card_att by cardInfoId and level) for the cards of the hand.
+CREATE TABLE IF NOT EXISTS system_error (id int, cmd text, "key" text, isSuccess bool, type int, operation int, updateType int, sendType int, content text);
+CREATE TABLE IF NOT EXISTS info_morelanguage (id int, chinese text, english text);
+CREATE TABLE IF NOT EXISTS pad_bead (id int, icon text, heroid int, energy int, heal int, count int);
+CREATE TABLE IF NOT EXISTS info_card_att (id int, cardInfoId int, level int, hp int, attack int, magAttack int, phyDef int, magDef int);
+INSERT INTO info_card_att VALUES (10101, 101, 1, 300, 40, 0, 10, 5);
+INSERT INTO info_card_att VALUES (10201, 102, 1, 200, 50, 0, 6, 5);
+INSERT INTO info_card_att VALUES (10301, 103, 1, 500, 60, 0, 20, 10);
+INSERT INTO info_card_att VALUES (20101, 201, 1, 1000, 30, 0, 30, 30);
+-- The battle's units show their health badge (SliderHp reads fight.OpenBlood).
+INSERT INTO system_setting (id, "key", "values", "desc", "type", "clasz") VALUES (8002, 'fight.OpenBlood', '1', 'health badge on battle units', 'int', 'coc');

@@ -12,6 +12,7 @@ CREATE TABLE cq_info_channel ("id" INTEGER, "channel" TEXT, "levelLimit" INTEGER
 CREATE TABLE cq_info_charge ("id" INTEGER, "name" TEXT, "type" INTEGER, "diamond" INTEGER, "price" INTEGER, "firstRewardDiamond" INTEGER, "rewardDiamond" INTEGER, "exp" INTEGER, "icon" TEXT, "desc" TEXT, "isGM" INTEGER, "appStoreID" TEXT);
 CREATE TABLE cq_info_chatWord ("id" INTEGER, "type" INTEGER, "color" TEXT, "canHit" INTEGER);
 CREATE TABLE cq_info_city ("id" INTEGER, "title" TEXT, "content" TEXT, "firstDay" INTEGER, "attackBegin" TEXT, "attackEnd" TEXT, "applyBegin" TEXT, "applyEnd" TEXT, "goodsMaster" INTEGER, "goodsMember" INTEGER, "cost" TEXT, "mapId" INTEGER, "goodsResetTime" TEXT);
+CREATE TABLE cq_info_critical ("id" INTEGER, "name" TEXT, "equipPlace" INTEGER);
 CREATE TABLE cq_info_coinexchange ("id" INTEGER, "tipsWord" TEXT, "cost" TEXT, "buttonWord" TEXT, "reward" INTEGER, "daojuid" INTEGER);
 CREATE TABLE cq_info_forge ("id" INTEGER, "name" TEXT, "forgeItemId" INTEGER, "forgeType" INTEGER, "cehuakan" TEXT, "itemLocation" INTEGER, "item" TEXT, "cost" TEXT);
 CREATE TABLE cq_info_goods_coin ("id" INTEGER, "name" TEXT, "pic" TEXT, "desc" TEXT, "isShow" INTEGER, "type" INTEGER, "smallType" INTEGER, "quality" INTEGER, "num" INTEGER, "belongBag" INTEGER, "level" INTEGER);
@@ -30,6 +31,7 @@ CREATE TABLE cq_info_nobilityrank ("id" INTEGER, "rank" INTEGER, "name" TEXT, "p
 CREATE TABLE cq_info_npc ("id" INTEGER, "name" TEXT, "mapId" INTEGER, "function" TEXT, "poison" TEXT, "model" TEXT, "dialogue" TEXT, "eventId" TEXT, "angle" TEXT);
 CREATE TABLE cq_info_ordbrumap ("id" INTEGER, "name" TEXT, "mapInfoId" INTEGER, "bassId" INTEGER, "equipInfo" TEXT, "telid" INTEGER, "type" INTEGER, "sort" INTEGER, "mapPic" TEXT, "activeId" INTEGER, "des" TEXT);
 CREATE TABLE cq_info_recover ("id" INTEGER, "typeName" TEXT, "price" TEXT, "recoverType" INTEGER, "itemType" INTEGER, "itemId" TEXT, "sort" INTEGER);
+CREATE TABLE cq_info_refining ("id" INTEGER, "name" TEXT, "equipPlace" INTEGER, "refiningType" TEXT);
 CREATE TABLE cq_info_refining_prop ("id" INTEGER, "childType" TEXT, "cost" TEXT);
 CREATE TABLE cq_info_reloading ("id" INTEGER, "name" TEXT, "part" INTEGER, "index" INTEGER);
 CREATE TABLE cq_info_resetting ("id" INTEGER, "stdMode" INTEGER, "limitLevel" TEXT, "cost" TEXT);
@@ -41,6 +43,7 @@ CREATE TABLE cq_info_specialring ("id" INTEGER, "type" INTEGER, "typeWord" TEXT,
 CREATE TABLE cq_info_stditemplace ("id" INTEGER, "placeName" TEXT, "stdMode" INTEGER);
 CREATE TABLE cq_info_stditems ("id" INTEGER, "name" TEXT, "profession" TEXT, "StdMode" INTEGER, "Shape" INTEGER, "Weight" INTEGER, "Anicount" INTEGER, "Looks" TEXT, "DuraMax" INTEGER, "pro" TEXT, "Need" INTEGER, "NeedLevel" INTEGER, "Price" INTEGER, "Stock" INTEGER, "NoHero" INTEGER, "Power" INTEGER, "Upgrade" INTEGER, "Color" INTEGER, "Light" INTEGER, "Descr" TEXT, "OverLap" INTEGER, "groundIcon" TEXT, "equipScore" INTEGER, "quality" INTEGER, "bindSkill" INTEGER, "buff" TEXT, "bind" INTEGER, "buffProb" INTEGER, "itemValue" TEXT, "announcement" INTEGER, "hint" INTEGER, "isUse" INTEGER, "isAddProp" TEXT);
 CREATE TABLE cq_info_strengthen ("id" INTEGER, "childType" TEXT, "strProp" INTEGER, "strLevel" INTEGER, "needLevel" INTEGER, "cost" TEXT, "strRate" INTEGER);
+CREATE TABLE cq_info_strengthen_base ("id" INTEGER, "name" TEXT, "type" INTEGER, "equipPlace" INTEGER, "strengthenId" TEXT);
 CREATE TABLE cq_info_strengthenprop ("id" INTEGER, "equipPosition" INTEGER, "limitLevel" INTEGER, "addProp" TEXT);
 CREATE TABLE cq_info_suiname ("id" INTEGER, "surname" TEXT, "malename" TEXT, "womenname" TEXT);
 CREATE TABLE cq_info_teleportation ("id" INTEGER, "locationCoordinate" TEXT, "name" TEXT, "locationMap" INTEGER, "targetMap" INTEGER, "teleportationLimit" TEXT, "bornCoordinate" TEXT);

@@ -349,9 +349,23 @@ namespace UnityEngine.SceneManagement
             {
                 foreach (SceneRootSpec spec in SceneRegistry.Roots(sceneName))
                 {
-                    GameObject go = new GameObject(spec.name);
-                    go.sceneHandle = handle;
-                    go.placeholder = true;
+                    // "Root/Child=Types": the scripts go on that blank child of an earlier root (a panel of its prefab).
+                    GameObject go = null;
+                    int slash = spec.name.IndexOf('/');
+                    if (slash > 0)
+                        foreach (GameObject r in made)
+                            if (go == null && r.name == spec.name.Substring(0, slash))
+                            {
+                                Transform t = r.transform.FindPath(spec.name.Substring(slash + 1), false);
+                                if (!ReferenceEquals(t, null)) go = t.gameObject;
+                            }
+                    bool child = go != null;
+                    if (!child)
+                    {
+                        go = new GameObject(spec.name);
+                        go.sceneHandle = handle;
+                        go.placeholder = true;
+                    }
                     // Unity's default camera object carries the MainCamera tag.
                     if (spec.name == "Main Camera") go.tag = "MainCamera";
                     foreach (string component in spec.components)
@@ -368,7 +382,7 @@ namespace UnityEngine.SceneManagement
                             if (kv.Length == 2) Placeholders.FillList(c, kv[0].Trim(), int.Parse(kv[1].Trim()));
                         }
                     }
-                    made.Add(go);
+                    if (!child) made.Add(go);
                 }
             }
             finally { EngineHost.suspend--; }

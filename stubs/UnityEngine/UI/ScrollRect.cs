@@ -11,7 +11,7 @@ namespace UnityEngine.UI
 
         public class ScrollRectEvent : UnityEvent<Vector2> { }
 
-        private RectTransform m_Content;
+        [SerializeField] private RectTransform m_Content;
         private RectTransform m_Viewport;
         private Scrollbar m_HorizontalScrollbar;
         private Scrollbar m_VerticalScrollbar;

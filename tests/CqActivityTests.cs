@@ -1,0 +1,196 @@
+using System.Text.Json.Nodes;
+using UnityEngine.SceneManagement;
+using UnityEngine;
+using UnityEngine.UI;
+using WW;
+using Xunit;
+
+/// <summary>
+/// The CQ client, part 2 (rest): chat tabs, private chat and item links, the guild leader's screens,
+/// and the reward, siege and boss/exp-map screens of the map scene, through the client's own classes
+/// and the server stand-in (stubs/GameServer/replies/cq.json). Screens are scene roots of map1 or
+/// panels of them (stubs/Player/scenes.txt); buttons the editor wired are driven with "send".
+/// </summary>
+public class CqActivityTests
+{
+    /// <summary>Runs the player's lines, then frames, with the console (the game's log and the server
+    /// stand-in's request lines) captured until it holds the text.</summary>
+    static bool ConsoleShows(string text, params string[] lines)
+    {
+        System.IO.TextWriter old = System.Console.Out;
+        var sw = new System.IO.StringWriter();
+        System.Console.SetOut(System.IO.TextWriter.Synchronized(sw));
+        try
+        {
+            foreach (string line in lines) GameHost.Do(line);
+            return GameHost.RunUntil(() => sw.ToString().Contains(text));
+        }
+        finally { System.Console.SetOut(old); }
+    }
+
+    [Fact]
+    public void PrivateChatSendsAnItemLinkWholeToTheChosenContact()
+    {
+        CqTests.EnterMap();
+        GameHost.Do("click chatCon/typeToggle4");
+        Assert.Equal(5, GameHost.Find("chatCon").GetComponent<chatCon>().chatTypeCount);
+        Assert.True(GameHost.Find("chatCon/chatTypeScreen4").activeSelf);
+        Assert.Null(GameHost.Find("chatCon/chatTypeScreen1"));
+        // The new contact's head is chosen (no dialogue yet), then an item goes into the input.
+        GameHost.Do("send privateChatAddCon addPrivateData 202 Ember Dawn 3");
+        Assert.Equal("Ember", GameHost.Find("privateChatScreenCon/itPrivateParent/202/nameText").GetComponent<Text>().text);
+        GameHost.Do("click privateChatScreenCon/itPrivateParent/202/selfButton");
+        GameHost.Do("send chatCon/chatSendInput addhzuangbei 木剑 3000001");
+        // The server gets the whole "[-id#name]" token, sent to the chosen contact.
+        Assert.True(ConsoleShows("role.roleChat channel=5&targetId=202&contend=[-3000001#木剑]&",
+            "click chatCon/chatSendInput/creButton"), "link not sent whole");
+        Assert.Equal("[-3000001#木剑]", UtilJsonCommandData.getPrivateDialogueList(202)[0].Contend);
+
+        // The link tracker counts five links of one item as the limit.
+        for (int i = 0; i < 5; i++) GameHost.Do("send sendEquiptext AddEquip 木剑 3000001");
+        Assert.True(ConsoleShows("不可以输入", "type sendEquiptext/inputChat [木剑][木剑][木剑][木剑][木剑]"), "five links not counted");
+    }
+
+    /// <summary>The replies file with one service's reply replaced (what the server answers from now on).</summary>
+    static void Reply(string service, string replyJson)
+    {
+        JsonObject all = JsonNode.Parse(System.IO.File.ReadAllText(System.IO.Path.Combine(GameHost.RepoRoot, "stubs/GameServer/replies/cq.json"))).AsObject();
+        all[service] = JsonNode.Parse(replyJson);
+        GameHost.Server(all.ToJsonString());
+    }
+
+    /// <summary>What the row prefabs the screens make hold and a blank prefab lacks: their editor-filled
+    /// lists (guild rows' five texts, reward rows' five item slots, map rows' three item slots).</summary>
+    static void PrefabLists(Scene scene, LoadSceneMode mode)
+    {
+        PrefabList("Prefab/Global/guild/chengyuanguild", typeof(chengyuanguild), "texts", 5);
+        PrefabList("Prefab/Global/guild/applyguild", typeof(applyguild), "texts", 5);
+        PrefabList("Prefab/Global/ui/activity/longSquare_3", typeof(longSquare_3Con), "objList", 5);
+        PrefabList("Prefab/Global/ui/activity/Square_2", typeof(Square_2Con), "proimglist", 3);
+    }
+
+    static void PrefabList(string path, System.Type type, string field, int n)
+    {
+        GameObject prefab = (GameObject)Resources.Load(path);
+        System.Reflection.FieldInfo f = type.GetField(field);
+        System.Type et = f.FieldType.GetElementType();
+        System.Array list = System.Array.CreateInstance(et, n);
+        for (int i = 0; i < n; i++)
+        {
+            // A blank object of its own, child of the prefab (its children are blank too).
+            GameObject slot = (GameObject)Resources.Load(path + "/" + field + i);
+            slot.transform.SetParent(prefab.transform);
+            list.SetValue(et == typeof(GameObject) ? (object)slot : slot.GetComponent(et), i);
+        }
+        f.SetValue(prefab.GetComponent(type), list);
+    }
+
+    /// <summary>Enters the map with the row prefabs holding their lists.</summary>
+    static void EnterMap()
+    {
+        SceneManager.sceneLoaded += PrefabLists;
+        try { CqTests.EnterMap(); }
+        finally { SceneManager.sceneLoaded -= PrefabLists; }
+    }
+
+    [Fact]
+    public void GuildCreate_Members_KickOne_AgreeAnApply_AndTheLog()
+    {
+        EnterMap();
+        const string Guild = "ZhuUi/guildPanel", Members = Guild + "/chengyuanObj";
+        // The guild log lists the server's events with the event table's texts.
+        Assert.True(GameHost.RunUntil(() => GameHost.Print("CQLogPanel").Contains("李逍遥将Azure踢出行会")), "log not shown");
+        // The guild window and the map entry both ask for the role's guild (Dawn); the replies come in
+        // the order of the requests, so what is asked after this is answered after them.
+        Assert.True(GameHost.RunUntil(() => GameHost.Requests.FindAll(r => r == "guild.getGuildInfo").Count == 2), "guild not asked for");
+        // The server lists the role as its guild's leader.
+        Reply("guild.getGuildMumbers", "{\"data\":{\"onlineCount\":2,\"mumbers\":[{\"roleId\":1001,\"roleName\":\"李逍遥\",\"level\":12,\"job\":1,\"position\":1,\"power\":320,\"online\":1},"
+            + "{\"roleId\":201,\"roleName\":\"Azure\",\"level\":30,\"job\":1,\"position\":3,\"power\":900,\"online\":1}]}}");
+
+        // Creating a guild from the join screen stores it and opens the guild window.
+        GameHost.Do("type CQJoinGuild/establishGuildGame/creatInput Blaze");
+        GameHost.Do("click CQJoinGuild/establishGuildGame/creatBut");
+        Assert.True(GameHost.RunUntil(() => CQGameVariable.myCQGuildData != null && CQGameVariable.myCQGuildData.Guild_name == "Blaze"), "guild not created");
+        Assert.Null(GameHost.Find("CQJoinGuild"));
+        Assert.Equal("Blaze", GameHost.Find("ZhuUi/guildNameText").GetComponent<Text>().text);
+
+        // The members tab lists the members; the leader sees the apply tab.
+        GameHost.Do("send " + Guild + " BUT1");
+        GameHost.Do("send " + Members + " getGuildMumbers");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find(Members + "/zaixianNum").GetComponent<Text>().text == "2/50"), "members not listed");
+        Transform rows = GameHost.Find(Members + "/chengyuanParent").transform;
+        Assert.Equal("Azure", rows.GetChild(1).GetComponent<chengyuanguild>().texts[0].text);
+        Assert.True(GameHost.Find(Guild + "/But2").activeSelf);
+
+        // The leader picks Azure and kicks him: the server's list leaves him out.
+        GameHost.Do("send " + Members + "/chengyuanParent/" + rows.GetChild(1).name + " XuanZhongBut");
+        GameHost.Do("click " + Members + "/chengyuan/tirenBut");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find(Members + "/zaixianNum").GetComponent<Text>().text == "1/50"), "member not kicked");
+        Assert.Contains("guild.kickOffGuild", GameHost.Requests);
+        Assert.False(UtilJsonCommandData.haveGuildRole(201));
+
+        // The apply tab lists Ember's request; agreeing on his row adds him to the members.
+        GameHost.Do("click " + Guild + "/But2");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find(Guild + "/shenqingObj/chengyuanParent/applyguild(Clone)") != null), "applies not listed");
+        Assert.Equal("Ember", GameHost.Find(Guild + "/shenqingObj/chengyuanParent/applyguild(Clone)").GetComponent<applyguild>().texts[0].text);
+        GameHost.Do("click " + Guild + "/shenqingObj/chengyuanParent/applyguild(Clone)/applyButton");
+        Assert.True(GameHost.RunUntil(() => UtilJsonCommandData.haveGuildRole(202)), "apply not agreed");
+    }
+
+    [Fact]
+    public void LevelRewardTab_ListsPlacesLeft_ClaimsByLevel_AndMarksTheClaim()
+    {
+        EnterMap();
+        const string Row = "chongzhifulicon/ViewList1/Content/Child0/";
+        GameHost.Do("click chongzhifulicon/等级礼包");
+        Assert.True(GameHost.Find("chongzhifulicon/ViewList1").activeSelf);
+        // The server's counts: 37 of the 100 places of the level-10 gift are gone; nothing claimed yet.
+        Assert.True(GameHost.RunUntil(() => GameHost.Find(Row + "0/lavenum") != null
+            && GameHost.Find(Row + "0/lavenum").GetComponent<Text>().text == "当前还剩下:63个"), "places not shown");
+        Assert.Contains("acti.viewActivityNum", GameHost.Requests);
+        Assert.Contains("等级满10级", GameHost.Find(Row + "0/des_1").GetComponent<Text>().text);
+        // Level 12: the level-30 gift is refused, the level-10 one claimed.
+        GameHost.Do("click " + Row + "1/button");
+        Assert.True(GameHost.RunUntil(() => GameHost.Print("tipsRoot").Contains("您的等级不足!")), "level not checked");
+        GameHost.Do("click " + Row + "0/button");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find(Row + "0/receiveok") != null), "claim not marked");
+        Assert.Contains("acti.rewardActivity", GameHost.Requests);
+        Assert.Null(GameHost.Find(Row + "0/button"));
+        Assert.Equal("当前还剩下:62个", GameHost.Find(Row + "0/lavenum").GetComponent<Text>().text);
+    }
+
+    [Fact]
+    public void SiegeInfo_ApplyingToAttackPaysAndShowsTheRewardButton_AndTheAttackList()
+    {
+        EnterMap();
+        Assert.True(GameHost.RunUntil(() => CQGameVariable.myCityInfoData != null && CQGameVariable.myCQGuildData != null), "siege data not received");
+        Assert.Equal("每日20:00:00-21:00:00", GameHost.Find("shabakCon/infoGame/openTimeText").GetComponent<Text>().text);
+        // Not applied yet: apply, see the price (100 of the role's 10000 gold), confirm.
+        GameHost.Do("click shabakCon/infoGame/allayAttackButton");
+        Assert.Equal("申请攻城需要花费<color=#66ff33>100</color>元宝", GameHost.Find("shabakCon/allayAttackCostText").GetComponent<Text>().text);
+        GameHost.Do("click shabakCon/allayAttackQurding");
+        // The server lists the role's guild (7) as applied: the reward button replaces the apply one.
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("shabakCon/infoGame/receiveButton") != null), "apply not shown");
+        Assert.Contains("acti.shabaApply", GameHost.Requests);
+        Assert.Null(GameHost.Find("shabakCon/infoGame/allayAttackButton"));
+        Assert.Null(GameHost.Find("shabakCon/allayAttackView"));
+
+        GameHost.Do("click shabakCon/listToggle");
+        Assert.True(GameHost.RunUntil(() => GameHost.Print("shabakCon/listGame").Contains("Night")), "attack list not shown");
+        Assert.Null(GameHost.Find("shabakCon/infoGame"));
+    }
+
+    [Fact]
+    public void ExpMapList_EntersTheMap_WhereStayingEarnsExp()
+    {
+        EnterMap();
+        // The normal-map tab lists map row 1 with its boss; its enter button teleports (level 10 needed).
+        Assert.Contains("稻草人", GameHost.Find("daguaicon/Content_1/1/bosstitle").GetComponent<Text>().text);
+        GameHost.Do("click daguaicon/Content_1/1/btns");
+        Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "map2" && CQGameVariable._cqplayerCon != null), "map not entered");
+        Assert.Contains("fight.teleporMap", GameHost.Requests);
+        // The exp map asks for exp every second and shows what it got in the system chat.
+        Assert.True(GameHost.RunUntil(() => CQGameVariable.noticeChatList.Exists(c => c.Contend == "已获得 120 点经验值")), "no exp");
+        Assert.Contains("fight.addRoleExp", GameHost.Requests);
+    }
+}

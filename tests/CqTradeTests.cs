@@ -1,0 +1,229 @@
+using UnityEngine;
+using UnityEngine.UI;
+using WW;
+using Xunit;
+
+/// <summary>
+/// The CQ client, part 2: nearby players, team, trade and stall in the map scene after account and
+/// role login, through the client's own classes and the server stand-in (replies in
+/// stubs/GameServer/replies/cq.json; the role.inMap reply pushes player 202 "Ember" beside the hero).
+/// Buttons the editor wired are driven with "send".
+/// </summary>
+public class CqTradeTests
+{
+    static void EnterMapWithEmber()
+    {
+        CqTests.EnterMap();
+        Assert.True(GameHost.RunUntil(() => CQGameVariable.playerDic.ContainsKey(202)), "nearby player not pushed");
+    }
+
+    [Fact]
+    public void NearbyTabListsThePushedPlayer_AndAddingMakesAFriend()
+    {
+        EnterMapWithEmber();
+        try { NearbyAndRecent(); }
+        // The friend list is kept over a new login (CQGameVariable.ClearnAllDic leaves it), so the next test starts without Ember.
+        finally { CQGameVariable.friendDataList.Remove(202); }
+    }
+
+    static void NearbyAndRecent()
+    {
+        Assert.Equal("Ember", CQGameVariable.playerDic[202].roleName);
+        GameHost.Do("click addFriendCon/nearby");
+        Assert.True(GameHost.RunUntil(() => CQGameVariable.needPlayerDataScrllList.Count == 1), "nearby players not listed");
+        Assert.Contains("role.nearbyPlayerData", GameHost.Requests);
+        GameHost.Do("send nearfFriendItemCon ScrollCellIndex 0");
+        Assert.Equal("Ember", GameHost.Find("nearfFriendItemCon/nameText").GetComponent<Text>().text);
+        GameHost.Do("click nearfFriendItemCon/addButton");
+        Assert.True(GameHost.RunUntil(() => CQGameVariable.friendDataList.ContainsKey(202)), "friend not added");
+        Assert.Contains("team.addFriends", GameHost.Requests);
+        Assert.Null(GameHost.Find("addFriendCon"));
+
+        // A private message from Ember makes him a recent contact.
+        Reply("role.ping", "{\"data\":{},\"otherResp\":[{\"service\":\"role.roleChatRce\",\"data\":{\"channel\":5,\"roleId\":202,\"roleName\":\"Ember\",\"job\":3,\"contend\":\"hi\",\"attach\":\"\"}}]}");
+        Assert.True(GameHost.RunUntil(() => CQGameVariable.privateDataList.ContainsKey(202)), "no private message");
+        Reply("role.ping", "{\"data\":{}}");
+        GameHost.Do("send laterConterCon setItem");
+        Assert.Equal("Ember", GameHost.Find("laterConterCon/itGuildCont/addPlayerItem(Clone)/nameText").GetComponent<Text>().text);
+    }
+
+    [Fact]
+    public void TeamMakeInviteJoinKickHandOverAndLeave()
+    {
+        EnterMapWithEmber();
+        GameHost.Do("send ZhuUi CreatBUT");
+        GameHost.Do("click MyZuDui/foundGuildButton");
+        Assert.True(GameHost.RunUntil(() => CQGameVariable.myDuiWu != null), "team not made");
+        Assert.Equal("李逍遥", GameHost.Find("MyZuDui/gameObjRole0").transform.GetChild(1).GetChild(1).GetComponent<Text>().text);
+
+        // Invite: the invite window lists the nearby player; the server answers with Ember in the team.
+        GameHost.Do("send YaoQing FuJinBUT");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("YaoQing/fujinParent/zuiduyaoqingItem(Clone)") != null), "nearby player not listed");
+        Assert.Equal("Ember", GameHost.Find("YaoQing/fujinParent/zuiduyaoqingItem(Clone)/nameText").GetComponent<Text>().text);
+        GameHost.Do("click YaoQing/fujinParent/zuiduyaoqingItem(Clone)/addButton");
+        Assert.True(GameHost.RunUntil(() => CQGameVariable.myDuiWu.duiwuListRole.Count == 2), "invited player not in the team");
+        Assert.Contains("team.invitaTeam", GameHost.Requests);
+        Assert.True(CQGameVariable.duiwuRoleDic_xiaozudui.ContainsKey(202));
+
+        // Join: the request list shows Azure's request; ticking and agreeing brings her in.
+        GameHost.Do("send MyZuDui getTeamAppList");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("MyZuDui/shenQingListObj/listParent/yaoqingChenyun(Clone)") != null), "no request list");
+        Assert.Equal("Azure", GameHost.Find("MyZuDui/shenQingListObj/listParent/yaoqingChenyun(Clone)").transform.GetChild(3).GetComponent<Text>().text);
+        GameHost.Do("send MyZuDui/shenQingListObj OnToggleClick True 201");
+        GameHost.Do("send MyZuDui/shenQingListObj AgreeBUT");
+        Assert.True(GameHost.RunUntil(() => CQGameVariable.myDuiWu.duiwuListRole.Count == 3), "request not agreed");
+
+        // Kick and hand over: the leader clicks a member of the small party bar and uses its popup.
+        GameHost.Run(0.2); // the new slots' Start wires their buttons
+        Click(CQGameVariable.duiwuRoleDic_xiaozudui[202].gameObject);
+        GameHost.Do("click MainUI/xiaozuxiangqing/tiRenBut");
+        Assert.True(GameHost.RunUntil(() => CQGameVariable.myDuiWu.duiwuListRole.Count == 2), "member not kicked");
+        Assert.False(CQGameVariable.duiwuRoleDic_xiaozudui.ContainsKey(202));
+        Click(CQGameVariable.duiwuRoleDic_xiaozudui[201].gameObject);
+        GameHost.Do("click MainUI/xiaozuxiangqing/zhuangBut");
+        Assert.True(GameHost.RunUntil(() => CQGameVariable.getSelfDuWuRolePos() == 2), "leader not handed over");
+
+        GameHost.Do("click MyZuDui/leaveBut");
+        Assert.True(GameHost.RunUntil(() => CQGameVariable.myDuiWu == null), "team not left");
+        Assert.Contains("team.leaveTeam", GameHost.Requests);
+    }
+
+    [Fact]
+    public void NearbyAndGuildTeamsAreListed_AndApplyingAsksTheLeader()
+    {
+        EnterMapWithEmber();
+        GameHost.Do("send ZhuUi ChaKanBUT");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("FujinDuiWu/fujinParent/fujinduiwuchengyuan(Clone)") != null), "nearby teams not listed");
+        Transform row = GameHost.Find("FujinDuiWu/fujinParent/fujinduiwuchengyuan(Clone)").transform;
+        Assert.Equal("Ember", row.GetChild(1).GetComponent<Text>().text);
+        Assert.Equal("3", row.GetChild(4).GetComponent<Text>().text);
+        GameHost.Do("click FujinDuiWu/fujinParent/fujinduiwuchengyuan(Clone)/jiatuButton");
+        Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("team.applyJoinTeam")), "no apply");
+
+        GameHost.Do("send ZhuUi/ZuDuiObj getGuildTeamList");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("GuildDuiWu/guildParent/fujinduiwuchengyuan(Clone)") != null), "guild teams not listed");
+        Assert.Equal("Azure", GameHost.Find("GuildDuiWu/guildParent/fujinduiwuchengyuan(Clone)").transform.GetChild(3).GetComponent<Text>().text);
+    }
+
+    const string DealView = "ZhuUi/view/dealView(Clone)";
+
+    [Fact]
+    public void TradeRequestAcceptedThenGoodsAndCoinPut_AndBothConfirmsCompleteIt()
+    {
+        EnterMapWithEmber();
+        Assert.True(GameHost.RunUntil(() => CQGameVariable.PropDatas.ContainsKey(90002)), "bag not loaded");
+        GameHost.Do("send otherPersonOperationCon init 202");
+        GameHost.Do("click otherPersonOperationCon/requestButton");
+        // Ember accepts at once (role.acceptTradeRce pushed with the reply): the trade view opens.
+        Assert.True(GameHost.RunUntil(() => GameHost.Find(DealView) != null), "trade view not opened");
+        Assert.Equal(dealStateType.dealBeBeing, CQGameVariable.myDealStateType);
+        Assert.Equal(202, CQGameVariable.beingDealId);
+        Assert.Equal("Ember", GameHost.Find(DealView + "/otherName").GetComponent<Text>().text);
+
+        // Two of the five potions go in through the item dialog (what a bag row hands it).
+        GameHost.Find("proceedDealCon").GetComponent<proceedDealCon>().init("90002#5#3001", propDetailsEnumType.dalGoodPack);
+        GameHost.Do("click proceedDealCon/putInButton");
+        GameHost.Do("type proceedDealCon/inputNum 2");
+        GameHost.Do("click proceedDealCon/confirmNum");
+        dealViewCon deal = GameHost.Find(DealView).GetComponent<dealViewCon>();
+        Assert.Equal(2, deal.onOurDic[90002].Num);
+        GameHost.Do("type " + DealView + "/moneyInput_1 100");
+        Assert.Equal(100, deal.moneyNum_1);
+        // Ember's goods and coin come back as pushes.
+        Assert.True(GameHost.RunUntil(() => deal.oppositeMoney_1.text == "50"), "partner's coin not shown");
+        Assert.Contains("role.putGoods", GameHost.Requests);
+        Assert.Contains("role.putCoin", GameHost.Requests);
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("ZhuUi/view/dealView(Clone)/oppositeGoodItems/propDalitem(Clone)") != null), "partner's goods not shown");
+
+        // A coin amount above what the role owns is refused.
+        GameHost.Do("type " + DealView + "/moneyInput_1 999999");
+        Assert.Equal("0", deal.moneyInput_1.text);
+        Assert.Equal(100, deal.moneyNum_1);
+
+        GameHost.Do("click " + DealView + "/confirmTradeButton");
+        Assert.True(GameHost.RunUntil(() => CQGameVariable.myDealStateType == dealStateType.dealEnd), "trade not completed");
+        Assert.Null(GameHost.Find(DealView));
+    }
+
+    [Fact]
+    public void TradeAskedByAnotherPlayer_AcceptedThenCancelled()
+    {
+        EnterMapWithEmber();
+        // The next ping carries Ember's trade request.
+        Reply("role.ping", "{\"data\":{},\"otherResp\":[{\"service\":\"role.findTradeRce\",\"data\":{\"roleId\":202}}]}");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("ZhuUi/view/requestDeal(Clone)") != null), "no request dialog");
+        Reply("role.ping", "{\"data\":{}}");
+        GameHost.Run(0.1); // the dialog's Start wires its buttons
+        Assert.Equal(dealStateType.dealBeAsked, CQGameVariable.myDealStateType);
+        Assert.Contains("Ember", GameHost.Find("ZhuUi/view/requestDeal(Clone)/nameStr").GetComponent<Text>().text);
+        GameHost.Do("click ZhuUi/view/requestDeal(Clone)/consentButton");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find(DealView) != null), "trade view not opened");
+        Assert.Contains("role.acceptTrade", GameHost.Requests);
+        GameHost.Do("click " + DealView + "/cancelTransactionButton");
+        Assert.Null(GameHost.Find(DealView));
+        Assert.True(GameHost.RunUntil(() => CQGameVariable.myDealStateType == dealStateType.dealEnd), "trade not cancelled");
+        Assert.Contains("role.cancelTrade", GameHost.Requests);
+    }
+
+    [Fact]
+    public void StallSetUpAmendedAndEnded()
+    {
+        EnterMapWithEmber();
+        Assert.True(GameHost.RunUntil(() => CQGameVariable.PropDatas.ContainsKey(90002)), "bag not loaded");
+        // The bag's "put on the stall" hands the item to the stall screen (packDetails.stallUpInit).
+        GameHost.Find("stallSettingCon").GetComponent<stallSettingCon>().addStall(CQGameVariable.PropDatas[90002], propDetailsEnumType.stallUpPack);
+        Assert.Equal("金创药(小)", GameHost.Find("shelvesAmendStallCon/goodName").GetComponent<Text>().text);
+        GameHost.Do("type shelvesAmendStallCon/goldInput 300");
+        GameHost.Do("click shelvesAmendStallCon/putawayStallButton");
+        Assert.Equal(300, CQGameVariable.stallBoothDataList[90002].CurrencyNum);
+        Assert.Equal((int)cqCurrency.gold, CQGameVariable.stallBoothDataList[90002].CurrencyType);
+        GameHost.Do("click stallSettingCon/confirmStallButton");
+        Assert.True(GameHost.RunUntil(() => CQGameVariable.myStallStateType == stallStateType.stallState_Und), "stall not set up");
+        Assert.True(GameHost.RunUntil(() => CQGameVariable._cqRoleBase.myRoleStallData.StallStr == "90002#4#300"), "stall not pushed back");
+
+        // Amend the price from the stall's row.
+        GameHost.Run(0.1);
+        GameHost.Do("click stallSettingCon/itSingShopParent/stalllSettingShopItem(Clone)/thisSelfButton");
+        GameHost.Do("type shelvesAmendStallCon/goldInput 250");
+        GameHost.Do("click shelvesAmendStallCon/amendStallButton");
+        Assert.True(GameHost.RunUntil(() => CQGameVariable._cqRoleBase.myRoleStallData.StallStr == "90002#4#250"), "stall not amended");
+        Assert.Contains("item.stallAmend", GameHost.Requests);
+        Assert.Equal("250", GameHost.Find("stallSettingCon/itSingShopParent/stalllSettingShopItem(Clone)/sellingPriceNum").GetComponent<Text>().text);
+
+        GameHost.Do("click stallSettingCon/cancelStallButton");
+        Assert.True(GameHost.RunUntil(() => !CQGameVariable._cqRoleBase.myRoleStallData.Stall), "stall not ended");
+        Assert.Contains("item.endStall", GameHost.Requests);
+        Assert.Empty(CQGameVariable.stallBoothDataList);
+        Assert.Equal(stallStateType.stallState_Not, CQGameVariable.myStallStateType);
+    }
+
+    [Fact]
+    public void AnothersStallIsShown_AndAnItemBought()
+    {
+        EnterMapWithEmber();
+        roleStallData ember = CQGameVariable.playerDic[202].otherRoleStallData;
+        Assert.True(ember.Stall);
+        GameHost.Find("stallShopCon").GetComponent<stallShopCon>().init(ember);
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("stallShopCon/itSingShopParent/stallShopItem(Clone)") != null), "stall goods not shown");
+        Assert.Equal("Ember的摆摊", GameHost.Find("stallShopCon/nameText").GetComponent<Text>().text);
+        GameHost.Run(0.1);
+        GameHost.Do("click stallShopCon/itSingShopParent/stallShopItem(Clone)/thisSelfButton");
+        GameHost.Do("send packDetails bugShopInit");
+        Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("item.buyStallItem")), "not bought");
+    }
+
+    /// <summary>The replies file with one service's reply replaced (what the server answers from now on).</summary>
+    static void Reply(string service, string replyJson)
+    {
+        System.Text.Json.Nodes.JsonObject all = System.Text.Json.Nodes.JsonNode.Parse(File.ReadAllText(Path.Combine(GameHost.RepoRoot, "stubs/GameServer/replies/cq.json"))).AsObject();
+        all[service] = System.Text.Json.Nodes.JsonNode.Parse(replyJson);
+        GameHost.Server(all.ToJsonString());
+    }
+
+    static void Click(GameObject go)
+    {
+        string path = go.name;
+        for (Transform t = go.transform.parent; t != null; t = t.parent) path = t.name + "/" + path;
+        GameHost.Do("click " + path);
+    }
+}
