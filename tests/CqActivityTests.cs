@@ -67,13 +67,16 @@ public class CqActivityTests
         PrefabList("Prefab/Global/guild/applyguild", typeof(applyguild), "texts", 5);
         PrefabList("Prefab/Global/ui/activity/longSquare_3", typeof(longSquare_3Con), "objList", 5);
         PrefabList("Prefab/Global/ui/activity/Square_2", typeof(Square_2Con), "proimglist", 3);
+        PrefabList("Prefab/Global/ui/activity/longSquare_4", typeof(longSquare_4Con), "objList_1", 3);
+        PrefabList("Prefab/Global/ui/activity/longSquare_4", typeof(longSquare_4Con), "imgList", 3);
+        PrefabList("Prefab/Global/ui/activity/longSquare_4", typeof(longSquare_4Con), "desList", 3);
     }
 
     static void PrefabList(string path, System.Type type, string field, int n)
     {
         GameObject prefab = (GameObject)Resources.Load(path);
         System.Reflection.FieldInfo f = type.GetField(field);
-        System.Type et = f.FieldType.GetElementType();
+        System.Type et = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType.GetGenericArguments()[0];
         System.Array list = System.Array.CreateInstance(et, n);
         for (int i = 0; i < n; i++)
         {
@@ -82,7 +85,7 @@ public class CqActivityTests
             slot.transform.SetParent(prefab.transform);
             list.SetValue(et == typeof(GameObject) ? (object)slot : slot.GetComponent(et), i);
         }
-        f.SetValue(prefab.GetComponent(type), list);
+        f.SetValue(prefab.GetComponent(type), f.FieldType.IsArray ? list : System.Activator.CreateInstance(f.FieldType, list));
     }
 
     /// <summary>Enters the map with the row prefabs holding their lists.</summary>
@@ -192,5 +195,64 @@ public class CqActivityTests
         // The exp map asks for exp every second and shows what it got in the system chat.
         Assert.True(GameHost.RunUntil(() => CQGameVariable.noticeChatList.Exists(c => c.Contend == "已获得 120 点经验值")), "no exp");
         Assert.Contains("fight.addRoleExp", GameHost.Requests);
+    }
+
+    [Fact]
+    public void LoginNotices_FillTheNoticeBoard_WhenTheRoleLogsIntoAMapOtherThan1()
+    {
+        // A fresh start has no notices; the role of this login reply stands on map 2.
+        CQGameVariable.isFirst = false;
+        CQGameVariable.noticeDataList.Clear();
+        GameVariable.isLogion = false;
+        CQGameVariable.ClearnAllDic();
+        JsonNode login = JsonNode.Parse(System.IO.File.ReadAllText(System.IO.Path.Combine(GameHost.RepoRoot, "stubs/GameServer/replies/cq.json")))["role.roleLogin"];
+        login["data"]["roleInfo"]["mapId"] = 2;
+        Reply("role.roleLogin", login.ToJsonString());
+        GameHost.Load("Login");
+        SceneManager.sceneLoaded += NoticeLists;
+        GameObject denglu = GameHost.Find("GameLoadInitial/dengluPanel");
+        GameHost.Do("type GameLoadInitial/userText tester");
+        GameHost.Do("click GameLoadInitial/dengluBut");
+        Assert.True(GameHost.RunUntil(() => !denglu.activeSelf), "server panel not shown");
+        GameHost.Do("click GameLoadInitial/_loginBut");
+        Assert.True(GameHost.RunUntil(() => CQ_BeginGame.instace._roleDataJiChuA != null), "role list not received");
+        GameHost.Do("send GameLoadInitial/xuanzaPanel xuanzhe_1");
+        GameHost.Do("click GameLoadInitial/xuanzaPanel/LoginJinRuBut");
+
+        // The two notices of acti.getLoginNotice: two tabs, the first open with its lines, the rest hidden.
+        bool shown = GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "map2" && noticeShowcon.Instance != null
+            && noticeShowcon.Instance.titleimg.text == "开服公告");
+        SceneManager.sceneLoaded -= NoticeLists;
+        Assert.True(shown, "notice board not shown");
+        Assert.Contains("acti.getLoginNotice", GameHost.Requests);
+        noticeShowcon board = noticeShowcon.Instance;
+        Assert.Equal("维护公告", board.tipbtnlist[1].transform.GetChild(1).GetComponent<Text>().text);
+        Assert.Equal("欢迎来到新服\n每日20点攻城", board.ViewList[0].GetComponent<noticeScrollViewcon>().des.text);
+        Assert.True(board.ViewList[0].activeSelf && !board.ViewList[1].activeSelf && !board.tipbtnlist[2].gameObject.activeSelf);
+        board.tipbtnlist[1].isOn = true;
+        Assert.Equal("维护公告", board.titleimg.text);
+        Assert.True(board.ViewList[1].activeSelf && !board.ViewList[0].activeSelf);
+    }
+
+    [Fact]
+    public void WishTree_ShowsThePearlsHeld_AndRefusesAWishWithoutTenPearls()
+    {
+        EnterMap();
+        GameHost.Do("click duihuancon/许愿树");
+        Assert.True(GameHost.Find("duihuancon/ViewList5").activeSelf);
+        Assert.Contains("当前黑珍珠:", GameHost.Print("duihuancon"));
+        // Activity 3's one row: 1000 gold for ten pearls (item 82), of which the role holds none.
+        const string Row = "duihuancon/ViewList5/Content/Child0/0/";
+        Assert.Contains("1000元宝", GameHost.Find(Row + "des_1").GetComponent<Text>().text);
+        GameHost.Do("click " + Row + "button");
+        Assert.True(GameHost.RunUntil(() => GameHost.Print("tipsRoot").Contains("您没有10颗黑珍珠")), "wish not refused");
+        Assert.DoesNotContain("acti.rewardActivity", GameHost.Requests);
+    }
+
+    /// <summary>The notice board prefab's six tabs and six views.</summary>
+    static void NoticeLists(Scene scene, LoadSceneMode mode)
+    {
+        PrefabList("Prefab/Global/ui/notice/notice", typeof(noticeShowcon), "tipbtnlist", 6);
+        PrefabList("Prefab/Global/ui/notice/notice", typeof(noticeShowcon), "ViewList", 6);
     }
 }

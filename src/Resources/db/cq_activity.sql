@@ -37,3 +37,7 @@ INSERT INTO cq_info_activity ("id", "title", "content", "type", "smallType", "en
 INSERT INTO cq_info_activity_word ("id", "name", "desc") VALUES (701, '魔龙教主|屠龙刀', '等级30级|免费|不需要');
 INSERT INTO cq_info_activity_word ("id", "name", "desc") VALUES (801, '骷髅精灵|裁决之杖', '等级20级|免费|不需要');
 INSERT INTO cq_info_activity_word ("id", "name", "desc") VALUES (901, '沃玛教主|骨玉权杖', '等级25级|免费|不需要');
+INSERT INTO cq_info_activity ("id", "title", "content", "type", "smallType", "endCondition", "reward", "beginTime", "endTime", "beginTimeHour", "endTimeHour", "serverID", "sort", "isShow", "clientTipPic", "taskOpen", "IsJoin") VALUES (3, '许愿树', '301', 3, 1, '1#82#10', '931#1', '', '', '', '', 0, 5, 1, '', '', 1);
+INSERT INTO cq_info_activity_word ("id", "name", "desc") VALUES (301, '1000元宝', '10颗黑珍珠换1000元宝');
+INSERT INTO cq_info_activity_price ("id", "coins", "items", "equips", "jobsEquips") VALUES (931, '2#1000', '', '', '');
+INSERT INTO cq_info_stditems ("id", "name", "profession", "StdMode", "Shape", "Weight", "Anicount", "Looks", "DuraMax", "pro", "Need", "NeedLevel", "Price", "Stock", "NoHero", "Power", "Upgrade", "Color", "Light", "Descr", "OverLap", "groundIcon", "equipScore", "quality", "bindSkill", "buff", "bind", "buffProb", "itemValue", "announcement", "hint", "isUse", "isAddProp") VALUES (82, '黑珍珠', '0', 0, 0, 1, 0, 'heizhenzhu', 0, '', 0, 1, 10, 0, 0, 0, 0, 0, 0, 'Boss掉落的黑珍珠', 99, 'heizhenzhu', 0, 3, 0, '', 0, 0, '', 0, 0, 0, '');
