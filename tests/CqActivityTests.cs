@@ -59,47 +59,10 @@ public class CqActivityTests
         GameHost.Server(all.ToJsonString());
     }
 
-    /// <summary>What the row prefabs the screens make hold and a blank prefab lacks: their editor-filled
-    /// lists (guild rows' five texts, reward rows' five item slots, map rows' three item slots).</summary>
-    static void PrefabLists(Scene scene, LoadSceneMode mode)
-    {
-        PrefabList("Prefab/Global/guild/chengyuanguild", typeof(chengyuanguild), "texts", 5);
-        PrefabList("Prefab/Global/guild/applyguild", typeof(applyguild), "texts", 5);
-        PrefabList("Prefab/Global/ui/activity/longSquare_3", typeof(longSquare_3Con), "objList", 5);
-        PrefabList("Prefab/Global/ui/activity/Square_2", typeof(Square_2Con), "proimglist", 3);
-        PrefabList("Prefab/Global/ui/activity/longSquare_4", typeof(longSquare_4Con), "objList_1", 3);
-        PrefabList("Prefab/Global/ui/activity/longSquare_4", typeof(longSquare_4Con), "imgList", 3);
-        PrefabList("Prefab/Global/ui/activity/longSquare_4", typeof(longSquare_4Con), "desList", 3);
-    }
-
-    static void PrefabList(string path, System.Type type, string field, int n)
-    {
-        GameObject prefab = (GameObject)Resources.Load(path);
-        System.Reflection.FieldInfo f = type.GetField(field);
-        System.Type et = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType.GetGenericArguments()[0];
-        System.Array list = System.Array.CreateInstance(et, n);
-        for (int i = 0; i < n; i++)
-        {
-            // A blank object of its own, child of the prefab (its children are blank too).
-            GameObject slot = (GameObject)Resources.Load(path + "/" + field + i);
-            slot.transform.SetParent(prefab.transform);
-            list.SetValue(et == typeof(GameObject) ? (object)slot : slot.GetComponent(et), i);
-        }
-        f.SetValue(prefab.GetComponent(type), f.FieldType.IsArray ? list : System.Activator.CreateInstance(f.FieldType, list));
-    }
-
-    /// <summary>Enters the map with the row prefabs holding their lists.</summary>
-    static void EnterMap()
-    {
-        SceneManager.sceneLoaded += PrefabLists;
-        try { CqTests.EnterMap(); }
-        finally { SceneManager.sceneLoaded -= PrefabLists; }
-    }
-
     [Fact]
     public void GuildCreate_Members_KickOne_AgreeAnApply_AndTheLog()
     {
-        EnterMap();
+        CqTests.EnterMap();
         const string Guild = "ZhuUi/guildPanel", Members = Guild + "/chengyuanObj";
         // The guild log lists the server's events with the event table's texts.
         Assert.True(GameHost.RunUntil(() => GameHost.Print("CQLogPanel").Contains("李逍遥将Azure踢出行会")), "log not shown");
@@ -143,7 +106,7 @@ public class CqActivityTests
     [Fact]
     public void LevelRewardTab_ListsPlacesLeft_ClaimsByLevel_AndMarksTheClaim()
     {
-        EnterMap();
+        CqTests.EnterMap();
         const string Row = "chongzhifulicon/ViewList1/Content/Child0/";
         GameHost.Do("click chongzhifulicon/等级礼包");
         Assert.True(GameHost.Find("chongzhifulicon/ViewList1").activeSelf);
@@ -165,7 +128,7 @@ public class CqActivityTests
     [Fact]
     public void SiegeInfo_ApplyingToAttackPaysAndShowsTheRewardButton_AndTheAttackList()
     {
-        EnterMap();
+        CqTests.EnterMap();
         Assert.True(GameHost.RunUntil(() => CQGameVariable.myCityInfoData != null && CQGameVariable.myCQGuildData != null), "siege data not received");
         Assert.Equal("每日20:00:00-21:00:00", GameHost.Find("shabakCon/infoGame/openTimeText").GetComponent<Text>().text);
         // Not applied yet: apply, see the price (100 of the role's 10000 gold), confirm.
@@ -186,7 +149,7 @@ public class CqActivityTests
     [Fact]
     public void ExpMapList_EntersTheMap_WhereStayingEarnsExp()
     {
-        EnterMap();
+        CqTests.EnterMap();
         // The normal-map tab lists map row 1 with its boss; its enter button teleports (level 10 needed).
         Assert.Contains("稻草人", GameHost.Find("daguaicon/Content_1/1/bosstitle").GetComponent<Text>().text);
         GameHost.Do("click daguaicon/Content_1/1/btns");
@@ -209,7 +172,6 @@ public class CqActivityTests
         login["data"]["roleInfo"]["mapId"] = 2;
         Reply("role.roleLogin", login.ToJsonString());
         GameHost.Load("Login");
-        SceneManager.sceneLoaded += NoticeLists;
         GameObject denglu = GameHost.Find("GameLoadInitial/dengluPanel");
         GameHost.Do("type GameLoadInitial/userText tester");
         GameHost.Do("click GameLoadInitial/dengluBut");
@@ -222,7 +184,6 @@ public class CqActivityTests
         // The two notices of acti.getLoginNotice: two tabs, the first open with its lines, the rest hidden.
         bool shown = GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "map2" && noticeShowcon.Instance != null
             && noticeShowcon.Instance.titleimg.text == "开服公告");
-        SceneManager.sceneLoaded -= NoticeLists;
         Assert.True(shown, "notice board not shown");
         Assert.Contains("acti.getLoginNotice", GameHost.Requests);
         noticeShowcon board = noticeShowcon.Instance;
@@ -237,7 +198,7 @@ public class CqActivityTests
     [Fact]
     public void WishTree_ShowsThePearlsHeld_AndRefusesAWishWithoutTenPearls()
     {
-        EnterMap();
+        CqTests.EnterMap();
         GameHost.Do("click duihuancon/许愿树");
         Assert.True(GameHost.Find("duihuancon/ViewList5").activeSelf);
         Assert.Contains("当前黑珍珠:", GameHost.Print("duihuancon"));
@@ -247,12 +208,5 @@ public class CqActivityTests
         GameHost.Do("click " + Row + "button");
         Assert.True(GameHost.RunUntil(() => GameHost.Print("tipsRoot").Contains("您没有10颗黑珍珠")), "wish not refused");
         Assert.DoesNotContain("acti.rewardActivity", GameHost.Requests);
-    }
-
-    /// <summary>The notice board prefab's six tabs and six views.</summary>
-    static void NoticeLists(Scene scene, LoadSceneMode mode)
-    {
-        PrefabList("Prefab/Global/ui/notice/notice", typeof(noticeShowcon), "tipbtnlist", 6);
-        PrefabList("Prefab/Global/ui/notice/notice", typeof(noticeShowcon), "ViewList", 6);
     }
 }

@@ -12,19 +12,16 @@ using Xunit;
 public class CqPetTests
 {
     [Fact]
-    public void TaoistSkillSixCallsThePet_AndTheServersPetAppearsAsTheRolesPet()
+    public void ACreatedTaoistsSkillSixCallsThePet_AndTheServersPetAppearsAsTheRolesPet()
     {
-        CqTests.EnterMap();
-        // The server's answer to the call: the pet, pushed with the reply.
-        JsonObject all = JsonNode.Parse(File.ReadAllText(Path.Combine(GameHost.RepoRoot, "stubs/GameServer/replies/cq.json"))).AsObject();
-        all["fight.callPet"] = JsonNode.Parse("{\"data\":{\"multiple\":1,\"roleScMax\":20},\"otherResp\":[{\"service\":\"fight.callPetRce\",\"data\":{\"fromRoleId\":1001,"
-            + "\"pet\":{\"id\":8001,\"infoId\":101,\"type\":3,\"name\":\"神兽\",\"live\":true,\"point\":{\"xYZ\":\"10|0|12\",\"rXYZ\":\"0|0|0|1\"},\"itAtt\":{\"attFinal\":\"0#300|1#300\"}}}}]}");
-        GameHost.Server(all.ToJsonString());
-        // The role prefab (not here) carries the Taoist's controller for job 5; the blank prefab carries the base one.
-        DS_Rolecontroller ds = CQGameVariable._cqplayer.AddComponent<DS_Rolecontroller>();
-        ds.IdSelf = CQGameVariable._cqRoleBase.id;
-        // Skill 6 calls the pet: the request to the server, whose push places it.
-        ds.callPet(306, 0, ds.transform.position, ds.transform.rotation);
+        CqTests.CreateRole(5, out _);
+        GameHost.Do("send GameLoadInitial/xuanzaPanel xuanzhe_2");
+        GameHost.Do("click GameLoadInitial/xuanzaPanel/LoginJinRuBut");
+        Assert.True(GameHost.RunUntil(() => CQGameVariable._cqplayerCon != null), "map not entered");
+        // The role prefab holds no controller: the Taoist's is added for job 5.
+        Assert.IsType<DS_Rolecontroller>(CQGameVariable._cqplayerCon);
+        // Skill 6 calls the pet: the request to the server, whose push (cq.json) places it.
+        GameHost.Do("send 1001 AcSkill6");
         Assert.True(GameHost.RunUntil(() => CQGameVariable.petDic.ContainsKey(8001)), "pet not spawned");
         Assert.Contains("fight.callPet", GameHost.Requests);
         Assert.IsType<PetChar>(CQGameVariable.petDic[8001]);

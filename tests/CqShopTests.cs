@@ -83,17 +83,14 @@ public class CqShopTests
     public void DiamondExchangeIsSentOnlyWhenTheBalanceCoversTheCost()
     {
         CqTests.EnterMap();
-        DiamondShowCon exchange = GameHost.Find("DiamondShowCon").GetComponent<DiamondShowCon>();
-        // The row's name is the exchange id. Its buttons are not wired here: the row prefab's lists (filled in the
-        // editor) are not there, so its SetValue stops before the listeners are added; the test calls what the
-        // exchange button calls.
-        GameObject row = GameHost.Find("DiamondShowCon/Content/Child0/1");
-        Assert.Equal("兑换", Text("DiamondShowCon/Content/Child0/1/des_1"));
+        // The row's name is the exchange id; its button asks for the exchange.
+        const string Row = "DiamondShowCon/Content/Child0/1/";
+        Assert.Contains("兑换", Text(Row + "des_1"));
         UtilJsonData.setCqCurrency(cqCurrency.diamond, 30); // the exchange costs 50 diamonds
-        exchange.ItemeEvent(row);
+        GameHost.Do("click " + Row + "button");
         Assert.True(GameHost.RunUntil(() => GameHost.Print("tipsRoot").Contains("缺少20个元宝")), "no shortfall tip");
         UtilJsonData.setCqCurrency(cqCurrency.diamond, 500);
-        exchange.ItemeEvent(row);
+        GameHost.Do("click " + Row + "button");
         Assert.True(GameHost.RunUntil(() => CQGameVariable.PropDatas.ContainsKey(90051)), "exchanged potion not received");
         Assert.Equal(1, Count("item.exchangeCoin"));
         Assert.Equal(350, CQGameVariable.CqCurrencyData[cqCurrency.diamond]);

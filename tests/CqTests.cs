@@ -79,23 +79,28 @@ public class CqTests
         Assert.Equal("1001", CQGameVariable._cqplayer.name);
     }
 
-    [Fact]
-    public void CreateRoleSendsARandomNameFromTheNameTable()
+    /// <summary>Creates a second role of the given job from the role list (the server lists it at place 2); gives the name sent.</summary>
+    internal static CreatRoler CreateRole(int job, out string name)
     {
         ToRoleList();
         GameHost.Do("click " + Root + "/xuanzaPanel/ChuangjianBut");
-        GameObject creat = GameHost.Find(Root + "/xuanzaPanel/creatObj");
-        Assert.True(creat.activeSelf);
-        CreatRoler roler = creat.GetComponent<CreatRoler>();
-        Assert.Equal(2, roler.rolePos);
-        string name = roler.nameIn.text;
-        Assert.Contains(name.Substring(0, 1), new[] { "李", "王", "张", "赵" });
-        GameHost.Do("send " + Root + "/xuanzaPanel/creatObj jobToggle_4 True");
+        CreatRoler roler = GameHost.Find(Root + "/xuanzaPanel/creatObj").GetComponent<CreatRoler>();
+        name = roler.nameIn.text;
+        GameHost.Do("send " + Root + "/xuanzaPanel/creatObj jobToggle_" + job + " True");
         GameHost.Do("click " + Root + "/xuanzaPanel/creatObj/CreatBut");
         Assert.True(GameHost.RunUntil(() => CQGameVariable.NumRole == 2), "created role not listed");
+        return roler;
+    }
+
+    [Fact]
+    public void CreateRoleSendsARandomNameFromTheNameTable()
+    {
+        CreatRoler roler = CreateRole(5, out string name);
+        Assert.Equal(2, roler.rolePos);
+        Assert.Contains(name.Substring(0, 1), new[] { "李", "王", "张", "赵" });
         Assert.Contains("role.creatRole", GameHost.Requests);
         Assert.Equal("王月如", (string)CQGameVariable.roleListData["roleList"][1]["name"]);
-        Assert.False(creat.activeSelf);
+        Assert.False(roler.gameObject.activeSelf);
     }
 
     internal static void EnterMap()

@@ -257,7 +257,12 @@ public static class Program
                 shown.Append(shown.Length == 0 ? "" : "&").Append(kv.Key).Append('=').Append(kv.Value);
             }
         }
-        JsonObject entry = PickEntry(service);
+        JsonObject entry = null;
+        foreach (var kv in args)
+        {
+            entry = entry ?? PickEntry(service + "?" + kv.Key + "=" + kv.Value);
+        }
+        entry = entry ?? PickEntry(service);
         var envelope = new JsonObject();
         JsonNode code = entry != null ? entry["code"] : null;
         envelope["code"] = code != null ? code.DeepClone() : JsonValue.Create(100);
@@ -296,6 +301,7 @@ public static class Program
     }
 
     // An object entry is answered every time; a list is answered in turn, its last item repeating.
+    // An entry named "service?param=value" answers only the requests that carry that value.
     static JsonObject PickEntry(string service)
     {
         lock (gate)

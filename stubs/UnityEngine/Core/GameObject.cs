@@ -14,6 +14,8 @@ namespace UnityEngine
         internal bool isAsset;
         internal int sceneHandle;
         internal int placeholderDepth;
+        // Script types the prefab table says this blank object holds none of (a lookup answers null).
+        internal List<Type> absent;
         bool selfActive = true;
         Transform tr;
 
@@ -173,7 +175,8 @@ namespace UnityEngine
         internal Component FindOrAdd(Type type)
         {
             Component c = FindComponent(type);
-            if (c == null && placeholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !type.IsInterface && !destroyed)
+            if (c == null && placeholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !type.IsInterface && !destroyed
+                && (absent == null || !absent.Exists(a => a.IsAssignableFrom(type))))
                 c = AddComponentInternal(type, true);
             return c;
         }

@@ -122,9 +122,9 @@ namespace UnityEngine
                 if (byExt != null) return Make(path, byExt, null);
             }
             if (type == typeof(Object) || type == typeof(GameObject))
-                return Placeholders.Prefab(LastPart(path));
+                return SceneManagement.SceneRegistry.Prefab(path, LastPart(path));
             if (typeof(Component).IsAssignableFrom(type))
-                return Placeholders.Prefab(LastPart(path)).GetComponent(type);
+                return SceneManagement.SceneRegistry.Prefab(path, LastPart(path)).GetComponent(type);
             if (!type.IsAbstract && type.GetConstructor(Type.EmptyTypes) != null)
             {
                 Object o = (Object)Activator.CreateInstance(type);

@@ -60,6 +60,37 @@ namespace UnityEngine.SceneManagement
     public static class SceneRegistry
     {
         static List<KeyValuePair<string, List<SceneRootSpec>>> scenes = new List<KeyValuePair<string, List<SceneRootSpec>>>();
+        static Dictionary<string, List<string>> prefabs = new Dictionary<string, List<string>>();
+
+        // A blank prefab for a Resources path, holding what the table's "Prefabs:" line gives that path.
+        internal static GameObject Prefab(string path, string name)
+        {
+            GameObject go = Placeholders.Prefab(name);
+            List<string> types;
+            if (prefabs.TryGetValue(path, out types)) AddTypes(go, types, "prefab " + path);
+            return go;
+        }
+
+        // Adds "Type(field=N,...)" scripts with their lists filled; "-Type" marks a script the object holds none of.
+        internal static void AddTypes(GameObject go, List<string> components, string where)
+        {
+            foreach (string component in components)
+            {
+                bool none = component.StartsWith("-");
+                string typeName = TypeOnly(component.TrimStart('-'));
+                Type t = TypeFinder.Find(typeName);
+                if (t == null) { Debug.LogError(where + ": no script type named " + typeName); continue; }
+                if (none) { (go.absent = go.absent ?? new List<Type>()).Add(t); continue; }
+                Component c = go.FindComponent(t) ?? go.AddComponentInternal(t, false);
+                int open = component.IndexOf('(');
+                if (open < 0) continue;
+                foreach (string arg in component.Substring(open + 1).TrimEnd(')').Split(','))
+                {
+                    string[] kv = arg.Split('=');
+                    if (kv.Length == 2) Placeholders.FillList(c, kv[0].Trim(), int.Parse(kv[1].Trim()));
+                }
+            }
+        }
 
         public static void Register(string sceneName, IEnumerable<SceneRootSpec> roots)
         {
@@ -89,6 +120,16 @@ namespace UnityEngine.SceneManagement
             int colon = line.IndexOf(':');
             if (colon <= 0) { Debug.LogWarning("scene table: no ':' in line: " + line); return false; }
             string sceneName = line.Substring(0, colon).Trim();
+            if (sceneName == "Prefabs")
+            {
+                // "Prefabs: Resources/path=TypeA(field=N)+-TypeB; ...": what those blank prefabs hold.
+                foreach (string entry in line.Substring(colon + 1).Split(';'))
+                {
+                    int at = entry.IndexOf('=');
+                    if (at > 0) prefabs[entry.Substring(0, at).Trim()] = new List<string>(entry.Substring(at + 1).Split('+', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries));
+                }
+                return false;
+            }
             List<SceneRootSpec> roots = new List<SceneRootSpec>();
             foreach (string rawRoot in line.Substring(colon + 1).Split(';'))
             {
@@ -125,7 +166,7 @@ namespace UnityEngine.SceneManagement
             return n;
         }
 
-        public static void Clear() { scenes.Clear(); }
+        public static void Clear() { scenes.Clear(); prefabs.Clear(); }
 
         public static int Count { get { return scenes.Count; } }
 
@@ -368,20 +409,7 @@ namespace UnityEngine.SceneManagement
                     }
                     // Unity's default camera object carries the MainCamera tag.
                     if (spec.name == "Main Camera") go.tag = "MainCamera";
-                    foreach (string component in spec.components)
-                    {
-                        string typeName = SceneRegistry.TypeOnly(component);
-                        Type t = TypeFinder.Find(typeName);
-                        if (t == null) { Debug.LogError("scene " + sceneName + ": no script type named " + typeName); continue; }
-                        Component c = go.AddComponentInternal(t, false);
-                        int open = component.IndexOf('(');
-                        if (open < 0) continue;
-                        foreach (string arg in component.Substring(open + 1).TrimEnd(')').Split(','))
-                        {
-                            string[] kv = arg.Split('=');
-                            if (kv.Length == 2) Placeholders.FillList(c, kv[0].Trim(), int.Parse(kv[1].Trim()));
-                        }
-                    }
+                    SceneRegistry.AddTypes(go, spec.components, "scene " + sceneName);
                     if (!child) made.Add(go);
                 }
             }

@@ -202,6 +202,7 @@ namespace UnityEngine
             dst.tag = src.tag;
             dst.placeholder = src.placeholder;
             dst.placeholderDepth = src.placeholderDepth;
+            dst.absent = src.absent;
             map[src] = dst;
             Transform st = src.transform, dt = dst.transform;
             map[st] = dt;
