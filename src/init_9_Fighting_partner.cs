@@ -119,7 +119,7 @@ public class init_9_Fighting_partner : MonoBehaviour
         script.Basis_Function_Objd = gameObject;
         script.Work_Environment = Work_Environment_Enum.Fighting_partner_type_choose;
         script.button_Number = 6;
-        string[] buttonName = new string[6] { "全", "物攻", "魔攻", "治疗", "封印", "辅助" };
+        string[] buttonName = new string[6] { "全", "物攻", "魔攻", "治疗", "辅助", "封印" };
         script.buttonName = buttonName;
         script.Initial_Active = 0;
         script.pic_width = 80;

@@ -76,18 +76,17 @@ public class init_9_Function_Layer_01 : MonoBehaviour
     }
 
     /// <summary>
-    /// 0 means all partners and keeps the current list. Every other number, recognised or not,
-    /// replaces the list with an empty one.
+    /// Lists the user's stored partners: 0 means all, 1 to 5 only those whose info_partner type
+    /// (partner_type) is that number, so any other number gives an empty list.
     /// </summary>
     public void initLeftData(int button_Number)
     {
+        WW.Log.log(WW.partner_type.addHP);
         if (button_Number == 0)
         {
             WW.Log.warn("全");
-            return;
         }
-        WW.Log.log(WW.partner_type.addHP);
-        if (button_Number == 1)
+        else if (button_Number == 1)
         {
             WW.Log.warn("物攻");
         }
@@ -112,11 +111,34 @@ public class init_9_Function_Layer_01 : MonoBehaviour
             WW.Log.warn("不能识别的按钮编号");
         }
         List<RolePartner> list = new List<RolePartner>();
+        foreach (RolePartner partner in GameVariable.Roler.Ex.Partners.Values)
+        {
+            if (button_Number == 0 || (int)partner.Itinfo_partner.Type == button_Number)
+            {
+                list.Add(partner);
+            }
+        }
         initPartner(list);
     }
 
+    /// <summary>
+    /// One id array per squad (0 marks an empty slot): new four-slot arrays before the squad panels
+    /// exist, afterwards the panels' own Partner_ID_box, so slot changes show here at once.
+    /// </summary>
     public void Create_or_update_squad_data_copy()
     {
+        squad_data_copy = new List<int[]>();
+        for (int i = 0; i < 3; i++)
+        {
+            if (formation_windows_data_Box != null && i < formation_windows_data_Box.Count)
+            {
+                squad_data_copy.Add(((GameObject)formation_windows_data_Box[i]).GetComponent<init_9_fqormation_windows>().Partner_ID_box);
+            }
+            else
+            {
+                squad_data_copy.Add(new int[4]);
+            }
+        }
     }
 
     /// <summary>
@@ -141,6 +163,7 @@ public class init_9_Function_Layer_01 : MonoBehaviour
             NGUITools.SetActive(item, true);
             init_9_fqormation_windows window = item.GetComponent<init_9_fqormation_windows>();
             window.Squad_Number = i;
+            window.Partner_ID_box = squad_data_copy[i];
             window.State_Switch_Button_delegate_XX = new init_9_fqormation_windows.State_Switch_Button_delegate(State_Switch_Button_BlackCall);
             window.basis_Objd = this;
             window.init();
@@ -437,7 +460,7 @@ public class init_9_Function_Layer_01 : MonoBehaviour
         command.appendParam("infoId", infoID);
         command.appendParam("teamId", Squad_Number_C);
         command.appendParam("pos", Pos_C);
-        GameAuxiliary.sendData(command);
+        GameAuxiliary.sendDataWait(command, user_usePartner_Net_Ok);
     }
 
     public bool user_usePartner_Net_Ok(ReceiveData data)
@@ -455,7 +478,7 @@ public class init_9_Function_Layer_01 : MonoBehaviour
         command.appendParam("userId", GameVariable.getPlayer().UserID);
         command.appendParam("teamId", Squad_Number_C);
         command.appendParam("pos", Pos_C);
-        GameAuxiliary.sendData(command);
+        GameAuxiliary.sendDataWait(command, delPartner_Net_Ok);
     }
 
     public bool delPartner_Net_Ok(ReceiveData data)

@@ -119,6 +119,27 @@ public class init_9_Partner_Details_right_layer : MonoBehaviour
     /// </summary>
     public void init_attribute_show()
     {
+        init_attribute_show_box();
+        // The partner's level is the role's, as the left layer shows it.
+        Dictionary<ATTRIBUTE, float> att = RolePartner_Data.getAtt(GameVariable.Roler.Data.Level);
+        for (int i = 0; i < ATTRIBUTE_List.Count; i++)
+        {
+            GameObject gm = null;
+            if (i < attribute_show_box.Count)
+            {
+                gm = attribute_show_box[i] as GameObject;
+            }
+            else
+            {
+                gm = NGUITools.AddChild(attribute_show_list.gameObject, attribute_show);
+                attribute_show_box.Add(gm);
+            }
+            NGUITools.SetActive(gm, true);
+            init_9_attribute_show show = gm.GetComponent<init_9_attribute_show>();
+            show.set_Name(UtilLabel.get_Property_type_words(ATTRIBUTE_List[i]));
+            show.set_value(att[ATTRIBUTE_List[i]].ToString());
+        }
+        attribute_show_list.repositionNow = true;
     }
 
     /// <summary>

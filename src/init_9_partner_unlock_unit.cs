@@ -128,7 +128,7 @@ public class init_9_partner_unlock_unit : MonoBehaviour
         JsonCommand jsonCommand = new JsonCommand($"user.buyPartner");
         jsonCommand.appendParam("userId", GameVariable.getPlayer().UserID).appendParam("infoId", RolePartner_Data.Itinfo_partner.InfoID)
             .appendParam("time", get_time_string(gear_label_count + 1));
-        GameAuxiliary.sendDataWait(jsonCommand);
+        GameAuxiliary.sendDataWait(jsonCommand, buyPartner_Net_Ok);
     }
     /// <summary>
     /// 购买伙伴网络请求事件

@@ -145,11 +145,43 @@ public class init_Function_Layer_02 : MonoBehaviour
     }
 
     //设置左侧 属性
+    /// <summary>
+    /// One label per attribute cell under label_laist: the attribute's name and its points.
+    /// </summary>
     public void set_left_attribute()
     {
+        foreach (UILabel label in basicUILabel)
+        {
+            Destroy(label.gameObject);
+        }
+        basicUILabel.Clear();
+        foreach (GameObject A_child in button_coat_box)
+        {
+            init_button_coat script = A_child.GetComponent<init_button_coat>();
+            UILabel label = NGUITools.AddChild(label_laist.gameObject).AddComponent<UILabel>();
+            label.text = script.Label_01.text + " : " + (script.Using_Points_GD + script.Using_Points);
+            basicUILabel.Add(label);
+        }
+        label_laist.repositionNow = true;
     }
+
+    /// <summary>
+    /// One cell per point attribute, TiLi to MinJie (named by its ATTRIBUTE number; Sure_to_add
+    /// sends the points in this order), each starting at 0 with the role's left points as maximum.
+    /// </summary>
     public void init_button_coat()
     {
+        init_button_coat_box();
+        for (ATTRIBUTE type = ATTRIBUTE.UserAttType_TiLi; type <= ATTRIBUTE.UserAttType_MinJie; type++)
+        {
+            GameObject cell = NGUITools.AddChild(button_coat_List.gameObject, button_coat);
+            cell.name = ((int)type).ToString();
+            init_button_coat script = cell.GetComponent<init_button_coat>();
+            script.Function_Layer_02 = this;
+            script.init(UtilLabel.get_Property_type_words(type), 0, GameVariable.Roler.Ex.getLeftPoint());
+            button_coat_box.Add(cell);
+        }
+        button_coat_List.repositionNow = true;
     }
 
     public void init_button_coat_box()

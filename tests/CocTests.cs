@@ -99,15 +99,80 @@ public class CocTests
         Assert.False(Sent("user.loginUser"));
     }
 
-    [Fact]
-    public void Partners_screen_lists_tabs_and_switches_the_team()
+    const string Partners = "MainUI/9_Fighting_partner/Function_Layer_01_Script";
+    const string Squad0 = Partners + "/formation_windows_list/5000/head_portrait_List";
+
+    /// <summary>The partner screen with the partners the login reply handed on.</summary>
+    static void ToPartners()
     {
         ToMainScreen();
         GameHost.Do("send MainUI/1_Main_Ui button_blackCal_04");
-        Assert.True(GameHost.RunUntil(() => GameHost.Find("MainUI/9_Fighting_partner") != null));
-        Assert.Contains("战斗伙伴", GameHost.Print("MainUI/9_Fighting_partner"));
-        GameHost.Do("send MainUI/9_Fighting_partner/Function_Layer_01_Script/formation_windows_list/5001 State_Switch_Button_BlackCall");
+        Assert.True(GameHost.RunUntil(() => GameHost.Print(Partners + "/partner_show_box_List").Contains("Sorceress")));
+    }
+
+    [Fact]
+    public void Partners_list_details_team_use_release_and_buy()
+    {
+        ToPartners();
+        Assert.Contains("Archer", GameHost.Print(Partners + "/partner_show_box_List/1000"));
+        GameHost.Do("send " + Partners + "/formation_windows_list/5000 State_Switch_Button_BlackCall");
         Assert.True(GameHost.RunUntil(() => Sent("user.usePartnerTeam")));
+        // An empty slot, then a partner of the list: it goes into that slot; picked again, it is taken out.
+        GameHost.Do("send " + Squad0 + "/1000 this_button_BlackCall");
+        GameHost.Do("send " + Partners + "/partner_show_box_List/1000 own_button_BlackCall");
+        Assert.True(GameHost.RunUntil(() => Sent("user.usePartner")));
+        Assert.Contains("use_head_pic", GameHost.Print(Squad0 + "/1000"));
+        GameHost.Do("send " + Squad0 + "/1000 this_button_BlackCall");
+        GameHost.Do("send " + Squad0 + "/1000 uninstall_button_BlackCall");
+        Assert.True(GameHost.RunUntil(() => Sent("user.delPartner")));
+        Assert.DoesNotContain("use_head_pic", GameHost.Print(Squad0 + "/1000"));
+        // The locked one's details offer the unlock; buying it for good closes the offer.
+        GameHost.Do("send " + Partners + "/partner_show_box_List/1001 own_button_BlackCall");
+        string details = Partners + "/Partner_Details_socket/Partner_Details";
+        Assert.Contains("法术型", GameHost.Print(details));
+        // The attribute rows: HP 80 + 10 a level, at the role's level 0.
+        Assert.Contains("Name  [UILabel \"气血\"]\n      value  [UILabel \"80\"]", GameHost.Print(details + "/Partner_Details_right_layer"));
+        GameHost.Do("send " + details + "/Partner_Details_left_layer unlock_button_BlackCall");
+        Assert.Contains("[UILabel \"1200\"]", GameHost.Print(Partners + "/Partner_Details_socket/partner_unlock/partner_unlock_unit_List/1002"));
+        GameHost.Do("send " + Partners + "/Partner_Details_socket/partner_unlock/partner_unlock_unit_List/1002 this_button_BlackCall");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find(Partners + "/Partner_Details_socket/partner_unlock") == null));
+        Assert.True(Sent("user.buyPartner"));
+        // The magic tab (2) lists only the magic partner, now usable.
+        GameHost.Do("send " + details + " exit_Button_BlickCall");
+        GameHost.Do("send MainUI/9_Fighting_partner pagint_Button_BlackCall_02 2");
+        string list = GameHost.Print(Partners + "/partner_show_box_List");
+        Assert.Contains("[UILabel \"[66ff33]--[-]\"]", list);
+        Assert.DoesNotContain("Archer", list);
+    }
+
+    [Fact]
+    public void Picking_for_a_squad_marks_the_partners_already_in_it()
+    {
+        ToPartners();
+        GameHost.Do("send " + Squad0 + "/1000 this_button_BlackCall");
+        GameHost.Do("send " + Partners + "/partner_show_box_List/1000 own_button_BlackCall");
+        Assert.True(GameHost.RunUntil(() => Sent("user.usePartner")));
+        // Picking for the next slot: the squad's own partner shows as playing, the other as a choice.
+        GameHost.Do("send " + Squad0 + "/1001 this_button_BlackCall");
+        Assert.Contains("Play_Pic", GameHost.Print(Partners + "/partner_show_box_List/1000"));
+        Assert.Contains("alternative_pic", GameHost.Print(Partners + "/partner_show_box_List/1001"));
+    }
+
+    [Fact]
+    public void Attribute_points_list_the_point_attributes_and_send_set_and_reset()
+    {
+        ToMainScreen();
+        GameHost.Do("send MainUI/1_Main_Ui button_blackCal_03");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("MainUI/8_Use_State_Layer") != null));
+        GameHost.Do("send MainUI/8_Use_State_Layer paging_ButtonBlack 1");
+        const string points = "MainUI/8_Use_State_Layer/Function_Layer_02";
+        string layer = GameHost.Print(points);
+        Assert.Contains("[UILabel \"体质 : 0\"]", layer);
+        Assert.Contains("[UILabel \"敏捷\"]", GameHost.Print(points + "/button_coat_List/21"));
+        GameHost.Do("send " + points + " Sure_to_add");
+        Assert.True(GameHost.RunUntil(() => Sent("user.userPointSet")));
+        GameHost.Do("send " + points + " Wash_the_point_button");
+        Assert.True(GameHost.RunUntil(() => Sent("user.userPointReset")));
     }
 
     [Fact]

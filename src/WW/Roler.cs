@@ -243,6 +243,7 @@ namespace WW
 			private Dictionary<int, endList> endDic = new Dictionary<int, endList> ();
 			private Dictionary<int, List<fightHurtList>> hurtListDic = new Dictionary<int, List<fightHurtList>> ();
 			private Dictionary<int,RolerMail> mailList = new Dictionary<int, RolerMail>();
+			private Dictionary<int,RolePartner> partners = new Dictionary<int, RolePartner>();
 			private string endTaskStr;
 			private int usedPoint;
 			private RolerTask rolerTask = new RolerTask();
@@ -339,6 +340,25 @@ namespace WW
 					}
 				}
 				return idRet;
+			}
+
+			/// <summary>
+			/// The user's partners (user.usePartner/delPartner/buyPartner "userPartner"), keyed by InfoID.
+			/// </summary>
+			public Dictionary<int, RolePartner> Partners {
+				get {
+					return this.partners;
+				}
+				set {
+					partners = value;
+				}
+			}
+
+			/// <summary>
+			/// Adds or replaces by InfoID, so one partner never appears twice.
+			/// </summary>
+			public void addPartner(RolePartner itRolePartner){
+				partners [itRolePartner.InfoID] = itRolePartner;
 			}
 
 			public RolerMail getMail(int id){

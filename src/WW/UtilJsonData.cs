@@ -1745,8 +1745,19 @@ namespace WW
         }
 
         //用户精灵
+        /// <summary>
+        /// Each partner in the array is added to the role's partners or replaces the one with its
+        /// InfoID; partners missing from the array are kept.
+        /// </summary>
         public static void UserPartner(JsonData tempdata)
         {
+            if (tempdata != null && tempdata.IsArray)
+            {
+                for (int i = 0; i < tempdata.Count; i++)
+                {
+                    GameVariable.Roler.Ex.addPartner(RolePartner(tempdata[i]));
+                }
+            }
         }
 
         public static RolePartner RolePartner(JsonData data)

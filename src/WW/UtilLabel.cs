@@ -7,10 +7,14 @@ namespace WW
 	public class UtilLabel
 	{
 		/// <summary>
-		/// Keyed by the label key; it stays empty until addUILabel1 runs, so every lookup before
-		/// that throws KeyNotFoundException.
+		/// Keyed by the label key; addUILabel1 fills it once, when the class is first used.
 		/// </summary>
 		private static Dictionary<string, system_title> allData =new Dictionary<string, system_title> ();
+
+		static UtilLabel ()
+		{
+			addUILabel1 ();
+		}
 
 		//=========================默认使用的方法，通用的方法=================
 		public static void getUILabelByUIText (UILabel itUILabel, string labelText)

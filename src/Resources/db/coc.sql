@@ -45,3 +45,7 @@ INSERT INTO info_card_att VALUES (10301, 103, 1, 500, 60, 0, 20, 10);
 INSERT INTO info_card_att VALUES (20101, 201, 1, 1000, 30, 0, 30, 30);
 -- The battle's units show their health badge (SliderHp reads fight.OpenBlood).
 INSERT INTO system_setting (id, "key", "values", "desc", "type", "clasz") VALUES (8002, 'fight.OpenBlood', '1', 'health badge on battle units', 'int', 'coc');
+-- Partners (init_9_Fighting_partner): a physical one the user owns and a magic one to unlock for 7 days,
+-- 30 days or for good (unlockSilver type#silver); stats are base|per level.
+INSERT INTO info_partner VALUES (1, 'Archer', 'Shoots from the back row.', 1, 'partner_1', 1, '7#100|30#300|0#1000', '', 0, 0, '', '', '100|12', '20|2', '15|2', '5|1', '6|1', '8|1', '10|1', '5|0', '5|0', '90|0', '5|0', '0|0', '0|0', '0|0');
+INSERT INTO info_partner VALUES (2, 'Sorceress', 'Burns the front row.', 2, 'partner_2', 1, '7#120|30#360|0#1200', '', 0, 0, '', '', '80|10', '60|5', '5|1', '18|2', '9|1', '5|1', '9|1', '5|0', '5|0', '90|0', '5|0', '0|0', '0|0', '0|0');
