@@ -172,7 +172,38 @@ public class CQGameSet
     /// <param name="id"></param>
     static public void createBooth(int id)
     {
+        // A role with an open stall carries a booth over its head named after the stall; a click on
+        // the booth opens that role's stall shop. A closed stall hides the booth.
+        CQ_Base_Role itRole = CQGameVariable.getRole(id);
+        if (itRole == null)
+        {
+            return;
+        }
+        roleStallData itStallData = CQGameVariable._cqRoleBase.id == id ? CQGameVariable._cqRoleBase.myRoleStallData : CQGameVariable.playerDic[id].otherRoleStallData;
+        if (itStallData.Stall && (!boothDic.ContainsKey(id) || boothDic[id] == null))
+        {
+            GameObject booth = GameAuxiliary.getPrefab("Global/ui/stall/booth");
+            booth.transform.SetParent(itRole.transform);
+            booth.transform.localPosition = new Vector3(0f, 2.5f, 0f);
+            booth.GetComponent<Button>().onClick.AddListener(delegate ()
+            {
+                stallShopCon shop = Object.FindObjectOfType(typeof(stallShopCon), true) as stallShopCon;
+                if (shop != null)
+                {
+                    shop.gameObject.SetActive(true);
+                    shop.init(itStallData);
+                }
+            });
+            boothDic[id] = booth;
+        }
+        if (boothDic.ContainsKey(id) && boothDic[id] != null)
+        {
+            boothDic[id].SetActive(itStallData.Stall);
+            boothDic[id].GetComponentInChildren<Text>().text = itStallData.Name + "的摆摊";
+        }
     }
+
+    private static Dictionary<int, GameObject> boothDic = new Dictionary<int, GameObject>();
 
     /// <summary>
     /// Builds the stall list only for the local role (the id must match _cqRoleBase.id). StallStr

@@ -104,6 +104,16 @@ public class CqActivityTests
     }
 
     [Fact]
+    public void GuildCreateForm_SendsTheNameAndTheChosenEmblem()
+    {
+        CqTests.EnterMap();
+        const string Form = "ZhuUi/guildPanel/chuangjianObj";
+        GameHost.Do("type " + Form + "/mingchengInput Blaze");
+        // The chosen emblem is the last one under tujiparent (the scene's emblem "e").
+        Assert.True(ConsoleShows("guild.createGuild guild_name=Blaze&pic=e&", "click " + Form + "/createBut"), "guild not asked for");
+    }
+
+    [Fact]
     public void LevelRewardTab_ListsPlacesLeft_ClaimsByLevel_AndMarksTheClaim()
     {
         CqTests.EnterMap();
@@ -163,17 +173,15 @@ public class CqActivityTests
     [Fact]
     public void LoginNotices_FillTheNoticeBoard_WhenTheRoleLogsIntoAMapOtherThan1()
     {
-        // A fresh start has no notices; the role of this login reply stands on map 2.
+        // A fresh start has no notices; the role of the account "wanderer" stands on map 2.
         CQGameVariable.isFirst = false;
         CQGameVariable.noticeDataList.Clear();
         GameVariable.isLogion = false;
         CQGameVariable.ClearnAllDic();
-        JsonNode login = JsonNode.Parse(System.IO.File.ReadAllText(System.IO.Path.Combine(GameHost.RepoRoot, "stubs/GameServer/replies/cq.json")))["role.roleLogin"];
-        login["data"]["roleInfo"]["mapId"] = 2;
-        Reply("role.roleLogin", login.ToJsonString());
+        GameHost.ServerFile("stubs/GameServer/replies/cq.json");
         GameHost.Load("Login");
         GameObject denglu = GameHost.Find("GameLoadInitial/dengluPanel");
-        GameHost.Do("type GameLoadInitial/userText tester");
+        GameHost.Do("type GameLoadInitial/userText wanderer");
         GameHost.Do("click GameLoadInitial/dengluBut");
         Assert.True(GameHost.RunUntil(() => !denglu.activeSelf), "server panel not shown");
         GameHost.Do("click GameLoadInitial/_loginBut");
@@ -190,7 +198,7 @@ public class CqActivityTests
         Assert.Equal("维护公告", board.tipbtnlist[1].transform.GetChild(1).GetComponent<Text>().text);
         Assert.Equal("欢迎来到新服\n每日20点攻城", board.ViewList[0].GetComponent<noticeScrollViewcon>().des.text);
         Assert.True(board.ViewList[0].activeSelf && !board.ViewList[1].activeSelf && !board.tipbtnlist[2].gameObject.activeSelf);
-        board.tipbtnlist[1].isOn = true;
+        GameHost.Do("click MainUI/mainInterface/view/notice(Clone)/1");
         Assert.Equal("维护公告", board.titleimg.text);
         Assert.True(board.ViewList[1].activeSelf && !board.ViewList[0].activeSelf);
     }

@@ -105,6 +105,22 @@ public class CqTradeTests
         Assert.Equal("Azure", GameHost.Find("GuildDuiWu/guildParent/fujinduiwuchengyuan(Clone)").transform.GetChild(3).GetComponent<Text>().text);
     }
 
+    [Fact]
+    public void TeamInvitationFromANearbyLeaderShows_AndAcceptingJoinsHisTeam()
+    {
+        EnterMapWithEmber();
+        // Ember's invitation comes with the reply to the nearby teams.
+        GameHost.Do("send ZhuUi ChaKanBUT");
+        const string Invite = "MainUI/mainInterface/view/requestDeal/shoudaoyaoqing(Clone)";
+        Assert.True(GameHost.RunUntil(() => GameHost.Find(Invite) != null), "no invitation");
+        Assert.Equal("Ember", GameHost.Find(Invite + "/Child1").GetComponent<Text>().text);
+        GameHost.Do("click " + Invite + "/Child4");
+        Assert.True(GameHost.RunUntil(() => CQGameVariable.myDuiWu != null && CQGameVariable.myDuiWu.duiwuListRole.Count == 2), "team not joined");
+        Assert.Contains("team.agreeInvitaTeam", GameHost.Requests);
+        Assert.Equal(2, CQGameVariable.getSelfDuWuRolePos());
+        Assert.Null(GameHost.Find(Invite));
+    }
+
     const string DealView = "ZhuUi/view/dealView(Clone)";
 
     [Fact]
@@ -149,10 +165,9 @@ public class CqTradeTests
     public void TradeAskedByAnotherPlayer_AcceptedThenCancelled()
     {
         EnterMapWithEmber();
-        // The next ping carries Ember's trade request.
-        Reply("role.ping", "{\"data\":{},\"otherResp\":[{\"service\":\"role.findTradeRce\",\"data\":{\"roleId\":202}}]}");
+        // Ember's trade request comes with the reply to the nearby players' data.
+        GameHost.Do("click addFriendCon/nearby");
         Assert.True(GameHost.RunUntil(() => GameHost.Find("ZhuUi/view/requestDeal(Clone)") != null), "no request dialog");
-        Reply("role.ping", "{\"data\":{}}");
         GameHost.Run(0.1); // the dialog's Start wires its buttons
         Assert.Equal(dealStateType.dealBeAsked, CQGameVariable.myDealStateType);
         Assert.Contains("Ember", GameHost.Find("ZhuUi/view/requestDeal(Clone)/nameStr").GetComponent<Text>().text);
@@ -201,15 +216,19 @@ public class CqTradeTests
     public void AnothersStallIsShown_AndAnItemBought()
     {
         EnterMapWithEmber();
-        roleStallData ember = CQGameVariable.playerDic[202].otherRoleStallData;
-        Assert.True(ember.Stall);
-        GameHost.Find("stallShopCon").GetComponent<stallShopCon>().init(ember);
-        Assert.True(GameHost.RunUntil(() => GameHost.Find("stallShopCon/itSingShopParent/stallShopItem(Clone)") != null), "stall goods not shown");
+        // Ember's open stall puts a booth over his head; clicking it opens his stall shop.
+        Assert.Equal("Ember的摆摊", GameHost.Find("202/booth(Clone)/Text").GetComponent<Text>().text);
+        GameHost.Do("click 202/booth(Clone)");
+        const string Row = "stallShopCon/itSingShopParent/stallShopItem(Clone)";
+        Assert.True(GameHost.RunUntil(() => GameHost.Find(Row) != null), "stall goods not shown");
+        Assert.Contains("item.stallMessage", GameHost.Requests);
         Assert.Equal("Ember的摆摊", GameHost.Find("stallShopCon/nameText").GetComponent<Text>().text);
         GameHost.Run(0.1);
-        GameHost.Do("click stallShopCon/itSingShopParent/stallShopItem(Clone)/thisSelfButton");
-        GameHost.Do("send packDetails bugShopInit");
-        Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("item.buyStallItem")), "not bought");
+        GameHost.Do("click " + Row + "/thisSelfButton");
+        GameHost.Do("click packDetails/useButtonList13");
+        // The sale comes back as the stall's change: the shop asks again and lists nothing.
+        Assert.True(GameHost.RunUntil(() => GameHost.Find(Row) == null), "stall not refreshed");
+        Assert.Contains("item.buyStallItem", GameHost.Requests);
     }
 
     /// <summary>The replies file with one service's reply replaced (what the server answers from now on).</summary>

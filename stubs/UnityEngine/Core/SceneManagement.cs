@@ -397,7 +397,7 @@ namespace UnityEngine.SceneManagement
                         foreach (GameObject r in made)
                             if (go == null && r.name == spec.name.Substring(0, slash))
                             {
-                                Transform t = r.transform.FindPath(spec.name.Substring(slash + 1), false);
+                                Transform t = r.transform.FindPath(spec.name.Substring(slash + 1), true);
                                 if (!ReferenceEquals(t, null)) go = t.gameObject;
                             }
                     bool child = go != null;

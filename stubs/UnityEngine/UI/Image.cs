@@ -126,7 +126,8 @@ namespace UnityEngine.UI
 
         public Texture texture
         {
-            get { return m_Texture; }
+            // On a blank object: a blank texture named after the object (what the editor assigned).
+            get { if (m_Texture == null && gameObject.placeholder) m_Texture = new Texture2D(1, 1) { name = gameObject.name }; return m_Texture; }
             set
             {
                 if (m_Texture == value)
