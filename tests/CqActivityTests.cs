@@ -69,10 +69,6 @@ public class CqActivityTests
         // The guild window and the map entry both ask for the role's guild (Dawn); the replies come in
         // the order of the requests, so what is asked after this is answered after them.
         Assert.True(GameHost.RunUntil(() => GameHost.Requests.FindAll(r => r == "guild.getGuildInfo").Count == 2), "guild not asked for");
-        // The server lists the role as its guild's leader.
-        Reply("guild.getGuildMumbers", "{\"data\":{\"onlineCount\":2,\"mumbers\":[{\"roleId\":1001,\"roleName\":\"李逍遥\",\"level\":12,\"job\":1,\"position\":1,\"power\":320,\"online\":1},"
-            + "{\"roleId\":201,\"roleName\":\"Azure\",\"level\":30,\"job\":1,\"position\":3,\"power\":900,\"online\":1}]}}");
-
         // Creating a guild from the join screen stores it and opens the guild window.
         GameHost.Do("type CQJoinGuild/establishGuildGame/creatInput Blaze");
         GameHost.Do("click CQJoinGuild/establishGuildGame/creatBut");

@@ -95,11 +95,9 @@ public class CqSocialTests
         GameHost.Do("send CQGuildXinXi Init");
         Assert.Equal("Dawn", Text("CQGuildXinXi/guildName"));
         Assert.Equal("2/50", Text("CQGuildXinXi/numberText"));
-        Assert.Equal("Tester", Text("CQGuildXinXi/huizhangName"));
-        // The leader is the member whose position is 1.
-        CQGameVariable.myCQGuildData.cqguildRoleList.Add(new CQGuildRoleData(LitJson.JsonMapper.ToObject(
-            "{\"roleId\":" + CQGameVariable._cqRoleBase.id + ",\"roleName\":\"me\",\"position\":1}")));
-        Assert.Equal("会长", CQGameVariable.getSelfGuildRolePos());
+        Assert.Equal("李逍遥", Text("CQGuildXinXi/huizhangName"));
+        // The role is the member whose position is 1.
+        Assert.True(GameHost.RunUntil(() => CQGameVariable.getSelfGuildRolePos() == "会长"), "not the leader");
 
         GameHost.Do("send CQJoinGuild getApplyGuild");
         Assert.True(GameHost.RunUntil(() => CQGameVariable.getGuildList.Count == 1), "guild list not received");
