@@ -349,9 +349,6 @@ namespace WW
 				get {
 					return this.partners;
 				}
-				set {
-					partners = value;
-				}
 			}
 
 			/// <summary>
