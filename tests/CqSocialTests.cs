@@ -115,6 +115,8 @@ public class CqSocialTests
         Assert.True(GameHost.RunUntil(() => CQGameVariable.TeamLevelRkDataList != null && CQGameVariable.TeamLevelRkDataList.Count == 2), "rank list not received");
         Assert.Equal("Tester", CQGameVariable.TeamLevelRkDataList[0].Name);
         Assert.Equal(40, CQGameVariable.TeamLevelRkDataList[0].TopValues);
+        GameHost.Do("send rankShowCon toggleButton true");
+        Assert.True(GameHost.RunUntil(() => GameHost.Print("rankShowCon/ViewportList0").Contains("Azure")), "rank rows not shown");
 
         GameHost.Do("send governmentCon sendGover");
         Assert.True(GameHost.RunUntil(() => GameHost.Print("governmentCon").Contains("公爵 声望第一")), "nobility not shown");

@@ -71,7 +71,7 @@ namespace UnityEngine.SceneManagement
             return go;
         }
 
-        // Adds "Type(field=N,...)" scripts with their lists filled; "-Type" marks a script the object holds none of.
+        // Adds "Type(field=N,...)" scripts with their lists filled (a word for N sets that text field, "a.b" reaching a field's field); "-Type" marks a script the object holds none of.
         internal static void AddTypes(GameObject go, List<string> components, string where)
         {
             foreach (string component in components)
@@ -87,7 +87,10 @@ namespace UnityEngine.SceneManagement
                 foreach (string arg in component.Substring(open + 1).TrimEnd(')').Split(','))
                 {
                     string[] kv = arg.Split('=');
-                    if (kv.Length == 2) Placeholders.FillList(c, kv[0].Trim(), int.Parse(kv[1].Trim()));
+                    int n;
+                    if (kv.Length != 2) continue;
+                    if (int.TryParse(kv[1], out n)) Placeholders.FillList(c, kv[0].Trim(), n);
+                    else Placeholders.SetText(c, kv[0].Trim(), kv[1].Trim());
                 }
             }
         }

@@ -100,6 +100,17 @@ namespace UnityEngine
             f.SetValue(c, list);
         }
 
+        public static void SetText(object o, string path, string value)
+        {
+            string[] names = path.Split('.');
+            for (int i = 0; i < names.Length; i++)
+            {
+                FieldInfo f = o.GetType().GetField(names[i], BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+                if (f == null) { Debug.LogWarning("scene table: no field " + path + " on " + o.GetType().Name); return; }
+                if (i == names.Length - 1) f.SetValue(o, value); else o = f.GetValue(o);
+            }
+        }
+
         // Fills the component's unassigned serialized references with blank children of its own object named after the field.
         public static void Fill(Component c)
         {
