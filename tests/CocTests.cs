@@ -55,11 +55,14 @@ public class CocTests
     [Fact]
     public void Landing_login_and_server_choice_enter_the_main_screen()
     {
+        GameVariable.getPlayer().UserID = 0;
         LogIn();
         Assert.True(GameHost.RunUntil(() => GameHost.Find("MainUI/1_Main_Ui") != null));
         foreach (string s in new[] { "user.linkMainServer", "user.loginUser", "user.getGameServerList", "role.tokenLogin" })
             Assert.True(Sent(s), s);
         Assert.True(GameHost.RunUntil(() => GameHost.Print("MainUI/1_Main_Ui").Contains("任务数")));
+        // The token login's user is the one whose cards the battle marks as the player's own.
+        Assert.Contains("用户ID:1001", GameHost.Print("MainUI/1_Main_Ui"));
     }
 
     [Fact]

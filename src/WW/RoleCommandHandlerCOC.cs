@@ -799,6 +799,10 @@ namespace WW
         public bool tokenLogin(JsonReceiveData receiveData)
         {
             bool b = receiveData.isSuccess();
+            if (b)
+            {
+                handleLogin(receiveData);
+            }
             return receiveData.isSuccess();
 
         }
@@ -836,7 +840,10 @@ namespace WW
         public bool handleLogin(JsonReceiveData receiveData)
         {
             bool ret = true;
-
+            if (UtilJson.hasNode(receiveData.Data, "user"))
+            {
+                UtilJsonData.playerInfoHandle(UtilJson.getData(receiveData.Data, "user"));
+            }
             return ret;
         }
 
