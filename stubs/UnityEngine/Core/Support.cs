@@ -100,6 +100,7 @@ namespace UnityEngine
             f.SetValue(c, list);
         }
 
+        // Sets a text field as the scene gave it; "a.b" names field b of the object in field a.
         public static void SetText(object o, string path, string value)
         {
             string[] names = path.Split('.');
