@@ -28,6 +28,8 @@ namespace Player
             if (scene == null) { Console.Error.WriteLine("usage: Player <SceneName>"); return 2; }
             SceneManager.sceneLoaded += (s, mode) => Console.Out.WriteLine("[scene] " + s.name);
             SceneManager.LoadScene(scene);
+            // Input is read once the scene's first frame has run.
+            EngineHost.Step();
 
             Thread reader = new Thread(ReadInput);
             reader.IsBackground = true;
@@ -118,6 +120,7 @@ namespace Player
                         if (go != null) Send(go, method, line.Length == 0 ? new string[0] : line.Split(' '));
                         break;
                     }
+                case "seed": UnityEngine.Random.InitState(int.Parse(line.Trim())); break;
                 case "quit": quit = true; break;
                 default: Console.Out.WriteLine("[player] unknown command: " + cmd); break;
             }
@@ -133,27 +136,34 @@ namespace Player
         }
 
         // "Root/Child/..." from the scene roots (kept-on-load roots included); active objects only, without making placeholders.
+        // "Name[n]" is the n-th (from 0) active sibling of that name.
         public static GameObject FindPath(string path)
         {
             string[] parts = path.Trim('/').Split('/');
-            List<GameObject> current = new List<GameObject>();
-            foreach (GameObject r in EngineHost.Roots())
-                if (r.name == parts[0] && r.activeInHierarchy) current.Add(r);
+            List<GameObject> current = Named(new List<GameObject>(EngineHost.Roots()), parts[0]);
             for (int i = 1; i < parts.Length && current.Count > 0; i++)
             {
                 List<GameObject> next = new List<GameObject>();
                 foreach (GameObject g in current)
                 {
-                    Transform t = g.transform;
-                    for (int k = 0; k < t.childCount; k++)
-                    {
-                        GameObject c = t.GetChild(k).gameObject;
-                        if (c.name == parts[i] && c.activeInHierarchy) next.Add(c);
-                    }
+                    List<GameObject> children = new List<GameObject>();
+                    for (int k = 0; k < g.transform.childCount; k++) children.Add(g.transform.GetChild(k).gameObject);
+                    next.AddRange(Named(children, parts[i]));
                 }
                 current = next;
             }
             return current.Count > 0 ? current[0] : null;
+        }
+
+        static List<GameObject> Named(List<GameObject> siblings, string part)
+        {
+            int n = -1, open = part.LastIndexOf('[');
+            if (part.EndsWith("]") && open > 0 && int.TryParse(part.Substring(open + 1, part.Length - open - 2), out n)) part = part.Substring(0, open);
+            List<GameObject> found = new List<GameObject>();
+            foreach (GameObject g in siblings)
+                if (g.name == part && g.activeInHierarchy) found.Add(g);
+            if (n < 0) return found;
+            return n < found.Count ? new List<GameObject> { found[n] } : new List<GameObject>();
         }
 
         static GameObject Need(string path)

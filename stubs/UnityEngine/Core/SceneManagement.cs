@@ -45,6 +45,7 @@ namespace UnityEngine.SceneManagement
     public class SceneRootSpec
     {
         public string name;
+        public bool inactive;
         public List<string> components = new List<string>();
 
         public SceneRootSpec() { }
@@ -71,7 +72,7 @@ namespace UnityEngine.SceneManagement
             return go;
         }
 
-        // Adds "Type(field=N,...)" scripts with their lists filled (a word for N sets that text field, "a.b" reaching a field's field); "-Type" marks a script the object holds none of.
+        // Adds "Type(field=value,...)" scripts with those fields set as the scene set them (see Placeholders.SetField); "-Type" marks a script the object holds none of.
         internal static void AddTypes(GameObject go, List<string> components, string where)
         {
             foreach (string component in components)
@@ -87,10 +88,7 @@ namespace UnityEngine.SceneManagement
                 foreach (string arg in component.Substring(open + 1).TrimEnd(')').Split(','))
                 {
                     string[] kv = arg.Split('=');
-                    int n;
-                    if (kv.Length != 2) continue;
-                    if (int.TryParse(kv[1], out n)) Placeholders.FillList(c, kv[0].Trim(), n);
-                    else Placeholders.SetText(c, kv[0].Trim(), kv[1].Trim());
+                    if (kv.Length == 2) Placeholders.SetField(c, kv[0].Trim(), kv[1].Trim());
                 }
             }
         }
@@ -113,8 +111,9 @@ namespace UnityEngine.SceneManagement
         }
 
         // One line of the scene table: "Name: root; root; ..." where a root is "ObjName=TypeA+TypeB", "TypeA+TypeB"
-        // (named after its first type) or "ObjName" (a blank object). A type may carry "(field=N,...)": that serialized
-        // list or array field holds N blank entries, as the scene filled it. Returns false for blank and comment lines.
+        // (named after its first type) or "ObjName" (a blank object); "!" before a root says the scene holds it inactive.
+        // A type may carry "(field=value,...)" (see Placeholders.SetField). A second line of a scene adds its roots to the
+        // first one's. Returns false for blank and comment lines.
         public static bool RegisterLine(string line)
         {
             if (line == null) return false;
@@ -139,6 +138,8 @@ namespace UnityEngine.SceneManagement
                 string r = rawRoot.Trim();
                 if (r.Length == 0) continue;
                 SceneRootSpec spec = new SceneRootSpec();
+                spec.inactive = r.StartsWith("!");
+                r = r.TrimStart('!');
                 string types = r;
                 int eq = r.IndexOf('=');
                 if (r.IndexOf('(') >= 0 && eq > r.IndexOf('(')) eq = -1;
@@ -157,13 +158,15 @@ namespace UnityEngine.SceneManagement
                 }
                 roots.Add(spec);
             }
-            Register(sceneName, roots);
+            List<SceneRootSpec> earlier = Roots(sceneName);
+            if (earlier != null) earlier.AddRange(roots); else Register(sceneName, roots);
             return true;
         }
 
         public static int LoadTable(string file)
         {
             int n = 0;
+            Clear();
             foreach (string line in File.ReadAllLines(file))
                 if (RegisterLine(line)) n++;
             return n;
@@ -412,6 +415,7 @@ namespace UnityEngine.SceneManagement
                     }
                     // Unity's default camera object carries the MainCamera tag.
                     if (spec.name == "Main Camera") go.tag = "MainCamera";
+                    if (spec.inactive) go.SetActiveRaw(false);
                     SceneRegistry.AddTypes(go, spec.components, "scene " + sceneName);
                     if (!child) made.Add(go);
                 }

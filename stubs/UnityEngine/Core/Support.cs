@@ -100,16 +100,56 @@ namespace UnityEngine
             f.SetValue(c, list);
         }
 
-        // Sets a text field as the scene gave it; "a.b" names field b of the object in field a.
-        public static void SetText(object o, string path, string value)
+        // Sets a field as the scene set it: "a.b" names field b of the object in field a, "a.2" entry 2 of list a (struct
+        // entries are written back). A number gives a list field that many blank entries, a text a word, an enum its value
+        // by name, and an engine object field the prefab at that Resources path.
+        public static void SetField(Component c, string path, string value)
         {
             string[] names = path.Split('.');
-            for (int i = 0; i < names.Length; i++)
+            FieldInfo f = null;
+            foreach (FieldInfo x in OwnFields(c.GetType())) if (x.Name == names[0]) { f = x; break; }
+            int n;
+            if (names.Length == 1 && f != null && (f.FieldType.IsArray || f.FieldType.IsGenericType) && int.TryParse(value, out n))
             {
-                FieldInfo f = o.GetType().GetField(names[i], BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
-                if (f == null) { Debug.LogWarning("scene table: no field " + path + " on " + o.GetType().Name); return; }
-                if (i == names.Length - 1) f.SetValue(o, value); else o = f.GetValue(o);
+                Type et = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType.GetGenericArguments()[0];
+                if (IsEngineObjectType(et)) { FillList(c, names[0], n); return; }
             }
+            Assign(c, names, 0, value);
+        }
+
+        static object Assign(object o, string[] names, int i, string value)
+        {
+            IList list = o as IList;
+            int index;
+            if (list != null && int.TryParse(names[i], out index))
+            {
+                Type et = list.GetType().IsArray ? list.GetType().GetElementType() : list.GetType().GetGenericArguments()[0];
+                list[index] = i == names.Length - 1 ? Parse(et, value) : Assign(list[index], names, i + 1, value);
+                return o;
+            }
+            FieldInfo f = o.GetType().GetField(names[i], BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+            if (f == null) { Debug.LogWarning("scene table: no field " + names[i] + " on " + o.GetType().Name); return o; }
+            f.SetValue(o, i == names.Length - 1 ? Parse(f.FieldType, value) : Assign(f.GetValue(o), names, i + 1, value));
+            return o;
+        }
+
+        static object Parse(Type t, string value)
+        {
+            if (t == typeof(string)) return value;
+            if (t.IsEnum) return Enum.Parse(t, value);
+            if (IsEngineObjectType(t))
+            {
+                GameObject prefab = Resources.Load<GameObject>(value);
+                return t == typeof(GameObject) ? prefab : (object)prefab.GetComponent(t);
+            }
+            if (t.IsArray) return Array.CreateInstance(t.GetElementType(), int.Parse(value));
+            if (t.IsGenericType)
+            {
+                IList list = (IList)Activator.CreateInstance(t);
+                for (int k = int.Parse(value); k > 0; k--) list.Add(Activator.CreateInstance(t.GetGenericArguments()[0]));
+                return list;
+            }
+            return Convert.ChangeType(value, t, System.Globalization.CultureInfo.InvariantCulture);
         }
 
         // Fills the component's unassigned serialized references with blank children of its own object named after the field.
