@@ -166,7 +166,7 @@ public class GameLoadInitial : MonoBehaviour
 		GameLoadInitial.serverUrl = string.Concat("http://", strArrays[0], ":", num, "/armyMain/json");
 		GameLoadInitial.gameServerUrl = GameLoadInitial.serverUrl;
 		GameInit.initConnect(GameLoadInitial.gameServerUrl, num);
-		UtilConnection.addServerIPLists(ServerType.GameServer, GameLoadInitial.gameServerUrl);
+		UtilConnection.addServerIPLists(ServerType.MainServer, GameLoadInitial.gameServerUrl);
 	}
 
 	private void InitBuglySDK()

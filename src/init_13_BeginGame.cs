@@ -38,6 +38,7 @@ public class init_13_BeginGame : MonoBehaviour
 		JsonDispatcher.handlerSuffixes = new string[] { "COC", "" };
 		GameInit.initDatabase();
 		GameInit.loadData();
+		GameLoadInitial.Connection();
 		Application.runInBackground = true;
 
 		Log.log ("用户" + Social.localUser, null);

@@ -43,7 +43,9 @@ public class init_3_game_landing : MonoBehaviour
 	{
 		JsonDispatcher.handlerSuffixes = new string[] { "COC", "" };
 		GameInit.initDatabase();
+		GameInit.loadData();
 		GameData.getInstance.loadTableAll<info_goods_common>(TABLE_NAME.info_goods_common);
+		GameLoadInitial.Connection();
 		JsonCommand jsonCommand = new JsonCommand("user.linkMainServer");
 		jsonCommand.appendParam("version", "0.0.1");
 		jsonCommand.appendParam("platformType", GamePlatform.RealPlatformType);

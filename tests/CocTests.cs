@@ -3,8 +3,8 @@ using Xunit;
 
 /// <summary>
 /// The COC client from its start scene ("COC": the NGUI root MainUI and the landing screen), driven as a
-/// player does (type, send = what an editor-wired button calls), against the server stand-in with
-/// stubs/GameServer/replies/coc.json.
+/// player does (type, click where the code adds the listener, send = what an editor-wired button calls),
+/// against the server stand-in with stubs/GameServer/replies/coc.json.
 /// </summary>
 public class CocTests
 {
@@ -20,19 +20,21 @@ public class CocTests
     static bool Sent(string service) { return GameHost.Requests.Contains(service); }
 
     /// <summary>
-    /// A fresh start: no saved account (a saved one can't be read back: WW/UtilEncrpy.RSADecrypt's key is a
-    /// placeholder, so reading it throws inside the reply callback and leaves that wait behind) and no
-    /// replies still awaited from an earlier test's screens.
+    /// A fresh start: no saved account (a saved one logs in by itself at the landing), no server chosen and
+    /// no replies still awaited from an earlier test's screens.
     /// </summary>
     static void Start(string replies = null)
     {
         if (replies == null) GameHost.ServerFile(Replies); else GameHost.Server(replies);
         File.Delete(Path.Combine(UnityEngine.Application.persistentDataPath, "auth.bat"));
+        GameVariable.Game_Data_03.currently_selected_sever_Data = null;
         WW.UtilConnection.waitCommandDic.Clear();
         GameHost.Load("COC");
     }
 
-    /// <summary>Landing -> account login -> server list -> the start button's token login.</summary>
+    const string ServerPanel = "3_game_landing/Server_selection_windows";
+
+    /// <summary>Landing -> account login -> the server panel with the login reply's server.</summary>
     static void LogIn(string replies = null)
     {
         Start(replies);
@@ -40,15 +42,19 @@ public class CocTests
         GameHost.Do("type 3_game_landing/Account_Login_window/Input_UP player1");
         GameHost.Do("type 3_game_landing/Account_Login_window/Input_Down secret1");
         GameHost.Do("send 3_game_landing/Account_Login_window Log_button_BlackCall");
-        Assert.True(GameHost.RunUntil(() => GameHost.Find("3_game_landing/Server_selection_windows") != null));
-        GameHost.Do("send 3_game_landing Plate_refresh_controller 3");
-        Assert.Contains("ServerName_Label", GameHost.Print("3_game_landing/Server_selection_windows"));
-        GameHost.Do("send 3_game_landing/Server_selection_windows Start_game_button_BlackCall");
+        Assert.True(GameHost.RunUntil(() => GameHost.Print(ServerPanel).Contains("[UILabel \"Server 1\"]")));
+    }
+
+    /// <summary>Logged in, the start button's token login on the chosen server.</summary>
+    static void StartGame(string replies = null)
+    {
+        LogIn(replies);
+        GameHost.Do("send " + ServerPanel + " Start_game_button_BlackCall");
     }
 
     static void ToMainScreen()
     {
-        LogIn();
+        StartGame();
         Assert.True(GameHost.RunUntil(() => GameHost.Find("MainUI/1_Main_Ui") != null));
     }
 
@@ -56,21 +62,53 @@ public class CocTests
     public void Landing_login_and_server_choice_enter_the_main_screen()
     {
         GameVariable.getPlayer().UserID = 0;
-        LogIn();
+        // The server list the selection screen asks for (over the socket) names the server anew.
+        LogIn(RepliesWith("system.getBaseUrl", "{\"data\":{\"serverId\":1,\"ServerGame\":{\"id\":1,\"name\":\"North 1\",\"statusInt\":3,\"sendUrl\":\"http://127.0.0.1:8080/armyMain/json\"}}}"));
+        Assert.Contains("[UILabel \"player1\"]", GameHost.Print(ServerPanel));
+        GameHost.Do("send " + ServerPanel + " Select_server_button_BlackCall");
+        const string selection = "MainUI/4_Server_selection";
+        Assert.Contains("Server 1", GameHost.Print(selection + "/Server_cell_list"));
+        init_4_Server_selection screen = GameHost.Find(selection).GetComponent<init_4_Server_selection>();
+        Assert.True(GameHost.RunUntil(() => Sent("system.getBaseUrl") && screen.game_data_4.Servers_Box[0].Name == "North 1", 15));
+        GameHost.Do("click " + selection + "/Area_cell_list/100/this_button");
+        Assert.Contains("North 1", GameHost.Print(selection + "/Server_cell_list"));
+        // Picking the server logs in there and opens the backpack; back from it, the selection exits.
+        GameHost.Do("send " + selection + "/Server_cell_list/2000 oneself_button_Black_Call");
+        Assert.True(GameHost.RunUntil(() => Sent("user.tokenLogin") && GameHost.Find("MainUI/7_Backpack") != null));
+        GameHost.Do("send MainUI/7_Backpack/ExitButton(Clone) exit_Button_BlakcCall");
+        GameHost.Do("click " + selection + "/ExitButton(Clone)/UIButton");
+        Assert.Null(GameHost.Find(selection));
+        Assert.Contains("[UILabel \"North 1\"]", GameHost.Print(ServerPanel));
+        GameHost.Do("send " + ServerPanel + " Start_game_button_BlackCall");
         Assert.True(GameHost.RunUntil(() => GameHost.Find("MainUI/1_Main_Ui") != null));
         foreach (string s in new[] { "user.linkMainServer", "user.loginUser", "user.getGameServerList", "role.tokenLogin" })
             Assert.True(Sent(s), s);
-        Assert.True(GameHost.RunUntil(() => GameHost.Print("MainUI/1_Main_Ui").Contains("任务数")));
-        // The token login's user is the one whose cards the battle marks as the player's own.
+        // The token login's user is the one whose cards the battle marks as the player's own; its
+        // tasks came with the login reply.
+        Assert.True(GameHost.RunUntil(() => GameHost.Print("MainUI/1_Main_Ui").Contains("任务数:2")));
         Assert.Contains("用户ID:1001", GameHost.Print("MainUI/1_Main_Ui"));
+        Assert.Contains("日常任务数:1", GameHost.Print("MainUI/1_Main_Ui"));
     }
 
     [Fact]
-    public void A_new_user_is_sent_to_role_creation()
+    public void A_new_user_creates_a_role_and_reaches_the_main_screen()
     {
-        LogIn(RepliesWith("role.tokenLogin", "{\"data\":{\"isNewUser\":1}}"));
-        Assert.True(GameHost.RunUntil(() => GameHost.Find("MainUI/6_Create_the_role") != null));
+        StartGame(RepliesWith("role.tokenLogin", "{\"data\":{\"isNewUser\":1}}"));
+        const string create = "MainUI/6_Create_the_role";
+        Assert.True(GameHost.RunUntil(() => GameHost.Print(create).Contains("Swordsman")));
         Assert.Null(GameHost.Find("MainUI/1_Main_Ui"));
+        // The second job; an empty name is refused with its tip.
+        GameHost.Do("click " + create + "/RaceButtonParent/Button_Race(Clone)[1]");
+        Assert.Contains("Casts spells from afar.", GameHost.Print(create + "/jobText"));
+        GameHost.Do("type " + create + "/nameInput ");
+        GameHost.Do("send " + create + " Create_the_role_OK");
+        Assert.True(GameHost.RunUntil(() => GameHost.Print("tipsRoot").Contains("Enter a name.")));
+        Assert.False(Sent("user.createUser"));
+        GameHost.Do("type " + create + "/nameInput Morgana");
+        GameHost.Do("send " + create + " Create_the_role_OK");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("MainUI/1_Main_Ui") != null));
+        Assert.True(Sent("user.createUser"));
+        Assert.Null(GameHost.Find(create));
     }
 
     [Fact]
@@ -81,7 +119,6 @@ public class CocTests
         GameHost.Do("send 3_game_landing/Account_Login_window Sign_button_BlakCall");
         Assert.NotNull(GameHost.Find("3_game_landing/Registration_module_window"));
         Assert.Null(GameHost.Find("3_game_landing/Account_Login_window"));
-        GameHost.Do("send 3_game_landing Plate_refresh_controller 2");
         GameHost.Do("type 3_game_landing/Registration_module_window/Input_UP_ZZ newbie1");
         GameHost.Do("type 3_game_landing/Registration_module_window/Input_Down_ZZ secret1");
         GameHost.Do("send 3_game_landing/Registration_module_window OK_GO_button_ZZ_Black_Call");
@@ -91,15 +128,17 @@ public class CocTests
     }
 
     [Fact]
-    public void A_short_account_name_is_refused_without_asking_the_server()
+    public void A_short_account_name_is_refused_with_its_tip_without_asking_the_server()
     {
         Start();
         Assert.True(GameHost.RunUntil(() => GameHost.Find("3_game_landing/Account_Login_window/Input_UP") != null));
-        GameHost.Do("type 3_game_landing/Account_Login_window/Input_UP abc");
-        GameHost.Do("type 3_game_landing/Account_Login_window/Input_Down secret1");
-        GameHost.Do("send 3_game_landing/Account_Login_window Log_button_BlackCall");
-        GameHost.Run(0.5);
-        Assert.False(Sent("user.loginUser"));
+        GameHost.Do("send 3_game_landing/Account_Login_window Sign_button_BlakCall");
+        GameHost.Do("type 3_game_landing/Registration_module_window/Input_UP_ZZ abc");
+        GameHost.Do("type 3_game_landing/Registration_module_window/Input_Down_ZZ secret1");
+        GameHost.Do("send 3_game_landing/Registration_module_window OK_GO_button_ZZ_Black_Call");
+        Assert.True(GameHost.RunUntil(() => GameHost.Print("tipsRoot").Contains("The account name needs at least 5 characters.")));
+        Assert.False(Sent("user.addUser"));
+        Assert.NotNull(GameHost.Find("3_game_landing/Registration_module_window"));
     }
 
     const string Partners = "MainUI/9_Fighting_partner/Function_Layer_01_Script";
@@ -179,11 +218,18 @@ public class CocTests
     }
 
     [Fact]
-    public void Mail_lists_the_mails_and_takes_and_deletes()
+    public void Mail_lists_reads_takes_and_deletes()
     {
         ToMainScreen();
         GameHost.Do("send MainUI/1_Main_Ui button_blackCal_06");
         Assert.True(GameHost.RunUntil(() => GameHost.Print("MainUI/11_mail").Contains("Season news")));
+        // The first mail opens and is read (talk.read, over the socket); picking the other reads that one.
+        Assert.True(GameHost.RunUntil(() => Sent("talk.read")));
+        Assert.Contains("Here is a gift.", GameHost.Print("MainUI/11_mail/Left_layer_Sp/Rigth_layer"));
+        GameHost.Do("send MainUI/11_mail/Left_layer_Sp/mail_show_objd_List/1001 this_Button_BlakcCall");
+        Assert.Contains("The cup starts soon.", GameHost.Print("MainUI/11_mail/Left_layer_Sp/Rigth_layer"));
+        Assert.True(GameHost.RunUntil(() => GameHost.Requests.FindAll(r => r == "talk.read").Count == 2));
+        GameHost.Do("send MainUI/11_mail/Left_layer_Sp/mail_show_objd_List/1000 this_Button_BlakcCall");
         Assert.Contains("Welcome", GameHost.Print("MainUI/11_mail"));
         GameHost.Do("send MainUI/11_mail/Left_layer_Sp/Rigth_layer get_item_button_BlackCall");
         Assert.True(GameHost.RunUntil(() => Sent("talk.getGoods")));
@@ -228,16 +274,8 @@ public class CocTests
         Assert.Contains("hello partners", GameHost.Print("MainUI/5_chat_window_component/Details_chat_windows_Laber/chat_message_unit_cell_List"));
     }
 
-    [Fact]
-    public void Tasks_pushed_with_the_login_reply_show_on_the_main_screen()
-    {
-        ToMainScreen();
-        Assert.True(GameHost.RunUntil(() => GameHost.Print("MainUI/1_Main_Ui").Contains("任务数:2")));
-        Assert.Contains("日常任务数:1", GameHost.Print("MainUI/1_Main_Ui"));
-    }
-
-    [Fact]
-    public void Guest_start_finds_a_match_readies_and_plays_the_server_turns_to_the_result()
+    /// <summary>The guest start (BeginGame) to the main screen (MainScene), which asks for the match server.</summary>
+    static void ToGuestMainScreen()
     {
         GameHost.ServerFile(Replies);
         WW.UtilConnection.waitCommandDic.Clear();
@@ -247,6 +285,26 @@ public class CocTests
         GameHost.Run(0.5);
         GameHost.Do("send MainUI loginUserByPlatType_No");
         Assert.True(GameHost.RunUntil(() => Sent("role.getRoleGo1") && GameHost.Find("12_tempStart/roleBasicDataGame") != null));
+        // Over the socket; its reply names the match server (the trailing "?" dropped).
+        Assert.True(GameHost.RunUntil(() => WW.GameInit.fightMatchServerUrl == "http://127.0.0.1:8080/armyMain/json"));
+    }
+
+    [Fact]
+    public void Guest_main_screen_opens_the_tournament_tab()
+    {
+        ToGuestMainScreen();
+        // The fifth tab (tournament) opens in place of the third (battle).
+        GameHost.Do("send 12_tempStart OpenMainUI 5 3");
+        Assert.True(GameHost.RunUntil(() => Sent("role.getCupInfo")));
+        Assert.NotNull(GameHost.Find("12_tempStart/uiGobItem4/26_tournament(Clone)"));
+        Assert.True(GameHost.RunUntil(() => GameVariable.RolerCup != null && GameVariable.RolerCup.Match_win == 2));
+        Assert.Equal(120, GameVariable.RolerCup.Reward_gold);
+    }
+
+    [Fact]
+    public void Guest_start_finds_a_match_readies_and_plays_the_server_turns_to_the_result()
+    {
+        ToGuestMainScreen();
         GameHost.Do("send 12_tempStart enterFight 1 1000 0");
         Assert.True(GameHost.RunUntil(() => GameVariable.fightData.FightID == 7001));
         Assert.True(Sent("fight.fightMacth"));
@@ -268,7 +326,9 @@ public class CocTests
         Assert.Contains("[UILabel \"940\"]", GameHost.Print("FightPreLoad"));
         Assert.True(GameVariable.EndIsA && GameVariable.EndIsB);
         Assert.Equal(1, GameVariable.Roler.EndWinCont);
-        Assert.True(GameHost.RunUntil(() => GameHost.Find("FightPreLoad/theEndIcon(Clone)") != null));
+        // The results show the gold and score the end reply gave the player.
+        Assert.True(GameHost.RunUntil(() => GameHost.Print("FightPreLoad/theEndIcon(Clone)").Contains("goldLabel  [UILabel \"50\"]")));
+        Assert.Contains("scoreLabel  [UILabel \"20\"]", GameHost.Print("FightPreLoad/theEndIcon(Clone)"));
     }
 
 }

@@ -65,14 +65,14 @@ namespace WW
 		}
 		public static string RSAEncrypt(string publickey, string content)
 		{
-			publickey = "<RSAKeyValue><Modulus>5m9m14XH3oqLJ8bNGw9e4rGpXpcktv9MSkHSVFVMjHbfv+SJ5v0ubqQxa5YjLN4vc49z7SVju8s0X4gZ6AzZTn06jzWOgyPRV54Q4I0DCYadWW4Ze3e+BOtwgVU1Og3qHKn8vygoj40J6U85Z/PTJu3hN1m75Zr195ju7g9v4Hk=</Modulus><Exponent>AQAB</Exponent></RSAKeyValue>";
+			publickey = "<RSAKeyValue><Modulus>2qWok6BFdkUPNBHCkXpG3biz1Ocmyj9HL8XGyNFvhyG4ZU6AiOfWZT6vJqupGz1N1hdRvZ0ZJAXw5Cs+cXeIIwMctR7FFAqjIPDcBRQZIOpEbXPcmX+wlajC041SHcdxlhNg6enE72Pb8Qj8CyMdfglNT9HXm2dee0R0thyBhG8=</Modulus><Exponent>AQAB</Exponent></RSAKeyValue>";
 			RSACryptoServiceProvider rsa = new RSACryptoServiceProvider();
 			rsa.FromXmlString(publickey);
 			return Convert.ToBase64String(rsa.Encrypt(Encoding.UTF8.GetBytes(content), false));
 		}
 		public static string RSADecrypt(string privatekey, string content)
 		{
-			privatekey = "YOUR_RSA_PRIVATE_KEY_XML";
+			privatekey = "<RSAKeyValue><Modulus>2qWok6BFdkUPNBHCkXpG3biz1Ocmyj9HL8XGyNFvhyG4ZU6AiOfWZT6vJqupGz1N1hdRvZ0ZJAXw5Cs+cXeIIwMctR7FFAqjIPDcBRQZIOpEbXPcmX+wlajC041SHcdxlhNg6enE72Pb8Qj8CyMdfglNT9HXm2dee0R0thyBhG8=</Modulus><Exponent>AQAB</Exponent><P>+zJyFQil2EjIO9d4UqwxYgLxnlxA2MiGslQgKT0j8q8n71AwbiN/yJEIPY0luyNesE+Zkm0T6BmuAeRVooZWtQ==</P><Q>3tPjVTmbrKlGb3rWjuQl0avgDsAgV6j0Jjf487A3gqCxLE7feYLRR+4DyrrAlKhjpYgSoa5t7ff8iVrzUYThEw==</Q><DP>ZPCFdTxPYFUG2T0hZZ86DNd//hG2ISabMceqUMf3zQpjcr/3Zhqvu4nEFO/GDKgO4axq2rMoP6kqCiqV2sQ+zQ==</DP><DQ>JB81OxuboOHQCUJghcl2WAcEy19Z3twEuC1ariZi2Uozbntavtf2FTMAalzb2z1w6eSlIJCmQW1yAtI7n3trAQ==</DQ><InverseQ>YceIjP2fhd0mPnPeGrlFaP+NEwleniNa6hhZJVIVSFfAkIpxcZOsbnP3mI7Yqfvnu+dp/yz8Uu8UD84nfcjpFw==</InverseQ><D>yAHt2U0s/Wli5PCyGT3PgZcp+cGRPETyK4MxuhXLfcOc2B8deR8Kggb7VdaFlMNZZlRik58XllpQ54efUVBUmHDrZJTNbyKYvewacy567no1FRCUWW40faSly5pwsUlMT34cN/7kX1RGj707DMy54YfiPs9Vd9XwfKZPdxEiVjE=</D></RSAKeyValue>";
 
 			RSACryptoServiceProvider rsa = new RSACryptoServiceProvider();
 			rsa.FromXmlString(privatekey);

@@ -994,6 +994,7 @@ namespace WW
 
                 WWServers _Server = new WWServers();
                 _Server.Id = UtilJson.getInt(datas, "id");
+                _Server.Name = UtilJson.getStr(datas, "name");
                 _Server.Status = UtilJson.getInt(datas, "statusInt");
                 _Server.Url = UtilJson.getStr(datas, "sendUrl");
                 _data.Add(_Server);

@@ -49,3 +49,10 @@ INSERT INTO system_setting (id, "key", "values", "desc", "type", "clasz") VALUES
 -- 30 days or for good (unlockSilver type#silver); stats are base|per level.
 INSERT INTO info_partner VALUES (1, 'Archer', 'Shoots from the back row.', 1, 'partner_1', 1, '7#100|30#300|0#1000', '', 0, 0, '', '', '100|12', '20|2', '15|2', '5|1', '6|1', '8|1', '10|1', '5|0', '5|0', '90|0', '5|0', '0|0', '0|0', '0|0');
 INSERT INTO info_partner VALUES (2, 'Sorceress', 'Burns the front row.', 2, 'partner_2', 1, '7#120|30#360|0#1200', '', 0, 0, '', '', '80|10', '60|5', '5|1', '18|2', '9|1', '5|1', '9|1', '5|0', '5|0', '90|0', '5|0', '0|0', '0|0', '0|0');
+-- The tips the account path and role creation show (UtilTips.showSysTips by key; type 1 is shown).
+INSERT INTO system_tips (id, "key", "desc", type) VALUES (8001, 'usernameNull', 'The account name needs at least 5 characters.', 1);
+INSERT INTO system_tips (id, "key", "desc", type) VALUES (8002, 'codeNull', 'The password needs at least 5 characters.', 1);
+INSERT INTO system_tips (id, "key", "desc", type) VALUES (8003, 'textNull', 'Enter a name.', 1);
+INSERT INTO system_tips (id, "key", "desc", type) VALUES (8004, 'textOverLong', 'The name is too long.', 1);
+INSERT INTO system_tips (id, "key", "desc", type) VALUES (8005, 'systemNoOpen', 'This is not open yet.', 1);
+INSERT INTO system_tips (id, "key", "desc", type) VALUES (8006, 'wordSensitiveTips', 'The text holds a word that is not allowed.', 1);
