@@ -469,13 +469,11 @@ public class chooseView : MonoBehaviour{
 		float time = 0.5f;
 
 
-		// Plastic icons fly toward the upgrade tab. This adds goldNum to gold, not to shuliao.
+		// Plastic icons fly toward the upgrade tab; the caller adds goldNum to shuliao.
 		Vector3 pos = toggle_2.gameObject.transform.position;
 
 		int itnum = CaculateResCount2IconNum(goldNum);
 		
-		
-		PadGameVariable.gold += goldNum;
 		
 		for (int i = 0; i < itnum; i++) {
 			
