@@ -115,7 +115,7 @@ public class skill_theBull
                 string[] attackstrStrs = itinfo_skill.strikepos.Split('|');
                 Vector3 attackstrVector = new Vector3(float.Parse(attackstrStrs[0]), float.Parse(attackstrStrs[1]), float.Parse(attackstrStrs[2]));
                 string[] targetAnimationList = UtilTools.splitStrs(itinfo_skill.targetAnimation);
-                string[] targetAnimationScaleLsit = UtilTools.splitStrs(itinfo_skill.targetAnimationScale);
+                string[] targetAnimationScaleLsit = UtilTools.splitStrs(itinfo_skill.targetAnimationScale, '|');
                 // The effect lists are indexed 0 and 2 for name, scale and start time, but 0 and 1
                 // for lifetime. Each list needs enough entries to cover those indexes.
                 float[] targetAnimationDesDesList = UtilTools.splitFloats(itinfo_skill.targetAnimationDes);
@@ -279,7 +279,7 @@ public class skill_theBull
             // callback.
             Vector3 attackstrVector = new Vector3(float.Parse(attackstrStrs[0]), float.Parse(attackstrStrs[1]), float.Parse(attackstrStrs[2]));
             string[] targetAnimationList = UtilTools.splitStrs(itinfo_skill.targetAnimation);
-            string[] targetAnimationScaleLsit = UtilTools.splitStrs(itinfo_skill.targetAnimationScale);
+            string[] targetAnimationScaleLsit = UtilTools.splitStrs(itinfo_skill.targetAnimationScale, '|');
             float[] targetAnimationDesDesList = UtilTools.splitFloats(itinfo_skill.targetAnimationDes);
             float[] targetAnimationTimeList = UtilTools.splitFloats(itinfo_skill.targetAnimationTime);
             DTime.ExecuteAfterSeconds(targetAnimationTimeList[0], () =>
@@ -496,7 +496,7 @@ public class skill_theBull
                 Vector3 attackstrVector = new Vector3(float.Parse(attackstrStrs[0]), float.Parse(attackstrStrs[1]), float.Parse(attackstrStrs[2]));
                 Vector3 _currentActUnitTargetVector = remainingUnitsGame.transform.position;
                 string[] targetAnimationList = UtilTools.splitStrs(itinfo_skill.targetAnimation);
-                string[] targetAnimationScaleLsit = UtilTools.splitStrs(itinfo_skill.targetAnimationScale);
+                string[] targetAnimationScaleLsit = UtilTools.splitStrs(itinfo_skill.targetAnimationScale, '|');
                 float[] targetAnimationDesDesList = UtilTools.splitFloats(itinfo_skill.targetAnimationDes);
                 float[] targetAnimationTimeList = UtilTools.splitFloats(itinfo_skill.targetAnimationTime);
                 DTime.ExecuteAfterSeconds(targetAnimationTimeList[0], () =>

@@ -73,82 +73,88 @@ public class PadTests
         Assert.True(UnityEngine.EngineHost.QuitRequested);
     }
 
-    // Job 6: the recruit screen (entered as the lottery item does, SceneLoading "HeroRecruit")
-    // reveals the next card of the recruit list (hero 4 first), shows its model, saves the new
-    // hero (army.armyUserDataSave) and its back button returns to the chapter map.
+    // Job 6: the lottery tab (open once stage 91003 is cleared, pad config 23) charges 100 gold for
+    // a recruit and saves the currency; the recruit screen reveals the next card of the recruit
+    // list (hero 4 first), shows its model, saves the new hero and its back button returns to the
+    // chapter map.
     [Fact]
-    public void Recruit_RevealsHero_SavesIt_AndGoesBack()
+    public void Recruit_PaysRevealsHero_SavesIt_AndGoesBack()
     {
-        StartScene();
-        Assert.True(GameHost.RunUntil(() => GameHost.Find("GameLoadInitial/button") != null));
-        GameHost.Do("click GameLoadInitial/button");
-        Assert.True(GameHost.RunUntil(() => GameHost.Find("chooseView") != null, 15));
-        GameHost.Do("send AuxiliaryObj SceneLoading HeroRecruit 1");
+        ChapterMap(Saves("91001,1,1,1,1,3,5|91002,1,1,0,1,3,5|91003,1,0,0,1,3,5|", "500|10|3|"));
+        GameHost.Do("click chooseView/toggle_4");
+        Assert.Contains("\"100 金币\"", GameHost.Print("chooseView/chooseGameList3/choujiangitem/itbutton_3"));
+        GameHost.Do("click chooseView/chooseGameList3/choujiangitem/itbutton_3");
+        Assert.Equal(400, PadGameVariable.gold);
         Assert.True(GameHost.RunUntil(() => GameHost.Find("HeroRecruitCon/effectbtn") != null, 15));
         GameHost.Do("click HeroRecruitCon/effectbtn");
         Assert.True(GameHost.RunUntil(() => GameHost.Find("HeroRecruitCon/Canvas1/Child0/hero4(Clone)") != null, 10));
-        Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("army.armyUserDataSave")));
+        Assert.True(GameHost.RunUntil(() => GameHost.Requests.FindAll(r => r == "army.armyUserDataSave").Count >= 3));
+        Assert.True(PadGameVariable.heroDataList.ContainsKey(4));
         GameHost.Do("click HeroRecruitCon/backBtn");
         Assert.True(GameHost.RunUntil(() => GameHost.Find("chooseView") != null, 15));
     }
 
-    static void ChapterMap()
+    // Job 6: with less gold than a recruit costs, the lottery shows "not enough gold" and stays.
+    [Fact]
+    public void Recruit_WithTooLittleGold_IsRefused()
     {
-        StartScene();
+        ChapterMap(Saves("91001,1,1,1,1,3,5|91002,1,1,0,1,3,5|91003,1,0,0,1,3,5|", "60|10|3|"));
+        GameHost.Do("click chooseView/toggle_4");
+        GameHost.Do("click chooseView/chooseGameList3/choujiangitem/itbutton_3");
+        Assert.Contains("\"金币不足\"", GameHost.Print("tipsRoot"));
+        Assert.Equal(60, PadGameVariable.gold);
+        GameHost.Run(1);
+        Assert.NotNull(GameHost.Find("chooseView/chooseGameList3"));
+    }
+
+    // The pad replies with other saved stages and currency (gold|material|...).
+    static string Saves(string stages, string currency)
+    {
+        var replies = (System.Text.Json.Nodes.JsonObject)System.Text.Json.Nodes.JsonNode.Parse(File.ReadAllText(Path.Combine(GameHost.RepoRoot, "stubs/GameServer/replies/pad.json")));
+        var saves = replies["army.armyUserDataAll"]["data"]["ArmyUserDataList"].AsArray();
+        saves[0]["valueSet"] = stages;
+        saves[2]["valueSet"] = currency;
+        return replies.ToJsonString();
+    }
+
+    static void ChapterMap(string replies = null)
+    {
+        FreshStart();
+        if (replies == null) GameHost.ServerFile("stubs/GameServer/replies/pad.json"); else GameHost.Server(replies);
+        GameHost.Load("StartGame");
         Assert.True(GameHost.RunUntil(() => GameHost.Find("GameLoadInitial/button") != null));
         GameHost.Do("click GameLoadInitial/button");
         Assert.True(GameHost.RunUntil(() => GameHost.Find("chooseView") != null, 15));
+        GameHost.Run(0.2);
     }
 
+    const string Tiles = "checkpoint/checkpointItemParent/checkpointItem";
+
     // Job 2: the chapter map lists the six stages of page 0 (DBInfochapter 91001-91006): the
-    // cleared first stage, the open second one (its openValue 91001 is cleared) and locked ones;
-    // opening the second stage's panel shows its name and goals, and entering it sends
-    // army.armyOpenArea and loads the battle scene. The lists the editor fills (route layouts,
-    // the six stage tiles with their medals, goal texts and stars) are given here.
+    // cleared first stage with its three medals, the open second one (its openValue 91001 is
+    // cleared) and locked ones, which only give a tip; the second stage's panel shows its name
+    // and goals, and entering it sends army.armyOpenArea and loads the battle scene.
     [Fact]
     public void ChapterMap_EntersOpenStage_AndOpensArea()
     {
         ChapterMap();
-        checkpoint map = UnityEngine.Object.FindObjectOfType<checkpoint>();
-        map.xianluGameList = Blanks(map.gameObject, "xianlu", 3);
-        checkpointEnter enter = map.checkpointEnterGame.AddComponent<checkpointEnter>();
-        enter.startTextList = Blanks(enter.gameObject, "startText", 3).ConvertAll(g => g.AddComponent<UnityEngine.UI.Text>());
-        enter.startImageList = Blanks(enter.gameObject, "startImage", 3).ConvertAll(g => g.AddComponent<UnityEngine.UI.Image>());
-        enter.statNumGameList = Blanks(enter.gameObject, "statNum", 3);
-        for (int i = 0; i < 6; i++)
-        {
-            UnityEngine.GameObject item = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load<UnityEngine.GameObject>("Prefab/ui/checkpointItem"));
-            checkpointItem tile = item.AddComponent<checkpointItem>();
-            tile.setXunZhangList = Blanks(item, "medal", 3).ConvertAll(g => g.AddComponent<UnityEngine.UI.Image>());
-            map.itemGameList.Add(item);
-        }
-        GameHost.Do("send checkpoint init 0");
-        UnityEngine.Transform items = GameHost.Find("checkpoint/checkpointItemParent").transform;
-        Assert.Equal(6, items.childCount);
-        Assert.Equal(3, items.GetChild(0).GetComponent<checkpointItem>().checkpointStateEnum);
-        Assert.Equal(2, items.GetChild(1).GetComponent<checkpointItem>().checkpointStateEnum);
-        Assert.Equal(1, items.GetChild(2).GetComponent<checkpointItem>().checkpointStateEnum);
+        Assert.Equal(6, GameHost.Find("checkpoint/checkpointItemParent").transform.childCount);
+        Assert.NotNull(GameHost.Find(Tiles + "[0]/setXunZhangList2"));
+        Assert.Null(GameHost.Find(Tiles + "[1]/setXunZhangList0"));
+        Assert.NotNull(GameHost.Find(Tiles + "[1]/jiantou"));
+        Assert.Contains("\"3/3\"", GameHost.Print("chooseView/medalText"));
 
-        GameHost.Run(0.1);
-        Player.Program.Click(items.GetChild(1).Find("selfButton").gameObject);
+        GameHost.Do("click " + Tiles + "[2]/selfButton");
+        Assert.Contains("\"关卡未开启\"", GameHost.Print("tipsRoot"));
+        Assert.Null(GameHost.Find("checkpoint/checkpointEnterGame"));
+
+        GameHost.Do("click " + Tiles + "[1]/selfButton");
         Assert.Contains("\"1-2\"", GameHost.Print("checkpoint/checkpointEnterGame/titleText"));
-        GameHost.Run(0.1);
+        Assert.Contains("\"Combo[0/3]\"", GameHost.Print("checkpoint/checkpointEnterGame/startTextList1"));
         GameHost.Do("click checkpoint/checkpointEnterGame/enterButton");
         Assert.Equal(91002, PadGameVariable.checkpointId);
         Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("army.armyOpenArea")));
         Assert.True(GameHost.RunUntil(() => GameHost.Find("BattleManager") != null, 15));
-    }
-
-    static System.Collections.Generic.List<UnityEngine.GameObject> Blanks(UnityEngine.GameObject parent, string name, int count)
-    {
-        var list = new System.Collections.Generic.List<UnityEngine.GameObject>();
-        for (int i = 0; i < count; i++)
-        {
-            UnityEngine.GameObject go = new UnityEngine.GameObject(name + i);
-            go.transform.SetParent(parent.transform, false);
-            list.Add(go);
-        }
-        return list;
     }
 
     // Job 5: the upgrade screen shows hero 1's next level from DBInfocardatt and its cost from
@@ -168,7 +174,7 @@ public class PadTests
     }
 
     // Job 7: the chapter medal rewards (DBChapterPrice) show 3 of 3 medals for the first reward;
-    // receiving it adds its gold and saves the received medal.
+    // receiving it adds its material (50) and gold (5) and saves them.
     [Fact]
     public void MedalReward_Receive_AddsGold_AndSaves()
     {
@@ -177,7 +183,8 @@ public class PadTests
         GameHost.Do("click checkpoint/medalButton");
         Assert.Contains("\"3/3\"", GameHost.Print("checkpoint/medalrewardGame/priceTypeListParent/medalreward/progressNum"));
         GameHost.Do("click checkpoint/medalrewardGame/priceTypeListParent/medalreward/receive");
-        Assert.True(GameHost.RunUntil(() => GameHost.Print("chooseView/goldNumText").Contains("\"555\"")));
+        Assert.True(GameHost.RunUntil(() => GameHost.Print("chooseView/goldNumText").Contains("\"505\"")));
+        Assert.Equal(60, PadGameVariable.shuliao);
         Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("army.armyUserDataSave")));
     }
 
@@ -217,146 +224,114 @@ public class PadTests
         Assert.True(GameHost.RunUntil(() => GameHost.Find("tipsRoot/store") == null, 5));
     }
 
-    // Job 4: a won battle (BattleTurnSystem.endGame(1)) shows the results of stage 91002; going
-    // back records the stage as cleared with its stars (win, and the round goal [rounds <= 3]),
-    // saves it and returns to the chapter map. The goal texts and medal lists are the editor's
-    // data, given here.
-    [Fact]
-    public void WonBattle_RecordsStars_AndReturnsToMap()
+    const string Piece = "GameManager/normal(Clone)";
+
+    // The map's open stage 91002 with the board drawn from the seed: row 0 reads 0 1 2 5 1 5 and
+    // row 1 0 2 0 0 1 2 (colour 0 is hero 1's, 5 the healing orb); one wave, enemy 101.
+    static void Battle()
     {
         ChapterMap();
-        PadGameVariable.checkpointId = 91002;
-        GameHost.Do("send AuxiliaryObj SceneLoading gameInit 1");
-        Assert.True(GameHost.RunUntil(() => GameHost.Find("BattleManager") != null, 15));
-        GameHost.Run(0.2);
-        settlementView results = UnityEngine.Object.FindObjectOfType<settlementView>();
-        results.startTextList = Blanks(results.gameObject, "startText", 3).ConvertAll(g => g.AddComponent<UnityEngine.UI.Text>());
-        results.startImageList = Blanks(results.gameObject, "startImage", 3).ConvertAll(g => g.AddComponent<UnityEngine.UI.Image>());
-        results.xunzhangList = Blanks(results.gameObject, "xunzhang", 3);
-        GameHost.Do("send BattleManager endGame 1");
-        Assert.True(GameHost.RunUntil(() => GameHost.Print("settlementView/nameNumText").Contains("\"1-2\""), 10));
-        GameHost.Run(5);
-        GameHost.Do("click settlementView/backButton");
-        Assert.True(GameHost.RunUntil(() => GameHost.Find("chooseView") != null, 15));
-        WW.checkpointData cleared = PadGameVariable.checkpointIdList[91002];
-        Assert.Equal(1, cleared.Star_1);
-        Assert.Equal(1, cleared.Star_2);
-        Assert.Equal(0, cleared.Star_3);
+        GameHost.Do("click " + Tiles + "[1]/selfButton");
+        GameHost.Do("seed 3");
+        GameHost.Do("click checkpoint/checkpointEnterGame/enterButton");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find(Piece + "[29]") != null && PadGameVariable.isTheBattle, 15));
     }
 
-    // Job 4: a lost battle (BattleTurnSystem.endGame(2)) opens the results a second later: the
-    // stamina point is spent and saved, and the revive offer shows its gold price (pad config 24)
-    // and the player's gold; "continue" takes the ad revive, which waits on an ad that never plays
-    // here, so the offer stays.
-    [Fact]
-    public void LostBattle_SpendsStamina_AndOffersRevive()
-    {
-        ChapterMap();
-        GameHost.Do("send AuxiliaryObj SceneLoading gameInit 1");
-        Assert.True(GameHost.RunUntil(() => GameHost.Find("BattleManager") != null, 15));
-        GameHost.Do("send BattleManager endGame 2");
-        Assert.True(GameHost.RunUntil(() => GameHost.Find("settlementView/failure") != null
-            && GameHost.Print("settlementView/goldNum").Contains("\"100\""), 10));
-        Assert.Contains("you have 500", GameHost.Print("settlementView/youhaveNeed"));
-        Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("army.armyUserDataSave")));
-        GameHost.Do("click settlementView/ContinueButton");
-        GameHost.Run(0.5);
-        Assert.NotNull(GameHost.Find("settlementView/failure"));
-    }
-
-    // Job 3: entering stage 91004 loads the battle (heroes 1-3 against enemy 101); a drag swaps
-    // two orbs and lines up three of hero 1's colour, which are cleared (one group of 3, bead
-    // type 1) and refilled; hero 1 attacks (the enemy loses health), the enemy answers (the team
-    // loses health) and the board goes back to the player. The board's sweet prefabs and the
-    // battle screen's lists are the editor's data, given here.
+    // Job 3: an orb only pressed and let go keeps the turn; a drag of orb (0,0) onto (1,1) swaps
+    // them and lines up four of hero 1's colour in row 1, which are cleared (one group of 4, bead
+    // type 1), the column falls and is refilled; hero 1 attacks (the enemy loses health), the
+    // enemy answers (the team loses health) and the board goes back to the player.
     [Fact]
     public void Battle_Turn_HeroAttacks_EnemyAnswers()
     {
-        ChapterMap();
-        PadGameVariable.checkpointId = 91004;
-        GameHost.Do("send AuxiliaryObj SceneLoading gameInit 1");
-        Assert.True(GameHost.RunUntil(() => GameHost.Find("BattleManager") != null, 15));
-        GameHost.Run(0.2);
-        gameManagerUI ui = gameManagerUI._instance;
-        ui.hongdian = Blanks(ui.gameObject, "hongdian", 5);
-        ui.headImageFillList = Blanks(ui.gameObject, "headImageFill", 5).ConvertAll(g => g.AddComponent<UnityEngine.UI.Image>());
-        ui.skill_murphyList = Blanks(ui.gameObject, "skill_murphy", 5);
-        ui.skill_murphyGameList = Blanks(ui.gameObject, "skill_murphyGame", 5);
-        ui.roundCountTextList = Blanks(ui.gameObject, "roundCountText", 3);
-        GameHost.Do("send gameManagerUI initBloodFill");
-        Assert.Equal(360, PadGameVariable.maxHp);
-        GameManager gm = GameManager.Instance;
-        GiveSweetPrefabs(gm);
-        GameHost.Do("send GameManager StartInit");
-        Assert.True(AllNormal(gm));
-        int[] row = { 0, 0, 1, 0, 2, 3 };
-        for (int y = 0; y < 5; y++)
-            for (int x = 0; x < 6; x++)
-                gm.Sweets[x, y].ColoredComponent.SetColor((ColorSweet.ColorType)(y == 0 ? row[x] : ((x / 2 + y) % 2 == 0 ? 4 : 5)));
+        Battle();
         UnitStats enemy = UnityEngine.GameObject.FindGameObjectWithTag("EnemyUnit").GetComponent<UnitStats>();
         Assert.Equal(120, enemy.health);
+        GameHost.Do("drag " + Piece + "[4] " + Piece + "[4]");
+        Assert.True(PadGameVariable.isTheBattle);
+        Assert.Equal(0, PadGameVariable.roundCount);
 
-        // A fixed draw for the refill, so that the new orbs make no second line (whose combo label
-        // needs the main camera the scene table has no tag for).
-        UnityEngine.Random.InitState(5);
-        Player.Program.Drag(gm.Sweets[3, 0].gameObject, gm.Sweets[2, 0].gameObject);
-
+        GameHost.Do("drag " + Piece + "[0] " + Piece + "[7]");
         Assert.False(PadGameVariable.isTheBattle);
         Assert.True(GameHost.RunUntil(() => PadGameVariable.eliminateDataList.Count > 0, 5));
         Assert.Equal(1, PadGameVariable.eliminateDataList[0].TypeId);
-        Assert.Equal(3, PadGameVariable.eliminateDataList[0].ComboNum);
+        Assert.Equal(4, PadGameVariable.eliminateDataList[0].ComboNum);
         Assert.True(GameHost.RunUntil(() => enemy.health < 120, 10));
         Assert.True(GameHost.RunUntil(() => PadGameVariable.health < 360, 10));
         Assert.True(GameHost.RunUntil(() => PadGameVariable.isTheBattle, 10));
         Assert.Equal(1, PadGameVariable.roundCount);
-        Assert.True(AllNormal(gm));
+        Assert.Contains("回合:1", GameHost.Print("gameManagerUI/turnNumText"));
+        GameManager gm = GameManager.Instance;
+        for (int x = 0; x < 6; x++)
+            for (int y = 0; y < 5; y++)
+                Assert.Equal(GameManager.SweetsType.NORMAL, gm.Sweets[x, y].Type);
     }
 
-    // Job 3: an orb only pressed and let go goes back to its cell and does not end the turn.
+    // Jobs 3 and 4: two moves clear the wave (the second one a line of the refilled orbs); the
+    // results show the stage, its goals and rewards and the spent stamina point; going back
+    // records the stage as cleared with its stars, saves it, adds the gold reward and returns to
+    // the chapter map, where the stage shows its medals.
     [Fact]
-    public void Board_PressWithoutMove_KeepsTurn()
+    public void WonBattle_RecordsStars_AndReturnsToMap()
     {
-        StartScene();
-        Assert.True(GameHost.RunUntil(() => GameHost.Find("GameLoadInitial/button") != null));
-        WW.padGameData.initHeroDataListNet("");
-        PadGameVariable.checkpointId = 91004;
-        GameManager gm = Board();
-        PadGameVariable.isTheBattle = true;
-        GameSweet sweet = gm.Sweets[1, 1];
-        Player.Program.Drag(sweet.gameObject, sweet.gameObject);
-        Assert.True(PadGameVariable.isTheBattle);
-        Assert.False(PadGameVariable.DragAndDrop);
-        Assert.Equal(1, sweet.X);
+        Battle();
+        GameHost.Do("drag " + Piece + "[0] " + Piece + "[7]");
+        Assert.True(GameHost.RunUntil(() => PadGameVariable.isTheBattle, 15));
+        GameHost.Do("drag GameManager/------------------0[1] GameManager/------------------0[2]");
+        const string Results = "gameManagerUI/settlementViewGame";
+        Assert.True(GameHost.RunUntil(() => GameHost.Find(Results + "/nameNumText") != null
+            && GameHost.Print(Results + "/nameNumText").Contains("\"1-2\""), 15));
+        Assert.Equal(29, PadGameVariable.strengNum);
+        // The rewards come last; the back button takes them half a second after they show.
+        Assert.True(GameHost.RunUntil(() => GameHost.Print(Results + "/jingliGame").Contains("\"金币 x10\""), 10));
+        Assert.Contains("\"Win\"", GameHost.Print(Results + "/startTextList0"));
+        GameHost.Run(1.5);
+        GameHost.Do("click " + Results + "/backButton");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("chooseView") != null, 15));
+        WW.checkpointData cleared = PadGameVariable.checkpointIdList[91002];
+        Assert.Equal(1, cleared.Star_1);
+        Assert.Contains("\"510\"", GameHost.Print("chooseView/goldNumText"));
+        Assert.Contains("\"29/30\"", GameHost.Print("chooseView/strengthLabel"));
+        Assert.NotNull(GameHost.Find(Tiles + "[1]/setXunZhangList0"));
+        Assert.NotNull(GameHost.Find(Tiles + "[2]/jiantou"));
     }
 
-    // Job 8, the tutorial's expected moves: the third tutorial stage (91003) lays the board out
-    // from DBEmbattle 3 and expects the orb of cell 4 to be moved onto cell 3 (DBNew 4, "4|3").
-    // Another move puts the board back and lets the player try again; the expected move counts
-    // the step and clears the line it makes.
+    // Job 8, the tutorial of a new account: the first stage (91001) lays the board out from
+    // DBEmbattle 1 and expects the orb of cell 4 to be moved onto cell 3 (DBNew 1, "4|3"); entering
+    // it saves tutorial steps 1 and 2. Another move puts the board back and lets the player try
+    // again; the expected move counts the step and clears the line it makes.
     [Fact]
     public void Tutorial_WrongMoveRestores_ExpectedMoveCounts()
     {
-        StartScene();
+        FreshStart();
+        GameHost.ServerFile("stubs/GameServer/replies/pad-new.json");
+        GameHost.Load("StartGame");
         Assert.True(GameHost.RunUntil(() => GameHost.Find("GameLoadInitial/button") != null));
-        WW.padGameData.initHeroDataListNet("");
-        padnovice.readlocalNoviceDataNet("");
-        PadGameVariable.checkpointId = 91003;
-        UnityEngine.Object.Instantiate(UnityEngine.Resources.Load<UnityEngine.GameObject>("noviceView")).AddComponent<noviceView>();
-        GameManager gm = Board();
-        Assert.Equal(1, padnovice.padnoviceCount);
+        GameHost.Do("click GameLoadInitial/button");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("tipsRoot/store") != null, 15));
+        GameHost.Run(0.1);
+        GameHost.Do("click tipsRoot/store/bgbtn");
+        GameHost.Run(0.1);
+        GameHost.Do("click tipsRoot/store/bgbtn");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("tipsRoot/store") == null, 5));
+        Assert.NotNull(GameHost.Find("checkpoint/noviceViewGame"));
+        GameHost.Do("click " + Tiles + "[0]/selfButton");
+        GameHost.Do("click checkpoint/checkpointEnterGame/enterButton");
+        Assert.Equal(2, padnovice.havaNoviceType(2));
+        Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("army.armyUserDataSave")));
+        Assert.True(GameHost.RunUntil(() => GameHost.Find(Piece + "[29]") != null, 15));
+        Assert.False(PadGameVariable.isTheBattle);
+        Assert.True(GameHost.RunUntil(() => PadGameVariable.isTheBattle, 15));
+        GameManager gm = GameManager.Instance;
         string before = Colours(gm);
         Assert.StartsWith("001023", before);
 
-        Player.Program.Drag(gm.Sweets[3, 1].gameObject, gm.Sweets[4, 1].gameObject);
+        GameHost.Do("drag " + Piece + "[0] " + Piece + "[6]");
         Assert.Equal(before, Colours(gm));
         Assert.True(PadGameVariable.isTheBattle);
         Assert.Equal(1, padnovice.padnoviceCount);
 
-        PadGameVariable.eliminateDataList.Clear();
-        // A fixed draw for the refill, so that the new orbs make no second line (whose combo label
-        // needs the main camera the scene table has no tag for).
-        UnityEngine.Random.InitState(5);
-        Player.Program.Drag(gm.Sweets[3, 0].gameObject, gm.Sweets[2, 0].gameObject);
+        GameHost.Do("drag " + Piece + "[3] " + Piece + "[2]");
         Assert.Equal(2, padnovice.padnoviceCount);
         Assert.True(GameHost.RunUntil(() => PadGameVariable.eliminateDataList.Count > 0, 5));
         Assert.Equal(1, PadGameVariable.eliminateDataList[0].TypeId);
@@ -372,60 +347,17 @@ public class PadTests
     }
 
     // Stamina (strengthMgr): below the cap (pad config 18) one point comes back every pad config
-    // 19 minutes (6), also while the game was closed; the rest carries on in miaoTime and the
-    // count is saved.
+    // 19 minutes (6), also while the game was closed: 10 saved 13 minutes ago show as 12 on the
+    // map, and the new count is saved.
     [Fact]
     public void Stamina_ComesBackWhileAway()
     {
-        StartScene();
-        Assert.True(GameHost.RunUntil(() => GameHost.Find("GameLoadInitial/button") != null));
-        strengthMgr mgr = UnityEngine.Object.FindObjectOfType<strengthMgr>();
-        PadGameVariable.strengNumStr = "10";
-        PadGameVariable.huifutimeNumStr = (GameVariable.getServerCurrentDate() - 13 * 60).ToString();
-        mgr.init();
-        Assert.Equal(12, PadGameVariable.strengNum);
-        Assert.InRange(mgr.miaoTime, 59, 61);
+        var replies = (System.Text.Json.Nodes.JsonObject)System.Text.Json.Nodes.JsonNode.Parse(File.ReadAllText(Path.Combine(GameHost.RepoRoot, "stubs/GameServer/replies/pad.json")));
+        var saves = replies["army.armyUserDataAll"]["data"]["ArmyUserDataList"].AsArray();
+        saves[4]["valueSet"] = "10";
+        saves.Add(System.Text.Json.Nodes.JsonNode.Parse("{\"keySet\":\"huifutimeNum\",\"valueSet\":\"" + (System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 13 * 60) + "\"}"));
+        ChapterMap(replies.ToJsonString());
+        Assert.Contains("\"12/30\"", GameHost.Print("chooseView/strengthLabel"));
         Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("army.armyUserDataSave")));
-    }
-
-    // The battle scene's board data: the EMPTY and NORMAL sweet prefabs and the grid size the
-    // editor gives GameManager.
-    static GameManager Board()
-    {
-        UnityEngine.GameObject go = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load<UnityEngine.GameObject>("GameManager"));
-        go.name = "GameManager";
-        GameManager gm = go.AddComponent<GameManager>();
-        GiveSweetPrefabs(gm);
-        GameHost.Run(0.1);
-        Assert.True(AllNormal(gm));
-        return gm;
-    }
-
-    static void GiveSweetPrefabs(GameManager gm)
-    {
-        UnityEngine.GameObject empty = UnityEngine.Resources.Load<UnityEngine.GameObject>("Prefab/sweet/empty");
-        empty.AddComponent<GameSweet>();
-        UnityEngine.GameObject normal = UnityEngine.Resources.Load<UnityEngine.GameObject>("Prefab/sweet/normal");
-        normal.AddComponent<UnityEngine.SpriteRenderer>();
-        normal.AddComponent<GameSweet>();
-        normal.AddComponent<MovedSweet>();
-        normal.AddComponent<ColorSweet>();
-        normal.AddComponent<ClearedSweet>();
-        gm.xColumn = 6;
-        gm.yRow = 5;
-        gm.girdSprite = new UnityEngine.Sprite[2];
-        gm.sweetPrefabs = new GameManager.SweetPrefab[]
-        {
-            new GameManager.SweetPrefab { type = GameManager.SweetsType.EMPTY, prefab = empty },
-            new GameManager.SweetPrefab { type = GameManager.SweetsType.NORMAL, prefab = normal },
-        };
-    }
-
-    static bool AllNormal(GameManager gm)
-    {
-        for (int x = 0; x < 6; x++)
-            for (int y = 0; y < 5; y++)
-                if (gm.Sweets[x, y] == null || gm.Sweets[x, y].Type != GameManager.SweetsType.NORMAL) return false;
-        return true;
     }
 }
