@@ -141,10 +141,9 @@ public class JobsTests
         GameHost.Do("click uiMain/initContent4/applyBtn1");
         GameHost.Do("click uiMain/initContent1/openJobsList/editBtn");
         GameHost.Do("click uiMain/initContent1/openJobsList/jobsList/root/1000/delButton");
-        Assert.True(GameHost.RunUntil(() => !JobsLoadInitial.JobsCheckApply(1)));
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("uiMain/initContent1/openJobsList/jobsList/emptyObj") != null));
         Assert.Contains("jobs.JobsApplyDel", GameHost.Requests);
-        GameHost.Do("click uiMain/initContent4/applyBtn1");
-        Assert.NotNull(GameHost.Find("uiMain/initContent1/openJobsList/jobsList/emptyObj"));
+        Assert.Null(GameHost.Find("uiMain/initContent1/openJobsList/jobsList/root/1000"));
     }
 
     [Fact]
