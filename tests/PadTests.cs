@@ -17,6 +17,7 @@ public class PadTests
     // (PadGameVariable) that a real start finds empty, and adding a save twice throws.
     static void FreshStart()
     {
+        UnityEngine.PlayerPrefs.DeleteKey("privacy");
         PadGameVariable.checkpointIdList.Clear();
         PadGameVariable.checkpointEnterList.Clear();
         PadGameVariable.haveToreceiveMedal.Clear();
@@ -29,18 +30,20 @@ public class PadTests
         PadGameVariable.allClearAllMatchedSweetData.Clear();
     }
 
-    // Job 1: accepting the privacy notice hides it; the start button then loads every save
-    // (army.armyUserDataAll) and goes on to the chapter map.
+    const string Privacy = "GameLoadInitial/itprivacyParent/privacy(Clone)";
+
+    // Job 1: accepting the privacy notice hides it and a second start doesn't show it again; the
+    // start button then loads every save (army.armyUserDataAll) and goes on to the chapter map.
     [Fact]
     public void StartButton_LoadsSaves_AndOpensChapterMap()
     {
         StartScene();
         Assert.True(GameHost.RunUntil(() => GameHost.Find("GameLoadInitial/button") != null));
-        if (GameHost.Find("privacy/enterButton") != null)
-        {
-            GameHost.Do("click privacy/enterButton");
-            Assert.Null(GameHost.Find("privacy"));
-        }
+        GameHost.Do("click " + Privacy + "/enterButton");
+        Assert.Null(GameHost.Find(Privacy));
+        GameHost.Load("StartGame");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("GameLoadInitial/button") != null));
+        Assert.Null(GameHost.Find(Privacy));
         GameHost.Do("click GameLoadInitial/button");
         Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("army.armyUserDataAll")));
         Assert.True(GameHost.RunUntil(() => GameHost.Find("chooseView") != null, 15));
@@ -69,7 +72,7 @@ public class PadTests
     {
         StartScene();
         Assert.True(GameHost.RunUntil(() => GameHost.Find("GameLoadInitial/button") != null));
-        GameHost.Do("click privacy/cancelButton");
+        GameHost.Do("click " + Privacy + "/cancelButton");
         Assert.True(UnityEngine.EngineHost.QuitRequested);
     }
 

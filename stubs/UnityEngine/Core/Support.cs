@@ -102,7 +102,7 @@ namespace UnityEngine
 
         // Sets a field as the scene set it: "a.b" names field b of the object in field a, "a.2" entry 2 of list a (struct
         // entries are written back). A number gives a list field that many blank entries, a text a word, an enum its value
-        // by name, and an engine object field the prefab at that Resources path.
+        // by name, and an engine object field the prefab at that Resources path ("null": left unassigned).
         public static void SetField(Component c, string path, string value)
         {
             string[] names = path.Split('.');
@@ -139,6 +139,7 @@ namespace UnityEngine
             if (t.IsEnum) return Enum.Parse(t, value);
             if (IsEngineObjectType(t))
             {
+                if (value == "null") return null;
                 GameObject prefab = Resources.Load<GameObject>(value);
                 return t == typeof(GameObject) ? prefab : (object)prefab.GetComponent(t);
             }
