@@ -163,6 +163,9 @@ public class CQGameSet
     /// </summary>
     static public void preserveBooth()
     {
+        // The role's stall as the server keeps it (role login, bag reply) is listed afresh.
+        CQGameVariable.stallBoothDataList.Clear();
+        createBtoothData(CQGameVariable._cqRoleBase.id);
     }
 
 
@@ -227,9 +230,7 @@ public class CQGameSet
                         stallBoothData myBooth = new stallBoothData();
                         myBooth.Id = mePro[0];
                         myBooth.CurrencyType = mePro[1];
-                        // CurrencyNum takes the same field as CurrencyType (mePro[1]); mePro[2] is
-                        // never read.
-                        myBooth.CurrencyNum = mePro[1];
+                        myBooth.CurrencyNum = mePro[2];
                         myBooth.StallPackData = UtilJsonData.getProp(myBooth.Id);
                         CQGameVariable.stallBoothDataList.Add(myBooth.Id, myBooth);
                     }

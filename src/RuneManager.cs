@@ -738,6 +738,9 @@ public class RuneManager : MonoBehaviour
                             if (rollist[i].Num - runeBodylist[j].Num == 0)
                             {
                                 rollist.Remove(rollist[i]);
+                                // The next rune has moved into place i: look at it afresh.
+                                i--;
+                                break;
                             }
                             else
                             {

@@ -57,6 +57,8 @@ public class dealViewCon : MonoBehaviour
         // Every open starts from an empty trade: state is reset, slots are hidden, then names are
         // filled in.
         dragItem = false;
+        // The bag of the trade view opens its goods in the trade mode.
+        CQGameVariable.itPropDetailsEnumType = propDetailsEnumType.dalGoodPack;
         emeryInit();
         chushihua();
         init();

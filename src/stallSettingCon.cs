@@ -35,6 +35,8 @@ public class stallSettingCon : MonoBehaviour {
     {
         shelvesAmendStallBoll(false);
         setShopItem();
+        // The stall's bag opens its goods in the stall mode.
+        CQGameVariable.itPropDetailsEnumType = propDetailsEnumType.stallUpPack;
         if(this.gameObject.transform.Find("independCommonBackPack").gameObject != null)
         {
             this.gameObject.transform.Find("independCommonBackPack").gameObject.SetActive(true);

@@ -15,6 +15,8 @@ INSERT INTO cq_info_mail ("id", "name", "from", "title", "content", "contentNum"
 INSERT INTO cq_info_nobilityrank ("id", "rank", "name", "prop", "desc") VALUES (1, 1, '公爵', '1#100', '声望第一');
 INSERT INTO cq_info_nobilityrank ("id", "rank", "name", "prop", "desc") VALUES (2, 2, '侯爵', '1#80', '声望第二');
 INSERT INTO cq_info_nobilityrank ("id", "rank", "name", "prop", "desc") VALUES (3, 3, '伯爵', '1#60', '声望第三');
+INSERT INTO cq_info_nobilityrank ("id", "rank", "name", "prop", "desc") VALUES (4, 4, '子爵', '1#40', '声望第四');
+INSERT INTO cq_info_nobilityrank ("id", "rank", "name", "prop", "desc") VALUES (5, 5, '男爵', '1#20', '声望第五');
 
 -- Guild rules (row 1): creation cost "currency#amount", item needed, member cap, name/notice lengths, levels.
 INSERT INTO cq_info_guildbase ("id", "cost", "creatItemId", "creatItemNum", "memberNum", "guildName", "guildAnnou", "creatLv", "joinLv") VALUES (1, '5#1000', 0, 0, 50, 6, 50, 1, 1);
@@ -34,7 +36,7 @@ CREATE TABLE cq_info_signin ("id" INTEGER, "type" TEXT, "day" TEXT, "price" INTE
 INSERT INTO cq_info_signin ("id", "type", "day", "price", "startTime", "endTime", "receiveOrder") VALUES (1, '1', '1', 901, '', '', 1);
 INSERT INTO cq_info_signin ("id", "type", "day", "price", "startTime", "endTime", "receiveOrder") VALUES (2, '1', '2', 901, '', '', 2);
 INSERT INTO cq_info_signin ("id", "type", "day", "price", "startTime", "endTime", "receiveOrder") VALUES (3, '1', '3', 901, '', '', 3);
-INSERT INTO cq_info_activity_price ("id", "coins", "items", "equips", "jobsEquips") VALUES (901, '4#100', '1#1', '', '');
+INSERT INTO cq_info_activity_price ("id", "coins", "items", "equips", "jobsEquips") VALUES (901, '4#100', '3001#1', '', '');
 
 -- Chat text colour entry (liaotianItemCon and the private chat rows read entry 1).
 INSERT INTO cq_info_chatWord ("id", "type", "color", "canHit") VALUES (1, 1, 'ffffff', 1);

@@ -69,6 +69,9 @@ namespace UnityEngine.SceneManagement
             GameObject go = Placeholders.Prefab(name);
             List<string> types;
             if (prefabs.TryGetValue(path, out types)) AddTypes(go, types, "prefab " + path);
+            // "path/Child=Types": the scripts on that blank child of the prefab.
+            foreach (KeyValuePair<string, List<string>> kv in prefabs)
+                if (kv.Key.StartsWith(path + "/")) AddTypes(go.transform.FindPath(kv.Key.Substring(path.Length + 1), true).gameObject, kv.Value, "prefab " + kv.Key);
             return go;
         }
 

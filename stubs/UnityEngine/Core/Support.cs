@@ -139,6 +139,17 @@ namespace UnityEngine
             if (t.IsEnum) return Enum.Parse(t, value);
             if (IsEngineObjectType(t))
             {
+                // "/Root/Child": that object of the loaded scene (made blank if missing), as the editor wires one.
+                if (value.StartsWith("/"))
+                {
+                    string[] parts = value.Substring(1).Split(new[] { '/' }, 2);
+                    foreach (GameObject root in EngineHost.Roots())
+                        if (root.name == parts[0])
+                        {
+                            GameObject found = parts.Length == 1 ? root : root.transform.FindPath(parts[1], true).gameObject;
+                            return t == typeof(GameObject) ? found : (t == typeof(Transform) || t == typeof(RectTransform)) ? (object)found.transform : found.GetComponent(t);
+                        }
+                }
                 GameObject prefab = Resources.Load<GameObject>(value);
                 return t == typeof(GameObject) ? prefab : (object)prefab.GetComponent(t);
             }
