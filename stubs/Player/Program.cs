@@ -115,7 +115,9 @@ namespace Player
                     }
                 case "send":
                     {
-                        GameObject go = Need(Word(ref line));
+                        // An editor-wired button may call into a window it shows, so the object may be inactive.
+                        string path = Word(ref line);
+                        GameObject go = FindPath(path, true) ?? Need(path);
                         string method = Word(ref line);
                         if (go != null) Send(go, method, line.Length == 0 ? new string[0] : line.Split(' '));
                         break;
@@ -137,10 +139,10 @@ namespace Player
 
         // "Root/Child/..." from the scene roots (kept-on-load roots included); active objects only, without making placeholders.
         // "Name[n]" is the n-th (from 0) active sibling of that name.
-        public static GameObject FindPath(string path)
+        public static GameObject FindPath(string path, bool inactiveToo = false)
         {
             string[] parts = path.Trim('/').Split('/');
-            List<GameObject> current = Named(new List<GameObject>(EngineHost.Roots()), parts[0]);
+            List<GameObject> current = Named(new List<GameObject>(EngineHost.Roots()), parts[0], inactiveToo);
             for (int i = 1; i < parts.Length && current.Count > 0; i++)
             {
                 List<GameObject> next = new List<GameObject>();
@@ -148,20 +150,20 @@ namespace Player
                 {
                     List<GameObject> children = new List<GameObject>();
                     for (int k = 0; k < g.transform.childCount; k++) children.Add(g.transform.GetChild(k).gameObject);
-                    next.AddRange(Named(children, parts[i]));
+                    next.AddRange(Named(children, parts[i], inactiveToo));
                 }
                 current = next;
             }
             return current.Count > 0 ? current[0] : null;
         }
 
-        static List<GameObject> Named(List<GameObject> siblings, string part)
+        static List<GameObject> Named(List<GameObject> siblings, string part, bool inactiveToo)
         {
             int n = -1, open = part.LastIndexOf('[');
             if (part.EndsWith("]") && open > 0 && int.TryParse(part.Substring(open + 1, part.Length - open - 2), out n)) part = part.Substring(0, open);
             List<GameObject> found = new List<GameObject>();
             foreach (GameObject g in siblings)
-                if (g.name == part && g.activeInHierarchy) found.Add(g);
+                if (g.name == part && (g.activeInHierarchy || inactiveToo)) found.Add(g);
             if (n < 0) return found;
             return n < found.Count ? new List<GameObject> { found[n] } : new List<GameObject>();
         }
@@ -235,7 +237,8 @@ namespace Player
         public static void Send(GameObject go, string method, string[] words)
         {
             bool found = false;
-            foreach (Component c in go.GetComponents<Component>())
+            // The scripts of the object, then the object itself (a button wired to GameObject.SetActive).
+            foreach (object c in new List<object>(go.GetComponents<Component>()) { go })
             {
                 for (Type t = c.GetType(); t != null && !found; t = t.BaseType)
                 {
