@@ -20,50 +20,61 @@ public class CqSocialTests
         return go.GetComponent<Text>().text;
     }
 
+    const string Chat = "ZhuUi/view/chat(Clone)";
+
     [Fact]
     public void ChatSendsOnTheWorldChannel_ShowsPushedMessages_AndLinksAnItem()
     {
         CqTests.EnterMap();
-        GameHost.Do("send ZhuUi chatButtonInit");
-        Assert.NotNull(UnityEngine.Object.FindObjectOfType<chatCon>());
-        GameHost.Do("send liaotian setChatTypeCount 2");
-        GameHost.Do("send liaotian creLiaotian hello");
+        Assert.True(GameHost.RunUntil(() => CQGameVariable.PropDatas.ContainsKey(90003)), "bag not loaded");
+        GameHost.Do("click mainViewChatCon/openChatViewButton");
+        GameHost.Do("click " + Chat + "/typeToggle1");
+        Assert.True(GameHost.Find(Chat + "/chatSendInput").activeSelf);
+        GameHost.Do("type " + Chat + "/chatSendInput/inputChat hello");
+        GameHost.Do("click " + Chat + "/chatSendInput/creButton");
         // The server answers the send with the world echo and a system notice (role.roleChatRce).
         Assert.True(GameHost.RunUntil(() => UtilJsonCommandData.getChatDialogueList(1) != null), "no pushed message");
-        Assert.Equal("hello world", UtilJsonCommandData.getChatDialogueList(2)[0].Contend);
+        Assert.Contains("role.roleChat", GameHost.Requests);
         Assert.Equal(2, CQGameVariable.noticeChatList.Count);
-        GameHost.Do("send liaotianItemCon ScrollCellIndex 0");
-        Assert.Equal("系统", Text("liaotianItemCon/nameText"));
-        Assert.Equal("server notice", GameHost.Find("liaotianItemCon/textCon").GetComponent<InlineText>().text);
+        // Back on the world tab its rows are drawn again from the record.
+        GameHost.Do("click " + Chat + "/typeToggle0");
+        Assert.Equal("系统", Text(Chat + "/chatTypeScreen0/viewScroll/content/liatianItem(Clone)/nameText"));
+        GameHost.Do("click " + Chat + "/typeToggle1");
+        Assert.Equal("hello world", GameHost.Find(Chat + "/chatTypeScreen1/viewScroll/content/chatItem(Clone)/textCon").GetComponent<InlineText>().text);
 
-        // An item put into the input is sent as a link token "[-id#name]".
-        GameHost.Do("send liaotian addhzuangbei 木剑 3000001");
-        Assert.Equal("[木剑]", GameHost.Find("liaotian/inputChat").GetComponent<InputField>().text);
+        // An item picked in the chat's bag is put into the input and sent as a link token "[-id#name]".
+        GameHost.Do("click " + Chat + "/openBackButton");
+        GameHost.Do("send " + Chat + "/backPackChat/itemPar/1001 onThisButton");
+        Assert.Equal("[铁剑]", GameHost.Find(Chat + "/chatSendInput/inputChat").GetComponent<InputField>().text);
         int before = GameHost.Requests.FindAll(s => s == "role.roleChat").Count;
-        GameHost.Do("click liaotian/creButton");
+        GameHost.Do("click " + Chat + "/chatSendInput/creButton");
         Assert.True(GameHost.RunUntil(() => GameHost.Requests.FindAll(s => s == "role.roleChat").Count == before + 1), "item not sent");
-        Assert.Equal("", GameHost.Find("liaotian/inputChat").GetComponent<InputField>().text);
+        Assert.Equal("", GameHost.Find(Chat + "/chatSendInput/inputChat").GetComponent<InputField>().text);
+        // Without a team the team tab has no input.
+        GameHost.Do("click " + Chat + "/typeToggle3");
+        Assert.Null(GameHost.Find(Chat + "/chatSendInput"));
     }
 
     [Fact]
     public void MailListReadTakeGoodsAndDeleteMany()
     {
         CqTests.EnterMap();
-        Assert.True(GameHost.RunUntil(() => CQGameVariable.MailDatas.Count == 2), "mail list not received");
+        const string Row = "friendMallCon/itScrollRecr/content/0/", Mail = "mailInterfaceCon/particularsGame/";
+        Assert.True(GameHost.RunUntil(() => CQGameVariable.MailDatas.Count == 2 && GameHost.Find(Row + "titlelabel") != null), "mail list not received");
         Assert.True(GameHost.Find("friendMallCon/getButton").activeSelf);
-        GameHost.Do("send mailItemCon ScrollCellIndex 0");
-        Assert.Equal("Welcome gift", Text("0/titlelabel"));
-        GameHost.Do("click 0/thisButton");
+        Assert.Equal("Welcome gift", Text(Row + "titlelabel"));
+        GameHost.Do("click " + Row + "thisButton");
         Assert.True(GameHost.RunUntil(() => CQGameVariable.MailDatas[1].IsRead == 0), "mail not read");
         Assert.Contains("role.readMail", GameHost.Requests);
-        Assert.Equal("发件人:系统", Text("particulars/addresserText"));
-        Assert.Equal("A gift for a new hero", Text("particulars/content"));
+        Assert.Equal("发件人:系统", Text(Mail + "addresserText"));
+        Assert.Equal("A gift for a new hero", Text(Mail + "content"));
         // A mail with goods shows the claim button, not the delete one.
-        Assert.True(GameHost.Find("particulars/acquireButton").activeSelf);
-        Assert.Null(GameHost.Find("particulars/deleteButton"));
+        Assert.True(GameHost.Find(Mail + "acquireButton").activeSelf);
+        Assert.Null(GameHost.Find(Mail + "deleteButton"));
 
-        GameHost.Do("click particulars/acquireButton");
+        GameHost.Do("click " + Mail + "acquireButton");
         Assert.True(GameHost.RunUntil(() => !CQGameVariable.MailDatas.ContainsKey(1)), "goods not taken");
+        Assert.Contains("role.getGoods", GameHost.Requests);
         GameHost.Do("click friendMallCon/delButton");
         Assert.True(GameHost.RunUntil(() => CQGameVariable.MailDatas.Count == 0), "read mail not deleted");
         Assert.Contains("role.batchDelMail", GameHost.Requests);
@@ -74,12 +85,12 @@ public class CqSocialTests
     public void FriendsListThenDeleteOne()
     {
         CqTests.EnterMap();
-        GameHost.Do("send friendCon sendViewFriends");
-        Assert.True(GameHost.RunUntil(() => CQGameVariable.friendDataScrllList.Count == 1), "friend list not shown");
-        GameHost.Do("send friendItemCon ScrollCellIndex 0");
-        Assert.Equal("Azure", Text("0/nameText"));
-        Assert.Equal("30", Text("0/levelText"));
-        GameHost.Do("send 0 thisButton");
+        const string Row = "friendCon/scrollGame/content/0";
+        Assert.True(GameHost.RunUntil(() => CQGameVariable.friendDataScrllList.Count == 1 && GameHost.Find(Row) != null), "friend list not shown");
+        Assert.Equal("Azure", Text(Row + "/nameText"));
+        Assert.Equal("30", Text(Row + "/levelText"));
+        GameHost.Run(0.1); // the row's Start wires its button
+        GameHost.Do("click " + Row);
         Assert.True(GameHost.Find("friendCon/friendOperation").activeSelf);
         GameHost.Do("click friendCon/delFriendButton");
         Assert.True(GameHost.RunUntil(() => CQGameVariable.friendDataList.Count == 0), "friend not deleted");
@@ -92,18 +103,28 @@ public class CqSocialTests
     {
         CqTests.EnterMap();
         Assert.True(GameHost.RunUntil(() => CQGameVariable.myCQGuildData != null), "no guild info");
-        GameHost.Do("send CQGuildXinXi Init");
-        Assert.Equal("Dawn", Text("CQGuildXinXi/guildName"));
-        Assert.Equal("2/50", Text("CQGuildXinXi/numberText"));
-        Assert.Equal("李逍遥", Text("CQGuildXinXi/huizhangName"));
         // The role is the member whose position is 1.
         Assert.True(GameHost.RunUntil(() => CQGameVariable.getSelfGuildRolePos() == "会长"), "not the leader");
+        // The role has left its guild since: the server now knows no guild of it.
+        CqTradeTests.Reply("guild.getGuildInfo", "{\"code\":101,\"data\":{}}");
+        GameHost.Do("click ZhuUi/guildBut");
+        const string Info = "ZhuUi/guildPanel/xinxiObj/";
+        Assert.Equal("Dawn", Text(Info + "guildName"));
+        Assert.Equal("2/50", Text(Info + "numberText"));
+        Assert.Equal("李逍遥", Text(Info + "huizhangName"));
 
-        GameHost.Do("send CQJoinGuild getApplyGuild");
-        Assert.True(GameHost.RunUntil(() => CQGameVariable.getGuildList.Count == 1), "guild list not received");
-        GameHost.Do("send CQJoinGuild applyJoin 7");
+        // The guild window's own request finds no guild; closed and opened again, the guild button shows the join list.
+        Assert.True(GameHost.RunUntil(() => CQGameVariable.myCQGuildData == null), "guild not dropped");
+        GameHost.Do("click ZhuUi/guildPanel/closeBut");
+        GameHost.Do("click ZhuUi/guildBut");
+        const string Row = "ZhuUi/jiaruhanghui/parentNumber/guildsingle(Clone)";
+        Assert.True(GameHost.RunUntil(() => GameHost.Find(Row) != null), "guild list not shown");
+        Assert.Equal("Dawn", GameHost.Find(Row).GetComponent<guildsingle>().texts[0].text);
+        // The row's apply button is its fifth child.
+        GameHost.Do("click " + Row + "/" + GameHost.Find(Row).transform.GetChild(4).name);
         // No guild in the reply: the request waits for the leader's approval.
         Assert.True(GameHost.RunUntil(() => GameHost.Print("tipsRoot").Contains("需要批准")), "no approval tip");
+        Assert.Contains("guild.applyJoin", GameHost.Requests);
         Assert.Null(CQGameVariable.myCQGuildData);
     }
 
@@ -111,16 +132,15 @@ public class CqSocialTests
     public void RankListAndNobilityTitles()
     {
         CqTests.EnterMap();
-        GameHost.Do("send rankShowCon sendGetLevelRank 0");
+        // The rank window asks for the level list as it opens, and shows its tab when the list comes.
         Assert.True(GameHost.RunUntil(() => CQGameVariable.TeamLevelRkDataList != null && CQGameVariable.TeamLevelRkDataList.Count == 2), "rank list not received");
         Assert.Equal("Tester", CQGameVariable.TeamLevelRkDataList[0].Name);
         Assert.Equal(40, CQGameVariable.TeamLevelRkDataList[0].TopValues);
-        GameHost.Do("send rankShowCon toggleButton true");
-        Assert.True(GameHost.RunUntil(() => GameHost.Print("rankShowCon/ViewportList0").Contains("Azure")), "rank rows not shown");
+        Assert.True(GameHost.RunUntil(() => GameHost.Print("rankShowCon/toggleGameList0/ViewportList0").Contains("Azure")), "rank rows not shown");
 
-        GameHost.Do("send governmentCon sendGover");
         Assert.True(GameHost.RunUntil(() => GameHost.Print("governmentCon").Contains("公爵 声望第一")), "nobility not shown");
         Assert.Contains("Azure", GameHost.Print("governmentCon"));
+        Assert.Contains("男爵 声望第五", GameHost.Print("governmentCon"));
         Assert.Contains("team.getGovernment", GameHost.Requests);
     }
 
@@ -136,8 +156,12 @@ public class CqSocialTests
         Assert.Equal(3, GameHost.Find(View + "/signInParent").transform.childCount);
         Assert.Equal(3, GameHost.Find(View).GetComponent<signInAwardCon>().thisDay);
         Assert.False(CQGameVariable.mySignInData.CurrentSignIn);
-        GameHost.Do("send " + View + "/signInParent/signInDayItem(Clone) sendConfirm");
+        // A signed day shows its reward's details.
+        GameHost.Do("click " + View + "/signInParent/signInDayItem(Clone)[0]");
+        Assert.Contains("金创药(小)", Text("packDetails/nameText"));
+        GameHost.Do("click " + View + "/signInParent/signInDayItem(Clone)[2]");
         Assert.True(GameHost.RunUntil(() => CQGameVariable.mySignInData.CurrentSignIn), "not signed in");
+        Assert.Contains("acti.confirmSignIn", GameHost.Requests);
         Assert.True(GameHost.RunUntil(() => GameHost.Print("tipsRoot").Contains("签到成功!")), "no sign-in tip");
     }
 

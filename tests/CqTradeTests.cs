@@ -232,7 +232,7 @@ public class CqTradeTests
     }
 
     /// <summary>The replies file with one service's reply replaced (what the server answers from now on).</summary>
-    static void Reply(string service, string replyJson)
+    internal static void Reply(string service, string replyJson)
     {
         System.Text.Json.Nodes.JsonObject all = System.Text.Json.Nodes.JsonNode.Parse(File.ReadAllText(Path.Combine(GameHost.RepoRoot, "stubs/GameServer/replies/cq.json"))).AsObject();
         all[service] = System.Text.Json.Nodes.JsonNode.Parse(replyJson);
