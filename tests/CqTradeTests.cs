@@ -29,48 +29,56 @@ public class CqTradeTests
     static void NearbyAndRecent()
     {
         Assert.Equal("Ember", CQGameVariable.playerDic[202].roleName);
-        GameHost.Do("click addFriendCon/nearby");
-        Assert.True(GameHost.RunUntil(() => CQGameVariable.needPlayerDataScrllList.Count == 1), "nearby players not listed");
+        const string Add = "ZhuUi/view/addFriend(Clone)", Row = Add + "/nearbyGame/content/needFriendItem(Clone)";
+        GameHost.Do("click friendCon/addFriendButton");
+        GameHost.Do("click " + Add + "/nearby");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find(Row) != null), "nearby players not listed");
         Assert.Contains("role.nearbyPlayerData", GameHost.Requests);
-        GameHost.Do("send nearfFriendItemCon ScrollCellIndex 0");
-        Assert.Equal("Ember", GameHost.Find("nearfFriendItemCon/nameText").GetComponent<Text>().text);
-        GameHost.Do("click nearfFriendItemCon/addButton");
+        Assert.Equal("Ember", GameHost.Find(Row + "/nameText").GetComponent<Text>().text);
+        GameHost.Run(0.1); // the row's Start wires its button
+        GameHost.Do("click " + Row + "/addButton");
         Assert.True(GameHost.RunUntil(() => CQGameVariable.friendDataList.ContainsKey(202)), "friend not added");
         Assert.Contains("team.addFriends", GameHost.Requests);
-        Assert.Null(GameHost.Find("addFriendCon"));
+        Assert.Null(GameHost.Find(Add));
 
         // A private message from Ember makes him a recent contact.
         Reply("role.ping", "{\"data\":{},\"otherResp\":[{\"service\":\"role.roleChatRce\",\"data\":{\"channel\":5,\"roleId\":202,\"roleName\":\"Ember\",\"job\":3,\"contend\":\"hi\",\"attach\":\"\"}}]}");
         Assert.True(GameHost.RunUntil(() => CQGameVariable.privateDataList.ContainsKey(202)), "no private message");
         Reply("role.ping", "{\"data\":{}}");
-        GameHost.Do("send laterConterCon setItem");
-        Assert.Equal("Ember", GameHost.Find("laterConterCon/itGuildCont/addPlayerItem(Clone)/nameText").GetComponent<Text>().text);
+        // The chat's private tab opens the new-contact window on its recent contacts.
+        const string Chat = "ZhuUi/view/chat(Clone)";
+        GameHost.Do("click mainViewChatCon/openChatViewButton");
+        GameHost.Do("click " + Chat + "/typeToggle4");
+        GameHost.Do("click " + Chat + "/chatTypeScreen4/addOpenButton");
+        Assert.Equal("Ember", GameHost.Find(Chat + "/privateChatAdd/typeConter0/itGuildCont/addPlayerItem(Clone)/nameText").GetComponent<Text>().text);
     }
+
+    const string MyTeam = "ZhuUi/ZuDuiObj/myZuDuiObj";
 
     [Fact]
     public void TeamMakeInviteJoinKickHandOverAndLeave()
     {
         EnterMapWithEmber();
-        GameHost.Do("send ZhuUi CreatBUT");
-        GameHost.Do("click MyZuDui/foundGuildButton");
+        GameHost.Do("click ZhuUi/createBut");
+        GameHost.Do("click " + MyTeam + "/foundGuildButton");
         Assert.True(GameHost.RunUntil(() => CQGameVariable.myDuiWu != null), "team not made");
-        Assert.Equal("李逍遥", GameHost.Find("MyZuDui/gameObjRole0").transform.GetChild(1).GetChild(1).GetComponent<Text>().text);
+        Assert.Equal("李逍遥", GameHost.Find(MyTeam + "/gameObjRole0").transform.GetChild(1).GetChild(1).GetComponent<Text>().text);
 
         // Invite: the invite window lists the nearby player; the server answers with Ember in the team.
-        GameHost.Do("send YaoQing FuJinBUT");
-        Assert.True(GameHost.RunUntil(() => GameHost.Find("YaoQing/fujinParent/zuiduyaoqingItem(Clone)") != null), "nearby player not listed");
-        Assert.Equal("Ember", GameHost.Find("YaoQing/fujinParent/zuiduyaoqingItem(Clone)/nameText").GetComponent<Text>().text);
-        GameHost.Do("click YaoQing/fujinParent/zuiduyaoqingItem(Clone)/addButton");
+        GameHost.Do("click ZhuUi/chengyuan/xiaoChengYuanParent/clickAddBut");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("ZhuUi/yaoqing/fujinParent/zuiduyaoqingItem(Clone)") != null), "nearby player not listed");
+        Assert.Equal("Ember", GameHost.Find("ZhuUi/yaoqing/fujinParent/zuiduyaoqingItem(Clone)/nameText").GetComponent<Text>().text);
+        GameHost.Do("click ZhuUi/yaoqing/fujinParent/zuiduyaoqingItem(Clone)/addButton");
         Assert.True(GameHost.RunUntil(() => CQGameVariable.myDuiWu.duiwuListRole.Count == 2), "invited player not in the team");
         Assert.Contains("team.invitaTeam", GameHost.Requests);
         Assert.True(CQGameVariable.duiwuRoleDic_xiaozudui.ContainsKey(202));
 
         // Join: the request list shows Azure's request; ticking and agreeing brings her in.
-        GameHost.Do("send MyZuDui getTeamAppList");
-        Assert.True(GameHost.RunUntil(() => GameHost.Find("MyZuDui/shenQingListObj/listParent/yaoqingChenyun(Clone)") != null), "no request list");
-        Assert.Equal("Azure", GameHost.Find("MyZuDui/shenQingListObj/listParent/yaoqingChenyun(Clone)").transform.GetChild(3).GetComponent<Text>().text);
-        GameHost.Do("send MyZuDui/shenQingListObj OnToggleClick True 201");
-        GameHost.Do("send MyZuDui/shenQingListObj AgreeBUT");
+        GameHost.Do("send " + MyTeam + " applyListBUY");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("ZhuUi/shenQingListObj/listParent/yaoqingChenyun(Clone)") != null), "no request list");
+        Assert.Equal("Azure", GameHost.Find("ZhuUi/shenQingListObj/listParent/yaoqingChenyun(Clone)").transform.GetChild(3).GetComponent<Text>().text);
+        GameHost.Do("send ZhuUi/shenQingListObj OnToggleClick True 201");
+        GameHost.Do("click ZhuUi/shenQingListObj/agreeBut");
         Assert.True(GameHost.RunUntil(() => CQGameVariable.myDuiWu.duiwuListRole.Count == 3), "request not agreed");
 
         // Kick and hand over: the leader clicks a member of the small party bar and uses its popup.
@@ -83,26 +91,29 @@ public class CqTradeTests
         GameHost.Do("click MainUI/xiaozuxiangqing/zhuangBut");
         Assert.True(GameHost.RunUntil(() => CQGameVariable.getSelfDuWuRolePos() == 2), "leader not handed over");
 
-        GameHost.Do("click MyZuDui/leaveBut");
+        GameHost.Do("click ZhuUi/createBut");
+        GameHost.Do("click " + MyTeam + "/leaveBut");
         Assert.True(GameHost.RunUntil(() => CQGameVariable.myDuiWu == null), "team not left");
         Assert.Contains("team.leaveTeam", GameHost.Requests);
+        // The party bar hides its members.
+        Assert.Null(GameHost.Find("ZhuUi/chengyuan"));
     }
 
     [Fact]
     public void NearbyAndGuildTeamsAreListed_AndApplyingAsksTheLeader()
     {
         EnterMapWithEmber();
-        GameHost.Do("send ZhuUi ChaKanBUT");
-        Assert.True(GameHost.RunUntil(() => GameHost.Find("FujinDuiWu/fujinParent/fujinduiwuchengyuan(Clone)") != null), "nearby teams not listed");
-        Transform row = GameHost.Find("FujinDuiWu/fujinParent/fujinduiwuchengyuan(Clone)").transform;
+        GameHost.Do("click ZhuUi/chaKanFujinBut");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("ZhuUi/ZuDuiObj/fujinduiwu/fujinParent/fujinduiwuchengyuan(Clone)") != null), "nearby teams not listed");
+        Transform row = GameHost.Find("ZhuUi/ZuDuiObj/fujinduiwu/fujinParent/fujinduiwuchengyuan(Clone)").transform;
         Assert.Equal("Ember", row.GetChild(1).GetComponent<Text>().text);
         Assert.Equal("3", row.GetChild(4).GetComponent<Text>().text);
-        GameHost.Do("click FujinDuiWu/fujinParent/fujinduiwuchengyuan(Clone)/jiatuButton");
+        GameHost.Do("click ZhuUi/ZuDuiObj/fujinduiwu/fujinParent/fujinduiwuchengyuan(Clone)/jiatuButton");
         Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("team.applyJoinTeam")), "no apply");
 
         GameHost.Do("send ZhuUi/ZuDuiObj getGuildTeamList");
-        Assert.True(GameHost.RunUntil(() => GameHost.Find("GuildDuiWu/guildParent/fujinduiwuchengyuan(Clone)") != null), "guild teams not listed");
-        Assert.Equal("Azure", GameHost.Find("GuildDuiWu/guildParent/fujinduiwuchengyuan(Clone)").transform.GetChild(3).GetComponent<Text>().text);
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("ZhuUi/ZuDuiObj/gonghuiduiwu/guildParent/fujinduiwuchengyuan(Clone)") != null), "guild teams not listed");
+        Assert.Equal("Azure", GameHost.Find("ZhuUi/ZuDuiObj/gonghuiduiwu/guildParent/fujinduiwuchengyuan(Clone)").transform.GetChild(3).GetComponent<Text>().text);
     }
 
     [Fact]
@@ -110,7 +121,7 @@ public class CqTradeTests
     {
         EnterMapWithEmber();
         // Ember's invitation comes with the reply to the nearby teams.
-        GameHost.Do("send ZhuUi ChaKanBUT");
+        GameHost.Do("click ZhuUi/chaKanFujinBut");
         const string Invite = "MainUI/mainInterface/view/requestDeal/shoudaoyaoqing(Clone)";
         Assert.True(GameHost.RunUntil(() => GameHost.Find(Invite) != null), "no invitation");
         Assert.Equal("Ember", GameHost.Find(Invite + "/Child1").GetComponent<Text>().text);
@@ -128,21 +139,29 @@ public class CqTradeTests
     {
         EnterMapWithEmber();
         Assert.True(GameHost.RunUntil(() => CQGameVariable.PropDatas.ContainsKey(90002)), "bag not loaded");
-        GameHost.Do("send otherPersonOperationCon init 202");
-        GameHost.Do("click otherPersonOperationCon/requestButton");
+        // The nearby tab lists Ember (no trade asked of the role this time); his row opens his menu.
+        Reply("role.nearbyPlayerData", "{\"data\":{\"nearByRoleInfo\":[{\"roleId\":202,\"roleName\":\"Ember\",\"guildName\":\"\",\"jobs\":3,\"power\":900}]}}");
+        const string Nearby = "nearbyTeamCon/pagingParent1/itemParent/1000";
+        GameHost.Do("click nearbyTeamCon/nearbyTeamToggleList1");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find(Nearby) != null), "nearby players not listed");
+        GameHost.Run(0.1); // the row's Start wires its button
+        GameHost.Do("click " + Nearby + "/clooseButton");
+        Assert.Equal("400/400", GameHost.Find("nearbyTeamCon/otherPersonOperation/hpNumText").GetComponent<Text>().text);
+        GameHost.Do("click nearbyTeamCon/otherPersonOperation/requestButton");
         // Ember accepts at once (role.acceptTradeRce pushed with the reply): the trade view opens.
         Assert.True(GameHost.RunUntil(() => GameHost.Find(DealView) != null), "trade view not opened");
         Assert.Equal(dealStateType.dealBeBeing, CQGameVariable.myDealStateType);
         Assert.Equal(202, CQGameVariable.beingDealId);
         Assert.Equal("Ember", GameHost.Find(DealView + "/otherName").GetComponent<Text>().text);
 
-        // Two of the five potions go in through the item dialog (what a bag row hands it).
-        GameHost.Find("proceedDealCon").GetComponent<proceedDealCon>().init("90002#5#3001", propDetailsEnumType.dalGoodPack);
-        GameHost.Do("click proceedDealCon/putInButton");
-        GameHost.Do("type proceedDealCon/inputNum 2");
-        GameHost.Do("click proceedDealCon/confirmNum");
+        // The trade view's bag opens the potions' details in the trade mode, whose button puts them all in.
+        GameHost.Run(0.1);
+        GameHost.Do("click " + DealView + "/independCommonBackPack/pagingParent0/1001/dataButton");
+        Assert.Contains("金创药(小)", GameHost.Find("packDetails/nameText").GetComponent<Text>().text);
+        GameHost.Do("click packDetails/useButtonList9");
         dealViewCon deal = GameHost.Find(DealView).GetComponent<dealViewCon>();
-        Assert.Equal(2, deal.onOurDic[90002].Num);
+        Assert.Equal(5, deal.onOurDic[90002].Num);
+        Assert.NotNull(GameHost.Find(DealView + "/onOurGoodsItems/propDalitem(Clone)"));
         GameHost.Do("type " + DealView + "/moneyInput_1 100");
         Assert.Equal(100, deal.moneyNum_1);
         // Ember's goods and coin come back as pushes.
@@ -166,7 +185,7 @@ public class CqTradeTests
     {
         EnterMapWithEmber();
         // Ember's trade request comes with the reply to the nearby players' data.
-        GameHost.Do("click addFriendCon/nearby");
+        GameHost.Do("click nearbyTeamCon/nearbyTeamToggleList1");
         Assert.True(GameHost.RunUntil(() => GameHost.Find("ZhuUi/view/requestDeal(Clone)") != null), "no request dialog");
         GameHost.Run(0.1); // the dialog's Start wires its buttons
         Assert.Equal(dealStateType.dealBeAsked, CQGameVariable.myDealStateType);
@@ -185,8 +204,11 @@ public class CqTradeTests
     {
         EnterMapWithEmber();
         Assert.True(GameHost.RunUntil(() => CQGameVariable.PropDatas.ContainsKey(90002)), "bag not loaded");
-        // The bag's "put on the stall" hands the item to the stall screen (packDetails.stallUpInit).
-        GameHost.Find("stallSettingCon").GetComponent<stallSettingCon>().addStall(CQGameVariable.PropDatas[90002], propDetailsEnumType.stallUpPack);
+        // The stall window (shown by its editor-wired button) opens its bag's goods in the stall mode.
+        GameHost.Do("send stallSettingCon SetActive True");
+        GameHost.Run(0.1);
+        GameHost.Do("click stallSettingCon/independCommonBackPack/pagingParent0/1001/dataButton");
+        GameHost.Do("click packDetails/useButtonList11");
         Assert.Equal("金创药(小)", GameHost.Find("shelvesAmendStallCon/goodName").GetComponent<Text>().text);
         GameHost.Do("type shelvesAmendStallCon/goldInput 300");
         GameHost.Do("click shelvesAmendStallCon/putawayStallButton");
