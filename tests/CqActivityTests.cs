@@ -32,19 +32,25 @@ public class CqActivityTests
     public void PrivateChatSendsAnItemLinkWholeToTheChosenContact()
     {
         CqTests.EnterMap();
-        GameHost.Do("click chatCon/typeToggle4");
-        Assert.Equal(5, GameHost.Find("chatCon").GetComponent<chatCon>().chatTypeCount);
-        Assert.True(GameHost.Find("chatCon/chatTypeScreen4").activeSelf);
-        Assert.Null(GameHost.Find("chatCon/chatTypeScreen1"));
-        // The new contact's head is chosen (no dialogue yet), then an item goes into the input.
-        GameHost.Do("send privateChatAddCon addPrivateData 202 Ember Dawn 3");
-        Assert.Equal("Ember", GameHost.Find("privateChatScreenCon/itPrivateParent/202/nameText").GetComponent<Text>().text);
-        GameHost.Do("click privateChatScreenCon/itPrivateParent/202/selfButton");
-        GameHost.Do("send chatCon/chatSendInput addhzuangbei 木剑 3000001");
+        const string Friend = "friendCon/scrollGame/content/0", Chat = "ZhuUi/view/chat(Clone)";
+        Assert.True(GameHost.RunUntil(() => GameHost.Find(Friend) != null && CQGameVariable.PropDatas.ContainsKey(90003)), "friends and bag not loaded");
+        GameHost.Run(0.1); // the row's Start wires its button
+        // The friend's private chat button opens the chat on the private tab with the friend as a contact.
+        GameHost.Do("click " + Friend);
+        GameHost.Do("click friendCon/privateChatButton");
+        Assert.Equal(5, GameHost.Find(Chat).GetComponent<chatCon>().chatTypeCount);
+        Assert.True(GameHost.Find(Chat + "/chatTypeScreen4").activeSelf);
+        Assert.Null(GameHost.Find(Chat + "/chatTypeScreen1"));
+        Assert.Equal("Azure", GameHost.Find(Chat + "/chatTypeScreen4/itPrivateParent/201/nameText").GetComponent<Text>().text);
+        // The contact's head is chosen (no dialogue yet), then an item of the chat's bag goes into the input.
+        GameHost.Do("click " + Chat + "/chatTypeScreen4/itPrivateParent/201/selfButton");
+        GameHost.Do("click " + Chat + "/openBackButton");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find(Chat + "/backPackChat/itemPar/1001/dataView") != null), "chat bag not filled");
+        GameHost.Do("send " + Chat + "/backPackChat/itemPar/1001 onThisButton");
         // The server gets the whole "[-id#name]" token, sent to the chosen contact.
-        Assert.True(ConsoleShows("role.roleChat channel=5&targetId=202&contend=[-3000001#木剑]&",
-            "click chatCon/chatSendInput/creButton"), "link not sent whole");
-        Assert.Equal("[-3000001#木剑]", UtilJsonCommandData.getPrivateDialogueList(202)[0].Contend);
+        Assert.True(ConsoleShows("role.roleChat channel=5&targetId=201&contend=[-90003#铁剑]&",
+            "click " + Chat + "/chatSendInput/creButton"), "link not sent whole");
+        Assert.Equal("[-90003#铁剑]", UtilJsonCommandData.getPrivateDialogueList(201)[0].Contend);
 
         // The link tracker counts five links of one item as the limit.
         for (int i = 0; i < 5; i++) GameHost.Do("send sendEquiptext AddEquip 木剑 3000001");
@@ -66,26 +72,37 @@ public class CqActivityTests
         const string Guild = "ZhuUi/guildPanel", Members = Guild + "/chengyuanObj";
         // The guild log lists the server's events with the event table's texts.
         Assert.True(GameHost.RunUntil(() => GameHost.Print("CQLogPanel").Contains("李逍遥将Azure踢出行会")), "log not shown");
-        // The guild window and the map entry both ask for the role's guild (Dawn); the replies come in
-        // the order of the requests, so what is asked after this is answered after them.
-        Assert.True(GameHost.RunUntil(() => GameHost.Requests.FindAll(r => r == "guild.getGuildInfo").Count == 2), "guild not asked for");
-        // Creating a guild from the join screen stores it and opens the guild window.
-        GameHost.Do("type CQJoinGuild/establishGuildGame/creatInput Blaze");
-        GameHost.Do("click CQJoinGuild/establishGuildGame/creatBut");
+        Assert.True(GameHost.RunUntil(() => CQGameVariable.myCQGuildData != null), "guild not received");
+        // The role has left Dawn since: the guild window's own request finds no guild, and the guild
+        // button then opens the join screen.
+        string dawn = JsonNode.Parse(System.IO.File.ReadAllText(System.IO.Path.Combine(GameHost.RepoRoot, "stubs/GameServer/replies/cq.json")))["guild.getGuildInfo"].ToJsonString();
+        Reply("guild.getGuildInfo", "{\"code\":101,\"data\":{}}");
+        GameHost.Do("click ZhuUi/guildBut");
+        Assert.True(GameHost.RunUntil(() => CQGameVariable.myCQGuildData == null), "guild not dropped");
+        GameHost.Do("click " + Guild + "/closeBut");
+        GameHost.Do("click ZhuUi/guildBut");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("ZhuUi/jiaruhanghui") != null), "join screen not shown");
+        // Creating a guild from the join screen stores it and opens the guild window (the server now
+        // answers with the new guild).
+        Reply("guild.getGuildInfo", dawn.Replace("Dawn", "Blaze"));
+        GameHost.Do("click ZhuUi/jiaruhanghui/establishGuildButton");
+        GameHost.Do("type ZhuUi/jiaruhanghui/establishGuildGame/creatInput Blaze");
+        GameHost.Do("click ZhuUi/jiaruhanghui/establishGuildGame/creatBut");
         Assert.True(GameHost.RunUntil(() => CQGameVariable.myCQGuildData != null && CQGameVariable.myCQGuildData.Guild_name == "Blaze"), "guild not created");
-        Assert.Null(GameHost.Find("CQJoinGuild"));
+        Assert.Null(GameHost.Find("ZhuUi/jiaruhanghui"));
+        Assert.True(GameHost.Find(Guild).activeSelf);
         Assert.Equal("Blaze", GameHost.Find("ZhuUi/guildNameText").GetComponent<Text>().text);
 
         // The members tab lists the members; the leader sees the apply tab.
-        GameHost.Do("send " + Guild + " BUT1");
-        GameHost.Do("send " + Members + " getGuildMumbers");
+        GameHost.Do("click " + Guild + "/But1");
         Assert.True(GameHost.RunUntil(() => GameHost.Find(Members + "/zaixianNum").GetComponent<Text>().text == "2/50"), "members not listed");
         Transform rows = GameHost.Find(Members + "/chengyuanParent").transform;
         Assert.Equal("Azure", rows.GetChild(1).GetComponent<chengyuanguild>().texts[0].text);
         Assert.True(GameHost.Find(Guild + "/But2").activeSelf);
 
         // The leader picks Azure and kicks him: the server's list leaves him out.
-        GameHost.Do("send " + Members + "/chengyuanParent/" + rows.GetChild(1).name + " XuanZhongBut");
+        GameHost.Run(0.1); // the rows' Start wires their buttons
+        GameHost.Do("click " + Members + "/chengyuanParent/" + rows.GetChild(1).name + "/xuanzhongBut");
         GameHost.Do("click " + Members + "/chengyuan/tirenBut");
         Assert.True(GameHost.RunUntil(() => GameHost.Find(Members + "/zaixianNum").GetComponent<Text>().text == "1/50"), "member not kicked");
         Assert.Contains("guild.kickOffGuild", GameHost.Requests);
@@ -104,6 +121,8 @@ public class CqActivityTests
     {
         CqTests.EnterMap();
         const string Form = "ZhuUi/guildPanel/chuangjianObj";
+        Assert.True(GameHost.RunUntil(() => CQGameVariable.myCQGuildData != null), "guild not received");
+        GameHost.Do("click ZhuUi/guildBut");
         GameHost.Do("type " + Form + "/mingchengInput Blaze");
         // The chosen emblem is the last one under tujiparent (the scene's emblem "e").
         Assert.True(ConsoleShows("guild.createGuild guild_name=Blaze&pic=e&", "click " + Form + "/createBut"), "guild not asked for");

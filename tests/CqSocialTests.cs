@@ -44,6 +44,7 @@ public class CqSocialTests
 
         // An item picked in the chat's bag is put into the input and sent as a link token "[-id#name]".
         GameHost.Do("click " + Chat + "/openBackButton");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find(Chat + "/backPackChat/itemPar/1001/dataView") != null), "chat bag not filled");
         GameHost.Do("send " + Chat + "/backPackChat/itemPar/1001 onThisButton");
         Assert.Equal("[铁剑]", GameHost.Find(Chat + "/chatSendInput/inputChat").GetComponent<InputField>().text);
         int before = GameHost.Requests.FindAll(s => s == "role.roleChat").Count;
@@ -63,6 +64,7 @@ public class CqSocialTests
         Assert.True(GameHost.RunUntil(() => CQGameVariable.MailDatas.Count == 2 && GameHost.Find(Row + "titlelabel") != null), "mail list not received");
         Assert.True(GameHost.Find("friendMallCon/getButton").activeSelf);
         Assert.Equal("Welcome gift", Text(Row + "titlelabel"));
+        GameHost.Run(0.1); // the row's Start wires its button
         GameHost.Do("click " + Row + "thisButton");
         Assert.True(GameHost.RunUntil(() => CQGameVariable.MailDatas[1].IsRead == 0), "mail not read");
         Assert.Contains("role.readMail", GameHost.Requests);
@@ -120,6 +122,7 @@ public class CqSocialTests
         const string Row = "ZhuUi/jiaruhanghui/parentNumber/guildsingle(Clone)";
         Assert.True(GameHost.RunUntil(() => GameHost.Find(Row) != null), "guild list not shown");
         Assert.Equal("Dawn", GameHost.Find(Row).GetComponent<guildsingle>().texts[0].text);
+        GameHost.Run(0.1); // the row's Start wires its button
         // The row's apply button is its fifth child.
         GameHost.Do("click " + Row + "/" + GameHost.Find(Row).transform.GetChild(4).name);
         // No guild in the reply: the request waits for the leader's approval.
