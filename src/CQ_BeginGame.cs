@@ -29,6 +29,8 @@ public class CQ_BeginGame : MonoBehaviour
 
         EternalGameObject.getInstance();
         GameInit.initDatabase();
+        GameInit.loadData_system_setting();
+        BriraTroHelper.instance.OnStart();
         BriraTroHelper.instance.GetComponent<AudioListener>().enabled = true;
         if (!GameVariable.isLogion)
         {

@@ -1,4 +1,4 @@
-// The player program (no Unity here): registers the scene table, loads a scene and runs frames; stdin commands click, drag, type, send, wait, print, quit.
+// The player program (no Unity here): registers the scene table, loads a scene and runs frames; stdin commands click, drag, type, send, stick, wait, print, quit.
 using System;
 using System.Collections;
 using System.Collections.Concurrent;
@@ -118,6 +118,15 @@ namespace Player
                         GameObject go = Need(Word(ref line));
                         string method = Word(ref line);
                         if (go != null) Send(go, method, line.Length == 0 ? new string[0] : line.Split(' '));
+                        break;
+                    }
+                case "stick":
+                    {
+                        // Holds the joystick at that path in a direction; "0 0" lets it go.
+                        GameObject go = Need(Word(ref line));
+                        float x = float.Parse(Word(ref line), System.Globalization.CultureInfo.InvariantCulture);
+                        float y = float.Parse(Word(ref line), System.Globalization.CultureInfo.InvariantCulture);
+                        if (go != null) go.GetComponent<ETCJoystick>().SetAxis(new Vector2(x, y));
                         break;
                     }
                 case "seed": UnityEngine.Random.InitState(int.Parse(line.Trim())); break;

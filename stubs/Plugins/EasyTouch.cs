@@ -66,12 +66,16 @@ public class ETCJoystick : MonoBehaviour
 
     public JoystickType joystickType = JoystickType.Static;
     public bool enableKeySimulation;
-    // The project's own additions to the joystick: move speed and whether moving is allowed.
+    // Turn-and-move speed, and (the project's own addition) whether moving is allowed.
     public float tmSpeed;
     public bool ismove = true;
+    // Set in the editor: the stick turns and moves the object that carries this tag.
+    public bool autoLinkTagPlayer;
+    public string autoLinkTagName = "Player";
 
     private bool visibleFlag = true;
     private Vector2 axis;
+    private GameObject linked;
 
     public bool visible
     {
@@ -85,8 +89,24 @@ public class ETCJoystick : MonoBehaviour
         get { return axis; }
     }
 
-    // Moves the stick to a direction (clamped to length 1) and raises onMove; a zero direction
-    // releases it and raises onMoveEnd.
+    // Linked once to the first object that carries the tag (the hero, once it is in the map). While the stick is held,
+    // every frame: the linked object faces the stick's direction (x along world x, y along world z) and walks that way
+    // at tmSpeed through its CharacterController, then onMove is raised.
+    void Update()
+    {
+        if (autoLinkTagPlayer && linked == null) linked = GameObject.FindGameObjectWithTag(autoLinkTagName);
+        if (axis == Vector2.zero) return;
+        if (linked != null && ismove)
+        {
+            linked.transform.rotation = Quaternion.Euler(0f, Mathf.Atan2(axis.x, axis.y) * Mathf.Rad2Deg, 0f);
+            Vector3 move = linked.transform.forward * axis.magnitude * tmSpeed * Time.deltaTime;
+            CharacterController cc = linked.GetComponent<CharacterController>();
+            if (cc != null) cc.Move(move); else linked.transform.position += move;
+        }
+        onMove.Invoke(axis);
+    }
+
+    // Holds the stick in a direction (clamped to length 1); a zero direction releases it and raises onMoveEnd.
     public void SetAxis(Vector2 direction)
     {
         if (direction.magnitude > 1f)
@@ -95,11 +115,7 @@ public class ETCJoystick : MonoBehaviour
         }
         bool wasMoving = axis != Vector2.zero;
         axis = direction;
-        if (axis != Vector2.zero)
-        {
-            onMove.Invoke(axis);
-        }
-        else if (wasMoving)
+        if (axis == Vector2.zero && wasMoving)
         {
             onMoveEnd.Invoke();
         }

@@ -21,3 +21,8 @@ INSERT INTO cq_info_stditems ("id", "name", "profession", "StdMode", "Shape", "W
 
 -- cq_info_map 2: the town a dead role is sent back to (DeadUICon: teleport 2) and the teleport job's target.
 INSERT INTO cq_info_map ("id", "name", "mapPic", "mapType", "reviveCoordinate", "scene", "teleportationId", "randomTeleportation", "mapCenter", "size", "smallMapName", "zoom") VALUES (2, '比奇城', 'map2', 1, '20#0#20', 'map2', '', '20#0#20', '0#0#0', '100|100', 'map2', 1.0);
+
+-- system_setting: the field's settings, in milliseconds: the least time between two minimap moves (OnclikMove) and the
+-- skill cooldown that the pickup cooldown is taken from (BriraTroHelper.OnStart).
+INSERT INTO system_setting ("id", "key", "values", "desc", "type", "clasz") VALUES (7001, 'item.telep', '500', 'least time between minimap moves, ms', 'int', 'cq');
+INSERT INTO system_setting ("id", "key", "values", "desc", "type", "clasz") VALUES (7002, 'skill.CdTime', '500', 'skill cooldown, ms; the pickup cooldown is a fifth of it', 'int', 'cq');

@@ -95,6 +95,8 @@ namespace UnityEngine
 
         // ---- activation ----
 
+        static readonly HashSet<MonoBehaviour> awaking = new HashSet<MonoBehaviour>();
+
         // Brings scripts under go in line with their object's state: Awake once when first active, OnEnable/OnDisable on change.
         internal static void Refresh(GameObject go)
         {
@@ -107,10 +109,13 @@ namespace UnityEngine
                 if (active && !mb.awoken)
                 {
                     mb.awoken = true;
+                    awaking.Add(mb);
                     Lifecycle.Send(mb, "Awake");
+                    awaking.Remove(mb);
                     if (mb.destroyed || go.destroyed) continue;
                 }
-                bool should = go.activeInHierarchy && mb.enabled && mb.awoken;
+                // OnEnable comes after Awake has returned, also when Awake adds components (which refreshes the object).
+                bool should = go.activeInHierarchy && mb.enabled && mb.awoken && !awaking.Contains(mb);
                 if (should && !mb.running)
                 {
                     mb.running = true;

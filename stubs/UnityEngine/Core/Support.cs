@@ -101,8 +101,9 @@ namespace UnityEngine
         }
 
         // Sets a field as the scene set it: "a.b" names field b of the object in field a, "a.2" entry 2 of list a (struct
-        // entries are written back). A number gives a list field that many blank entries, a text a word, an enum its value
-        // by name, and an engine object field the prefab at that Resources path.
+        // entries are written back), "a.2.name" that entry's object name, "tag" an object's tag. A number gives a list
+        // field that many blank entries, a text a word, an enum its value by name, and an engine object field the prefab
+        // at that Resources path.
         public static void SetField(Component c, string path, string value)
         {
             string[] names = path.Split('.');
@@ -128,6 +129,9 @@ namespace UnityEngine
                 return o;
             }
             FieldInfo f = o.GetType().GetField(names[i], BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+            // No such field: a property the editor sets (an entry's object name, an object's tag).
+            PropertyInfo p = f == null && i == names.Length - 1 ? o.GetType().GetProperty(names[i], BindingFlags.Public | BindingFlags.Instance) : null;
+            if (p != null && p.CanWrite) { p.SetValue(o, Parse(p.PropertyType, value)); return o; }
             if (f == null) { Debug.LogWarning("scene table: no field " + names[i] + " on " + o.GetType().Name); return o; }
             f.SetValue(o, i == names.Length - 1 ? Parse(f.FieldType, value) : Assign(f.GetValue(o), names, i + 1, value));
             return o;
@@ -173,7 +177,8 @@ namespace UnityEngine
                         if (f.GetValue(c) == null) f.SetValue(c, Activator.CreateInstance(ft));
                         continue;
                     }
-                    if (!IsEngineObjectType(ft)) continue;
+                    // A reference the inspector hides is never set in the editor: it stays null until the code sets it.
+                    if (!IsEngineObjectType(ft) || f.IsDefined(typeof(HideInInspector), true)) continue;
                     Object current = f.GetValue(c) as Object;
                     if (current) continue;
                     if (ft.IsAbstract || ft.IsInterface) continue;
