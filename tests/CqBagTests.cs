@@ -22,11 +22,8 @@ public class CqBagTests
 
     static string Text(string path) { return GameHost.Find(path).GetComponent<Text>().text; }
 
-    /// <summary>
-    /// Each action closes the item details; in the game the next click shows its prefab again
-    /// (setPackDetailsParentBool), here the details are a scene root and are shown again by hand.
-    /// </summary>
-    static void ShowDetailsAgain(packDetails details) { details.gameObject.SetActive(true); }
+    /// <summary>The item details, which the bag shows under its details parent.</summary>
+    const string Details = "independCommonBackPack/packDetailsParent/packDetails/";
 
     [Fact]
     public void BagFromTheHud_UseDiscard_AndWarehouseBothWays()
@@ -41,19 +38,19 @@ public class CqBagTests
         Assert.Equal(propDetailsEnumType.propDetailsPack, CQGameVariable.itPropDetailsEnumType);
         Assert.Equal("5", Text(Slot(90002) + "/propNum"));
 
-        packDetails details = UnityEngine.Object.FindObjectOfType<packDetails>();
         GameHost.Do("click " + Slot(90002) + "/dataButton");
-        Assert.Contains("金创药(小)", Text("packDetails/nameText"));
+        Assert.Contains("金创药(小)", Text(Details + "nameText"));
         // A usable item shows use and discard, not wear.
-        Assert.NotNull(GameHost.Find("packDetails/useButtonList0"));
-        Assert.Null(GameHost.Find("packDetails/useButtonList1"));
-        GameHost.Do("click packDetails/useButtonList0");
+        Assert.NotNull(GameHost.Find(Details + "useButtonList0"));
+        Assert.Null(GameHost.Find(Details + "useButtonList1"));
+        GameHost.Do("click " + Details + "useButtonList0");
         Assert.True(GameHost.RunUntil(() => CQGameVariable.PropDatas[90002].Num == 4), "item not used");
         Assert.Equal("4", Text(Slot(90002) + "/propNum"));
 
-        ShowDetailsAgain(details);
+        // Each action closes the details; the next click on a slot shows them again.
+        Assert.Null(GameHost.Find(Details));
         GameHost.Do("click " + Slot(90002) + "/dataButton");
-        GameHost.Do("click packDetails/useButtonList2");
+        GameHost.Do("click " + Details + "useButtonList2");
         Assert.True(GameHost.RunUntil(() => !CQGameVariable.PropDatas.ContainsKey(90002)), "item not discarded");
         Assert.Contains("role.discardItem", GameHost.Requests);
         Assert.False(UnityEngine.Object.FindObjectOfType<independCommonBackPack>().packGoodsDic.ContainsKey(90002));
@@ -80,25 +77,23 @@ public class CqBagTests
         Assert.Equal("12级", Text("attributeCon/playerLevel"));
         Assert.Equal("战士", Text("attributeCon/playerType"));
         // Slot 4 of the equipment screen is the weapon place (1000).
-        const string Weapon = "equipGameCon/euuipItemPosList4/1004/xueDingButton";
+        const string Weapon = "propertyParentCon/charback/equipGameCon/euuipItemPosList4/1004/xueDingButton";
         Assert.True(GameHost.RunUntil(() => GameHost.Find(Weapon) != null), "worn weapon not shown");
 
-        packDetails details = UnityEngine.Object.FindObjectOfType<packDetails>();
         GameHost.Do("click " + Weapon);
-        Assert.Contains("木剑", Text("packDetails/nameText"));
-        GameHost.Do("click packDetails/useButtonList5");
+        Assert.Contains("木剑", Text(Details + "nameText"));
+        GameHost.Do("click " + Details + "useButtonList5");
         Assert.True(GameHost.RunUntil(() => UtilJsonData.getCqEquips(1000) == null && CQGameVariable.PropDatas.ContainsKey(90001)), "not taken off");
         Assert.Contains("role.offEquip", GameHost.Requests);
         Assert.Null(GameHost.Find(Weapon));
 
-        ShowDetailsAgain(details);
         // The map's own bag request goes out a second after entry; one reply is awaited per service.
         GameHost.Run(1.5);
         Assert.True(GameHost.RunUntil(() => !UtilConnection.waitCommandDic.ContainsKey("role.getAllItem")), "bag request not answered");
         GameHost.Do("send ZhuUi miniPackInit");
         Assert.True(GameHost.RunUntil(() => GameHost.Find("propertyParentCon/packBack") != null), "bag not opened");
         GameHost.Do("click " + Slot(90003) + "/dataButton");
-        GameHost.Do("click packDetails/useButtonList1");
+        GameHost.Do("click " + Details + "useButtonList1");
         Assert.True(GameHost.RunUntil(() => UtilJsonData.getCqEquips(1000) != null && UtilJsonData.getCqEquips(1000).Id == 90003), "not worn");
         Assert.False(CQGameVariable.PropDatas.ContainsKey(90003));
         Assert.NotNull(GameHost.Find(Weapon));

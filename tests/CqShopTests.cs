@@ -116,6 +116,13 @@ public class CqShopTests
     {
         CqTests.EnterMap();
         Assert.True(GameHost.RunUntil(() => GameHost.Find("Pool/npc_chuansong(Clone)") != null), "teleporter not spawned");
+        // The big map's waypoint for the teleporter (at 12:14) walks the hero from 10,10 until it is within 1.5 of it.
+        const string Waypoint = "ZhuUi/maxMap_Parent/maxMiniBut(Clone)[5]";
+        Assert.True(GameHost.RunUntil(() => GameHost.Find(Waypoint) != null), "waypoints not shown");
+        Assert.Equal("比奇城", Text(Waypoint + "/Child0"));
+        GameHost.Do("click " + Waypoint);
+        Transform hero = CQGameVariable._cqplayer.transform;
+        Assert.True(GameHost.RunUntil(() => Vector2.Distance(new Vector2(hero.position.x, hero.position.z), new Vector2(12, 14)) < 2f), "hero did not walk there");
         // A click on the NPC in the world (a ray from the mouse) calls CommandNPC.
         GameHost.Do("send Pool/npc_chuansong(Clone) CommandNPC");
         const string Panel = "CreatNPCMap1/mapNpcPanel/Child11";

@@ -52,17 +52,27 @@ public class CqTests
     }
 
     [Fact]
-    public void ServerNotOpenIsRefusedWithATip()
+    public void ServerListOffersEveryServer_AClosedOneIsRefused_AndThePickedOneIsUsed()
     {
         Login();
-        GameLoadInitial.lastServerId = 2; // status 0 in the list
-        GameHost.Run(0.5);
-        int before = GameHost.Requests.Count(r => r == "role.getRoleList");
+        const string Panel = Root + "/loginPanel/";
+        Assert.Equal("一区 烈火", GameHost.Find(Panel + "jihaoTextfuwuqi2").GetComponent<UnityEngine.UI.Text>().text);
+        // The list first shows the last server used, then all of them.
+        GameHost.Do("click " + Panel + "fuwuqiBut");
+        const string List = Panel + "fuquqiListObj/";
+        GameHost.Do("click " + List + "oneToTenButton");
+        Assert.Contains("三区 火爆", GameHost.Print(List + "severConter"));
+        // Server 2 is closed (status 0): a tip, and the choice stays.
+        GameHost.Do("click " + List + "severConter/severListItem(Clone)[1]/chooseSever");
+        Assert.True(GameHost.RunUntil(() => GameHost.Print("tipsRoot").Contains("该服务器暂未开放")), "no closed-server tip");
+        Assert.Equal(1, GameLoadInitial.lastServerId);
+        // Server 3 is busy (status 2) and can be picked; the roles are asked for on it.
+        GameHost.Do("click " + List + "severConter/severListItem(Clone)[2]/chooseSever");
+        Assert.Equal("3号服务器", GameHost.Find(Panel + "jihaoTextfuwuqi").GetComponent<UnityEngine.UI.Text>().text);
+        Assert.Null(GameHost.Find(List));
         GameHost.Do("click " + Root + "/_loginBut");
-        GameHost.Run(0.5);
-        Assert.Equal(before, GameHost.Requests.Count(r => r == "role.getRoleList"));
-        Assert.Contains("该服务器暂未开放", GameHost.Print());
-        GameLoadInitial.lastServerId = 1;
+        Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("role.getRoleList")), "roles not asked for");
+        Assert.Equal(3, GameLoadInitial.lastServerId);
     }
 
     [Fact]
@@ -119,21 +129,25 @@ public class CqTests
         // (fight.getFightObj) and the server's answer spawns it.
         Assert.True(GameHost.RunUntil(() => CQGameVariable.monsterDic.ContainsKey(5001)), "monster not spawned");
         Assert.Contains("fight.getFightObj", GameHost.Requests);
+        Assert.True(GameHost.RunUntil(() => CQGameVariable.monsterDic[5001].transform.position.x > 12.5f), "monster did not move");
+        // The server stops pushing moves; the client's last request for the monster is answered.
+        Reply("role.ping", "{\"data\":{}}");
+        Assert.True(GameHost.RunUntil(() => !UtilConnection.waitCommandDic.ContainsKey("fight.getFightObj")), "monster request not answered");
         MonsterBase mon = CQGameVariable.monsterDic[5001];
         Assert.Equal("稻草人", mon.roleName);
         Assert.Equal(80f, mon._cqPropertyBase.dicPro[CQPropertyEnum.HP]);
-        Assert.True(GameHost.RunUntil(() => mon.transform.position.x > 12.5f), "monster did not move");
-        // The server stops pushing moves; answers to the client's earlier requests for the monster settle.
-        Reply("role.ping", "{\"data\":{}}");
-        GameHost.Run(1.5);
 
-        // First hit: the server answers with the monster's new HP; second hit: with its death.
-        CQGameVariable._cqplayerCon.roleAcHit(1, 5001);
-        Assert.True(GameHost.RunUntil(() => mon._cqPropertyBase.dicPro[CQPropertyEnum.currentHP] == 30f), "HP not changed");
-        Assert.Contains("fight.roleAcHit", GameHost.Requests);
-        Assert.False(mon.isdead);
-        CQGameVariable._cqplayerCon.roleAcHit(1, 5001);
+        // The skill bar screen puts skill 101 on slot 1; its button walks to the monster and strikes until it dies.
+        Assert.True(GameHost.RunUntil(() => CQGameVariable.magicplaceDic.ContainsKey(101)), "skills not loaded");
+        GameHost.Do("send SkillConNew Init");
+        GameHost.Do("click SkillConNew/skill0");
+        GameHost.Do("click SkillConNew/jiengxqObj/shezhi");
+        Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("role.configSkill") && !UtilConnection.waitCommandDic.ContainsKey("role.configSkill")), "bar not set");
+        GameHost.Do("click ZhuUi/pageskill/Child0");
+        // The hits are answered in turn: the first with the monster's new HP, the next with its death.
         Assert.True(GameHost.RunUntil(() => mon.isdead), "monster not killed");
+        Assert.True(GameHost.Requests.Count(r => r == "fight.roleAcHit") >= 2);
+        Assert.Equal(30f, mon._cqPropertyBase.dicPro[CQPropertyEnum.currentHP]);
         // Two seconds after death it goes back to the pool and out of the map's monster list.
         Assert.True(GameHost.RunUntil(() => !CQGameVariable.monsterDic.ContainsKey(5001) || CQGameVariable.monsterDic[5001] != mon, 4), "dead monster kept");
         Assert.False(mon.gameObject.activeSelf);

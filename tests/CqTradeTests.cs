@@ -225,7 +225,7 @@ public class CqTradeTests
         Assert.Equal("Ember的摆摊", GameHost.Find("stallShopCon/nameText").GetComponent<Text>().text);
         GameHost.Run(0.1);
         GameHost.Do("click " + Row + "/thisSelfButton");
-        GameHost.Do("click packDetails/useButtonList13");
+        GameHost.Do("click independCommonBackPack/packDetailsParent/packDetails/useButtonList13");
         // The sale comes back as the stall's change: the shop asks again and lists nothing.
         Assert.True(GameHost.RunUntil(() => GameHost.Find(Row) == null), "stall not refreshed");
         Assert.Contains("item.buyStallItem", GameHost.Requests);
