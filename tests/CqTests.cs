@@ -144,10 +144,10 @@ public class CqTests
         GameHost.Do("click SkillConNew/jiengxqObj/shezhi");
         Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("role.configSkill") && !UtilConnection.waitCommandDic.ContainsKey("role.configSkill")), "bar not set");
         GameHost.Do("click ZhuUi/pageskill/Child0");
-        // The hits are answered in turn: the first with the monster's new HP, the next with its death.
-        Assert.True(GameHost.RunUntil(() => mon.isdead), "monster not killed");
+        // The hits are answered in turn: the first with the monster's new HP, the next with its death (the two
+        // answers may be handled in either order).
+        Assert.True(GameHost.RunUntil(() => mon.isdead && mon._cqPropertyBase.dicPro[CQPropertyEnum.currentHP] == 30f), "monster not hit and killed");
         Assert.True(GameHost.Requests.Count(r => r == "fight.roleAcHit") >= 2);
-        Assert.Equal(30f, mon._cqPropertyBase.dicPro[CQPropertyEnum.currentHP]);
         // Two seconds after death it goes back to the pool and out of the map's monster list.
         Assert.True(GameHost.RunUntil(() => !CQGameVariable.monsterDic.ContainsKey(5001) || CQGameVariable.monsterDic[5001] != mon, 4), "dead monster kept");
         Assert.False(mon.gameObject.activeSelf);

@@ -83,6 +83,7 @@ namespace Player
             string line = raw.Trim();
             if (line.Length == 0 || line.StartsWith("#")) return;
             string cmd = Word(ref line);
+            EngineHost.RunStarts();
             switch (cmd)
             {
                 case "click": Click(Need(Word(ref line))); break;

@@ -259,7 +259,9 @@ namespace UnityEngine
                 if (!mb.destroyed && mb.running && mb.started) Lifecycle.Send(mb, method);
         }
 
-        static void RunStarts()
+        // Start of every script enabled since the last frame (also before input is handled, as Unity's event system
+        // handles it in a frame, after these).
+        public static void RunStarts()
         {
             for (int round = 0; round < 20; round++)
             {
