@@ -11,7 +11,7 @@ using Xunit;
 /// </summary>
 public class CqBagTests
 {
-    const string Bag = "independCommonBackPack/pagingParent0/";
+    const string Bag = "propertyParentCon/itSingItem/independCommonBackPack(Clone)/pagingParent0/";
 
     /// <summary>The bag slot showing this item on the first tab.</summary>
     static string Slot(int itemId)
@@ -23,7 +23,7 @@ public class CqBagTests
     static string Text(string path) { return GameHost.Find(path).GetComponent<Text>().text; }
 
     /// <summary>The item details, which the bag shows under its details parent.</summary>
-    const string Details = "independCommonBackPack/packDetailsParent/packDetails/";
+    const string Details = "propertyParentCon/itSingItem/independCommonBackPack(Clone)/packDetailsParent/packDetails/";
 
     [Fact]
     public void BagFromTheHud_UseDiscard_AndWarehouseBothWays()
@@ -72,8 +72,9 @@ public class CqBagTests
     {
         CqTests.EnterMap();
         Assert.True(GameHost.RunUntil(() => UtilJsonData.getCqEquips(1000) != null && CQGameVariable.PropDatas.ContainsKey(90003)), "items not loaded");
-        GameHost.Do("send ZhuUi characterButtonInit");
-        Assert.True(GameHost.RunUntil(() => GameHost.Find("propertyParentCon/charback") != null), "character screen not opened");
+        // The bag button opens the character screen with the bag, whose details panel the worn items use.
+        GameHost.Do("send ZhuUi miniPackInit");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("propertyParentCon/charback") != null && GameHost.Find(Details.Substring(0, Details.IndexOf("packDetailsParent"))) != null), "character screen not opened");
         Assert.Equal("12级", Text("attributeCon/playerLevel"));
         Assert.Equal("战士", Text("attributeCon/playerType"));
         // Slot 4 of the equipment screen is the weapon place (1000).

@@ -161,7 +161,7 @@ public class CqSocialTests
         Assert.False(CQGameVariable.mySignInData.CurrentSignIn);
         // A signed day shows its reward's details.
         GameHost.Do("click " + View + "/signInParent/signInDayItem(Clone)[0]");
-        Assert.Contains("金创药(小)", Text("packDetails/nameText"));
+        Assert.Contains("金创药(小)", Text("chongzhifulicon/packDetailsParent/packDetails/nameText"));
         GameHost.Do("click " + View + "/signInParent/signInDayItem(Clone)[2]");
         Assert.True(GameHost.RunUntil(() => CQGameVariable.mySignInData.CurrentSignIn), "not signed in");
         Assert.Contains("acti.confirmSignIn", GameHost.Requests);

@@ -157,8 +157,8 @@ public class CqTradeTests
         // The trade view's bag opens the potions' details in the trade mode, whose button puts them all in.
         GameHost.Run(0.1);
         GameHost.Do("click " + DealView + "/independCommonBackPack/pagingParent0/1001/dataButton");
-        Assert.Contains("金创药(小)", GameHost.Find("packDetails/nameText").GetComponent<Text>().text);
-        GameHost.Do("click packDetails/useButtonList9");
+        Assert.Contains("金创药(小)", GameHost.Find(DealView + "/independCommonBackPack/packDetailsParent/packDetails/nameText").GetComponent<Text>().text);
+        GameHost.Do("click " + DealView + "/independCommonBackPack/packDetailsParent/packDetails/useButtonList9");
         dealViewCon deal = GameHost.Find(DealView).GetComponent<dealViewCon>();
         Assert.Equal(5, deal.onOurDic[90002].Num);
         Assert.NotNull(GameHost.Find(DealView + "/onOurGoodsItems/propDalitem(Clone)"));
@@ -208,7 +208,7 @@ public class CqTradeTests
         GameHost.Do("send stallSettingCon SetActive True");
         GameHost.Run(0.1);
         GameHost.Do("click stallSettingCon/independCommonBackPack/pagingParent0/1001/dataButton");
-        GameHost.Do("click packDetails/useButtonList11");
+        GameHost.Do("click stallSettingCon/independCommonBackPack/packDetailsParent/packDetails/useButtonList11");
         Assert.Equal("金创药(小)", GameHost.Find("shelvesAmendStallCon/goodName").GetComponent<Text>().text);
         GameHost.Do("type shelvesAmendStallCon/goldInput 300");
         GameHost.Do("click shelvesAmendStallCon/putawayStallButton");
@@ -238,6 +238,9 @@ public class CqTradeTests
     public void AnothersStallIsShown_AndAnItemBought()
     {
         EnterMapWithEmber();
+        // The bag is open: its details panel shows the stall's goods.
+        GameHost.Do("send ZhuUi miniPackInit");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("propertyParentCon/itSingItem/independCommonBackPack(Clone)") != null), "bag not opened");
         // Ember's open stall puts a booth over his head; clicking it opens his stall shop.
         Assert.Equal("Ember的摆摊", GameHost.Find("202/booth(Clone)/Text").GetComponent<Text>().text);
         GameHost.Do("click 202/booth(Clone)");
@@ -247,7 +250,7 @@ public class CqTradeTests
         Assert.Equal("Ember的摆摊", GameHost.Find("stallShopCon/nameText").GetComponent<Text>().text);
         GameHost.Run(0.1);
         GameHost.Do("click " + Row + "/thisSelfButton");
-        GameHost.Do("click independCommonBackPack/packDetailsParent/packDetails/useButtonList13");
+        GameHost.Do("click propertyParentCon/itSingItem/independCommonBackPack(Clone)/packDetailsParent/packDetails/useButtonList13");
         // The sale comes back as the stall's change: the shop asks again and lists nothing.
         Assert.True(GameHost.RunUntil(() => GameHost.Find(Row) == null), "stall not refreshed");
         Assert.Contains("item.buyStallItem", GameHost.Requests);
