@@ -35,7 +35,9 @@ public class SalePopupUICon : MonoBehaviour
     public UILabel rune_num;
     void Awake()
     {
-        // Caches the whole shop table once, when the popup first wakes.
+        // Caches the whole shop table once, when the popup first wakes. getTableAllData only
+        // returns rows already loaded, so the whole table is loaded first.
+        GameData.getInstance.loadTableAll<info_shop>(TABLE_NAME.info_shop);
         all = GameData.getInstance.getTableAllData(TABLE_NAME.info_shop);
         GETRUNE();
     }

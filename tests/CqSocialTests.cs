@@ -169,21 +169,48 @@ public class CqSocialTests
     }
 
     [Fact]
-    public void RunesReadTheRuneTables_AndTheRolesRunesFromTheServer()
+    public void RuneScreenListsTheWornRunes_ShowsTheBag_AndSellsARune()
     {
+        string Label(string path)
+        {
+            GameObject go = GameHost.Find(path);
+            Assert.NotNull(go);
+            return go.GetComponent<UILabel>().text;
+        }
         CqTests.EnterMap();
-        RuneManager runes = RuneManager._instance;
-        // The worn runes (roleRune.getRoleRuneUse: rune 1 in the first layout) leave the bag.
-        Assert.True(GameHost.RunUntil(() => runes.runeBodylist.Count == 1), "worn runes not read");
-        Assert.Equal(3, runes.runeDict.Count);
-        Assert.Contains(1, runes.AllAttackpsIdList);
-        Assert.Contains(2, runes.AllDefensepsIdList);
-        // Property codes 1-9 are flat values, 101-109 their percent variants.
-        Assert.Equal(new[] { RuneType.Hp, RuneType.HpPercent }, runes.runeDict[2].RuneTypeArray);
-        Assert.Equal("血量", runes.getRuneType((int)runes.runeDict[2].RuneTypeArray[1]));
-        Assert.Equal(1, runes.runeBodylist[0].RuneInfoId);
-        // Two of rune 1 owned, one worn: one stays in the bag.
-        Assert.Equal(1, runes.runeRolelist.Find(r => r.RuneInfoId == 1).Num);
-        Assert.Equal(2, runes.runeRolelist.Count);
+        // The worn runes (roleRune.getRoleRuneUse: rune 101 in the first attack slot) are read at map entry.
+        Assert.True(GameHost.RunUntil(() => RuneManager._instance.runeBodylist.Count == 1), "worn runes not read");
+        // The HUD's rune button (wired in the editor) shows the rune screen, on its list of worn runes.
+        GameHost.Do("send runeUI SetActive True");
+        string attack = "runeUI/RuneList/Tip/RuneEquipGameItem_1";
+        Assert.Equal("Lv.1", Label(attack + "/1/level_label"));
+        Assert.NotNull(GameHost.Find(attack + "/2/Open_no_Texture"));
+        Assert.NotNull(GameHost.Find(attack + "/3/Close_Texture"));
+        Assert.EndsWith(":1", Label("runeUI/RuneList/total_level"));
+        Assert.True(GameHost.RunUntil(() => Label("runeUI/RuneList/property/propertyItemConList0/label_name") == "攻击"), "worn runes' property not shown");
+        Assert.Equal("+10", Label("runeUI/RuneList/property/propertyItemConList0/label_value"));
+
+        // The bag tab: of two runes 101 one is worn, one in the bag; rune 102 is on the defence tab.
+        GameHost.Do("send runeUI ButtonClice_2");
+        string bag = "runeUI/RuneBag/runeBagGameItemUI_";
+        Assert.Equal("攻击符文Lv.1", Label(bag + "1/101/Sprite_names"));
+        Assert.EndsWith("1", Label(bag + "1/101/Sprite_nums"));
+        GameHost.Do("send runeUI/RuneBag Button_Click_2");
+        Assert.Null(GameHost.Find(bag + "1"));
+        Assert.Equal("血量符文Lv.1", Label(bag + "2/102/Sprite_names"));
+        Assert.Equal("[FFFFFFFF]血量[-]   [00FF00FF]+5%[-]", Label(bag + "2/102/propertyItemConList1/label_name"));
+
+        // Selling it: the popup shows its prices; the server, asked to sell one rune 102, pays in rune coin.
+        CqTradeTests.Reply("roleRune.saleRune?str=102,1", "{\"data\":{\"roleMoney\":{\"moneyRune\":650}}}");
+        GameHost.Do("send " + bag + "2/102 ButtonClick");
+        string sale = "runeUI/SalePopupUI/SalePopupUI";
+        Assert.Equal("血量符文    Lv.1", Label(sale + "/nameandlevel_label"));
+        Assert.Equal("100", Label(sale + "/soldobtain_num"));
+        Assert.Equal("300", Label(sale + "/buydemand_num"));
+        GameHost.Do("send " + sale + " ButtonClick_sell");
+        Assert.True(GameHost.RunUntil(() => Label("runeUI/gemnum") == "650"), "sale not paid");
+        Assert.Contains("roleRune.saleRune", GameHost.Requests);
+        Assert.Null(GameHost.Find(sale));
+        Assert.NotNull(GameHost.Find(bag + "2/102/textrue_gray"));
     }
 }

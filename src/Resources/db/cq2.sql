@@ -23,13 +23,18 @@ INSERT INTO cq_info_guildbase ("id", "cost", "creatItemId", "creatItemNum", "mem
 
 -- Runes (RuneManager reads the whole tables): equip 1 attack, 2 defence, 3 special slot kind; type/prop are
 -- "|"-separated property codes (RuneType) and their values.
-INSERT INTO info_rune ("id", "name", "equip", "prop", "type", "level", "pic", "price") VALUES (1, '攻击符文', 1, '10', '1', 1, 'rune1', 100);
-INSERT INTO info_rune ("id", "name", "equip", "prop", "type", "level", "pic", "price") VALUES (2, '血量符文', 2, '50|5', '2|102', 1, 'rune2', 100);
-INSERT INTO info_rune ("id", "name", "equip", "prop", "type", "level", "pic", "price") VALUES (3, '攻速符文', 3, '3', '4', 1, 'rune3', 100);
+INSERT INTO info_rune ("id", "name", "equip", "prop", "type", "level", "pic", "price") VALUES (101, '攻击符文', 1, '10', '1', 1, 'rune1', 100);
+INSERT INTO info_rune ("id", "name", "equip", "prop", "type", "level", "pic", "price") VALUES (102, '血量符文', 2, '50|5', '2|102', 1, 'rune2', 100);
+INSERT INTO info_rune ("id", "name", "equip", "prop", "type", "level", "pic", "price") VALUES (103, '攻速符文', 3, '3', '4', 1, 'rune3', 100);
 CREATE TABLE info_rune_equip ("id" INTEGER, "equip" INTEGER, "runeNum" INTEGER, "runeLevel" TEXT, "openPrice" TEXT);
 INSERT INTO info_rune_equip ("id", "equip", "runeNum", "runeLevel", "openPrice") VALUES (1, 1, 3, '1|5|10', '0|100|200');
 INSERT INTO info_rune_equip ("id", "equip", "runeNum", "runeLevel", "openPrice") VALUES (2, 2, 3, '1|5|10', '0|100|200');
 INSERT INTO info_rune_equip ("id", "equip", "runeNum", "runeLevel", "openPrice") VALUES (3, 3, 3, '1|5|10', '0|100|200');
+-- The rune shop (shop type 4: the rune sale popup's buy price and roleRune.buyRune's shopInfoId), priced in
+-- rune coin (price type 7, MoneyRune).
+INSERT INTO info_shop ("id", "name", "desc", "nameID", "descID", "goodsID", "goodsNum", "shopType", "macthLevel", "priceType", "price", "priceAdd", "buyNumLimit", "buyNum", "shopNum") VALUES (401, '攻击符文', '', 0, 0, 101, 1, 4, 0, '7', '300', 0, 0, 0, 0);
+INSERT INTO info_shop ("id", "name", "desc", "nameID", "descID", "goodsID", "goodsNum", "shopType", "macthLevel", "priceType", "price", "priceAdd", "buyNumLimit", "buyNum", "shopNum") VALUES (402, '血量符文', '', 0, 0, 102, 1, 4, 0, '7', '300', 0, 0, 0, 0);
+INSERT INTO info_shop ("id", "name", "desc", "nameID", "descID", "goodsID", "goodsNum", "shopType", "macthLevel", "priceType", "price", "priceAdd", "buyNumLimit", "buyNum", "shopNum") VALUES (403, '攻速符文', '', 0, 0, 103, 1, 4, 0, '7', '300', 0, 0, 0, 0);
 
 -- Monthly sign-in days of list type '1' (signInAwardCon), each with its reward row in cq_info_activity_price.
 CREATE TABLE cq_info_signin ("id" INTEGER, "type" TEXT, "day" TEXT, "price" INTEGER, "startTime" TEXT, "endTime" TEXT, "receiveOrder" INTEGER);
