@@ -72,6 +72,9 @@ public class CqBagTests
     {
         CqTests.EnterMap();
         Assert.True(GameHost.RunUntil(() => UtilJsonData.getCqEquips(1000) != null && CQGameVariable.PropDatas.ContainsKey(90003)), "items not loaded");
+        // The map's own bag request goes out a second after entry; one reply is awaited per service.
+        GameHost.Run(1.5);
+        Assert.True(GameHost.RunUntil(() => !UtilConnection.waitCommandDic.ContainsKey("role.getAllItem")), "bag request not answered");
         // The bag button opens the character screen with the bag, whose details panel the worn items use.
         GameHost.Do("send ZhuUi miniPackInit");
         Assert.True(GameHost.RunUntil(() => GameHost.Find("propertyParentCon/charback") != null && GameHost.Find(Details.Substring(0, Details.IndexOf("packDetailsParent"))) != null), "character screen not opened");

@@ -239,6 +239,8 @@ public class CqTradeTests
     {
         EnterMapWithEmber();
         // The bag is open: its details panel shows the stall's goods.
+        GameHost.Run(1.5);
+        Assert.True(GameHost.RunUntil(() => !UtilConnection.waitCommandDic.ContainsKey("role.getAllItem")), "bag request not answered");
         GameHost.Do("send ZhuUi miniPackInit");
         Assert.True(GameHost.RunUntil(() => GameHost.Find("propertyParentCon/itSingItem/independCommonBackPack(Clone)") != null), "bag not opened");
         // Ember's open stall puts a booth over his head; clicking it opens his stall shop.
