@@ -69,10 +69,10 @@ public class GameTranslation : MonoBehaviour
         // The table is read on first use; ids it lacks give "" and an error line.
         if (list == null)
         {
-            // Read the language table (the rows name the text columns) and the translation table once, on first use.
-            try { GameData.getInstance.loadTableAll<info_languages>(TABLE_NAME.info_languages); GameData.getInstance.loadTableAll<info_translation>(TABLE_NAME.info_translation); }
-            catch (Exception e) { Log.error("info_translation not readable: " + e.Message); }
-            list = GameData.getInstance.getTableAllData(TABLE_NAME.info_translation) ?? new Dictionary<int, IReadSql>();
+            // Reads the language table (its rows name the text columns) and the translation table once.
+            GameData.getInstance.loadTableAll<info_languages>(TABLE_NAME.info_languages);
+            GameData.getInstance.loadTableAll<info_translation>(TABLE_NAME.info_translation);
+            list = GameData.getInstance.getTableAllData(TABLE_NAME.info_translation);
         }
         if (list.ContainsKey(id))
         {

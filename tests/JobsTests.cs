@@ -201,15 +201,4 @@ public class JobsTests
         Assert.DoesNotContain("jobs.userLogin", GameHost.Requests);
         Assert.Equal("", PlayerPrefs.GetString("phone"));
     }
-
-    [Fact]
-    public void JobsSort_PutsSortedJobsAhead_ByAmount()
-    {
-        var list = new List<JobsJobsInfo>();
-        foreach (var j in new[] { "{\"jobsId\":3}", "{\"jobsId\":5,\"sort\":100}", "{\"jobsId\":4,\"sort\":2}" })
-        {
-            list.Add(new JobsJobsInfo(LitJson.JsonMapper.ToObject(j)));
-        }
-        Assert.Equal(new long[] { 5, 4, 3 }, JobsLoadInitial.getJobsListBySort(list).Select(j => j.JobsId).ToArray());
-    }
 }

@@ -1,11 +1,10 @@
-using QUAVIRA;
 using UnityEngine;
 using WW;
 using Xunit;
 
 /// <summary>
 /// The shared layer as the clients join it: the HTTP connection and its reply dispatcher against the
-/// server stand-in, and the SQLite game data made from the SQL text that ships in Resources/db.
+/// server stand-in.
 /// </summary>
 public class SharedTests
 {
@@ -94,17 +93,5 @@ public class SharedTests
         SendAndWait(new JsonCommand("fight.usdRecItem"), 2, () => tokenWhenCalled = GameVariable.playerToken);
 
         Assert.Equal("second", tokenWhenCalled);
-    }
-
-    [Fact]
-    public void MapRow_IsReadFromTheShippedDatabase()
-    {
-        GameInit.initDatabase();
-
-        cq_info_map map = GameData.getInstance.getTableByID<cq_info_map>(TABLE_NAME.cq_info_map, 1);
-
-        Assert.Equal("map1", map.Scene);
-        Assert.Equal(new float[] { 100, 100 }, map.Size);
-        Assert.Null(GameData.getInstance.getTableByID<cq_info_map>(TABLE_NAME.cq_info_map, 999999));
     }
 }

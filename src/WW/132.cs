@@ -162,56 +162,6 @@ namespace WW
 			Vector3 to = new Vector3 (x, 0, z);
 			rotationGameobjectA (from, to);
 		}
-
-		// Writes a plain object tree (dictionaries, lists, strings, numbers, bools) as JSON text.
-		public static string toJson (Dictionary<string, object> data)
-		{
-			return JsonMapper.ToJson (data);
-		}
-
-		// Parses JSON text into dictionaries and lists; returns null when the text is not one whole JSON object.
-		public static Dictionary<string, object> toObject (string json)
-		{
-			if (string.IsNullOrEmpty (json)) {
-				return null;
-			}
-			try {
-				JsonData data = JsonMapper.ToObject (json);
-				if (data == null || !data.IsObject) {
-					return null;
-				}
-				return (Dictionary<string, object>)plainValue (data);
-			} catch (Exception) {
-				return null;
-			}
-		}
-
-		static object plainValue (JsonData data)
-		{
-			if (data == null) {
-				return null;
-			}
-			if (data.IsObject) {
-				Dictionary<string, object> map = new Dictionary<string, object> ();
-				foreach (DictionaryEntry entry in (IDictionary)data) {
-					map [(string)entry.Key] = plainValue ((JsonData)entry.Value);
-				}
-				return map;
-			}
-			if (data.IsArray) {
-				List<object> list = new List<object> ();
-				for (int i = 0; i < data.Count; i++) {
-					list.Add (plainValue (data [i]));
-				}
-				return list;
-			}
-			if (data.IsString) return (string)data;
-			if (data.IsInt) return (int)data;
-			if (data.IsLong) return (long)data;
-			if (data.IsDouble) return (double)data;
-			if (data.IsBoolean) return (bool)data;
-			return null;
-		}
 	}
 
 	public class UtilPath

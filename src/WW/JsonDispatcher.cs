@@ -94,12 +94,16 @@ namespace WW
             string serviceName = new string(chs);
             Type type = null;
             foreach (string suffix in handlerSuffixes)
+            {
                 foreach (string ns in new string[] { "WW.", "QUAVIRA." })
                 {
                     Type t = Type.GetType(ns + serviceName + "CommandHandler" + suffix);
                     if (type == null && t != null && t.GetMethod(method) != null)
+                    {
                         type = t;
+                    }
                 }
+            }
             string key = type == null ? name : type.FullName;
             object obj = null;
             if (this.objMaps.ContainsKey(key))

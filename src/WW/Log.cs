@@ -38,20 +38,6 @@ namespace WW
             ShowDebugInPhone.add(text);
         }
 
-        public static void exception(object message)
-        {
-            Exception ex = message as Exception;
-            if (ex != null)
-            {
-                Debug.LogException(ex);
-            }
-            else
-            {
-                Debug.LogError(message);
-            }
-            ShowDebugInPhone.add(message == null ? "null" : message.ToString());
-        }
-
         static string format(object message, object[] args)
         {
             string text = message == null ? "null" : message.ToString();

@@ -159,9 +159,13 @@ namespace WW
             // The receive loop closes on an error and again when it ends, so a second close finds
             // the socket gone; a socket that is no longer connected is closed without a shutdown.
             if (workSocket == null)
+            {
                 return false;
+            }
             if (workSocket.Connected)
+            {
                 workSocket.Shutdown(SocketShutdown.Both);
+            }
             workSocket.Close();
             workSocket = null;
             return true;
