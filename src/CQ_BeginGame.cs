@@ -29,6 +29,7 @@ public class CQ_BeginGame : MonoBehaviour
 
         EternalGameObject.getInstance();
         GameInit.initDatabase();
+        GameInit.loadData_cq();
         BriraTroHelper.instance.GetComponent<AudioListener>().enabled = true;
         if (!GameVariable.isLogion)
         {

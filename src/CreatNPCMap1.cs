@@ -14,8 +14,6 @@ public class CreatNPCMap1 : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		Log.log(itBloodBar);
-		// getTableAllData only returns rows already loaded, so the whole table is loaded first.
-		GameData.getInstance.loadTableAll<cq_info_npc>(TABLE_NAME.cq_info_npc);
 		allData = GameData.getInstance.getTableAllData(TABLE_NAME.cq_info_npc);
 		foreach (cq_info_npc it in allData.Values) {
 			if (it.MapId == CQGameVariable._cqRoleBase.mapId) {

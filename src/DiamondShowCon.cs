@@ -68,8 +68,6 @@ public class DiamondShowCon : MonoBehaviour
     /// </summary>
     void InitData()
     {
-        // getTableAllData only returns rows already loaded, so the whole table is loaded first.
-        GameData.getInstance.loadTableAll<cq_info_coinexchange>(TABLE_NAME.cq_info_coinexchange);
         int size = GameData.getInstance.getTableAllData<cq_info_coinexchange>(TABLE_NAME.cq_info_coinexchange).Count;
         for (int i = 1; i <= size; i++)
         {

@@ -36,8 +36,6 @@ public class ItemForge : MonoBehaviour
     }
     private void Init()
     {
-        // getTableAllData only returns rows already loaded, so the whole table is loaded first.
-        GameData.getInstance.loadTableAll<cq_info_forge>(TABLE_NAME.cq_info_forge);
         allData = GameData.getInstance.getTableAllData(TABLE_NAME.cq_info_forge);
         // Only type 1 recipes create rows, so the row count equals the number of type 1 entries.
         foreach (cq_info_forge item in allData.Values)

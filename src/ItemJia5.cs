@@ -86,8 +86,6 @@ public class ItemJia5 : MonoBehaviour
     /// </summary>
     public void Init()
     {
-        // getTableAllData only returns rows already loaded, so the whole table is loaded first.
-        GameData.getInstance.loadTableAll<cq_info_strengthen_base>(TABLE_NAME.cq_info_strengthen_base);
         allData = GameData.getInstance.getTableAllData(TABLE_NAME.cq_info_strengthen_base);
         foreach (cq_info_strengthen_base item in allData.Values)
         {

@@ -304,8 +304,6 @@ public class ItemJiaqinaghua : MonoBehaviour
     /// </summary>
     public int setResetting(int upNum, int num)
     {
-        // getTableAllData only returns rows already loaded, so the whole table is loaded first.
-        GameData.getInstance.loadTableAll<cq_info_strengthen>(TABLE_NAME.cq_info_strengthen);
         allResetting = GameData.getInstance.getTableAllData<cq_info_strengthen>(TABLE_NAME.cq_info_strengthen);
         foreach (cq_info_strengthen cqPotions in allResetting.Values)
         {

@@ -47,8 +47,6 @@ public class ItemLuckynek : MonoBehaviour
     {
         // Rows are created fresh on each Start and never reused, so the row count equals the table
         // size.
-        // getTableAllData only returns rows already loaded, so the whole table is loaded first.
-        GameData.getInstance.loadTableAll<cq_info_luckynek>(TABLE_NAME.cq_info_luckynek);
         allData = GameData.getInstance.getTableAllData(TABLE_NAME.cq_info_luckynek);
         foreach (cq_info_luckynek item in allData.Values)
         {

@@ -23,10 +23,7 @@ public class ItemMianfeiBaoji : MonoBehaviour
         if (sign == 0)
         {
             sign = 1;
-            // getTableAllData only returns rows already loaded, so the whole table is loaded first.
-            GameData.getInstance.loadTableAll<cq_info_highcritical>(TABLE_NAME.cq_info_highcritical);
             allData2 = GameData.getInstance.getTableAllData(TABLE_NAME.cq_info_highcritical);
-            GameData.getInstance.loadTableAll<cq_info_critical>(TABLE_NAME.cq_info_critical);
             allData = GameData.getInstance.getTableAllData(TABLE_NAME.cq_info_critical);
             foreach (IReadSql item in allData.Values)
             {

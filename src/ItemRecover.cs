@@ -45,8 +45,6 @@ public class ItemRecover : MonoBehaviour
     public void Init()
     {
 
-        // getTableAllData only returns rows already loaded, so the whole table is loaded first.
-        GameData.getInstance.loadTableAll<cq_info_recover>(TABLE_NAME.cq_info_recover);
         this.allData = GameData.getInstance.getTableAllData(TABLE_NAME.cq_info_recover);
 
         foreach (var item in this.allData.Values)

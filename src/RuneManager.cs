@@ -283,8 +283,6 @@ public class RuneManager : MonoBehaviour
     }
     void ReadRuneInfo()
     {
-        // getTableAllData only returns rows already loaded, so the whole table is loaded first.
-        GameData.getInstance.loadTableAll<info_rune>(TABLE_NAME.info_rune);
         foreach (info_rune info in GameData.getInstance.getTableAllData(TABLE_NAME.info_rune).Values)
         {
             Rune runeinfo = new Rune();
@@ -343,7 +341,6 @@ public class RuneManager : MonoBehaviour
     }
     void ReadRuneEquipItemInfo()
     {
-        GameData.getInstance.loadTableAll<info_rune_equip>(TABLE_NAME.info_rune_equip);
         foreach (info_rune_equip info in GameData.getInstance.getTableAllData(TABLE_NAME.info_rune_equip).Values)
         {
             RunEquip runquipinfo = new RunEquip();

@@ -9,8 +9,6 @@ public class TempMap : MonoBehaviour {
 	GameObject go;
 	// Use this for initialization
 	public void Start () {
-		// getTableAllData only returns rows already loaded, so the whole table is loaded first.
-		GameData.getInstance.loadTableAll<cq_info_map> (TABLE_NAME.cq_info_map);
 		all = GameData.getInstance.getTableAllData<cq_info_map> (TABLE_NAME.cq_info_map);
 		close.onClick.AddListener (Close);
 		Init ();

@@ -86,8 +86,6 @@ public class Wuqishengji : MonoBehaviour
 
 	private void Init()
 	{
-		// getTableAllData only returns rows already loaded, so the whole table is loaded first.
-		GameData.getInstance.loadTableAll<cq_info_refining>(TABLE_NAME.cq_info_refining);
 		allData = GameData.getInstance.getTableAllData(TABLE_NAME.cq_info_refining);
 		// A row is added on every call; Start calls it only once.
 		foreach (cq_info_refining value in allData.Values)

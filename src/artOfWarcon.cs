@@ -55,8 +55,6 @@ public class artOfWarcon : MonoBehaviour {
 
     private void InitData()
     {
-        // getTableAllData only returns rows already loaded, so the whole table is loaded first.
-        GameData.getInstance.loadTableAll<cq_info_forge>(TABLE_NAME.cq_info_forge);
         int num = GameData.getInstance.getTableAllData<cq_info_forge>(TABLE_NAME.cq_info_forge).Count;
         // Ids are assumed to run 1..Count without gaps; a missing id would yield a null row.
         for (int i = 1; i <= num; i++)

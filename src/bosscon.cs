@@ -60,7 +60,6 @@ public class bosscon : MonoBehaviour {
     }
 
     private void SetValues(int type, GameObject Content, List<GameObject> objlist) {
-        GameData.getInstance.loadTableAll<cq_info_ordbrumap>(TABLE_NAME.cq_info_ordbrumap);
         foreach (cq_info_ordbrumap item in GameData.getInstance.getTableAllData<cq_info_ordbrumap>(TABLE_NAME.cq_info_ordbrumap).Values) {
             if (item == null) {
                 // Stops at the first null row, so any rows after it in the table are not shown.

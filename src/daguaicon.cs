@@ -123,7 +123,6 @@ public class daguaicon : MonoBehaviour {
     }
 
     private void SetValues(int type, GameObject Content, List<GameObject> objlist) {
-        GameData.getInstance.loadTableAll<cq_info_ordbrumap>(TABLE_NAME.cq_info_ordbrumap);
         var mapinfos = GameData.getInstance.getTableAllData<cq_info_ordbrumap>(TABLE_NAME.cq_info_ordbrumap);
         List<cq_info_ordbrumap> resList = new List<cq_info_ordbrumap>();
         foreach (cq_info_ordbrumap item in mapinfos.Values) {

@@ -110,8 +110,6 @@ public class forgingCon : MonoBehaviour
     /// </summary>
     public void creAllequip()
     {
-        // getTableAllData only returns rows already loaded, so the whole table is loaded first.
-        GameData.getInstance.loadTableAll<cq_info_forge>(TABLE_NAME.cq_info_forge);
         all = GameData.getInstance.getTableAllData(TABLE_NAME.cq_info_forge);
         WW.Log.log("生成所有装备");
         // Hide every pooled item first so rows left over from a longer earlier list do not remain

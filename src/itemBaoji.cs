@@ -108,8 +108,6 @@ public class itemBaoji : MonoBehaviour
     private Dictionary<int, IReadSql> it_cq_info_highcritical;
     public int sethighcritical(int equipPlace)
     {
-        // getTableAllData only returns rows already loaded, so the whole table is loaded first.
-        GameData.getInstance.loadTableAll<cq_info_highcritical>(TABLE_NAME.cq_info_highcritical);
         it_cq_info_highcritical = GameData.getInstance.getTableAllData<cq_info_highcritical>(TABLE_NAME.cq_info_highcritical);
         foreach (cq_info_highcritical allData in it_cq_info_highcritical.Values)
         {

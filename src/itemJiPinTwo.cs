@@ -73,8 +73,6 @@ public class itemJiPinTwo : MonoBehaviour
     /// </summary>
     public int setResetting(int place)
     {
-        // getTableAllData only returns rows already loaded, so the whole table is loaded first.
-        GameData.getInstance.loadTableAll<cq_info_resetting>(TABLE_NAME.cq_info_resetting);
         all = GameData.getInstance.getTableAllData<cq_info_resetting>(TABLE_NAME.cq_info_resetting);
         foreach (cq_info_resetting allResett in all.Values)
         {

@@ -36,9 +36,7 @@ public class shopRechargecon : MonoBehaviour
     void InitData()
     {
         // Rows are fetched by ID 1..Count, so the charge table is assumed to use contiguous IDs
-        // starting at 1; a gap would yield a missing row. getTableAllData only returns rows already
-        // loaded, so the whole table is loaded first.
-        GameData.getInstance.loadTableAll<cq_info_charge>(TABLE_NAME.cq_info_charge);
+        // starting at 1; a gap would yield a missing row.
         int count = GameData.getInstance.getTableAllData<cq_info_charge>(TABLE_NAME.cq_info_charge).Count;
         for (int i = 1; i <= count; i++)
         {

@@ -107,8 +107,6 @@ public class signInAwardCon : MonoBehaviour {
         List<cq_info_signin> byDayList = new List<cq_info_signin>();
         // Table order decides the displayed day order, since rows are taken from the dictionary
         // values as they come.
-        // getTableAllData only returns rows already loaded, so the whole table is loaded first.
-        GameData.getInstance.loadTableAll<cq_info_signin>(TABLE_NAME.cq_info_signin);
         Dictionary<int, IReadSql> signInList = GameData.getInstance.getTableAllData(TABLE_NAME.cq_info_signin);
         foreach (cq_info_signin it in signInList.Values)
         {

@@ -56,8 +56,6 @@ public class sijikillCon : MonoBehaviour
     {
         // Rows are looked up by ID 1..Count, so IDs must be contiguous from 1; unlike the shop
         // lists, every row gets a tile.
-        // getTableAllData only returns rows already loaded, so the whole table is loaded first.
-        GameData.getInstance.loadTableAll<cq_info_magic_levelfour>(TABLE_NAME.cq_info_magic_levelfour);
         int count = GameData.getInstance.getTableAllData(TABLE_NAME.cq_info_magic_levelfour).Count;
         for (int i = 1; i <= count; i++)
         {

@@ -34,8 +34,6 @@ public class specRingShowCon : MonoBehaviour
     }
     void InitData()
     {
-        // getTableAllData only returns rows already loaded, so the whole table is loaded first.
-        GameData.getInstance.loadTableAll<cq_info_specialring>(TABLE_NAME.cq_info_specialring);
         int count = GameData.getInstance.getTableAllData<cq_info_specialring>(TABLE_NAME.cq_info_specialring).Count;
         for (int i = 1; i <= count; i++)
         {

@@ -85,8 +85,7 @@ public class withShowCon : MonoBehaviour
         // Switching tabs clears the pick, so a buy never uses an id chosen on another tab.
         buyId = 0;
         // Rows are read in the table's own enumeration order, which sets the order of entries on
-        // screen. getTableAllData only returns rows already loaded, so the whole table is loaded first.
-        GameData.getInstance.loadTableAll<cq_info_shop>(TABLE_NAME.cq_info_shop);
+        // screen.
         var itCq_info_shop = GameData.getInstance.getTableAllData(TABLE_NAME.cq_info_shop);
         if (pagingNum == 1)
         {

@@ -191,6 +191,34 @@ namespace WW{
             GameData.getInstance.loadTableAll<info_chapter>(TABLE_NAME.info_chapter);
         }
 
+        /// <summary>
+        /// Loads the preset tables that the CQ screens read whole.
+        /// </summary>
+        public static void loadData_cq()
+        {
+            GameData.getInstance.loadTableAll<cq_info_npc>(TABLE_NAME.cq_info_npc);
+            GameData.getInstance.loadTableAll<cq_info_coinexchange>(TABLE_NAME.cq_info_coinexchange);
+            GameData.getInstance.loadTableAll<cq_info_forge>(TABLE_NAME.cq_info_forge);
+            GameData.getInstance.loadTableAll<cq_info_strengthen_base>(TABLE_NAME.cq_info_strengthen_base);
+            GameData.getInstance.loadTableAll<cq_info_strengthen>(TABLE_NAME.cq_info_strengthen);
+            GameData.getInstance.loadTableAll<cq_info_luckynek>(TABLE_NAME.cq_info_luckynek);
+            GameData.getInstance.loadTableAll<cq_info_highcritical>(TABLE_NAME.cq_info_highcritical);
+            GameData.getInstance.loadTableAll<cq_info_critical>(TABLE_NAME.cq_info_critical);
+            GameData.getInstance.loadTableAll<cq_info_recover>(TABLE_NAME.cq_info_recover);
+            GameData.getInstance.loadTableAll<info_rune>(TABLE_NAME.info_rune);
+            GameData.getInstance.loadTableAll<info_rune_equip>(TABLE_NAME.info_rune_equip);
+            GameData.getInstance.loadTableAll<cq_info_map>(TABLE_NAME.cq_info_map);
+            GameData.getInstance.loadTableAll<cq_info_stditems>(TABLE_NAME.cq_info_stditems);
+            GameData.getInstance.loadTableAll<cq_info_refining>(TABLE_NAME.cq_info_refining);
+            GameData.getInstance.loadTableAll<cq_info_ordbrumap>(TABLE_NAME.cq_info_ordbrumap);
+            GameData.getInstance.loadTableAll<cq_info_resetting>(TABLE_NAME.cq_info_resetting);
+            GameData.getInstance.loadTableAll<cq_info_charge>(TABLE_NAME.cq_info_charge);
+            GameData.getInstance.loadTableAll<cq_info_signin>(TABLE_NAME.cq_info_signin);
+            GameData.getInstance.loadTableAll<cq_info_magic_levelfour>(TABLE_NAME.cq_info_magic_levelfour);
+            GameData.getInstance.loadTableAll<cq_info_specialring>(TABLE_NAME.cq_info_specialring);
+            GameData.getInstance.loadTableAll<cq_info_shop>(TABLE_NAME.cq_info_shop);
+        }
+
 
         public static void initSetting()
         {

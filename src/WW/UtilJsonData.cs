@@ -2028,8 +2028,6 @@ namespace WW
         /// </summary>
         public static void ComMediAllCon()
         {
-            // getTableAllData only returns rows already loaded, so the whole table is loaded first.
-            GameData.getInstance.loadTableAll<cq_info_stditems>(TABLE_NAME.cq_info_stditems);
             allData = GameData.getInstance.getTableAllData(TABLE_NAME.cq_info_stditems);
             foreach (cq_info_stditems iis in allData.Values)
             {
