@@ -12,11 +12,6 @@ namespace Mono.Data.Sqlite
         {
         }
 
-        public SqliteCommand(string commandText)
-        {
-            CommandText = commandText;
-        }
-
         public SqliteCommand(string commandText, SqliteConnection connection)
         {
             CommandText = commandText;
@@ -114,11 +109,6 @@ namespace Mono.Data.Sqlite
     public class SqliteParameterCollection
     {
         internal List<SqliteParameter> items = new List<SqliteParameter>();
-
-        public int Count
-        {
-            get { return items.Count; }
-        }
 
         public SqliteParameter AddWithValue(string parameterName, object value)
         {

@@ -32,11 +32,6 @@ namespace Mono.Data.Sqlite
             }
         }
 
-        public ConnectionState State
-        {
-            get { return inner == null ? ConnectionState.Closed : inner.State; }
-        }
-
         public void Open()
         {
             if (inner == null)

@@ -22,16 +22,6 @@ namespace Mono.Data.Sqlite
             get { return inner.FieldCount; }
         }
 
-        public bool HasRows
-        {
-            get { return inner.HasRows; }
-        }
-
-        public bool IsClosed
-        {
-            get { return inner == null || inner.IsClosed; }
-        }
-
         public object this[int i]
         {
             get { return GetValue(i); }
@@ -53,11 +43,6 @@ namespace Mono.Data.Sqlite
         public bool Read()
         {
             return inner.Read();
-        }
-
-        public string GetName(int i)
-        {
-            return inner.GetName(i);
         }
 
         // Mono answers -1 for a column the statement lacks (the callers test for it); the match is
@@ -116,12 +101,6 @@ namespace Mono.Data.Sqlite
         {
             NotNull(i);
             return inner.GetInt64(i);
-        }
-
-        public short GetInt16(int i)
-        {
-            NotNull(i);
-            return inner.GetInt16(i);
         }
 
         public double GetDouble(int i)

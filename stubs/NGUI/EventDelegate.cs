@@ -16,7 +16,6 @@ public class EventDelegate
 
         public Parameter() { }
         public Parameter(UnityEngine.Object obj) { this.obj = obj; }
-        public Parameter(UnityEngine.Object obj, string field) { this.obj = obj; this.field = field; }
 
         public object value
         {
@@ -45,9 +44,6 @@ public class EventDelegate
     public EventDelegate(Callback call) { mCallback = call; }
     public EventDelegate(MonoBehaviour target, string methodName) { Set(target, methodName); }
 
-    public MonoBehaviour target { get { return mTarget; } }
-    public string methodName { get { return mMethodName; } }
-
     // One slot per parameter of the named method (empty when the method takes none).
     public Parameter[] parameters
     {
@@ -56,11 +52,6 @@ public class EventDelegate
             if (mParameters == null) mParameters = new Parameter[0];
             return mParameters;
         }
-    }
-
-    public bool isValid
-    {
-        get { return mCallback != null || ((object)mTarget != null && mMethod != null); }
     }
 
     public void Set(MonoBehaviour target, string methodName)
@@ -143,25 +134,11 @@ public class EventDelegate
         }
     }
 
-    public static bool IsValid(List<EventDelegate> list)
-    {
-        if (list == null) return false;
-        foreach (EventDelegate d in list) if (d != null && d.isValid) return true;
-        return false;
-    }
-
     public static EventDelegate Set(List<EventDelegate> list, Callback callback)
     {
         if (list == null) return null;
         list.Clear();
         return Add(list, callback);
-    }
-
-    public static void Set(List<EventDelegate> list, EventDelegate del)
-    {
-        if (list == null) return;
-        list.Clear();
-        Add(list, del);
     }
 
     public static EventDelegate Add(List<EventDelegate> list, Callback callback)
@@ -174,43 +151,5 @@ public class EventDelegate
         EventDelegate ed = new EventDelegate(callback);
         list.Add(ed);
         return ed;
-    }
-
-    public static void Add(List<EventDelegate> list, EventDelegate ev)
-    {
-        if (list == null || ev == null) return;
-        foreach (EventDelegate d in list)
-        {
-            if (d != null && d.SameAs(ev)) return;
-        }
-        list.Add(ev);
-    }
-
-    public static bool Remove(List<EventDelegate> list, Callback callback)
-    {
-        if (list == null) return false;
-        for (int i = 0; i < list.Count; i++)
-        {
-            if (list[i] != null && list[i].mCallback == callback) { list.RemoveAt(i); return true; }
-        }
-        return false;
-    }
-
-    public static bool Remove(List<EventDelegate> list, EventDelegate ev)
-    {
-        if (list == null) return false;
-        for (int i = 0; i < list.Count; i++)
-        {
-            if (list[i] != null && list[i].SameAs(ev)) { list.RemoveAt(i); return true; }
-        }
-        return false;
-    }
-
-    bool SameAs(EventDelegate other)
-    {
-        if (ReferenceEquals(this, other)) return true;
-        if (other == null) return false;
-        if (mCallback != null || other.mCallback != null) return mCallback == other.mCallback;
-        return ReferenceEquals(mTarget, other.mTarget) && mMethodName == other.mMethodName;
     }
 }

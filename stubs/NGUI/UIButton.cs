@@ -54,9 +54,4 @@ public class UIEventListener : MonoBehaviour
     {
         if (onClick != null) onClick(gameObject);
     }
-
-    public void OnPress(bool isPressed)
-    {
-        if (onPress != null) onPress(gameObject, isPressed);
-    }
 }

@@ -30,12 +30,6 @@ public class UIInput : MonoBehaviour
         }
     }
 
-    // Runs onSubmit (what pressing Enter does).
-    public void Submit()
-    {
-        Run(onSubmit);
-    }
-
     void Run(List<EventDelegate> list)
     {
         UIInput before = current;

@@ -7,5 +7,4 @@ public class UIScrollView : MonoBehaviour
 
 public class UIDragScrollView : MonoBehaviour
 {
-    public UIScrollView scrollView;
 }

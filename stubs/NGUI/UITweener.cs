@@ -42,13 +42,6 @@ public abstract class UITweener : MonoBehaviour
         get { return (duration > 0f ? 1f / duration : 1000f) * mDirection; }
     }
 
-    // Position along the tween, 0 (from) .. 1 (to).
-    public float tweenFactor
-    {
-        get { return mFactor; }
-        set { mFactor = Mathf.Clamp01(value); }
-    }
-
     protected virtual void Start()
     {
         Update();
@@ -152,11 +145,6 @@ public abstract class UITweener : MonoBehaviour
         Play(true);
     }
 
-    public void PlayReverse()
-    {
-        Play(false);
-    }
-
     // Back to the start of the current direction, waiting out the delay again.
     public void ResetToBeginning()
     {
@@ -168,16 +156,6 @@ public abstract class UITweener : MonoBehaviour
     public void SetOnFinished(EventDelegate.Callback del)
     {
         EventDelegate.Set(onFinished, del);
-    }
-
-    public void SetOnFinished(EventDelegate del)
-    {
-        EventDelegate.Set(onFinished, del);
-    }
-
-    public void AddOnFinished(EventDelegate.Callback del)
-    {
-        EventDelegate.Add(onFinished, del);
     }
 
     // Makes the current value the start of the tween.

@@ -7,7 +7,6 @@ namespace HedgehogTeam.EasyTouch
     public class Gesture
     {
         public Vector2 position;
-        public GameObject pickedObject;
     }
 
     public class EasyTouch : MonoBehaviour
@@ -21,21 +20,6 @@ namespace HedgehogTeam.EasyTouch
         public static void SetLongTapTime(float time)
         {
             longTapTime = time;
-        }
-
-        public static float GetLongTapTime()
-        {
-            return longTapTime;
-        }
-
-        // Raises On_LongTapStart, as the touch loop would when a finger stays down long enough.
-        public static void RaiseLongTapStart(Gesture gesture)
-        {
-            var handler = On_LongTapStart;
-            if (handler != null)
-            {
-                handler(gesture);
-            }
         }
     }
 
@@ -71,37 +55,10 @@ public class ETCJoystick : MonoBehaviour
     public bool ismove = true;
 
     private bool visibleFlag = true;
-    private Vector2 axis;
 
     public bool visible
     {
         get { return visibleFlag; }
         set { visibleFlag = value; }
-    }
-
-    // Current stick direction, each part in -1..1.
-    public Vector2 axisValue
-    {
-        get { return axis; }
-    }
-
-    // Moves the stick to a direction (clamped to length 1) and raises onMove; a zero direction
-    // releases it and raises onMoveEnd.
-    public void SetAxis(Vector2 direction)
-    {
-        if (direction.magnitude > 1f)
-        {
-            direction = direction.normalized;
-        }
-        bool wasMoving = axis != Vector2.zero;
-        axis = direction;
-        if (axis != Vector2.zero)
-        {
-            onMove.Invoke(axis);
-        }
-        else if (wasMoving)
-        {
-            onMoveEnd.Invoke();
-        }
     }
 }

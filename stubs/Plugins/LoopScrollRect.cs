@@ -133,19 +133,6 @@ namespace UnityEngine.UI
             Relayout();
         }
 
-        // Tells every cell its index again.
-        public void RefreshCells()
-        {
-            if (content == null)
-            {
-                return;
-            }
-            for (int i = 0; i < content.childCount; i++)
-            {
-                content.GetChild(i).SendMessage("ScrollCellIndex", itemTypeStart + i, SendMessageOptions.DontRequireReceiver);
-            }
-        }
-
         // Starts the list at cell "offset", its first cell at the start of the view.
         public void RefillCells(int offset = 0)
         {

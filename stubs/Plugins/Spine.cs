@@ -51,55 +51,9 @@ namespace Spine
             return entry;
         }
 
-        // Queues the animation after the last one on the track; delay counts from the time the
-        // previous one starts (or from now on an empty track).
-        public TrackEntry AddAnimation(int trackIndex, string animationName, bool loop, float delay)
-        {
-            TrackEntry last = GetCurrent(trackIndex);
-            if (last == null)
-            {
-                TrackEntry first = NewEntry(trackIndex, animationName, loop, delay);
-                SetTrack(trackIndex, first);
-                if (delay <= 0f)
-                {
-                    StartEntry(first);
-                }
-                return first;
-            }
-            while (last.next != null)
-            {
-                last = last.next;
-            }
-            if (delay <= 0f)
-            {
-                delay += FixedDuration;
-            }
-            TrackEntry entry = NewEntry(trackIndex, animationName, loop, delay);
-            last.next = entry;
-            return entry;
-        }
-
         public TrackEntry GetCurrent(int trackIndex)
         {
             return trackIndex < tracks.Count ? tracks[trackIndex] : null;
-        }
-
-        public void ClearTracks()
-        {
-            for (int i = 0; i < tracks.Count; i++)
-            {
-                ClearTrack(i);
-            }
-        }
-
-        public void ClearTrack(int trackIndex)
-        {
-            TrackEntry current = GetCurrent(trackIndex);
-            if (current != null)
-            {
-                tracks[trackIndex] = null;
-                EndEntry(current);
-            }
         }
 
         public void Update(float delta)
@@ -188,16 +142,6 @@ namespace Spine
         }
     }
 
-    public class Skin
-    {
-        public Skin(string name)
-        {
-            Name = name;
-        }
-
-        public string Name { get; private set; }
-    }
-
     public class Skeleton
     {
         // Attachment shown in each slot, by slot name; null hides the slot.
@@ -205,27 +149,9 @@ namespace Spine
 
         public float R = 1f, G = 1f, B = 1f, A = 1f;
 
-        public Skin Skin { get; private set; }
-
         public void SetAttachment(string slotName, string attachmentName)
         {
             attachments[slotName] = attachmentName;
-        }
-
-        public string GetAttachment(string slotName)
-        {
-            string name;
-            return attachments.TryGetValue(slotName, out name) ? name : slotName;
-        }
-
-        public void SetSkin(string skinName)
-        {
-            Skin = skinName == null ? null : new Skin(skinName);
-        }
-
-        public void SetToSetupPose()
-        {
-            attachments.Clear();
         }
     }
 }

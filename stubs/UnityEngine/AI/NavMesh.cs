@@ -5,40 +5,9 @@ namespace UnityEngine.AI
 {
     public enum ObstacleAvoidanceType { NoObstacleAvoidance = 0, LowQualityObstacleAvoidance = 1, MedQualityObstacleAvoidance = 2, GoodQualityObstacleAvoidance = 3, HighQualityObstacleAvoidance = 4 }
 
-    public struct NavMeshHit
-    {
-        public Vector3 position;
-        public Vector3 normal;
-        public float distance;
-        public int mask;
-        public bool hit;
-    }
-
     public static class NavMesh
     {
         public const int AllAreas = -1;
-
-        // Every point counts as on the mesh: the nearest mesh point is the point itself.
-        public static bool SamplePosition(Vector3 sourcePosition, out NavMeshHit hit, float maxDistance, int areaMask)
-        {
-            hit = new NavMeshHit();
-            hit.position = sourcePosition;
-            hit.normal = Vector3.up;
-            hit.distance = 0f;
-            hit.mask = areaMask;
-            hit.hit = true;
-            return true;
-        }
-
-        // A straight line is always clear.
-        public static bool Raycast(Vector3 sourcePosition, Vector3 targetPosition, out NavMeshHit hit, int areaMask)
-        {
-            hit = new NavMeshHit();
-            hit.position = targetPosition;
-            hit.distance = Vector3.Distance(sourcePosition, targetPosition);
-            hit.mask = areaMask;
-            return false;
-        }
     }
 
     public class NavMeshAgent : MonoBehaviour
@@ -53,7 +22,6 @@ namespace UnityEngine.AI
         public float stoppingDistance;
         public float radius = 0.5f;
         public float height = 2f;
-        public float baseOffset;
         public int avoidancePriority = 50;
         public bool autoBraking = true;
         public bool autoRepath = true;
@@ -62,21 +30,6 @@ namespace UnityEngine.AI
         public bool isStopped;
         public int areaMask = NavMesh.AllAreas;
         public ObstacleAvoidanceType obstacleAvoidanceType = ObstacleAvoidanceType.HighQualityObstacleAvoidance;
-
-        public Vector3 destination
-        {
-            get { return mHasPath ? mDestination : transform.position; }
-            set { SetDestination(value); }
-        }
-
-        public bool hasPath { get { return mHasPath; } }
-        public bool pathPending { get { return false; } }
-        public bool isOnNavMesh { get { return enabled && gameObject.activeInHierarchy; } }
-        public bool isOnOffMeshLink { get { return false; } }
-        public Vector3 velocity { get { return mVelocity; } set { mVelocity = value; } }
-        public Vector3 desiredVelocity { get { return mHasPath && !isStopped ? (mDestination - transform.position).normalized * speed : Vector3.zero; } }
-        public Vector3 steeringTarget { get { return mHasPath ? mDestination : transform.position; } }
-        public Vector3 nextPosition { get { return transform.position; } set { transform.position = value; } }
 
         // Straight-line distance left to the destination; 0 when there is no path.
         public float remainingDistance { get { return mHasPath ? Vector3.Distance(transform.position, mDestination) : 0f; } }
@@ -106,11 +59,6 @@ namespace UnityEngine.AI
             ResetPath();
             return true;
         }
-
-        public void Move(Vector3 offset) { transform.position = transform.position + offset; }
-
-        public void Stop() { isStopped = true; mVelocity = Vector3.zero; }
-        public void Resume() { isStopped = false; }
 
         // Each frame: step toward the destination at speed, stopping at stoppingDistance, turning toward the way it walks.
         private void Update()

@@ -17,12 +17,7 @@ namespace UnityEngine
 
         // Nothing runs: a blank object where one is asked for, otherwise the type's default.
         public T Call<T>(string methodName, params object[] args) { return Blank<T>(); }
-        public void CallStatic(string methodName, params object[] args) { }
-        public T CallStatic<T>(string methodName, params object[] args) { return Blank<T>(); }
-        public T Get<T>(string fieldName) { return Blank<T>(); }
         public T GetStatic<T>(string fieldName) { return Blank<T>(); }
-        public void Set<T>(string fieldName, T value) { }
-        public void SetStatic<T>(string fieldName, T value) { }
 
         public void Dispose() { }
 

@@ -13,11 +13,7 @@ namespace UnityEngine
     {
         public string functionName = "";
         public string stringParameter = "";
-        public float floatParameter;
-        public int intParameter;
-        public Object objectReferenceParameter;
         public float time;
-        public AnimationState animationState;
     }
 
     public class AnimationClip : Object
@@ -28,14 +24,6 @@ namespace UnityEngine
         public float frameRate = 30f;
         public WrapMode wrapMode = WrapMode.Default;
         public bool legacy = true;
-
-        public AnimationEvent[] events
-        {
-            get { return eventList.ToArray(); }
-            set { eventList.Clear(); if (value != null) eventList.AddRange(value); }
-        }
-
-        public void AddEvent(AnimationEvent evt) { eventList.Add(evt); }
     }
 
     public class AnimationState
@@ -85,22 +73,13 @@ namespace UnityEngine
             get { Advance(); return mTime; }
             set { Advance(); mTime = value; }
         }
-
-        public float normalizedTime
-        {
-            get { float l = length; return l > 0 ? time / l : 0f; }
-            set { time = value * length; }
-        }
     }
 
     public class Animation : Behaviour, IEnumerable
     {
         private readonly List<AnimationState> states = new List<AnimationState>();
-
-        public AnimationClip clip;
         public bool playAutomatically = true;
         public WrapMode wrapMode = WrapMode.Default;
-        public bool animatePhysics;
 
         public AnimationState this[string name]
         {
@@ -109,62 +88,6 @@ namespace UnityEngine
                 foreach (AnimationState s in states) if (s.name == name) return s;
                 return null;
             }
-        }
-
-        public bool isPlaying
-        {
-            get
-            {
-                foreach (AnimationState s in states) if (s.enabled) return true;
-                return false;
-            }
-        }
-
-        public bool IsPlaying(string name)
-        {
-            AnimationState s = this[name];
-            return s != null && s.enabled;
-        }
-
-        public int GetClipCount() { return states.Count; }
-
-        public AnimationClip GetClip(string name)
-        {
-            AnimationState s = this[name];
-            return s == null ? null : s.clip;
-        }
-
-        public void AddClip(AnimationClip clip, string newName)
-        {
-            if (clip == null) return;
-            RemoveClip(newName);
-            AnimationState s = new AnimationState();
-            s.name = newName;
-            s.clip = clip;
-            s.owner = this;
-            states.Add(s);
-            if (this.clip == null) this.clip = clip;
-        }
-
-        public void RemoveClip(string clipName)
-        {
-            states.RemoveAll(s => s.name == clipName);
-        }
-
-        private AnimationState DefaultState()
-        {
-            if (clip == null) return null;
-            foreach (AnimationState s in states) if (s.clip == clip) return s;
-            AddClip(clip, clip.name);
-            return this[clip.name];
-        }
-
-        public bool Play() { return Play(PlayMode.StopSameLayer); }
-
-        public bool Play(PlayMode mode)
-        {
-            AnimationState s = DefaultState();
-            return s != null && Play(s.name, mode);
         }
 
         public bool Play(string animation) { return Play(animation, PlayMode.StopSameLayer); }
@@ -191,34 +114,6 @@ namespace UnityEngine
             target.enabled = true;
             return true;
         }
-
-        public void CrossFade(string animation) { Play(animation); }
-        public void CrossFade(string animation, float fadeLength) { Play(animation); }
-        public void CrossFade(string animation, float fadeLength, PlayMode mode) { Play(animation, mode); }
-
-        public void Stop()
-        {
-            foreach (AnimationState s in states) { s.enabled = false; s.time = 0f; }
-        }
-
-        public void Stop(string name)
-        {
-            AnimationState s = this[name];
-            if (s != null) { s.enabled = false; s.time = 0f; }
-        }
-
-        public void Rewind()
-        {
-            foreach (AnimationState s in states) s.time = 0f;
-        }
-
-        public void Rewind(string name)
-        {
-            AnimationState s = this[name];
-            if (s != null) s.time = 0f;
-        }
-
-        public void Sample() { }
 
         public IEnumerator GetEnumerator()
         {

@@ -10,38 +10,8 @@ namespace UnityEngine
         private int mFrequency = 44100;
         private float[] data;
 
-        public int samples { get { return mSamples; } }
-        public int channels { get { return mChannels; } }
-        public int frequency { get { return mFrequency; } }
-
         // Length in seconds: samples per channel over the sample rate.
         public float length { get { return mFrequency > 0 ? (float)mSamples / mFrequency : 0f; } }
-
-        public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
-        {
-            AudioClip c = new AudioClip();
-            c.name = name;
-            c.mSamples = Math.Max(0, lengthSamples);
-            c.mChannels = Math.Max(1, channels);
-            c.mFrequency = Math.Max(1, frequency);
-            return c;
-        }
-
-        public bool SetData(float[] samples, int offsetSamples)
-        {
-            if (data == null) data = new float[mSamples * mChannels];
-            Array.Copy(samples, 0, data, Math.Min(offsetSamples * mChannels, data.Length), Math.Min(samples.Length, Math.Max(0, data.Length - offsetSamples * mChannels)));
-            return true;
-        }
-
-        public bool GetData(float[] samples, int offsetSamples)
-        {
-            if (data == null) { Array.Clear(samples, 0, samples.Length); return true; }
-            int start = Math.Min(offsetSamples * mChannels, data.Length);
-            int n = Math.Min(samples.Length, data.Length - start);
-            Array.Copy(data, start, samples, 0, n);
-            return true;
-        }
     }
 
     public class AudioSource : Behaviour
@@ -55,7 +25,6 @@ namespace UnityEngine
         public float volume = 1f;
         public float pitch = 1f;
         public bool loop;
-        public bool mute;
         public bool playOnAwake = true;
         public float spatialBlend;
         public int priority = 128;
@@ -109,46 +78,10 @@ namespace UnityEngine
             startTime = Time.time;
         }
 
-        public void Play(ulong delay) { Play(); }
-
-        public void PlayDelayed(float delay)
-        {
-            Play();
-            startTime += delay;
-        }
-
         public void Stop()
         {
             playing = false;
             paused = false;
-        }
-
-        public void Pause()
-        {
-            if (playing && !paused)
-            {
-                paused = true;
-                pausedAt = Time.time;
-            }
-        }
-
-        public void UnPause()
-        {
-            if (playing && paused)
-            {
-                startTime += Time.time - pausedAt;
-                paused = false;
-            }
-        }
-
-        // A one-shot does not change clip or play state of this source.
-        public void PlayOneShot(AudioClip clip) { }
-        public void PlayOneShot(AudioClip clip, float volumeScale) { }
-
-        // Plays the clip through a temporary object at the point that removes itself after the clip's length.
-        public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
-        {
-            PlayClipAtPoint(clip, position, 1f);
         }
 
         public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume)

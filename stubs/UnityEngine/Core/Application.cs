@@ -47,14 +47,10 @@ namespace UnityEngine
         }
 
         public static string persistentDataPath { get { return Dir("run", "persistent"); } }
-        public static string temporaryCachePath { get { return Dir("run", "cache"); } }
         public static string dataPath { get { return Dir("run", "data"); } }
         public static string streamingAssetsPath { get { return Path.Combine(AppContext.BaseDirectory, "StreamingAssets").Replace('\\', '/'); } }
 
         public static bool isPlaying { get { return true; } }
-        public static bool isEditor { get { return false; } }
-        public static bool isMobilePlatform { get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; } }
-        public static bool isFocused { get { return true; } }
 
         public static void OpenURL(string url)
         {
@@ -66,8 +62,6 @@ namespace UnityEngine
         {
             EngineHost.RequestQuit();
         }
-
-        public static void Quit(int exitCode) { Quit(); }
 
         internal static void RaiseQuitting()
         {

@@ -19,10 +19,6 @@ namespace UnityEngine
     {
     }
 
-    public class WaitForFixedUpdate : YieldInstruction
-    {
-    }
-
     public abstract class CustomYieldInstruction : IEnumerator
     {
         public abstract bool keepWaiting { get; }
@@ -31,39 +27,10 @@ namespace UnityEngine
         public virtual void Reset() { }
     }
 
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        double until;
-        public float waitTime;
-
-        public WaitForSecondsRealtime(float time)
-        {
-            waitTime = time;
-            until = Time.realtimeSinceStartupAsDouble + time;
-        }
-
-        public override bool keepWaiting { get { return Time.realtimeSinceStartupAsDouble < until; } }
-    }
-
-    public class WaitUntil : CustomYieldInstruction
-    {
-        Func<bool> predicate;
-        public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting { get { return !predicate(); } }
-    }
-
-    public class WaitWhile : CustomYieldInstruction
-    {
-        Func<bool> predicate;
-        public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting { get { return predicate(); } }
-    }
-
     public class AsyncOperation : YieldInstruction
     {
         bool done;
         float prog;
-        public int priority;
         public bool allowSceneActivation = true;
         public event Action<AsyncOperation> completed;
 
@@ -96,7 +63,6 @@ namespace UnityEngine
         Stack<IEnumerator> stack = new Stack<IEnumerator>();
         object waitingOn;
         double waitUntil;
-        internal bool endOfFrame;
         int lastAdvanceFrame = -1;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)

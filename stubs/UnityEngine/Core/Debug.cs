@@ -11,8 +11,6 @@ namespace UnityEngine
         static readonly object gate = new object();
         static Dictionary<string, int> repeats = new Dictionary<string, int>();
 
-        public static bool isDebugBuild { get { return true; } }
-
         static string Text(object message)
         {
             return message == null ? "Null" : message.ToString();
@@ -43,19 +41,10 @@ namespace UnityEngine
         }
 
         public static void Log(object message) { Write(LogType.Log, Text(message), null); }
-        public static void Log(object message, Object context) { Log(message); }
-        public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
-        public static void LogFormat(Object context, string format, params object[] args) { Log(string.Format(format, args)); }
 
         public static void LogWarning(object message) { Write(LogType.Warning, Text(message), null); }
-        public static void LogWarning(object message, Object context) { LogWarning(message); }
-        public static void LogWarningFormat(string format, params object[] args) { LogWarning(string.Format(format, args)); }
-        public static void LogWarningFormat(Object context, string format, params object[] args) { LogWarning(string.Format(format, args)); }
 
         public static void LogError(object message) { Write(LogType.Error, Text(message), null); }
-        public static void LogError(object message, Object context) { LogError(message); }
-        public static void LogErrorFormat(string format, params object[] args) { LogError(string.Format(format, args)); }
-        public static void LogErrorFormat(Object context, string format, params object[] args) { LogError(string.Format(format, args)); }
 
         public static void LogException(Exception exception)
         {
@@ -69,26 +58,5 @@ namespace UnityEngine
             string firstFrame = string.Join("\n    ", frames, 0, Math.Min(3, frames.Length)).Trim();
             Write(LogType.Exception, shown + (firstFrame.Length > 0 ? "\n    " + firstFrame : ""), where);
         }
-
-        public static void LogException(Exception exception, Object context) { LogException(exception); }
-
-        public static void Assert(bool condition) { if (!condition) Write(LogType.Assert, "Assertion failed", null); }
-        public static void Assert(bool condition, object message) { if (!condition) Write(LogType.Assert, Text(message), null); }
-        public static void Assert(bool condition, string message) { if (!condition) Write(LogType.Assert, message, null); }
-        public static void Assert(bool condition, object message, Object context) { Assert(condition, message); }
-
-        static string V(Vector3 v) { return "(" + v.x + ", " + v.y + ", " + v.z + ")"; }
-
-        public static void DrawLine(Vector3 start, Vector3 end) { Log("[draw] line " + V(start) + " -> " + V(end)); }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color) { DrawLine(start, end); }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { DrawLine(start, end); }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration, bool depthTest) { DrawLine(start, end); }
-        public static void DrawRay(Vector3 start, Vector3 dir) { Log("[draw] ray " + V(start) + " dir " + V(dir)); }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color) { DrawRay(start, dir); }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { DrawRay(start, dir); }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration, bool depthTest) { DrawRay(start, dir); }
-
-        public static void Break() { }
-        public static void ClearDeveloperConsole() { }
     }
 }

@@ -36,17 +36,6 @@ namespace UnityEngine
             roots.Remove(go);
         }
 
-        internal static int RootIndex(GameObject go)
-        {
-            int i = 0;
-            foreach (GameObject r in roots)
-            {
-                if (ReferenceEquals(r, go)) return i;
-                if (r.sceneHandle == go.sceneHandle) i++;
-            }
-            return -1;
-        }
-
         internal static void MakeAsset(GameObject go)
         {
             go.isAsset = true;
@@ -358,17 +347,6 @@ namespace UnityEngine
         {
             quitRequested = true;
             DoQuit();
-        }
-
-        // Sends OnApplicationPause(bool) / OnApplicationFocus(bool) to every script.
-        public static void SendApplicationPause(bool paused)
-        {
-            foreach (MonoBehaviour mb in Live()) if (mb.awoken) Lifecycle.Send(mb, "OnApplicationPause", paused);
-        }
-
-        public static void SendApplicationFocus(bool focused)
-        {
-            foreach (MonoBehaviour mb in Live()) if (mb.awoken) Lifecycle.Send(mb, "OnApplicationFocus", focused);
         }
 
         // For tests: destroys everything (no callbacks), forgets scenes, caches and time.

@@ -20,7 +20,6 @@ namespace UnityEngine
         Transform tr;
 
         public int layer;
-        public bool isStatic;
         string objTag = "Untagged";
 
         public GameObject() : this("New Game Object") { }
@@ -159,11 +158,6 @@ namespace UnityEngine
             return AddComponentInternal(componentType, true);
         }
 
-        public Component AddComponent(string className)
-        {
-            return AddComponentInternal(TypeFinder.Find(className), true);
-        }
-
         internal Component FindComponent(Type type)
         {
             foreach (Component c in components)
@@ -189,37 +183,11 @@ namespace UnityEngine
 
         public Component GetComponent(Type type) { return FindOrAdd(type); }
 
-        public Component GetComponent(string type)
-        {
-            foreach (Component c in components)
-                if (!c.destroyed && TypeFinder.NameMatches(c.GetType(), type)) return c;
-            if (placeholder)
-            {
-                Type t = TypeFinder.Find(type);
-                if (t != null) return FindOrAdd(t);
-            }
-            return null;
-        }
-
-        public bool TryGetComponent<T>(out T component)
-        {
-            component = GetComponent<T>();
-            return component != null;
-        }
-
         public T[] GetComponents<T>()
         {
             List<T> list = new List<T>();
             foreach (Component c in components)
                 if (!c.destroyed && c is T) list.Add((T)(object)c);
-            return list.ToArray();
-        }
-
-        public Component[] GetComponents(Type type)
-        {
-            List<Component> list = new List<Component>();
-            foreach (Component c in components)
-                if (!c.destroyed && type.IsInstanceOfType(c)) list.Add(c);
             return list.ToArray();
         }
 
@@ -256,10 +224,6 @@ namespace UnityEngine
             return c == null ? default(T) : (T)c;
         }
 
-        public Component GetComponentInChildren(Type type) { return InChildrenOrAdd(type, false); }
-
-        public Component GetComponentInChildren(Type type, bool includeInactive) { return InChildrenOrAdd(type, includeInactive); }
-
         internal void CollectInChildren(Type type, bool includeInactive, List<Component> list)
         {
             if (!includeInactive && !activeInHierarchy && !isAsset) return;
@@ -278,23 +242,6 @@ namespace UnityEngine
             T[] result = new T[list.Count];
             for (int i = 0; i < list.Count; i++) result[i] = (T)(object)list[i];
             return result;
-        }
-
-        public void GetComponentsInChildren<T>(List<T> results) { GetComponentsInChildren<T>(false, results); }
-
-        public void GetComponentsInChildren<T>(bool includeInactive, List<T> results)
-        {
-            results.Clear();
-            results.AddRange(GetComponentsInChildren<T>(includeInactive));
-        }
-
-        public Component[] GetComponentsInChildren(Type type) { return GetComponentsInChildren(type, false); }
-
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive)
-        {
-            List<Component> list = new List<Component>();
-            CollectInChildren(type, includeInactive, list);
-            return list.ToArray();
         }
 
         internal Component FindInParent(Type type, bool includeInactive)
@@ -316,21 +263,6 @@ namespace UnityEngine
             return c == null ? default(T) : (T)c;
         }
 
-        public Component GetComponentInParent(Type type) { return FindInParent(type, false); }
-
-        public T[] GetComponentsInParent<T>() { return GetComponentsInParent<T>(false); }
-
-        public T[] GetComponentsInParent<T>(bool includeInactive)
-        {
-            List<T> list = new List<T>();
-            for (Transform t = tr; !ReferenceEquals(t, null); t = t.parent)
-            {
-                if (!includeInactive && !t.gameObject.activeInHierarchy) continue;
-                list.AddRange(t.gameObject.GetComponents<T>());
-            }
-            return list.ToArray();
-        }
-
         // ---- messages ----
 
         internal bool Deliver(string methodName, object value, bool hasValue)
@@ -349,8 +281,6 @@ namespace UnityEngine
             return any;
         }
 
-        public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver, false); }
-
         public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver, true); }
 
         public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options, false); }
@@ -363,32 +293,6 @@ namespace UnityEngine
             bool any = Deliver(methodName, value, hasValue);
             if (!any && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver on " + name);
-        }
-
-        public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-
-        public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-
-        public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-        {
-            if (!activeInHierarchy) return;
-            Deliver(methodName, parameter, parameter != null);
-            foreach (Transform child in tr.children.ToArray())
-                child.gameObject.BroadcastMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);
-        }
-
-        public void SendMessageUpwards(string methodName) { SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver); }
-
-        public void SendMessageUpwards(string methodName, object value) { SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver); }
-
-        public void SendMessageUpwards(string methodName, SendMessageOptions options) { SendMessageUpwards(methodName, null, options); }
-
-        public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
-        {
-            for (Transform t = tr; !ReferenceEquals(t, null); t = t.parent)
-                if (t.gameObject.activeInHierarchy) t.gameObject.Deliver(methodName, value, value != null);
         }
 
         // ---- finding ----

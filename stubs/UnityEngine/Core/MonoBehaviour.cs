@@ -66,17 +66,6 @@ namespace UnityEngine
                 if (c.root == routine) c.Stop();
         }
 
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null) routine.Stop();
-        }
-
-        public void StopCoroutine(string methodName)
-        {
-            foreach (Coroutine c in coroutines.ToArray())
-                if (c.methodName == methodName) c.Stop();
-        }
-
         public void StopAllCoroutines()
         {
             foreach (Coroutine c in coroutines.ToArray()) c.Stop();
@@ -95,24 +84,9 @@ namespace UnityEngine
             invokes.Add(new InvokeEntry { method = methodName, due = Time.timeAsDouble + Math.Max(0f, time), rate = repeatRate, repeat = true });
         }
 
-        public void CancelInvoke()
-        {
-            invokes.Clear();
-        }
-
         public void CancelInvoke(string methodName)
         {
             invokes.RemoveAll(e => e.method == methodName);
-        }
-
-        public bool IsInvoking()
-        {
-            return invokes.Count > 0;
-        }
-
-        public bool IsInvoking(string methodName)
-        {
-            return invokes.Exists(e => e.method == methodName);
         }
 
         internal void RunInvokes(double now)
@@ -186,12 +160,6 @@ namespace UnityEngine
         {
             MethodInfo m = FindMessage(mb.GetType(), name);
             if (m != null) Call(mb, m, null);
-        }
-
-        public static void Send(MonoBehaviour mb, string name, object arg)
-        {
-            MethodInfo m = FindMessage(mb.GetType(), name);
-            if (m != null) Call(mb, m, m.GetParameters().Length == 1 ? new object[] { arg } : null);
         }
     }
 }

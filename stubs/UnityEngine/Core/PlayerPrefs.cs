@@ -7,10 +7,6 @@ using System.Text;
 
 namespace UnityEngine
 {
-    public class PlayerPrefsException : Exception
-    {
-        public PlayerPrefsException(string error) : base(error) { }
-    }
 
     public static class PlayerPrefs
     {
@@ -79,13 +75,10 @@ namespace UnityEngine
         }
 
         public static void SetInt(string key, int value) { Put(key, value); }
-        public static void SetFloat(string key, float value) { Put(key, value); }
         public static void SetString(string key, string value) { Put(key, value ?? ""); }
 
         public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue) { object v = Get(key); return v is int ? (int)v : defaultValue; }
-        public static float GetFloat(string key) { return GetFloat(key, 0f); }
-        public static float GetFloat(string key, float defaultValue) { object v = Get(key); return v is float ? (float)v : defaultValue; }
         public static string GetString(string key) { return GetString(key, ""); }
         public static string GetString(string key, string defaultValue) { object v = Get(key); return v is string ? (string)v : defaultValue; }
 
@@ -121,12 +114,6 @@ namespace UnityEngine
                 }
                 File.WriteAllText(FilePath, sb.ToString(), new UTF8Encoding(false));
             }
-        }
-
-        // For tests: forget what was read so the file is read again.
-        internal static void Forget()
-        {
-            lock (gate) { values = null; }
         }
     }
 }

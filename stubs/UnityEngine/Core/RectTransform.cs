@@ -113,8 +113,6 @@ namespace UnityEngine
             if (fourCornersArray == null || fourCornersArray.Length < 4) return;
             for (int i = 0; i < 4; i++) fourCornersArray[i] = TransformPoint(fourCornersArray[i]);
         }
-
-        public void ForceUpdateRectTransforms() { }
     }
 
     // Screen points are world points here (no cameras render): converts through the rectangle's transform.

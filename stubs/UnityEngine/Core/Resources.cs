@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's UnityEngine.Resources, TextAsset, ScriptableObject and ResourceRequest (no Unity here): assets read from a Resources folder next to the game.
+// Stand-in for the Unity engine's UnityEngine.Resources, TextAsset and ScriptableObject (no Unity here): assets read from a Resources folder next to the game.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -37,48 +37,11 @@ namespace UnityEngine
             }
         }
 
-        public byte[] bytes
-        {
-            get
-            {
-                if (data == null) data = Encoding.UTF8.GetBytes(content);
-                return data;
-            }
-        }
-
-        public long dataSize { get { return bytes.LongLength; } }
-
         public override string ToString() { return text; }
     }
 
     public class ScriptableObject : Object
     {
-        public static T CreateInstance<T>() where T : ScriptableObject
-        {
-            return (T)CreateInstance(typeof(T));
-        }
-
-        public static ScriptableObject CreateInstance(Type type)
-        {
-            ScriptableObject so = (ScriptableObject)Activator.CreateInstance(type, true);
-            System.Reflection.MethodInfo awake = type.GetMethod("Awake", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-            if (awake != null) awake.Invoke(so, null);
-            System.Reflection.MethodInfo enable = type.GetMethod("OnEnable", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-            if (enable != null) enable.Invoke(so, null);
-            return so;
-        }
-
-        public static ScriptableObject CreateInstance(string className)
-        {
-            Type t = TypeFinder.Find(className);
-            return t == null ? null : CreateInstance(t);
-        }
-    }
-
-    public class ResourceRequest : AsyncOperation
-    {
-        internal Object loaded;
-        public Object asset { get { return loaded; } }
     }
 
     public static class Resources
@@ -160,20 +123,6 @@ namespace UnityEngine
             return found;
         }
 
-        public static ResourceRequest LoadAsync(string path) { return LoadAsync(path, typeof(Object)); }
-
-        public static ResourceRequest LoadAsync<T>(string path) where T : Object { return LoadAsync(path, typeof(T)); }
-
-        public static ResourceRequest LoadAsync(string path, Type type)
-        {
-            ResourceRequest r = new ResourceRequest();
-            r.loaded = Load(path, type);
-            r.Complete();
-            return r;
-        }
-
-        public static Object[] LoadAll(string path) { return LoadAll(path, typeof(Object)); }
-
         public static T[] LoadAll<T>(string path) where T : Object
         {
             Object[] all = LoadAll(path, typeof(T));
@@ -217,15 +166,6 @@ namespace UnityEngine
             AsyncOperation op = new AsyncOperation();
             op.Complete();
             return op;
-        }
-
-        public static void UnloadAsset(Object assetToUnload)
-        {
-            if (assetToUnload == null) return;
-            List<string> drop = new List<string>();
-            foreach (KeyValuePair<string, Object> kv in cache)
-                if (ReferenceEquals(kv.Value, assetToUnload)) drop.Add(kv.Key);
-            foreach (string k in drop) cache.Remove(k);
         }
 
         internal static void ClearCache() { cache.Clear(); }

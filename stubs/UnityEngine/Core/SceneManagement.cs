@@ -7,8 +7,6 @@ namespace UnityEngine.SceneManagement
 {
     public enum LoadSceneMode { Single = 0, Additive = 1 }
 
-    public enum UnloadSceneOptions { None = 0, UnloadAllEmbeddedSceneObjects = 1 }
-
     public struct Scene
     {
         internal int handle;
@@ -21,12 +19,6 @@ namespace UnityEngine.SceneManagement
 
         public int buildIndex { get { SceneManager.Loaded s = SceneManager.Info(handle); return s == null ? -1 : s.buildIndex; } }
 
-        public bool isLoaded { get { SceneManager.Loaded s = SceneManager.Info(handle); return s != null && s.loaded; } }
-
-        public int rootCount { get { return GetRootGameObjects().Length; } }
-
-        public bool IsValid() { return SceneManager.Info(handle) != null; }
-
         public GameObject[] GetRootGameObjects()
         {
             List<GameObject> list = new List<GameObject>();
@@ -34,9 +26,6 @@ namespace UnityEngine.SceneManagement
                 if (g.sceneHandle == handle) list.Add(g);
             return list.ToArray();
         }
-
-        public static bool operator ==(Scene a, Scene b) { return a.handle == b.handle; }
-        public static bool operator !=(Scene a, Scene b) { return a.handle != b.handle; }
         public override bool Equals(object other) { return other is Scene && ((Scene)other).handle == handle; }
         public override int GetHashCode() { return handle; }
     }
@@ -49,12 +38,6 @@ namespace UnityEngine.SceneManagement
         public List<string> components = new List<string>();
 
         public SceneRootSpec() { }
-
-        public SceneRootSpec(string name, params string[] components)
-        {
-            this.name = name;
-            this.components.AddRange(components);
-        }
     }
 
     // The table of scenes the player can load: name -> roots; build index = order of registration (0 = first).
@@ -100,8 +83,6 @@ namespace UnityEngine.SceneManagement
                 if (scenes[i].Key == sceneName) { scenes[i] = new KeyValuePair<string, List<SceneRootSpec>>(sceneName, list); return; }
             scenes.Add(new KeyValuePair<string, List<SceneRootSpec>>(sceneName, list));
         }
-
-        public static void Register(string sceneName, params SceneRootSpec[] roots) { Register(sceneName, (IEnumerable<SceneRootSpec>)roots); }
 
         // "Type(list=3,other=2)" -> "Type": the words in brackets give list fields of the scene's script blank entries.
         internal static string TypeOnly(string component)
@@ -174,8 +155,6 @@ namespace UnityEngine.SceneManagement
 
         public static void Clear() { scenes.Clear(); prefabs.Clear(); }
 
-        public static int Count { get { return scenes.Count; } }
-
         public static int IndexOf(string sceneName)
         {
             for (int i = 0; i < scenes.Count; i++)
@@ -241,43 +220,7 @@ namespace UnityEngine.SceneManagement
 
         internal static Scene SceneOfHandle(int handle) { return new Scene(handle); }
 
-        public static int sceneCount { get { return scenes.Count; } }
-
-        public static int sceneCountInBuildSettings { get { return SceneRegistry.Count; } }
-
         public static Scene GetActiveScene() { return new Scene(active); }
-
-        public static bool SetActiveScene(Scene scene)
-        {
-            if (!scene.IsValid()) return false;
-            Scene old = GetActiveScene();
-            active = scene.handle;
-            Action<Scene, Scene> c = activeSceneChanged;
-            if (c != null) c(old, scene);
-            return true;
-        }
-
-        public static Scene GetSceneByName(string name)
-        {
-            foreach (KeyValuePair<int, Loaded> kv in scenes)
-                if (kv.Value.name == name) return new Scene(kv.Key);
-            return new Scene(0);
-        }
-
-        public static Scene GetSceneByBuildIndex(int buildIndex)
-        {
-            foreach (KeyValuePair<int, Loaded> kv in scenes)
-                if (kv.Value.buildIndex == buildIndex) return new Scene(kv.Key);
-            return new Scene(0);
-        }
-
-        public static Scene GetSceneAt(int index)
-        {
-            int i = 0;
-            foreach (KeyValuePair<int, Loaded> kv in scenes)
-                if (i++ == index) return new Scene(kv.Key);
-            return new Scene(0);
-        }
 
         static string Resolve(string sceneName)
         {
@@ -312,7 +255,6 @@ namespace UnityEngine.SceneManagement
         }
 
         public static AsyncOperation LoadSceneAsync(string sceneName) { return Enqueue(sceneName, LoadSceneMode.Single); }
-        public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode) { return Enqueue(sceneName, mode); }
         public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) { return LoadSceneAsync(sceneBuildIndex, LoadSceneMode.Single); }
 
         public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode)
@@ -328,10 +270,6 @@ namespace UnityEngine.SceneManagement
             pending.Add(new Request { name = sceneName, op = op, unload = true });
             return op;
         }
-
-        public static AsyncOperation UnloadSceneAsync(int sceneBuildIndex) { return UnloadSceneAsync(SceneRegistry.NameAt(sceneBuildIndex)); }
-
-        public static AsyncOperation UnloadSceneAsync(Scene scene) { return UnloadSceneAsync(scene.name); }
 
         // Called by EngineHost at the start of a frame.
         internal static void ProcessPending()

@@ -46,11 +46,6 @@ namespace UnityEngine
                 lock (cache) { cache[name] = found; }
             return found;
         }
-
-        internal static bool NameMatches(Type t, string name)
-        {
-            return t.Name == name || t.FullName == name;
-        }
     }
 
     // Blank objects standing in for unwritten scene and prefab content.

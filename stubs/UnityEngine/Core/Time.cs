@@ -19,16 +19,10 @@ namespace UnityEngine
 
         public static float time { get { return (float)gameTime; } }
         public static double timeAsDouble { get { return gameTime; } }
-        public static float timeSinceLevelLoad { get { return (float)(gameTime - EngineHost.levelLoadTime); } }
         public static float deltaTime { get { return frameDelta; } }
-        public static float smoothDeltaTime { get { return frameDelta; } }
         public static float unscaledDeltaTime { get { return unscaledFrameDelta; } }
-        public static float unscaledTime { get { return (float)unscaledGameTime; } }
-        public static float fixedTime { get { return (float)fixedTimeNow; } }
-        public static float fixedUnscaledDeltaTime { get { return fixedDeltaTime; } }
         public static int frameCount { get { return frames; } }
         public static float realtimeSinceStartup { get { return (float)clock.Elapsed.TotalSeconds; } }
-        public static double realtimeSinceStartupAsDouble { get { return clock.Elapsed.TotalSeconds; } }
 
         public static float timeScale
         {

@@ -92,8 +92,6 @@ namespace UnityEngine
 
         public Transform Find(string n) { return FindPath(n, true); }
 
-        public Transform FindChild(string n) { return Find(n); }
-
         internal Transform FindPath(string path, bool makeOnPlaceholder)
         {
             if (path == null) return null;
@@ -117,11 +115,6 @@ namespace UnityEngine
             return children.ToArray().GetEnumerator();
         }
 
-        public int GetSiblingIndex()
-        {
-            return ReferenceEquals(parentTr, null) ? EngineHost.RootIndex(gameObject) : parentTr.children.IndexOf(this);
-        }
-
         public void SetSiblingIndex(int index)
         {
             if (ReferenceEquals(parentTr, null)) return;
@@ -139,13 +132,6 @@ namespace UnityEngine
         public void DetachChildren()
         {
             foreach (Transform c in children.ToArray()) c.SetParent(null, true);
-        }
-
-        public bool IsChildOf(Transform p)
-        {
-            for (Transform t = this; !ReferenceEquals(t, null); t = t.parentTr)
-                if (ReferenceEquals(t, p)) return true;
-            return false;
         }
 
         // ---- local values ----
@@ -232,8 +218,6 @@ namespace UnityEngine
             return ReferenceEquals(parentTr, null) ? inParent : parentTr.TransformPoint(inParent);
         }
 
-        public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
-
         public Vector3 InverseTransformPoint(Vector3 p)
         {
             Vector3 inParent = ReferenceEquals(parentTr, null) ? p : parentTr.InverseTransformPoint(p);
@@ -242,27 +226,7 @@ namespace UnityEngine
             return new Vector3(Div(r.x, localScl.x), Div(r.y, localScl.y), Div(r.z, localScl.z));
         }
 
-        public Vector3 InverseTransformPoint(float x, float y, float z) { return InverseTransformPoint(new Vector3(x, y, z)); }
-
         public Vector3 TransformDirection(Vector3 d) { return TMath.Rotate(rotation, d); }
-
-        public Vector3 TransformDirection(float x, float y, float z) { return TransformDirection(new Vector3(x, y, z)); }
-
-        public Vector3 InverseTransformDirection(Vector3 d) { return TMath.Rotate(TMath.Inverse(rotation), d); }
-
-        public Vector3 TransformVector(Vector3 v)
-        {
-            Vector3 o = TransformPoint(new Vector3(0f, 0f, 0f));
-            Vector3 p = TransformPoint(v);
-            return new Vector3(p.x - o.x, p.y - o.y, p.z - o.z);
-        }
-
-        public Vector3 InverseTransformVector(Vector3 v)
-        {
-            Vector3 o = InverseTransformPoint(new Vector3(0f, 0f, 0f));
-            Vector3 p = InverseTransformPoint(v);
-            return new Vector3(p.x - o.x, p.y - o.y, p.z - o.z);
-        }
 
         // ---- movement ----
 
@@ -274,8 +238,6 @@ namespace UnityEngine
             Vector3 p = position;
             position = new Vector3(p.x + d.x, p.y + d.y, p.z + d.z);
         }
-
-        public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
 
         public void Translate(float x, float y, float z, Space relativeTo) { Translate(new Vector3(x, y, z), relativeTo); }
 
@@ -298,8 +260,6 @@ namespace UnityEngine
 
         public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z), Space.Self); }
 
-        public void Rotate(float x, float y, float z, Space relativeTo) { Rotate(new Vector3(x, y, z), relativeTo); }
-
         public void Rotate(Vector3 axis, float angle) { Rotate(axis, angle, Space.Self); }
 
         public void Rotate(Vector3 axis, float angle, Space relativeTo)
@@ -309,18 +269,7 @@ namespace UnityEngine
             else rotation = TMath.Mul(q, rotation);
         }
 
-        public void RotateAround(Vector3 point, Vector3 axis, float angle)
-        {
-            Quaternion q = TMath.AxisAngle(axis, angle);
-            Vector3 p = position;
-            Vector3 d = TMath.Rotate(q, new Vector3(p.x - point.x, p.y - point.y, p.z - point.z));
-            position = new Vector3(point.x + d.x, point.y + d.y, point.z + d.z);
-            rotation = TMath.Mul(q, rotation);
-        }
-
         public void LookAt(Transform target) { if (!ReferenceEquals(target, null)) LookAt(target.position, new Vector3(0f, 1f, 0f)); }
-
-        public void LookAt(Transform target, Vector3 worldUp) { if (!ReferenceEquals(target, null)) LookAt(target.position, worldUp); }
 
         public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, new Vector3(0f, 1f, 0f)); }
 

@@ -8,8 +8,6 @@ namespace UnityEngine.EventSystems
         protected bool m_Used;
 
         public virtual bool used { get { return m_Used; } }
-        public virtual void Use() { m_Used = true; }
-        public virtual void Reset() { m_Used = false; }
     }
 
     public class BaseEventData : AbstractEventData
@@ -20,19 +18,11 @@ namespace UnityEngine.EventSystems
         {
             m_EventSystem = eventSystem;
         }
-
-        public GameObject selectedObject
-        {
-            get { return m_EventSystem != null ? m_EventSystem.currentSelectedGameObject : null; }
-            set { if (m_EventSystem != null) m_EventSystem.SetSelectedGameObject(value, this); }
-        }
     }
 
     public class PointerEventData : BaseEventData
     {
         public enum InputButton { Left = 0, Right = 1, Middle = 2 }
-
-        public enum FramePressState { Pressed, Released, PressedAndReleased, NotChanged }
 
         public PointerEventData(EventSystem eventSystem) : base(eventSystem)
         {
@@ -84,24 +74,9 @@ namespace UnityEngine.EventSystems
             }
         }
 
-        public Camera enterEventCamera
-        {
-            get { return pointerCurrentRaycast.module == null ? null : pointerCurrentRaycast.module.eventCamera; }
-        }
-
         public Camera pressEventCamera
         {
             get { return pointerPressRaycast.module == null ? null : pointerPressRaycast.module.eventCamera; }
-        }
-
-        public bool IsPointerMoving()
-        {
-            return delta.sqrMagnitude > 0f;
-        }
-
-        public bool IsScrolling()
-        {
-            return scrollDelta.sqrMagnitude > 0f;
         }
     }
 
@@ -121,28 +96,6 @@ namespace UnityEngine.EventSystems
         public int depth;
         public int sortingLayer;
         public int sortingOrder;
-        public Vector3 worldPosition;
-        public Vector3 worldNormal;
-        public Vector2 screenPosition;
-
-        public bool isValid
-        {
-            get { return module != null && m_GameObject != null; }
-        }
-
-        public void Clear()
-        {
-            m_GameObject = null;
-            module = null;
-            distance = 0f;
-            index = 0f;
-            depth = 0;
-            sortingLayer = 0;
-            sortingOrder = 0;
-            worldPosition = Vector3.zero;
-            worldNormal = Vector3.zero;
-            screenPosition = Vector2.zero;
-        }
 
         public override string ToString()
         {

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's UnityEngine.EventSystems.EventSystem (no Unity here): current system, selection, raycasting over the UI, and a click helper for headless runs.
+// Stand-in for the Unity engine's UnityEngine.EventSystems.EventSystem (no Unity here): current system, selection and raycasting over the UI.
 using System.Collections.Generic;
 
 namespace UnityEngine.EventSystems
@@ -10,8 +10,6 @@ namespace UnityEngine.EventSystems
 
         private GameObject m_CurrentSelected;
         private bool m_SelectionGuard;
-
-        public GameObject firstSelectedGameObject;
         public bool sendNavigationEvents = true;
         public int pixelDragThreshold = 10;
 
@@ -31,11 +29,6 @@ namespace UnityEngine.EventSystems
         public GameObject currentSelectedGameObject
         {
             get { return m_CurrentSelected; }
-        }
-
-        public bool alreadySelecting
-        {
-            get { return m_SelectionGuard; }
         }
 
         protected override void OnEnable()
@@ -120,67 +113,6 @@ namespace UnityEngine.EventSystems
             if (a.distance != b.distance)
                 return a.distance.CompareTo(b.distance);
             return a.index.CompareTo(b.index);
-        }
-
-        private GameObject TopHit(Vector2 screenPosition, out RaycastResult hit)
-        {
-            PointerEventData data = new PointerEventData(this);
-            data.position = screenPosition;
-            List<RaycastResult> results = new List<RaycastResult>();
-            RaycastAll(data, results);
-            hit = results.Count > 0 ? results[0] : new RaycastResult();
-            return results.Count > 0 ? results[0].gameObject : null;
-        }
-
-        // True when the mouse is over a UI object that takes raycasts.
-        public bool IsPointerOverGameObject()
-        {
-            Vector3 p = Input.mousePosition;
-            RaycastResult hit;
-            return TopHit(new Vector2(p.x, p.y), out hit) != null;
-        }
-
-        public bool IsPointerOverGameObject(int pointerId)
-        {
-            return IsPointerOverGameObject();
-        }
-
-        // Not part of Unity: a full left click at a screen point, in the order a pointer input
-        // module sends it (down, select, up, click on the object that took the press). Returns
-        // the object that received the click, or null.
-        public GameObject ClickAt(Vector2 screenPosition)
-        {
-            RaycastResult hit;
-            GameObject target = TopHit(screenPosition, out hit);
-            PointerEventData data = new PointerEventData(this);
-            data.position = screenPosition;
-            data.pressPosition = screenPosition;
-            data.pointerCurrentRaycast = hit;
-            data.pointerPressRaycast = hit;
-            data.pointerEnter = target;
-            data.eligibleForClick = true;
-            data.clickCount = 1;
-            data.clickTime = Time.realtimeSinceStartup;
-            if (target == null)
-            {
-                SetSelectedGameObject(null, data);
-                return null;
-            }
-            GameObject press = ExecuteEvents.ExecuteHierarchy(target, data, ExecuteEvents.pointerDownHandler);
-            GameObject click = ExecuteEvents.GetEventHandler<IPointerClickHandler>(target);
-            if (press == null)
-                press = click;
-            data.pointerPress = press;
-            data.rawPointerPress = target;
-            SetSelectedGameObject(ExecuteEvents.GetEventHandler<ISelectHandler>(target), data);
-            if (press != null)
-                ExecuteEvents.Execute(press, data, ExecuteEvents.pointerUpHandler);
-            if (click != null && click == press)
-            {
-                ExecuteEvents.Execute(click, data, ExecuteEvents.pointerClickHandler);
-                return click;
-            }
-            return null;
         }
 
         public override string ToString()

@@ -72,40 +72,5 @@ namespace UnityEngine.EventSystems
             }
             return any;
         }
-
-        // Sends the event to the first object from root upwards that handles it; returns that object.
-        public static GameObject ExecuteHierarchy<T>(GameObject root, BaseEventData eventData, EventFunction<T> callbackFunction) where T : IEventSystemHandler
-        {
-            Transform t = root != null ? root.transform : null;
-            while (t != null)
-            {
-                if (Execute(t.gameObject, eventData, callbackFunction))
-                    return t.gameObject;
-                t = t.parent;
-            }
-            return null;
-        }
-
-        public static bool CanHandleEvent<T>(GameObject go) where T : IEventSystemHandler
-        {
-            foreach (IEventSystemHandler h in GetHandlers<IEventSystemHandler>(go))
-            {
-                if (h is T)
-                    return true;
-            }
-            return false;
-        }
-
-        public static GameObject GetEventHandler<T>(GameObject root) where T : IEventSystemHandler
-        {
-            Transform t = root != null ? root.transform : null;
-            while (t != null)
-            {
-                if (CanHandleEvent<T>(t.gameObject))
-                    return t.gameObject;
-                t = t.parent;
-            }
-            return null;
-        }
     }
 }

@@ -9,22 +9,12 @@ namespace UnityEngine.EventSystems
         protected virtual void OnDisable() { }
         protected virtual void OnDestroy() { }
         protected virtual void OnRectTransformDimensionsChange() { }
-        protected virtual void OnBeforeTransformParentChanged() { }
-        protected virtual void OnTransformParentChanged() { }
-        protected virtual void OnDidApplyAnimationProperties() { }
-        protected virtual void OnCanvasGroupChanged() { }
-        protected virtual void OnCanvasHierarchyChanged() { }
 
         // Enabled and on an object that is active in the hierarchy.
         public virtual bool IsActive()
         {
             GameObject go = gameObject;
             return enabled && go != null && go.activeInHierarchy;
-        }
-
-        public bool IsDestroyed()
-        {
-            return this == null;
         }
     }
 }

@@ -6,9 +6,6 @@ namespace UnityEngine.Events
 {
     public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
-    public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
-    public delegate void UnityAction<T0, T1, T2>(T0 arg0, T1 arg1, T2 arg2);
-    public delegate void UnityAction<T0, T1, T2, T3>(T0 arg0, T1 arg1, T2 arg2, T3 arg3);
 
     // Holds the runtime listeners. Invoke calls a snapshot, so listeners may add or remove
     // listeners while an event is being raised.
@@ -35,22 +32,6 @@ namespace UnityEngine.Events
         {
             return listeners.ToArray();
         }
-
-        public void RemoveAllListeners()
-        {
-            listeners.Clear();
-        }
-
-        public int GetPersistentEventCount()
-        {
-            return 0;
-        }
-
-        // Number of listeners added from code (not a Unity API; handy for tests and tools).
-        public int listenerCount
-        {
-            get { return listeners.Count; }
-        }
     }
 
     public class UnityEvent : UnityEventBase
@@ -74,42 +55,6 @@ namespace UnityEngine.Events
         {
             foreach (Delegate d in Snapshot())
                 ((UnityAction<T0>)d)(arg0);
-        }
-    }
-
-    public class UnityEvent<T0, T1> : UnityEventBase
-    {
-        public void AddListener(UnityAction<T0, T1> call) { AddDelegate(call); }
-        public void RemoveListener(UnityAction<T0, T1> call) { RemoveDelegate(call); }
-
-        public void Invoke(T0 arg0, T1 arg1)
-        {
-            foreach (Delegate d in Snapshot())
-                ((UnityAction<T0, T1>)d)(arg0, arg1);
-        }
-    }
-
-    public class UnityEvent<T0, T1, T2> : UnityEventBase
-    {
-        public void AddListener(UnityAction<T0, T1, T2> call) { AddDelegate(call); }
-        public void RemoveListener(UnityAction<T0, T1, T2> call) { RemoveDelegate(call); }
-
-        public void Invoke(T0 arg0, T1 arg1, T2 arg2)
-        {
-            foreach (Delegate d in Snapshot())
-                ((UnityAction<T0, T1, T2>)d)(arg0, arg1, arg2);
-        }
-    }
-
-    public class UnityEvent<T0, T1, T2, T3> : UnityEventBase
-    {
-        public void AddListener(UnityAction<T0, T1, T2, T3> call) { AddDelegate(call); }
-        public void RemoveListener(UnityAction<T0, T1, T2, T3> call) { RemoveDelegate(call); }
-
-        public void Invoke(T0 arg0, T1 arg1, T2 arg2, T3 arg3)
-        {
-            foreach (Delegate d in Snapshot())
-                ((UnityAction<T0, T1, T2, T3>)d)(arg0, arg1, arg2, arg3);
         }
     }
 }

@@ -46,16 +46,6 @@ namespace UnityEngine
 
         public static float value { get { return Range(0f, 1f); } }
 
-        public static Vector2 insideUnitCircle
-        {
-            get
-            {
-                double ang = NextDouble() * Math.PI * 2.0;
-                double r = Math.Sqrt(NextDouble());
-                return new Vector2((float)(Math.Cos(ang) * r), (float)(Math.Sin(ang) * r));
-            }
-        }
-
         public static Vector3 onUnitSphere
         {
             get
@@ -70,17 +60,6 @@ namespace UnityEngine
         public static Vector3 insideUnitSphere
         {
             get { return onUnitSphere * (float)Math.Pow(NextDouble(), 1.0 / 3.0); }
-        }
-
-        public static Quaternion rotation
-        {
-            get
-            {
-                // Uniform random rotation from three uniform numbers.
-                double u1 = NextDouble(), u2 = NextDouble() * Math.PI * 2.0, u3 = NextDouble() * Math.PI * 2.0;
-                double a = Math.Sqrt(1.0 - u1), b = Math.Sqrt(u1);
-                return new Quaternion((float)(a * Math.Sin(u2)), (float)(a * Math.Cos(u2)), (float)(b * Math.Sin(u3)), (float)(b * Math.Cos(u3)));
-            }
         }
     }
 }

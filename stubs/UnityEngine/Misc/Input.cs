@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's UnityEngine.Input, KeyCode, Touch and TouchPhase (no Unity here): no input device, so nothing is pressed unless a host sets it through the public hooks.
+// Stand-in for the Unity engine's UnityEngine.Input, KeyCode, Touch and TouchPhase (no Unity here): no input device, so nothing is pressed.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -33,11 +33,8 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId { get; set; }
         public Vector2 position { get; set; }
         public Vector2 deltaPosition { get; set; }
-        public float deltaTime { get; set; }
-        public int tapCount { get; set; }
         public TouchPhase phase { get; set; }
     }
 
@@ -59,50 +56,6 @@ namespace UnityEngine
         private static Touch[] currentTouches = new Touch[0];
 
         public static Vector3 mousePosition { get; set; }
-
-        private static State Get(KeyCode key)
-        {
-            State s;
-            if (!keys.TryGetValue(key, out s))
-            {
-                s = new State();
-                keys[key] = s;
-            }
-            return s;
-        }
-
-        public static void PressKey(KeyCode key)
-        {
-            lock (gate)
-            {
-                State s = Get(key);
-                if (!s.held) s.downFrame = Time.frameCount;
-                s.held = true;
-            }
-        }
-
-        public static void ReleaseKey(KeyCode key)
-        {
-            lock (gate)
-            {
-                State s = Get(key);
-                if (s.held) s.upFrame = Time.frameCount;
-                s.held = false;
-            }
-        }
-
-        public static void PressMouseButton(int button) { PressKey(KeyCode.Mouse0 + button); }
-        public static void ReleaseMouseButton(int button) { ReleaseKey(KeyCode.Mouse0 + button); }
-
-        public static void SetTouches(params Touch[] touches)
-        {
-            lock (gate) currentTouches = touches == null ? new Touch[0] : (Touch[])touches.Clone();
-        }
-
-        public static void SetAxis(string axisName, float value)
-        {
-            lock (gate) axes[axisName] = value;
-        }
 
         public static bool GetKey(KeyCode key)
         {

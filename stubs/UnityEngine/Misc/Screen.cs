@@ -8,16 +8,7 @@ namespace UnityEngine
 
         public static int width { get { return w; } }
         public static int height { get { return h; } }
-        public static float dpi { get { return 96f; } }
-        public static bool fullScreen { get; set; }
         public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
-
-        public static void SetResolution(int width, int height, bool fullscreen)
-        {
-            if (width > 0) w = width;
-            if (height > 0) h = height;
-            fullScreen = fullscreen;
-        }
     }
 
     public static class SleepTimeout

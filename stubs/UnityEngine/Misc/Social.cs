@@ -9,7 +9,6 @@ namespace UnityEngine.SocialPlatforms
 
     public interface ILocalUser : IUserProfile
     {
-        bool authenticated { get; }
         bool underage { get; }
     }
 

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's colliders (no Unity here): Collider, BoxCollider, SphereCollider, CapsuleCollider, MeshCollider, CharacterController, with exact ray tests on their world-space shapes.
+// Stand-in for the Unity engine's colliders (no Unity here): Collider, BoxCollider, SphereCollider, CapsuleCollider, CharacterController, with exact ray tests on their world-space shapes.
 using System;
 
 namespace UnityEngine
@@ -22,18 +22,6 @@ namespace UnityEngine
 
         // Nearest point of the collider to a world point (the point itself when inside).
         public virtual Vector3 ClosestPoint(Vector3 position) { return bounds.ClosestPoint(position); }
-
-        public Vector3 ClosestPointOnBounds(Vector3 position) { return bounds.ClosestPoint(position); }
-
-        public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
-        {
-            hitInfo = new RaycastHit();
-            float t;
-            Vector3 n;
-            if (!RayTest(ray.origin, ray.direction, 0f, out t, out n) || t > maxDistance) return false;
-            hitInfo = new RaycastHit(this, ray.origin + ray.direction * t, n, t);
-            return true;
-        }
 
         // Distance along a unit direction to the first entry into the shape grown by 'inflate'; false when missed or starting inside.
         internal virtual bool RayTest(Vector3 origin, Vector3 dir, float inflate, out float t, out Vector3 normal)
@@ -208,23 +196,6 @@ namespace UnityEngine
         }
     }
 
-    public class MeshCollider : Collider
-    {
-        public Mesh sharedMesh;
-        public bool convex;
-
-        // Tested by the world box around its mesh (or its renderer when it has no mesh).
-        public override Bounds bounds
-        {
-            get
-            {
-                if (sharedMesh != null) return RenderUtil.ToWorld(transform, sharedMesh.bounds);
-                Renderer r = GetComponent<Renderer>();
-                return r != null ? r.bounds : base.bounds;
-            }
-        }
-    }
-
     // A capsule standing on Y that moves only where told; there is no ground test, so it always counts as grounded.
     public class CharacterController : CapsuleCollider
     {
@@ -247,8 +218,6 @@ namespace UnityEngine
         internal override int Axis { get { return 1; } }
 
         public bool isGrounded { get { return true; } }
-        public Vector3 velocity { get { return lastVelocity; } }
-        public CollisionFlags collisionFlags { get { return CollisionFlags.Below; } }
 
         public CollisionFlags Move(Vector3 motion)
         {
@@ -261,15 +230,6 @@ namespace UnityEngine
             float dt = Time.deltaTime;
             lastVelocity = dt > 0 ? motion / dt : Vector3.zero;
             return CollisionFlags.Below;
-        }
-
-        // Speed in units per second on the ground plane (the y part is dropped, as gravity keeps it grounded).
-        public bool SimpleMove(Vector3 speed)
-        {
-            Vector3 flat = new Vector3(speed.x, 0f, speed.z);
-            Move(flat * Time.deltaTime);
-            lastVelocity = flat;
-            return true;
         }
     }
 

@@ -12,7 +12,6 @@ namespace UnityEngine
         public float orthographicSize = 5f;
         public float nearClipPlane = 0.3f;
         public float farClipPlane = 1000f;
-        public float depth;
         public int cullingMask = -1;
         public Color backgroundColor = new Color(0.19f, 0.3f, 0.47f, 0f);
         public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
@@ -33,11 +32,6 @@ namespace UnityEngine
             }
         }
 
-        public static Camera[] allCameras
-        {
-            get { return Array.FindAll(Object.FindObjectsOfType<Camera>(), c => c != null && c.enabled && c.gameObject.activeInHierarchy); }
-        }
-
         private float TargetWidth { get { return targetTexture != null ? targetTexture.width : Screen.width; } }
         private float TargetHeight { get { return targetTexture != null ? targetTexture.height : Screen.height; } }
 
@@ -49,9 +43,6 @@ namespace UnityEngine
                 return new Rect(rect.x * w, rect.y * h, rect.width * w, rect.height * h);
             }
         }
-
-        public int pixelWidth { get { return (int)pixelRect.width; } }
-        public int pixelHeight { get { return (int)pixelRect.height; } }
 
         public float aspect
         {
@@ -131,7 +122,5 @@ namespace UnityEngine
         {
             return ViewportPointToRay(ScreenToViewportPoint(position));
         }
-
-        public void Render() { }
     }
 }

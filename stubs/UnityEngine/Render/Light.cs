@@ -17,7 +17,6 @@ namespace UnityEngine
         public static bool fog;
         public static Color fogColor = new Color(0.5f, 0.5f, 0.5f, 1f);
         public static float fogDensity = 0.01f;
-        public static float fogStartDistance;
         public static float fogEndDistance = 300f;
         public static float ambientIntensity = 1f;
     }
@@ -27,9 +26,6 @@ namespace UnityEngine
 {
     public class LightmapData
     {
-        public Texture2D lightmapColor;
-        public Texture2D lightmapDir;
-        public Texture2D shadowMask;
     }
 
     // The scene's baked lightmaps; a scene built here has none until code sets them.

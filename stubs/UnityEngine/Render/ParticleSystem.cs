@@ -17,22 +17,6 @@ namespace UnityEngine
         public float playbackSpeed = 1f;
         public bool playOnAwake = true;
 
-        // The engine's main module is a view on the system: setting its members changes the system.
-        public struct MainModule
-        {
-            private readonly ParticleSystem ps;
-            internal MainModule(ParticleSystem ps) { this.ps = ps; }
-            public float duration { get { return ps.duration; } set { ps.duration = value; } }
-            public bool loop { get { return ps.loop; } set { ps.loop = value; } }
-            public float startSizeMultiplier { get { return ps.startSize; } set { ps.startSize = value; } }
-            public float startLifetimeMultiplier { get { return ps.startLifetime; } set { ps.startLifetime = value; } }
-            public float startSpeedMultiplier { get { return ps.startSpeed; } set { ps.startSpeed = value; } }
-            public float simulationSpeed { get { return ps.playbackSpeed; } set { ps.playbackSpeed = value; } }
-            public bool playOnAwake { get { return ps.playOnAwake; } set { ps.playOnAwake = value; } }
-        }
-
-        public MainModule main { get { return new MainModule(this); } }
-
         // Elapsed play time in seconds (scaled by the playback speed).
         public float time
         {
@@ -57,9 +41,6 @@ namespace UnityEngine
             }
         }
 
-        public bool isPaused { get { return playing && paused; } }
-        public bool isStopped { get { return !isPlaying && !paused; } }
-
         public void Play() { Play(true); }
 
         public void Play(bool withChildren)
@@ -76,38 +57,6 @@ namespace UnityEngine
                 startTime = Time.time;
             }
             if (withChildren) ForChildren(p => p.Play(false));
-        }
-
-        public void Stop() { Stop(true); }
-
-        public void Stop(bool withChildren)
-        {
-            playing = false;
-            paused = false;
-            if (withChildren) ForChildren(p => p.Stop(false));
-        }
-
-        public void Pause() { Pause(true); }
-
-        public void Pause(bool withChildren)
-        {
-            if (playing && !paused)
-            {
-                paused = true;
-                pausedAt = Time.time;
-            }
-            if (withChildren) ForChildren(p => p.Pause(false));
-        }
-
-        public void Clear() { Clear(true); }
-        public void Clear(bool withChildren) { }
-
-        public void Simulate(float t)
-        {
-            playing = true;
-            paused = true;
-            pausedAt = Time.time;
-            startTime = pausedAt - t / (playbackSpeed == 0 ? 1f : playbackSpeed);
         }
 
         private void ForChildren(System.Action<ParticleSystem> act)

@@ -10,34 +10,15 @@ namespace UnityEngine
         public RenderMode renderMode = RenderMode.ScreenSpaceOverlay;
         public Camera worldCamera;
         public bool overrideSorting;
-        public bool pixelPerfect;
         public int sortingOrder;
-        public int sortingLayerID;
         public string sortingLayerName = "Default";
         public float planeDistance = 100f;
         public float scaleFactor = 1f;
         public float referencePixelsPerUnit = 100f;
-        public int targetDisplay;
 
         public bool isRootCanvas
         {
             get { return ParentCanvas() == null; }
-        }
-
-        // The outermost canvas above (or this one).
-        public Canvas rootCanvas
-        {
-            get
-            {
-                Canvas c = this;
-                Canvas p = ParentCanvas();
-                while (p != null)
-                {
-                    c = p;
-                    p = p.ParentCanvas();
-                }
-                return c;
-            }
         }
 
         private Canvas ParentCanvas()
@@ -51,11 +32,6 @@ namespace UnityEngine
                 t = t.parent;
             }
             return null;
-        }
-
-        // Nothing is drawn here, so there is nothing pending to flush.
-        public static void ForceUpdateCanvases()
-        {
         }
     }
 

@@ -13,9 +13,6 @@ namespace UnityEngine.UI
             public Sprite image;
 
             public OptionData() { }
-            public OptionData(string text) { this.text = text; }
-            public OptionData(Sprite image) { this.image = image; }
-            public OptionData(string text, Sprite image) { this.text = text; this.image = image; }
         }
 
         public class DropdownEvent : UnityEvent<int> { }
@@ -25,27 +22,13 @@ namespace UnityEngine.UI
 
         public Text captionText;
         public Image captionImage;
-        public Text itemText;
-        public Image itemImage;
-        public RectTransform template;
         public DropdownEvent onValueChanged = new DropdownEvent();
-
-        public List<OptionData> options
-        {
-            get { return m_Options; }
-            set { m_Options = value ?? new List<OptionData>(); RefreshShownValue(); }
-        }
 
         // Clamped to the option range; a change updates the caption and raises onValueChanged.
         public int value
         {
             get { return m_Value; }
             set { Set(value, true); }
-        }
-
-        public void SetValueWithoutNotify(int input)
-        {
-            Set(input, false);
         }
 
         private void Set(int input, bool sendCallback)
@@ -71,33 +54,6 @@ namespace UnityEngine.UI
             }
         }
 
-        public void AddOptions(List<OptionData> options)
-        {
-            m_Options.AddRange(options);
-            RefreshShownValue();
-        }
-
-        public void AddOptions(List<string> options)
-        {
-            foreach (string s in options)
-                m_Options.Add(new OptionData(s));
-            RefreshShownValue();
-        }
-
-        public void AddOptions(List<Sprite> options)
-        {
-            foreach (Sprite s in options)
-                m_Options.Add(new OptionData(s));
-            RefreshShownValue();
-        }
-
-        public void ClearOptions()
-        {
-            m_Options.Clear();
-            m_Value = 0;
-            RefreshShownValue();
-        }
-
         // No popup list is drawn here; Show and Hide only track the state.
         public bool expanded { get; private set; }
 
@@ -105,11 +61,6 @@ namespace UnityEngine.UI
         {
             if (IsActive() && IsInteractable())
                 expanded = true;
-        }
-
-        public void Hide()
-        {
-            expanded = false;
         }
 
         public virtual void OnPointerClick(PointerEventData eventData)

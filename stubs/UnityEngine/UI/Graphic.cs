@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's UnityEngine.UI.Graphic, MaskableGraphic and CanvasRenderer (no Unity here): colour, tint, material, raycast target and native size of a UI element.
+// Stand-in for the Unity engine's UnityEngine.UI.Graphic, MaskableGraphic and CanvasRenderer (no Unity here): colour, tint, material and native size of a UI element.
 using UnityEngine.EventSystems;
 
 namespace UnityEngine
@@ -8,11 +8,8 @@ namespace UnityEngine
     {
         private Color m_Color = Color.white;
 
-        public bool cull;
-
         public Color GetColor() { return m_Color; }
         public void SetColor(Color color) { m_Color = color; }
-        public float GetAlpha() { return m_Color.a; }
         public void SetAlpha(float alpha) { m_Color.a = alpha; }
     }
 }
@@ -42,12 +39,6 @@ namespace UnityEngine.UI
             }
         }
 
-        public virtual bool raycastTarget
-        {
-            get { return m_RaycastTarget; }
-            set { m_RaycastTarget = value; }
-        }
-
         public virtual Material defaultMaterial
         {
             get { return null; }
@@ -65,11 +56,6 @@ namespace UnityEngine.UI
             }
         }
 
-        public virtual Material materialForRendering
-        {
-            get { return material; }
-        }
-
         public virtual Texture mainTexture
         {
             get { return s_WhiteTexture; }
@@ -78,32 +64,6 @@ namespace UnityEngine.UI
         public RectTransform rectTransform
         {
             get { return transform as RectTransform; }
-        }
-
-        // The nearest Canvas on this object or a parent.
-        public Canvas canvas
-        {
-            get
-            {
-                Transform t = transform;
-                while (t != null)
-                {
-                    Canvas c = t.GetComponent<Canvas>();
-                    if (c != null && c.enabled)
-                        return c;
-                    t = t.parent;
-                }
-                return null;
-            }
-        }
-
-        // Hierarchy depth of this graphic in draw order, filled by the raycaster.
-        public int depth { get; internal set; }
-
-        // How many times the graphic was marked for a rebuild (there is no renderer here).
-        public int dirtyCount
-        {
-            get { return m_DirtyCount; }
         }
 
         public virtual void SetAllDirty()
@@ -132,16 +92,6 @@ namespace UnityEngine.UI
         {
         }
 
-        protected virtual void UpdateGeometry()
-        {
-        }
-
-        public virtual void Rebuild()
-        {
-            UpdateGeometry();
-            UpdateMaterial();
-        }
-
         protected override void OnEnable()
         {
             base.OnEnable();
@@ -156,67 +106,6 @@ namespace UnityEngine.UI
         // Sizes the rect to the content's own pixel size; the base has no content.
         public virtual void SetNativeSize()
         {
-        }
-
-        private static bool Contains(RectTransform rt, Vector2 screenPoint, Camera eventCamera)
-        {
-            // Overlay canvases (no camera) use screen pixels as world units; otherwise the camera ray
-            // is cut with the rect's plane.
-            Vector3 world = new Vector3(screenPoint.x, screenPoint.y, 0f);
-            if (eventCamera != null)
-            {
-                Ray ray = eventCamera.ScreenPointToRay(world);
-                Plane plane = new Plane(rt.TransformDirection(new Vector3(0f, 0f, -1f)), rt.position);
-                float enter;
-                if (!plane.Raycast(ray, out enter))
-                    return false;
-                world = ray.GetPoint(enter);
-            }
-            Vector3 local = rt.InverseTransformPoint(world);
-            return rt.rect.Contains(new Vector2(local.x, local.y));
-        }
-
-        // True when screenPoint lies inside this graphic's rect, inside every enclosing Mask/RectMask2D,
-        // and no enclosing CanvasGroup stops raycasts.
-        public virtual bool Raycast(Vector2 screenPoint, Camera eventCamera)
-        {
-            if (!isActiveAndEnabled)
-                return false;
-            RectTransform rt = rectTransform;
-            if (rt == null || !Contains(rt, screenPoint, eventCamera))
-                return false;
-            bool groupsDone = false;
-            Transform t = transform.parent;
-            while (t != null)
-            {
-                RectTransform prt = t as RectTransform;
-                Mask m = t.GetComponent<Mask>();
-                RectMask2D m2 = t.GetComponent<RectMask2D>();
-                if (prt != null && ((m != null && m.MaskEnabled()) || (m2 != null && m2.isActiveAndEnabled)) && !Contains(prt, screenPoint, eventCamera))
-                    return false;
-                if (!groupsDone)
-                {
-                    CanvasGroup g = t.GetComponent<CanvasGroup>();
-                    if (g != null && g.enabled)
-                    {
-                        if (!g.blocksRaycasts)
-                            return false;
-                        if (g.ignoreParentGroups)
-                            groupsDone = true;
-                    }
-                }
-                t = t.parent;
-            }
-            CanvasGroup own = GetComponent<CanvasGroup>();
-            if (own != null && own.enabled && !own.blocksRaycasts)
-                return false;
-            return true;
-        }
-
-        // The renderer-side tint (transitions and fades), kept apart from color.
-        public CanvasRenderer canvasRenderer
-        {
-            get { return m_CanvasRenderer; }
         }
 
         // Nothing animates here: the fade lands on its end value at once.
@@ -237,11 +126,5 @@ namespace UnityEngine.UI
     public abstract class MaskableGraphic : Graphic
     {
         private bool m_Maskable = true;
-
-        public bool maskable
-        {
-            get { return m_Maskable; }
-            set { m_Maskable = value; }
-        }
     }
 }

@@ -5,11 +5,6 @@ namespace UnityEngine.UI
     {
         public enum Type { Simple = 0, Sliced = 1, Tiled = 2, Filled = 3 }
         public enum FillMethod { Horizontal = 0, Vertical = 1, Radial90 = 2, Radial180 = 3, Radial360 = 4 }
-        public enum OriginHorizontal { Left = 0, Right = 1 }
-        public enum OriginVertical { Bottom = 0, Top = 1 }
-        public enum Origin90 { BottomLeft = 0, TopLeft = 1, TopRight = 2, BottomRight = 3 }
-        public enum Origin180 { Bottom = 0, Left = 1, Top = 2, Right = 3 }
-        public enum Origin360 { Bottom = 0, Right = 1, Top = 2, Left = 3 }
 
         private Sprite m_Sprite;
         private Sprite m_OverrideSprite;
@@ -17,11 +12,8 @@ namespace UnityEngine.UI
 
         public Type type = Type.Simple;
         public FillMethod fillMethod = FillMethod.Radial360;
-        public int fillOrigin;
         public bool fillClockwise = true;
         public bool fillCenter = true;
-        public bool preserveAspect;
-        public float alphaHitTestMinimumThreshold;
 
         public Sprite sprite
         {
@@ -58,15 +50,6 @@ namespace UnityEngine.UI
                     return;
                 m_FillAmount = v;
                 SetVerticesDirty();
-            }
-        }
-
-        public bool hasBorder
-        {
-            get
-            {
-                Sprite s = overrideSprite;
-                return s != null && (s.border.x > 0f || s.border.y > 0f || s.border.z > 0f || s.border.w > 0f);
             }
         }
 
@@ -110,13 +93,7 @@ namespace UnityEngine.UI
         {
             get { return overrideSprite == null ? 0f : overrideSprite.rect.height / pixelsPerUnit; }
         }
-
-        public virtual float flexibleWidth { get { return -1f; } }
-        public virtual float flexibleHeight { get { return -1f; } }
         public virtual int layoutPriority { get { return 0; } }
-
-        public virtual void CalculateLayoutInputHorizontal() { }
-        public virtual void CalculateLayoutInputVertical() { }
     }
 
     public class RawImage : MaskableGraphic
@@ -135,18 +112,6 @@ namespace UnityEngine.UI
                 m_Texture = value;
                 SetVerticesDirty();
                 SetMaterialDirty();
-            }
-        }
-
-        public Rect uvRect
-        {
-            get { return m_UVRect; }
-            set
-            {
-                if (m_UVRect == value)
-                    return;
-                m_UVRect = value;
-                SetVerticesDirty();
             }
         }
 

@@ -10,10 +10,8 @@ namespace UnityEngine.UI
         public enum ContentType { Standard = 0, Autocorrected = 1, IntegerNumber = 2, DecimalNumber = 3, Alphanumeric = 4, Name = 5, EmailAddress = 6, Password = 7, Pin = 8, Custom = 9 }
         public enum LineType { SingleLine = 0, MultiLineSubmit = 1, MultiLineNewline = 2 }
         public enum InputType { Standard = 0, AutoCorrect = 1, Password = 2 }
-        public enum CharacterValidation { None = 0, Integer = 1, Decimal = 2, Alphanumeric = 3, Name = 4, EmailAddress = 5 }
 
         public class SubmitEvent : UnityEvent<string> { }
-        public class EndEditEvent : UnityEvent<string> { }
         public class OnChangeEvent : UnityEvent<string> { }
 
         protected string m_Text = "";
@@ -26,7 +24,6 @@ namespace UnityEngine.UI
         public Graphic placeholder;
         public LineType lineType = LineType.SingleLine;
         public InputType inputType = InputType.Standard;
-        public bool readOnly;
         public char asteriskChar = '*';
 
         public SubmitEvent onEndEdit = new SubmitEvent();
@@ -37,11 +34,6 @@ namespace UnityEngine.UI
         {
             get { return m_Text; }
             set { SetText(value, true); }
-        }
-
-        public void SetTextWithoutNotify(string value)
-        {
-            SetText(value, false);
         }
 
         // 0 means no limit; a new limit cuts the current text.
@@ -55,43 +47,15 @@ namespace UnityEngine.UI
             }
         }
 
-        public ContentType contentType
-        {
-            get { return m_ContentType; }
-            set
-            {
-                m_ContentType = value;
-                inputType = value == ContentType.Password || value == ContentType.Pin ? InputType.Password : InputType.Standard;
-                SetText(m_Text, true);
-            }
-        }
-
         public bool multiLine
         {
             get { return lineType != LineType.SingleLine; }
-        }
-
-        public bool isFocused
-        {
-            get { return m_Focused; }
         }
 
         public int caretPosition
         {
             get { return m_CaretPosition; }
             set { m_CaretPosition = Mathf.Clamp(value, 0, m_Text.Length); }
-        }
-
-        public int selectionAnchorPosition
-        {
-            get { return m_CaretPosition; }
-            set { caretPosition = value; }
-        }
-
-        public int selectionFocusPosition
-        {
-            get { return m_CaretPosition; }
-            set { caretPosition = value; }
         }
 
         // Keeps only the characters the content type allows.
@@ -137,12 +101,6 @@ namespace UnityEngine.UI
                 onValueChanged.Invoke(m_Text);
         }
 
-        // Shows the text (masked for passwords) and the placeholder only while empty.
-        public void ForceLabelUpdate()
-        {
-            UpdateLabel();
-        }
-
         protected void UpdateLabel()
         {
             if (textComponent != null)
@@ -166,27 +124,6 @@ namespace UnityEngine.UI
                 return;
             m_Focused = false;
             onEndEdit.Invoke(m_Text);
-        }
-
-        public void MoveTextEnd(bool shift)
-        {
-            m_CaretPosition = m_Text.Length;
-        }
-
-        public void MoveTextStart(bool shift)
-        {
-            m_CaretPosition = 0;
-        }
-
-        // Not part of Unity: types s at the caret as a user would, then the caller may end the edit.
-        public void Type(string s)
-        {
-            if (!m_Focused || readOnly || s == null)
-                return;
-            int at = Mathf.Clamp(m_CaretPosition, 0, m_Text.Length);
-            int before = m_Text.Length;
-            SetText(m_Text.Substring(0, at) + s + m_Text.Substring(at), true);
-            m_CaretPosition = Mathf.Clamp(at + (m_Text.Length - before), 0, m_Text.Length);
         }
 
         public virtual void OnPointerClick(PointerEventData eventData)

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's UnityEngine.UI auto-layout (no Unity here): layout elements, horizontal/vertical/grid groups, content size fitter, LayoutUtility and LayoutRebuilder.
+// Stand-in for the Unity engine's UnityEngine.UI auto-layout (no Unity here): layout elements, layout groups (grid) and LayoutUtility.
 using System;
 using System.Collections.Generic;
 using UnityEngine.EventSystems;
@@ -14,14 +14,6 @@ namespace UnityEngine
 
         public RectOffset() { }
 
-        public RectOffset(int left, int right, int top, int bottom)
-        {
-            this.left = left;
-            this.right = right;
-            this.top = top;
-            this.bottom = bottom;
-        }
-
         public int horizontal { get { return left + right; } }
         public int vertical { get { return top + bottom; } }
     }
@@ -31,30 +23,21 @@ namespace UnityEngine.UI
 {
     public interface ILayoutElement
     {
-        void CalculateLayoutInputHorizontal();
-        void CalculateLayoutInputVertical();
         float minWidth { get; }
         float preferredWidth { get; }
-        float flexibleWidth { get; }
         float minHeight { get; }
         float preferredHeight { get; }
-        float flexibleHeight { get; }
         int layoutPriority { get; }
     }
 
     public interface ILayoutController
     {
-        void SetLayoutHorizontal();
-        void SetLayoutVertical();
     }
 
     public interface ILayoutGroup : ILayoutController { }
 
-    public interface ILayoutSelfController : ILayoutController { }
-
     public interface ILayoutIgnorer
     {
-        bool ignoreLayout { get; }
     }
 
     public class LayoutElement : UIBehaviour, ILayoutElement, ILayoutIgnorer
@@ -64,12 +47,7 @@ namespace UnityEngine.UI
         public float minHeight { get; set; } = -1f;
         public float preferredWidth { get; set; } = -1f;
         public float preferredHeight { get; set; } = -1f;
-        public float flexibleWidth { get; set; } = -1f;
-        public float flexibleHeight { get; set; } = -1f;
         public int layoutPriority { get; set; } = 1;
-
-        public virtual void CalculateLayoutInputHorizontal() { }
-        public virtual void CalculateLayoutInputVertical() { }
     }
 
     public static class LayoutUtility
@@ -117,8 +95,6 @@ namespace UnityEngine.UI
 
         public static float GetMinWidth(RectTransform rect) { return GetLayoutProperty(rect, e => e.minWidth, 0f); }
         public static float GetMinHeight(RectTransform rect) { return GetLayoutProperty(rect, e => e.minHeight, 0f); }
-        public static float GetFlexibleWidth(RectTransform rect) { return GetLayoutProperty(rect, e => e.flexibleWidth, 0f); }
-        public static float GetFlexibleHeight(RectTransform rect) { return GetLayoutProperty(rect, e => e.flexibleHeight, 0f); }
 
         public static float GetPreferredWidth(RectTransform rect)
         {
@@ -128,75 +104,6 @@ namespace UnityEngine.UI
         public static float GetPreferredHeight(RectTransform rect)
         {
             return Mathf.Max(GetMinHeight(rect), GetLayoutProperty(rect, e => e.preferredHeight, 0f));
-        }
-
-        public static float GetMinSize(RectTransform rect, int axis) { return axis == 0 ? GetMinWidth(rect) : GetMinHeight(rect); }
-        public static float GetPreferredSize(RectTransform rect, int axis) { return axis == 0 ? GetPreferredWidth(rect) : GetPreferredHeight(rect); }
-        public static float GetFlexibleSize(RectTransform rect, int axis) { return axis == 0 ? GetFlexibleWidth(rect) : GetFlexibleHeight(rect); }
-    }
-
-    public static class LayoutRebuilder
-    {
-        private static void Collect(Transform t, List<Transform> order)
-        {
-            if (t == null || !t.gameObject.activeInHierarchy)
-                return;
-            for (int i = 0; i < t.childCount; i++)
-                Collect(t.GetChild(i), order);
-            order.Add(t);
-        }
-
-        // Children first: their sizes feed the groups and fitters above them.
-        public static void ForceRebuildLayoutImmediate(RectTransform layoutRoot)
-        {
-            if (layoutRoot == null)
-                return;
-            List<Transform> order = new List<Transform>();
-            Collect(layoutRoot, order);
-            foreach (Transform t in order)
-            {
-                List<Component> live = new List<Component>();
-                foreach (Component c in t.GetComponents<Component>())
-                {
-                    Behaviour b = c as Behaviour;
-                    if (b == null || b.enabled)
-                        live.Add(c);
-                }
-                // Sizes first, then fitters (own size), then groups (children's places).
-                foreach (Component c in live)
-                {
-                    ILayoutElement e = c as ILayoutElement;
-                    if (e != null)
-                    {
-                        e.CalculateLayoutInputHorizontal();
-                        e.CalculateLayoutInputVertical();
-                    }
-                }
-                foreach (Component c in live)
-                {
-                    ILayoutSelfController sc = c as ILayoutSelfController;
-                    if (sc != null)
-                    {
-                        sc.SetLayoutHorizontal();
-                        sc.SetLayoutVertical();
-                    }
-                }
-                foreach (Component c in live)
-                {
-                    ILayoutController lc = c as ILayoutController;
-                    if (lc != null && !(lc is ILayoutSelfController))
-                    {
-                        lc.SetLayoutHorizontal();
-                        lc.SetLayoutVertical();
-                    }
-                }
-            }
-        }
-
-        // Layout groups and fitters notice changes themselves each frame; this rebuilds at once.
-        public static void MarkLayoutForRebuild(RectTransform rect)
-        {
-            ForceRebuildLayoutImmediate(rect);
         }
     }
 
@@ -216,12 +123,6 @@ namespace UnityEngine.UI
             set { m_Padding = value ?? new RectOffset(); SetDirty(); }
         }
 
-        public TextAnchor childAlignment
-        {
-            get { return m_ChildAlignment; }
-            set { m_ChildAlignment = value; SetDirty(); }
-        }
-
         protected RectTransform rectTransform
         {
             get { return transform as RectTransform; }
@@ -234,10 +135,8 @@ namespace UnityEngine.UI
 
         public virtual float minWidth { get { return m_Min.x; } }
         public virtual float preferredWidth { get { return m_Preferred.x; } }
-        public virtual float flexibleWidth { get { return -1f; } }
         public virtual float minHeight { get { return m_Min.y; } }
         public virtual float preferredHeight { get { return m_Preferred.y; } }
-        public virtual float flexibleHeight { get { return -1f; } }
         public virtual int layoutPriority { get { return 0; } }
 
         protected void SetLayoutInputForAxis(float totalMin, float totalPreferred, float totalFlexible, int axis)
@@ -329,11 +228,6 @@ namespace UnityEngine.UI
             SetDirty();
         }
 
-        protected virtual void OnTransformChildrenChanged()
-        {
-            SetDirty();
-        }
-
         // A cheap fingerprint of what the layout depends on; a change triggers a relayout.
         private int Signature()
         {
@@ -389,125 +283,12 @@ namespace UnityEngine.UI
         public bool childForceExpandHeight = true;
         public bool childControlWidth = true;
         public bool childControlHeight = true;
-        public bool childScaleWidth;
-        public bool childScaleHeight;
-        public bool reverseArrangement;
 
         public float spacing
         {
             get { return m_Spacing; }
             set { m_Spacing = value; SetDirty(); }
         }
-
-        private float ChildSize(RectTransform child, int axis, bool controlSize)
-        {
-            return controlSize ? LayoutUtility.GetPreferredSize(child, axis) : child.sizeDelta[axis];
-        }
-
-        // Totals for one axis: along the layout axis sizes add up, across it the largest wins.
-        protected void CalcAlongAxis(int axis, bool isVertical)
-        {
-            float pad = axis == 0 ? padding.horizontal : padding.vertical;
-            bool control = axis == 0 ? childControlWidth : childControlHeight;
-            bool alongOtherAxis = isVertical ^ (axis == 1);
-            float total = pad;
-            float totalMin = pad;
-            int n = 0;
-            foreach (RectTransform child in rectChildren)
-            {
-                float size = ChildSize(child, axis, control);
-                float min = control ? LayoutUtility.GetMinSize(child, axis) : size;
-                if (alongOtherAxis)
-                {
-                    total = Mathf.Max(size + pad, total);
-                    totalMin = Mathf.Max(min + pad, totalMin);
-                }
-                else
-                {
-                    total += size + (n > 0 ? spacing : 0f);
-                    totalMin += min + (n > 0 ? spacing : 0f);
-                }
-                n++;
-            }
-            SetLayoutInputForAxis(totalMin, Mathf.Max(total, totalMin), -1f, axis);
-        }
-
-        protected void SetChildrenAlongAxis(int axis, bool isVertical)
-        {
-            Rect r = rectTransform.rect;
-            float available = axis == 0 ? r.width : r.height;
-            float pad = axis == 0 ? padding.horizontal : padding.vertical;
-            bool control = axis == 0 ? childControlWidth : childControlHeight;
-            bool expand = axis == 0 ? childForceExpandWidth : childForceExpandHeight;
-            bool alongOtherAxis = isVertical ^ (axis == 1);
-            int count = rectChildren.Count;
-            if (alongOtherAxis)
-            {
-                float inner = available - pad;
-                for (int i = 0; i < count; i++)
-                {
-                    RectTransform child = rectChildren[i];
-                    float size = ChildSize(child, axis, control);
-                    if (control && expand)
-                        size = Mathf.Max(size, inner);
-                    float start = GetStartOffset(axis, size);
-                    if (control)
-                        SetChildAlongAxis(child, axis, start, size);
-                    else
-                        SetChildAlongAxis(child, axis, start);
-                }
-                return;
-            }
-            float sum = 0f;
-            for (int i = 0; i < count; i++)
-                sum += ChildSize(rectChildren[i], axis, control) + (i > 0 ? spacing : 0f);
-            float extra = 0f;
-            float surplus = available - pad - sum;
-            if (expand && count > 0 && surplus > 0f)
-                extra = surplus / count;
-            float pos = GetStartOffset(axis, extra > 0f ? available - pad : sum);
-            for (int k = 0; k < count; k++)
-            {
-                RectTransform child = rectChildren[reverseArrangement ? count - 1 - k : k];
-                float size = ChildSize(child, axis, control);
-                if (control)
-                {
-                    SetChildAlongAxis(child, axis, pos, size + extra);
-                    pos += size + extra + spacing;
-                }
-                else
-                {
-                    SetChildAlongAxis(child, axis, pos + extra * child.pivot[axis]);
-                    pos += size + extra + spacing;
-                }
-            }
-        }
-    }
-
-    public class HorizontalLayoutGroup : HorizontalOrVerticalLayoutGroup
-    {
-        public override void CalculateLayoutInputHorizontal()
-        {
-            base.CalculateLayoutInputHorizontal();
-            CalcAlongAxis(0, false);
-        }
-
-        public override void CalculateLayoutInputVertical() { CalcAlongAxis(1, false); }
-        public override void SetLayoutHorizontal() { SetChildrenAlongAxis(0, false); }
-        public override void SetLayoutVertical() { SetChildrenAlongAxis(1, false); }
-    }
-
-    public class VerticalLayoutGroup : HorizontalOrVerticalLayoutGroup
-    {
-        public override void CalculateLayoutInputHorizontal()
-        {
-            base.CalculateLayoutInputHorizontal();
-            CalcAlongAxis(0, true);
-        }
-
-        public override void CalculateLayoutInputVertical() { CalcAlongAxis(1, true); }
-        public override void SetLayoutHorizontal() { SetChildrenAlongAxis(0, true); }
-        public override void SetLayoutVertical() { SetChildrenAlongAxis(1, true); }
     }
 
     public class GridLayoutGroup : LayoutGroup
@@ -540,12 +321,6 @@ namespace UnityEngine.UI
         {
             get { return m_Constraint; }
             set { m_Constraint = value; SetDirty(); }
-        }
-
-        public int constraintCount
-        {
-            get { return m_ConstraintCount; }
-            set { m_ConstraintCount = Mathf.Max(1, value); SetDirty(); }
         }
 
         // Columns that fit the current width (or that the constraint fixes).
@@ -646,46 +421,6 @@ namespace UnityEngine.UI
                 else
                     SetChildAlongAxis(rectChildren[i], 1, start + (m_CellSize.y + m_Spacing.y) * y, m_CellSize.y);
             }
-        }
-    }
-
-    public class ContentSizeFitter : UIBehaviour, ILayoutSelfController
-    {
-        public enum FitMode { Unconstrained = 0, MinSize = 1, PreferredSize = 2 }
-
-        public FitMode horizontalFit = FitMode.Unconstrained;
-        public FitMode verticalFit = FitMode.Unconstrained;
-
-        private void Fit(int axis)
-        {
-            RectTransform rt = transform as RectTransform;
-            FitMode mode = axis == 0 ? horizontalFit : verticalFit;
-            if (rt == null || mode == FitMode.Unconstrained)
-                return;
-            float size = mode == FitMode.MinSize ? LayoutUtility.GetMinSize(rt, axis) : LayoutUtility.GetPreferredSize(rt, axis);
-            Vector2 sd = rt.sizeDelta;
-            if (sd[axis] == size)
-                return;
-            // Resize around the pivot, as the engine does.
-            sd[axis] = size;
-            rt.sizeDelta = sd;
-        }
-
-        public virtual void SetLayoutHorizontal() { Fit(0); }
-        public virtual void SetLayoutVertical() { Fit(1); }
-
-        protected virtual void LateUpdate()
-        {
-            if (horizontalFit == FitMode.Unconstrained && verticalFit == FitMode.Unconstrained)
-                return;
-            LayoutGroup g = GetComponent<LayoutGroup>();
-            if (g != null && g.enabled)
-            {
-                g.CalculateLayoutInputHorizontal();
-                g.CalculateLayoutInputVertical();
-            }
-            Fit(0);
-            Fit(1);
         }
     }
 }

@@ -7,7 +7,6 @@ namespace UnityEngine.UI
     public class ScrollRect : UIBehaviour, IInitializePotentialDragHandler, IBeginDragHandler, IDragHandler, IEndDragHandler, IScrollHandler
     {
         public enum MovementType { Unrestricted = 0, Elastic = 1, Clamped = 2 }
-        public enum ScrollbarVisibility { Permanent = 0, AutoHide = 1, AutoHideAndExpandViewport = 2 }
 
         public class ScrollRectEvent : UnityEvent<Vector2> { }
 
@@ -26,52 +25,12 @@ namespace UnityEngine.UI
         public bool inertia = true;
         public float decelerationRate = 0.135f;
         public float scrollSensitivity = 1f;
-        public ScrollbarVisibility horizontalScrollbarVisibility;
-        public ScrollbarVisibility verticalScrollbarVisibility;
         public ScrollRectEvent onValueChanged = new ScrollRectEvent();
 
         public RectTransform content
         {
             get { return m_Content; }
             set { m_Content = value; }
-        }
-
-        public RectTransform viewport
-        {
-            get { return m_Viewport; }
-            set { m_Viewport = value; }
-        }
-
-        public Scrollbar horizontalScrollbar
-        {
-            get { return m_HorizontalScrollbar; }
-            set
-            {
-                if (m_HorizontalScrollbar != null)
-                    m_HorizontalScrollbar.onValueChanged.RemoveListener(SetHorizontalNormalizedPosition);
-                m_HorizontalScrollbar = value;
-                if (m_HorizontalScrollbar != null)
-                    m_HorizontalScrollbar.onValueChanged.AddListener(SetHorizontalNormalizedPosition);
-            }
-        }
-
-        public Scrollbar verticalScrollbar
-        {
-            get { return m_VerticalScrollbar; }
-            set
-            {
-                if (m_VerticalScrollbar != null)
-                    m_VerticalScrollbar.onValueChanged.RemoveListener(SetVerticalNormalizedPosition);
-                m_VerticalScrollbar = value;
-                if (m_VerticalScrollbar != null)
-                    m_VerticalScrollbar.onValueChanged.AddListener(SetVerticalNormalizedPosition);
-            }
-        }
-
-        public Vector2 velocity
-        {
-            get { return m_Velocity; }
-            set { m_Velocity = value; }
         }
 
         // The viewport, or this object's rect when none is set.
@@ -110,26 +69,6 @@ namespace UnityEngine.UI
                 cSize.y = vSize.y;
             }
             return true;
-        }
-
-        protected Bounds viewBounds
-        {
-            get
-            {
-                Vector2 cMin, cSize, vMin, vSize;
-                GetBounds(out cMin, out cSize, out vMin, out vSize);
-                return new Bounds(new Vector3(vMin.x + vSize.x * 0.5f, vMin.y + vSize.y * 0.5f, 0f), new Vector3(vSize.x, vSize.y, 0f));
-            }
-        }
-
-        protected Bounds contentBounds
-        {
-            get
-            {
-                Vector2 cMin, cSize, vMin, vSize;
-                GetBounds(out cMin, out cSize, out vMin, out vSize);
-                return new Bounds(new Vector3(cMin.x + cSize.x * 0.5f, cMin.y + cSize.y * 0.5f, 0f), new Vector3(cSize.x, cSize.y, 0f));
-            }
         }
 
         // How far the content must move (after moving by delta) to cover the viewport again.
@@ -254,11 +193,6 @@ namespace UnityEngine.UI
 
         private void SetHorizontalNormalizedPosition(float value) { SetNormalizedPosition(value, 0); }
         private void SetVerticalNormalizedPosition(float value) { SetNormalizedPosition(value, 1); }
-
-        public virtual void StopMovement()
-        {
-            m_Velocity = Vector2.zero;
-        }
 
         protected override void OnEnable()
         {

@@ -43,10 +43,6 @@ namespace UnityEngine.UI
         public enum Mode { None = 0, Horizontal = 1, Vertical = 2, Automatic = 3, Explicit = 4 }
 
         public Mode mode;
-        public Selectable selectOnUp;
-        public Selectable selectOnDown;
-        public Selectable selectOnLeft;
-        public Selectable selectOnRight;
 
         public static Navigation defaultNavigation
         {
@@ -105,12 +101,6 @@ namespace UnityEngine.UI
                 m_TargetGraphic = value;
                 m_NormalSprite = null;
             }
-        }
-
-        public Image image
-        {
-            get { return targetGraphic as Image; }
-            set { targetGraphic = value; }
         }
 
         // interactable, and no enclosing CanvasGroup turns interaction off.
@@ -199,13 +189,6 @@ namespace UnityEngine.UI
             m_HasSelection = false;
             DoStateTransition(currentSelectionState, true);
             base.OnDisable();
-        }
-
-        public virtual void Select()
-        {
-            if (EventSystem.current == null || EventSystem.current.alreadySelecting)
-                return;
-            EventSystem.current.SetSelectedGameObject(gameObject);
         }
 
         public virtual void OnPointerDown(PointerEventData eventData)

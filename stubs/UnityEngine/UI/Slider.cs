@@ -16,48 +16,12 @@ namespace UnityEngine.UI
         protected float m_Value;
 
         public Direction direction = Direction.LeftToRight;
-        public RectTransform fillRect;
-        public RectTransform handleRect;
         public SliderEvent onValueChanged = new SliderEvent();
-
-        public float minValue
-        {
-            get { return m_MinValue; }
-            set { m_MinValue = value; Set(m_Value, true); }
-        }
-
-        public float maxValue
-        {
-            get { return m_MaxValue; }
-            set { m_MaxValue = value; Set(m_Value, true); }
-        }
-
-        public bool wholeNumbers
-        {
-            get { return m_WholeNumbers; }
-            set { m_WholeNumbers = value; Set(m_Value, true); }
-        }
 
         public virtual float value
         {
             get { return m_WholeNumbers ? Mathf.Round(m_Value) : m_Value; }
             set { Set(value, true); }
-        }
-
-        public float normalizedValue
-        {
-            get
-            {
-                if (Mathf.Approximately(m_MinValue, m_MaxValue))
-                    return 0f;
-                return Mathf.InverseLerp(m_MinValue, m_MaxValue, value);
-            }
-            set { this.value = Mathf.Lerp(m_MinValue, m_MaxValue, value); }
-        }
-
-        public virtual void SetValueWithoutNotify(float input)
-        {
-            Set(input, false);
         }
 
         private float ClampValue(float input)
@@ -92,7 +56,6 @@ namespace UnityEngine.UI
         private int m_NumberOfSteps;
 
         public Direction direction = Direction.LeftToRight;
-        public RectTransform handleRect;
         public ScrollEvent onValueChanged = new ScrollEvent();
 
         // 0..1; with steps it snaps to the nearest step.
@@ -112,17 +75,6 @@ namespace UnityEngine.UI
         {
             get { return m_Size; }
             set { m_Size = Mathf.Clamp01(value); }
-        }
-
-        public int numberOfSteps
-        {
-            get { return m_NumberOfSteps; }
-            set { m_NumberOfSteps = value; Set(m_Value, true); }
-        }
-
-        public virtual void SetValueWithoutNotify(float input)
-        {
-            Set(input, false);
         }
 
         private void Set(float input, bool sendCallback)

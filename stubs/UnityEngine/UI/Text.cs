@@ -15,11 +15,8 @@ namespace UnityEngine.UI
         private TextAnchor m_Alignment = TextAnchor.UpperLeft;
         private bool m_RichText = true;
         private float m_LineSpacing = 1f;
-
-        public bool resizeTextForBestFit;
         public int resizeTextMinSize = 10;
         public int resizeTextMaxSize = 40;
-        public bool alignByGeometry;
         public HorizontalWrapMode horizontalOverflow = HorizontalWrapMode.Wrap;
         public VerticalWrapMode verticalOverflow = VerticalWrapMode.Truncate;
 
@@ -49,33 +46,10 @@ namespace UnityEngine.UI
             set { m_FontSize = value; SetLayoutDirty(); }
         }
 
-        public FontStyle fontStyle
-        {
-            get { return m_FontStyle; }
-            set { m_FontStyle = value; SetLayoutDirty(); }
-        }
-
         public TextAnchor alignment
         {
             get { return m_Alignment; }
             set { m_Alignment = value; SetVerticesDirty(); }
-        }
-
-        public bool supportRichText
-        {
-            get { return m_RichText; }
-            set { m_RichText = value; SetLayoutDirty(); }
-        }
-
-        public float lineSpacing
-        {
-            get { return m_LineSpacing; }
-            set { m_LineSpacing = value; SetLayoutDirty(); }
-        }
-
-        public float pixelsPerUnit
-        {
-            get { return 1f; }
         }
 
         // Text as drawn: rich-text tags removed when rich text is on.
@@ -187,12 +161,8 @@ namespace UnityEngine.UI
 
         public virtual float minWidth { get { return 0f; } }
         public virtual float minHeight { get { return 0f; } }
-        public virtual float flexibleWidth { get { return -1f; } }
         public virtual float flexibleHeight { get { return -1f; } }
         public virtual int layoutPriority { get { return 0; } }
-
-        public virtual void CalculateLayoutInputHorizontal() { }
-        public virtual void CalculateLayoutInputVertical() { }
 
         public override void SetNativeSize()
         {

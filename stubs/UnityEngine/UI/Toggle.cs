@@ -19,25 +19,6 @@ namespace UnityEngine.UI
         public Graphic graphic;
         public ToggleEvent onValueChanged = new ToggleEvent();
 
-        public ToggleGroup group
-        {
-            get { return m_Group; }
-            set
-            {
-                if (m_Group == value)
-                    return;
-                if (m_Group != null)
-                    m_Group.UnregisterToggle(this);
-                m_Group = value;
-                if (m_Group != null)
-                {
-                    m_Group.RegisterToggle(this);
-                    if (m_IsOn)
-                        m_Group.NotifyToggleOn(this);
-                }
-            }
-        }
-
         public bool isOn
         {
             get { return m_IsOn; }
@@ -157,36 +138,6 @@ namespace UnityEngine.UI
                     return true;
             }
             return false;
-        }
-
-        public IEnumerable<Toggle> ActiveToggles()
-        {
-            List<Toggle> on = new List<Toggle>();
-            foreach (Toggle t in m_Toggles)
-            {
-                if (t.isOn)
-                    on.Add(t);
-            }
-            return on;
-        }
-
-        public void SetAllTogglesOff()
-        {
-            SetAllTogglesOff(true);
-        }
-
-        public void SetAllTogglesOff(bool sendCallback)
-        {
-            bool old = allowSwitchOff;
-            allowSwitchOff = true;
-            foreach (Toggle t in m_Toggles.ToArray())
-            {
-                if (sendCallback)
-                    t.isOn = false;
-                else
-                    t.SetIsOnWithoutNotify(false);
-            }
-            allowSwitchOff = old;
         }
     }
 }
