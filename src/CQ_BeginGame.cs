@@ -31,6 +31,7 @@ public class CQ_BeginGame : MonoBehaviour
         GameInit.initDatabase();
         GameInit.loadData_system_setting();
         BriraTroHelper.instance.OnStart();
+        GameInit.loadData_cq();
         BriraTroHelper.instance.GetComponent<AudioListener>().enabled = true;
         if (!GameVariable.isLogion)
         {

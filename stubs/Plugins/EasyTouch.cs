@@ -7,7 +7,6 @@ namespace HedgehogTeam.EasyTouch
     public class Gesture
     {
         public Vector2 position;
-        public GameObject pickedObject;
     }
 
     public class EasyTouch : MonoBehaviour
@@ -21,21 +20,6 @@ namespace HedgehogTeam.EasyTouch
         public static void SetLongTapTime(float time)
         {
             longTapTime = time;
-        }
-
-        public static float GetLongTapTime()
-        {
-            return longTapTime;
-        }
-
-        // Raises On_LongTapStart, as the touch loop would when a finger stays down long enough.
-        public static void RaiseLongTapStart(Gesture gesture)
-        {
-            var handler = On_LongTapStart;
-            if (handler != null)
-            {
-                handler(gesture);
-            }
         }
     }
 
@@ -111,7 +95,7 @@ public class ETCJoystick : MonoBehaviour
     {
         if (direction.magnitude > 1f)
         {
-            direction = direction.normalized;
+            direction = direction * (1f / direction.magnitude);
         }
         bool wasMoving = axis != Vector2.zero;
         axis = direction;
