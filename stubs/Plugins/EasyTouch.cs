@@ -67,12 +67,6 @@ public class ETCJoystick : MonoBehaviour
         set { visibleFlag = value; }
     }
 
-    // Current stick direction, each part in -1..1.
-    public Vector2 axisValue
-    {
-        get { return axis; }
-    }
-
     // Linked once to the first object that carries the tag (the hero, once it is in the map). While the stick is held,
     // every frame: the linked object faces the stick's direction (x along world x, y along world z) and walks that way
     // at tmSpeed through its CharacterController, then onMove is raised.
