@@ -53,9 +53,8 @@ public class ETCJoystick : MonoBehaviour
     // Turn-and-move speed, and (the project's own addition) whether moving is allowed.
     public float tmSpeed;
     public bool ismove = true;
-    // Set in the editor: the stick turns and moves the object that carries this tag.
+    // Set in the editor: the stick turns and moves the object tagged "Player".
     public bool autoLinkTagPlayer;
-    public string autoLinkTagName = "Player";
 
     private bool visibleFlag = true;
     private Vector2 axis;
@@ -67,12 +66,12 @@ public class ETCJoystick : MonoBehaviour
         set { visibleFlag = value; }
     }
 
-    // Linked once to the first object that carries the tag (the hero, once it is in the map). While the stick is held,
+    // Linked once to the first object tagged "Player" (the hero, once it is in the map). While the stick is held,
     // every frame: the linked object faces the stick's direction (x along world x, y along world z) and walks that way
     // at tmSpeed through its CharacterController, then onMove is raised.
     void Update()
     {
-        if (autoLinkTagPlayer && linked == null) linked = GameObject.FindGameObjectWithTag(autoLinkTagName);
+        if (autoLinkTagPlayer && linked == null) linked = GameObject.FindGameObjectWithTag("Player");
         if (axis == Vector2.zero) return;
         if (linked != null && ismove)
         {
