@@ -99,6 +99,12 @@ public class ChangeunloadPopupUICon : MonoBehaviour {
         runeRole it = (runeRole)objectArray[0];
         // This is the index sent by the row, already reduced by one.
         int position= (int)objectArray[1];
+        // The slot's rune goes back to the bag, the chosen one onto the slot; closing the screen saves it.
+        TypeValueFloat slots = RuneManager._instance.GetTypeValueFloat(runetype);
+        if (slots.getValues(position) > 0) RuneManager._instance.DownRune((int)slots.getValues(position));
+        RuneManager._instance.WearRune(it.RuneInfoId);
+        slots.SetValue(position, it.RuneInfoId);
+        RuneManager._instance.RefreshProperty(runetype);
         RuneListUICon._instance.RefreshBodyWear (runetype,true,position);
         this.gameObject.SetActive(false);
         

@@ -181,7 +181,7 @@ public class RuneManager : MonoBehaviour
     /// Moves one unit of a rune from bag to body: the bag entry is removed at count 1, otherwise
     /// its count goes down by 1, and the body entry is created or goes up by 1.
     /// </summary>
-    private void WearRune(int runeInfoId)
+    public void WearRune(int runeInfoId)
     {
         for (int i = 0; i < runeBaglist.Count; i++)
         {
@@ -209,7 +209,7 @@ public class RuneManager : MonoBehaviour
     /// <summary>
     /// Reverse of WearRune: moves one unit from body back to bag.
     /// </summary>
-    private void DownRune(int runeInfoId)
+    public void DownRune(int runeInfoId)
     {
         for (int i = 0; i < runeBodylist.Count; i++)
         {
@@ -370,7 +370,7 @@ public class RuneManager : MonoBehaviour
     /// <summary>
     /// Sets the save flag even when no propertygameitemCon is found in the scene.
     /// </summary>
-    private void RefreshProperty(int runetype)
+    public void RefreshProperty(int runetype)
     {
         propertygameitemCon prone = GameObject.FindObjectOfType<propertygameitemCon>();
         if (prone != null)

@@ -450,8 +450,7 @@ public class UtilJsonCommandData
     //设置需要加好友玩家
     public static void setNeedPlayer(JsonData data)
     {
-        // The list is cleared first. The local role is left out, and Level is fixed at 100 for
-        // every entry because no level is read from the message.
+        // The list is cleared first. The local role is left out.
         CQGameVariable.needPlayerData.Clear();
         for (int i=0;i<data.Count;i++)
         {
@@ -461,7 +460,7 @@ public class UtilJsonCommandData
             privateData.GuildName = UtilJson.getStr(data[i], "guildName");
             privateData.JobId = UtilJson.getInt(data[i], "jobs");
             privateData.Power = UtilJson.getInt(data[i], "power");
-            privateData.Level = 100;
+            privateData.Level = UtilJson.getInt(data[i], "level");
             if (privateData.Id!= CQGameVariable._cqRoleBase.id)
             {
                 addNeedPlayerData(privateData.Id, privateData);

@@ -158,7 +158,7 @@ public class rankShowCon : MonoBehaviour {
 
     //标题图标
     private void Setimg_4Value(bool istrue) {
-        if (!istrue)
+        if (istrue)
         {
             img_4.sprite = UtilPic.setUGUISprite("Texture/ui/pictureUI/smallTitle/smallTitle_30");
             title.sprite = UtilPic.setUGUISprite("Texture/ui/pictureUI/bigTitle/bigTitle_33");

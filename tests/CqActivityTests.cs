@@ -15,7 +15,7 @@ public class CqActivityTests
 {
     /// <summary>Runs the player's lines, then frames, with the console (the game's log and the server
     /// stand-in's request lines) captured until it holds the text.</summary>
-    static bool ConsoleShows(string text, params string[] lines)
+    internal static bool ConsoleShows(string text, params string[] lines)
     {
         System.IO.TextWriter old = System.Console.Out;
         var sw = new System.IO.StringWriter();
@@ -47,10 +47,19 @@ public class CqActivityTests
         GameHost.Do("click " + Chat + "/openBackButton");
         Assert.True(GameHost.RunUntil(() => GameHost.Find(Chat + "/backPackChat/itemPar/1001/dataView") != null), "chat bag not filled");
         GameHost.Do("send " + Chat + "/backPackChat/itemPar/1001 onThisButton");
-        // The server gets the whole "[-id#name]" token, sent to the chosen contact.
+        // The server gets the whole "[-id#name]" token, sent to the chosen contact, and pushes her answer.
+        Reply("role.roleChat?channel=5", "{\"data\":{},\"otherResp\":[{\"service\":\"role.roleChatRce\",\"data\":{\"channel\":5,\"roleId\":201,\"roleName\":\"Azure\",\"job\":1,\"contend\":\"nice sword\",\"attach\":\"\"}}]}");
         Assert.True(ConsoleShows("role.roleChat channel=5&targetId=201&contend=[-90003#铁剑]&",
             "click " + Chat + "/chatSendInput/creButton"), "link not sent whole");
         Assert.Equal("[-90003#铁剑]", UtilJsonCommandData.getPrivateDialogueList(201)[0].Contend);
+        // Choosing the contact again shows one's own line and hers.
+        Assert.True(GameHost.RunUntil(() => UtilJsonCommandData.getPrivateDialogueList(201).Count == 2), "answer not pushed");
+        GameHost.Do("click " + Chat + "/chatTypeScreen4/itPrivateParent/201/selfButton");
+        const string Row = Chat + "/chatTypeScreen4/viewScroll/content/liatianPrivateItem(Clone)";
+        Assert.Equal("李逍遥", GameHost.Find(Row + "[0]/nameText").GetComponent<Text>().text);
+        Assert.Equal("[-90003#铁剑]", GameHost.Find(Row + "[0]/textCon").GetComponent<InlineText>().text);
+        Assert.Equal("Azure", GameHost.Find(Row + "[1]/nameText").GetComponent<Text>().text);
+        Assert.Equal("nice sword", GameHost.Find(Row + "[1]/textCon").GetComponent<InlineText>().text);
 
         // The link tracker counts five links of one item as the limit.
         for (int i = 0; i < 5; i++) GameHost.Do("send sendEquiptext AddEquip 木剑 3000001");
@@ -180,8 +189,8 @@ public class CqActivityTests
         GameHost.Do("click daguaicon/Content_1/1/btns");
         Assert.True(GameHost.RunUntil(() => SceneManager.GetActiveScene().name == "map2" && CQGameVariable._cqplayerCon != null), "map not entered");
         Assert.Contains("fight.teleporMap", GameHost.Requests);
-        // The exp map asks for exp every second and shows what it got in the system chat.
-        Assert.True(GameHost.RunUntil(() => CQGameVariable.noticeChatList.Exists(c => c.Contend == "已获得 120 点经验值")), "no exp");
+        // The exp map asks for exp every second and shows what it got in the map's chat lines.
+        Assert.True(GameHost.RunUntil(() => GameHost.Print("mainViewChatCon").Contains("已获得 120 点经验值")), "no exp line");
         Assert.Contains("fight.addRoleExp", GameHost.Requests);
     }
 

@@ -140,6 +140,9 @@ public class CqSocialTests
         Assert.Equal("Tester", CQGameVariable.TeamLevelRkDataList[0].Name);
         Assert.Equal(40, CQGameVariable.TeamLevelRkDataList[0].TopValues);
         Assert.True(GameHost.RunUntil(() => GameHost.Print("rankShowCon/toggleGameList0/ViewportList0").Contains("Azure")), "rank rows not shown");
+        Assert.Contains("等级", Text("rankShowCon/des"));
+        GameHost.Do("click rankShowCon/toggle_2");
+        Assert.Contains("战力", Text("rankShowCon/des"));
 
         Assert.True(GameHost.RunUntil(() => GameHost.Print("governmentCon").Contains("公爵 声望第一")), "nobility not shown");
         Assert.Contains("Azure", GameHost.Print("governmentCon"));
@@ -212,5 +215,16 @@ public class CqSocialTests
         Assert.Contains("roleRune.saleRune", GameHost.Requests);
         Assert.Null(GameHost.Find(sale));
         Assert.NotNull(GameHost.Find(bag + "2/102/textrue_gray"));
+
+        // The bag's other rune 101 goes into the empty second attack slot; closing the screen saves the slots.
+        GameHost.Do("send runeUI ButtonClice_1");
+        GameHost.Run(0.2);
+        GameHost.Do("send " + attack + "/2 Button_Click");
+        GameHost.Do("send runeUI/ChangeunloadPopupUI/ChangeunloadPopupUI/view/ChangeunloadItem/ChangeBagItemUI1 ButtonClick");
+        Assert.Equal("Lv.1", Label(attack + "/2/level_label"));
+        Assert.EndsWith(":2", Label("runeUI/RuneList/total_level"));
+        Assert.Equal("+20", Label("runeUI/RuneList/property/propertyItemConList0/label_value"));
+        Assert.Empty(RuneManager._instance.runeBaglist.FindAll(r => r.RuneInfoId == 101));
+        Assert.True(CqActivityTests.ConsoleShows("roleRune.saveRuneUse rune1=101|101|-1&rune2=0|-1|-1&", "send runeUI SetActive False"), "slots not saved");
     }
 }

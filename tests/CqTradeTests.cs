@@ -35,6 +35,7 @@ public class CqTradeTests
         Assert.True(GameHost.RunUntil(() => GameHost.Find(Row) != null), "nearby players not listed");
         Assert.Contains("role.nearbyPlayerData", GameHost.Requests);
         Assert.Equal("Ember", GameHost.Find(Row + "/nameText").GetComponent<Text>().text);
+        Assert.Equal("35", GameHost.Find(Row + "/levelText").GetComponent<Text>().text);
         GameHost.Run(0.1); // the row's Start wires its button
         GameHost.Do("click " + Row + "/addButton");
         Assert.True(GameHost.RunUntil(() => CQGameVariable.friendDataList.ContainsKey(202)), "friend not added");

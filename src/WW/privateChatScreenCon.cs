@@ -82,7 +82,7 @@ public class privateChatScreenCon : MonoBehaviour
         if (UtilJsonCommandData.getPrivateDialogueList(privateId) != null)
         {
             chooseId = privateId;
-            viewScroll.GetComponent<LoopVerticalScrollRect>().prefabSource.prefabName = "Prefab/Global/ui/chat/chatItem";
+            viewScroll.GetComponent<LoopVerticalScrollRect>().prefabSource.prefabName = "Prefab/Global/ui/chat/liatianPrivateItem";
             LoopScrollRect loopScrollRect = viewScroll.GetComponent<LoopScrollRect>();
             // The cell count matches the stored dialogue length. RefillCells(0) rebuilds the view
             // from the first message.
@@ -92,7 +92,7 @@ public class privateChatScreenCon : MonoBehaviour
         }
         else
         {
-            viewScroll.GetComponent<LoopVerticalScrollRect>().prefabSource.prefabName = "Prefab/Global/ui/chat/chatItem";
+            viewScroll.GetComponent<LoopVerticalScrollRect>().prefabSource.prefabName = "Prefab/Global/ui/chat/liatianPrivateItem";
             LoopScrollRect loopScrollRect = viewScroll.GetComponent<LoopScrollRect>();
             // A contact with no stored dialogue yet shows an empty view and is the one sent to.
             chooseId = privateId;
@@ -197,7 +197,7 @@ public class privateChatScreenCon : MonoBehaviour
 
         if (chooseId == aaa.RoleId)
         {
-            viewScroll.GetComponent<LoopVerticalScrollRect>().prefabSource.prefabName = "Prefab/Global/ui/chat/chatItem";
+            viewScroll.GetComponent<LoopVerticalScrollRect>().prefabSource.prefabName = "Prefab/Global/ui/chat/liatianPrivateItem";
             // The count grows only when the message belongs to the open conversation. Messages for
             // other contacts do not change the view.
             viewScroll.GetComponent<LoopScrollRect>().totalCount = UtilJsonCommandData.getPrivateDialogueList(chooseId).Count;
@@ -209,7 +209,7 @@ public class privateChatScreenCon : MonoBehaviour
 
     public void setSendOreth(roleChatRceData aaa)
     {
-        viewScroll.GetComponent<LoopVerticalScrollRect>().prefabSource.prefabName = "Prefab/Global/ui/chat/chatItem";
+        viewScroll.GetComponent<LoopVerticalScrollRect>().prefabSource.prefabName = "Prefab/Global/ui/chat/liatianPrivateItem";
         // This reads the open conversation's list without a null check, so it expects chooseId to
         // have a stored dialogue.
         viewScroll.GetComponent<LoopScrollRect>().totalCount = UtilJsonCommandData.getPrivateDialogueList(chooseId).Count;
