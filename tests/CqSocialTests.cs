@@ -143,6 +143,7 @@ public class CqSocialTests
         Assert.Contains("等级", Text("rankShowCon/des"));
         GameHost.Do("click rankShowCon/toggle_2");
         Assert.Contains("战力", Text("rankShowCon/des"));
+        Assert.True(GameHost.RunUntil(() => GameHost.Print("rankShowCon/toggleGameList1/ViewportList1").Contains("52000")), "power rows not shown");
 
         Assert.True(GameHost.RunUntil(() => GameHost.Print("governmentCon").Contains("公爵 声望第一")), "nobility not shown");
         Assert.Contains("Azure", GameHost.Print("governmentCon"));
