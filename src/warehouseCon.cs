@@ -85,6 +85,8 @@ public class warehouseCon : MonoBehaviour {
         //设置道具详情的界面隐藏
         setPackDetails(false,1 );
 
+        // The warehouse's bag opens its goods in the warehouse mode.
+        CQGameVariable.itPropDetailsEnumType = propDetailsEnumType.propDetailsHousePack;
         //防止背包和交易所背包同时出现
         if (transform.Find("independCommonBackPack") != null) {
             // The child is activated, not hidden, whenever it exists under this screen.

@@ -13,11 +13,11 @@ public class CqBagTests
 {
     const string Bag = "propertyParentCon/itSingItem/independCommonBackPack(Clone)/pagingParent0/";
 
-    /// <summary>The bag slot showing this item on the first tab.</summary>
-    static string Slot(int itemId)
+    /// <summary>The slot showing this item on the first tab of a bag (the HUD's unless given).</summary>
+    static string Slot(int itemId, string bag = Bag)
     {
-        independCommonBackPack bag = UnityEngine.Object.FindObjectOfType<independCommonBackPack>();
-        return Bag + (1000 + bag.packGoodsDic.Keys.ToList().IndexOf(itemId));
+        independCommonBackPack pack = GameHost.Find(bag.TrimEnd('/')).transform.parent.GetComponent<independCommonBackPack>();
+        return bag + (1000 + pack.packGoodsDic.Keys.ToList().IndexOf(itemId));
     }
 
     static string Text(string path) { return GameHost.Find(path).GetComponent<Text>().text; }
@@ -29,11 +29,11 @@ public class CqBagTests
     public void BagFromTheHud_UseDiscard_AndWarehouseBothWays()
     {
         CqTests.EnterMap();
-        Assert.True(GameHost.RunUntil(() => CQGameVariable.PropDatas.ContainsKey(90003) && CQGameVariable.allWareItems.ContainsKey(80001)), "items not loaded");
+        Assert.True(GameHost.RunUntil(() => CQGameVariable.PropDatas.ContainsKey(90003)), "items not loaded");
         // The map's own bag request goes out a second after entry; one reply is awaited per service.
         GameHost.Run(1.5);
         Assert.True(GameHost.RunUntil(() => !UtilConnection.waitCommandDic.ContainsKey("role.getAllItem")), "bag request not answered");
-        GameHost.Do("send ZhuUi miniPackInit");
+        GameHost.Do("click ZhuUi/miniPack");
         Assert.True(GameHost.RunUntil(() => GameHost.Find("propertyParentCon/packBack") != null), "bag not opened");
         Assert.Equal(propDetailsEnumType.propDetailsPack, CQGameVariable.itPropDetailsEnumType);
         Assert.Equal("5", Text(Slot(90002) + "/propNum"));
@@ -55,16 +55,21 @@ public class CqBagTests
         Assert.Contains("role.discardItem", GameHost.Requests);
         Assert.False(UnityEngine.Object.FindObjectOfType<independCommonBackPack>().packGoodsDic.ContainsKey(90002));
 
-        // The warehouse: its list, then an item out to the bag and one into it.
-        GameHost.Do("send warehouseCon sendRoleChat");
-        Assert.True(GameHost.RunUntil(() => GameHost.Requests.Count(r => r == "role.getAllItemWare") == 2), "warehouse not listed");
-        Assert.Equal("2", Text("warehouseCon/pagingParent/1000/propNum"));
-        GameHost.Do("send warehouseCon takeOutInit 80001");
+        // The warehouse, from the bag tab's button: its list, then an item out to the bag and one of its own bag into it.
+        GameHost.Do("click attributeCon/toggle_2");
+        GameHost.Do("click attributeCon/toggleGameList1/carryWarehouseButton");
+        const string House = "attributeCon/warehouse/warehouse/";
+        Assert.True(GameHost.RunUntil(() => GameHost.Find(House + "pagingParent/1000/dataView") != null), "warehouse not listed");
+        Assert.Equal("2", Text(House + "pagingParent/1000/propNum"));
+        GameHost.Do("click " + House + "pagingParent/1000/dataButton");
+        GameHost.Do("click " + Details + "useButtonList4");
         Assert.True(GameHost.RunUntil(() => CQGameVariable.PropDatas.ContainsKey(80001) && !CQGameVariable.allWareItems.ContainsKey(80001)), "not moved to the bag");
         Assert.Equal("2", Text(Slot(80001) + "/propNum"));
-        GameHost.Do("send warehouseCon storageInit 90003");
+        GameHost.Do("click " + Slot(90003, House + "independCommonBackPack/pagingParent0/") + "/dataButton");
+        GameHost.Do("click " + Details + "useButtonList3");
         Assert.True(GameHost.RunUntil(() => CQGameVariable.allWareItems.ContainsKey(90003) && !CQGameVariable.PropDatas.ContainsKey(90003)), "not moved to the warehouse");
-        Assert.NotNull(GameHost.Find("warehouseCon/pagingParent/1000/dataView"));
+        Assert.Contains("role.moveToWare", GameHost.Requests);
+        Assert.NotNull(GameHost.Find(House + "pagingParent/1000/dataView"));
     }
 
     [Fact]
@@ -76,7 +81,7 @@ public class CqBagTests
         GameHost.Run(1.5);
         Assert.True(GameHost.RunUntil(() => !UtilConnection.waitCommandDic.ContainsKey("role.getAllItem")), "bag request not answered");
         // The bag button opens the character screen with the bag, whose details panel the worn items use.
-        GameHost.Do("send ZhuUi miniPackInit");
+        GameHost.Do("click ZhuUi/miniPack");
         Assert.True(GameHost.RunUntil(() => GameHost.Find("propertyParentCon/charback") != null && GameHost.Find(Details.Substring(0, Details.IndexOf("packDetailsParent"))) != null), "character screen not opened");
         Assert.Equal("12级", Text("attributeCon/playerLevel"));
         Assert.Equal("战士", Text("attributeCon/playerType"));
@@ -94,7 +99,7 @@ public class CqBagTests
         // The map's own bag request goes out a second after entry; one reply is awaited per service.
         GameHost.Run(1.5);
         Assert.True(GameHost.RunUntil(() => !UtilConnection.waitCommandDic.ContainsKey("role.getAllItem")), "bag request not answered");
-        GameHost.Do("send ZhuUi miniPackInit");
+        GameHost.Do("click ZhuUi/miniPack");
         Assert.True(GameHost.RunUntil(() => GameHost.Find("propertyParentCon/packBack") != null), "bag not opened");
         GameHost.Do("click " + Slot(90003) + "/dataButton");
         GameHost.Do("click " + Details + "useButtonList1");

@@ -45,14 +45,17 @@ public class CqShopTests
     public void ShopBuysWhenTheDiamondsCoverThePrice_ElseOffersTheTopUp()
     {
         CqTests.EnterMap();
-        GameHost.Do("send shopcon sendBuyItem 1");
+        // The first tab lists the shop rows of type 1; a row's button buys its goods.
+        const string Row = "shopcon/objList0/Child0/Child0/1/";
+        Assert.Contains("强效金创药", Text(Row + "names"));
+        GameHost.Do("click " + Row + "button");
         // The server's pushes with the reply: the new balance and the bought potion.
         Assert.True(GameHost.RunUntil(() => Text("shopcon/des") == "400"), "balance not refreshed");
         Assert.Equal(3003, CQGameVariable.PropDatas[90050].InfoData.Id);
         Assert.True(GameHost.RunUntil(() => GameHost.Print("tipsRoot").Contains("强效金创药")), "no bought tip");
 
         UtilJsonData.setCqCurrency(cqCurrency.diamond, 99); // the potion costs 100
-        GameHost.Do("send shopcon sendBuyItem 1");
+        GameHost.Do("click " + Row + "button");
         Assert.True(GameHost.Find("shopcon/ChongZhiObj").activeSelf);
         GameHost.Run(0.5);
         Assert.Equal(1, Count("item.buyItem"));

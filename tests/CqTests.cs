@@ -203,13 +203,13 @@ public class CqTests
         Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("fight.getAttackType")));
         GameHost.Run(0.5);
         Assert.Equal(AttackType.heping, CQGameVariable._cqAttacType);
-        GameHost.Do("send ZhuUi attackTypeSet");
+        GameHost.Do("click ZhuUi/attackButton");
         Assert.Equal(AttackType.zudui, CQGameVariable._cqAttacType);
         Assert.Equal("组队", GameHost.Find("ZhuUi/attackText").GetComponent<UnityEngine.UI.Text>().text);
         Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("fight.attackType")), "mode not sent");
-        for (int i = 0; i < 3; i++) GameHost.Do("send ZhuUi attackTypeSet");
+        for (int i = 0; i < 3; i++) GameHost.Do("click ZhuUi/attackButton");
         Assert.Equal(AttackType.gongji, CQGameVariable._cqAttacType);
-        GameHost.Do("send ZhuUi attackTypeSet");
+        GameHost.Do("click ZhuUi/attackButton");
         Assert.Equal(AttackType.heping, CQGameVariable._cqAttacType);
         Assert.Equal("和平", GameHost.Find("ZhuUi/attackText").GetComponent<UnityEngine.UI.Text>().text);
     }

@@ -77,7 +77,8 @@ public class CqTradeTests
         GameHost.Do("send " + MyTeam + " applyListBUY");
         Assert.True(GameHost.RunUntil(() => GameHost.Find("ZhuUi/shenQingListObj/listParent/yaoqingChenyun(Clone)") != null), "no request list");
         Assert.Equal("Azure", GameHost.Find("ZhuUi/shenQingListObj/listParent/yaoqingChenyun(Clone)").transform.GetChild(3).GetComponent<Text>().text);
-        GameHost.Do("send ZhuUi/shenQingListObj OnToggleClick True 201");
+        GameHost.Do("click ZhuUi/shenQingListObj/listParent/yaoqingChenyun(Clone)/Child2");
+        Assert.Equal("201|", GameHost.Find("ZhuUi/shenQingListObj").GetComponent<ShenQingListPanel>().AddRoleStr.ToString());
         GameHost.Do("click ZhuUi/shenQingListObj/agreeBut");
         Assert.True(GameHost.RunUntil(() => CQGameVariable.myDuiWu.duiwuListRole.Count == 3), "request not agreed");
 
@@ -241,7 +242,7 @@ public class CqTradeTests
         // The bag is open: its details panel shows the stall's goods.
         GameHost.Run(1.5);
         Assert.True(GameHost.RunUntil(() => !UtilConnection.waitCommandDic.ContainsKey("role.getAllItem")), "bag request not answered");
-        GameHost.Do("send ZhuUi miniPackInit");
+        GameHost.Do("click ZhuUi/miniPack");
         Assert.True(GameHost.RunUntil(() => GameHost.Find("propertyParentCon/itSingItem/independCommonBackPack(Clone)") != null), "bag not opened");
         // Ember's open stall puts a booth over his head; clicking it opens his stall shop.
         Assert.Equal("Ember的摆摊", GameHost.Find("202/booth(Clone)/Text").GetComponent<Text>().text);

@@ -16,6 +16,9 @@ INSERT INTO cq_info_shop_goods ("id", "name", "desc", "itemId", "price") VALUES 
 INSERT INTO cq_info_shop ("id", "type", "goodsId", "sellBeginTime", "sellEndTime", "sellType", "sellNum") VALUES (1, 1, 1, '', '', 0, 0);
 INSERT INTO cq_info_shop ("id", "type", "goodsId", "sellBeginTime", "sellEndTime", "sellType", "sellNum") VALUES (2, 2, 2, '', '', 0, 0);
 
+-- cq_info_goods_coin 4: the gold (金币) the store row of type 2 is priced in (the shop screen's rows name the currency).
+INSERT INTO cq_info_goods_coin ("id", "name", "pic", "desc", "isShow", "type", "smallType", "quality", "num", "belongBag", "level") VALUES (4, '金币', 'jinbi', '金币', 1, 1, 4, 1, 0, 0, 1);
+
 -- cq_info_coinexchange 1: 50 diamonds (元宝, cq_info_goods_coin 2) for a potion (DiamondShowCon).
 INSERT INTO cq_info_coinexchange ("id", "tipsWord", "cost", "buttonWord", "reward", "daojuid") VALUES (1, '50元宝兑换强效金创药', '2#50', '兑换', 1, 3003);
 
