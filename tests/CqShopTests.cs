@@ -1,3 +1,4 @@
+using System.Text.Json.Nodes;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -48,13 +49,14 @@ public class CqShopTests
         // The first tab lists the shop rows of type 1; a row's button buys its goods.
         const string Row = "shopcon/objList0/Child0/Child0/1/";
         Assert.Contains("强效金创药", Text(Row + "names"));
+        ReplyLeaving("item.buyItem", 60);
         GameHost.Do("click " + Row + "button");
         // The server's pushes with the reply: the new balance and the bought potion.
-        Assert.True(GameHost.RunUntil(() => Text("shopcon/des") == "400"), "balance not refreshed");
+        Assert.True(GameHost.RunUntil(() => Text("shopcon/des") == "60"), "balance not refreshed");
         Assert.Equal(3003, CQGameVariable.PropDatas[90050].InfoData.Id);
         Assert.True(GameHost.RunUntil(() => GameHost.Print("tipsRoot").Contains("强效金创药")), "no bought tip");
 
-        UtilJsonData.setCqCurrency(cqCurrency.diamond, 99); // the potion costs 100
+        // 60 diamonds don't cover the potion's 100: the top-up is offered and nothing is sent.
         GameHost.Do("click " + Row + "button");
         Assert.True(GameHost.Find("shopcon/ChongZhiObj").activeSelf);
         GameHost.Run(0.5);
@@ -89,14 +91,23 @@ public class CqShopTests
         // The row's name is the exchange id; its button asks for the exchange.
         const string Row = "DiamondShowCon/Content/Child0/1/";
         Assert.Contains("兑换", Text(Row + "des_1"));
-        UtilJsonData.setCqCurrency(cqCurrency.diamond, 30); // the exchange costs 50 diamonds
-        GameHost.Do("click " + Row + "button");
-        Assert.True(GameHost.RunUntil(() => GameHost.Print("tipsRoot").Contains("缺少20个元宝")), "no shortfall tip");
-        UtilJsonData.setCqCurrency(cqCurrency.diamond, 500);
+        ReplyLeaving("item.exchangeCoin", 30);
         GameHost.Do("click " + Row + "button");
         Assert.True(GameHost.RunUntil(() => CQGameVariable.PropDatas.ContainsKey(90051)), "exchanged potion not received");
         Assert.Equal(1, Count("item.exchangeCoin"));
-        Assert.Equal(350, CQGameVariable.CqCurrencyData[cqCurrency.diamond]);
+        Assert.True(GameHost.RunUntil(() => CQGameVariable.CqCurrencyData[cqCurrency.diamond] == 30), "balance not pushed");
+        // The exchange costs 50 diamonds and 30 are left.
+        GameHost.Do("click " + Row + "button");
+        Assert.True(GameHost.RunUntil(() => GameHost.Print("tipsRoot").Contains("缺少20个元宝")), "no shortfall tip");
+        Assert.Equal(1, Count("item.exchangeCoin"));
+    }
+
+    /// <summary>The shipped replies, where this service's reply pushes a coin row leaving that many diamonds.</summary>
+    static void ReplyLeaving(string service, int diamonds)
+    {
+        JsonObject all = JsonNode.Parse(File.ReadAllText(Path.Combine(GameHost.RepoRoot, "stubs/GameServer/replies/cq.json"))).AsObject();
+        all[service]["otherResp"][0]["data"]["coin"]["money_2"] = diamonds;
+        GameHost.Server(all.ToJsonString());
     }
 
     [Fact]
