@@ -49,7 +49,7 @@ public class CqForgeTests
     static void Npc(string model)
     {
         Assert.True(GameHost.RunUntil(() => GameHost.Find("Pool/" + model + "(Clone)") != null), "NPC not spawned");
-        GameHost.Do("send Pool/" + model + "(Clone) CommandNPC");
+        GameHost.Do("tap Pool/" + model + "(Clone)");
     }
 
     [Fact]

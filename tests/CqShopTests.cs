@@ -123,8 +123,8 @@ public class CqShopTests
         GameHost.Do("click " + Waypoint);
         Transform hero = CQGameVariable._cqplayer.transform;
         Assert.True(GameHost.RunUntil(() => Vector2.Distance(new Vector2(hero.position.x, hero.position.z), new Vector2(12, 14)) < 2f), "hero did not walk there");
-        // A click on the NPC in the world (a ray from the mouse) calls CommandNPC.
-        GameHost.Do("send Pool/npc_chuansong(Clone) CommandNPC");
+        // A tap on the NPC in the world (a ray from the mouse) opens its panel.
+        GameHost.Do("tap Pool/npc_chuansong(Clone)");
         const string Panel = "CreatNPCMap1/mapNpcPanel/Child11";
         Assert.Equal("前往比奇城", Text(Panel + "/mapName"));
         Assert.Equal("等级≥1", Text(Panel + "/tiaoJianText"));

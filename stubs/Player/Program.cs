@@ -1,4 +1,4 @@
-// The player program (no Unity here): registers the scene table, loads a scene and runs frames; stdin commands click, drag, type, send, stick, wait, print, quit.
+// The player program (no Unity here): registers the scene table, loads a scene and runs frames; stdin commands click, drag, type, send, stick, tap, wait, print, quit.
 using System;
 using System.Collections;
 using System.Collections.Concurrent;
@@ -130,6 +130,17 @@ namespace Player
                         float x = float.Parse(Word(ref line), System.Globalization.CultureInfo.InvariantCulture);
                         float y = float.Parse(Word(ref line), System.Globalization.CultureInfo.InvariantCulture);
                         if (go != null) go.GetComponent<ETCJoystick>().SetAxis(new Vector2(x, y));
+                        break;
+                    }
+                case "tap":
+                    {
+                        // Presses the mouse for one frame at the object's point on the screen, as the main camera shows it.
+                        GameObject go = Need(Word(ref line));
+                        if (go == null) break;
+                        Input.mousePosition = Camera.main.WorldToScreenPoint(go.transform.position);
+                        Input.PressMouseButton(0);
+                        EngineHost.Step();
+                        Input.ReleaseMouseButton(0);
                         break;
                     }
                 case "seed": UnityEngine.Random.InitState(int.Parse(line.Trim())); break;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's UnityEngine.Input, KeyCode, Touch and TouchPhase (no Unity here): no input device, so nothing is pressed.
+// Stand-in for the Unity engine's UnityEngine.Input, KeyCode, Touch and TouchPhase (no Unity here): no input device, so nothing is pressed but what the player presses through the hooks.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -38,9 +38,8 @@ namespace UnityEngine
         public TouchPhase phase { get; set; }
     }
 
-    // Hooks: PressKey/ReleaseKey and PressMouseButton/ReleaseMouseButton make the key held and mark it
-    // "down"/"up" for the frame (Time.frameCount) in which the hook is called; SetTouches and SetAxis
-    // replace the touch list and axis values; mousePosition is settable.
+    // Hooks: PressMouseButton, called between frames, makes the button held and "down" in the next frame;
+    // ReleaseMouseButton lets it go; mousePosition is settable.
     public static class Input
     {
         private class State
@@ -56,6 +55,9 @@ namespace UnityEngine
         private static Touch[] currentTouches = new Touch[0];
 
         public static Vector3 mousePosition { get; set; }
+
+        public static void PressMouseButton(int button) { lock (gate) keys[KeyCode.Mouse0 + button] = new State { held = true, downFrame = Time.frameCount + 1 }; }
+        public static void ReleaseMouseButton(int button) { lock (gate) keys.Remove(KeyCode.Mouse0 + button); }
 
         public static bool GetKey(KeyCode key)
         {
