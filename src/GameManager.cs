@@ -881,6 +881,7 @@ public class GameManager : MonoBehaviour
         // move the orbs.
         if (isDraggingTime)
         {
+            PadGameVariable.eliminateDataList.Clear();
             ClearAllMatchedSweet();
             StartCoroutine(AllFill());
         }
@@ -1513,8 +1514,8 @@ public class GameManager : MonoBehaviour
 
                         GameSweet itGameSweet = matchingSweets[0];
 
-                        // The per-pass list is reset on every call, while the all-turn list and
-                        // eliminateDataList keep accumulating.
+                        // The per-pass list is reset on every call, eliminateDataList on every move,
+                        // while the all-battle list keeps accumulating.
                         PadGameVariable.asingleClearAllMatchedSweetData.Add(matchingSweets);
                         PadGameVariable.allClearAllMatchedSweetData.Add(matchingSweets);
 

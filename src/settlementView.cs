@@ -271,7 +271,7 @@ public class settlementView : MonoBehaviour
                     return 1;
                 }
             }
-            else if (type == 3)
+            else if (type == 3 && priceType == type)
             {
                 foreach (var item in PadGameVariable.allClearAllMatchedSweetData)
                 {

@@ -97,8 +97,8 @@ namespace UnityEngine
 
         // Sets a field as the scene set it: "a.b" names field b of the object in field a, "a.2" entry 2 of list a (struct
         // entries are written back), "a.2.name" that entry's object name, "tag" an object's tag. A number gives a list
-        // field that many blank entries, a text a word, an enum its value by name, and an engine object field the prefab
-        // at that Resources path ("null": left unassigned).
+        // field that many blank entries, a text a word, an enum its value by name, "x y z" a Vector3 (an object's
+        // localPosition), and an engine object field the prefab at that Resources path ("null": left unassigned).
         public static void SetField(Component c, string path, string value)
         {
             string[] names = path.Split('.');
@@ -136,6 +136,7 @@ namespace UnityEngine
         {
             if (t == typeof(string)) return value;
             if (t.IsEnum) return Enum.Parse(t, value);
+            if (t == typeof(Vector3)) return Activator.CreateInstance(t, Array.ConvertAll(value.Split(' '), w => (object)float.Parse(w, System.Globalization.CultureInfo.InvariantCulture)));
             if (IsEngineObjectType(t))
             {
                 if (value == "null") return null;
