@@ -52,14 +52,16 @@ public class PadTests
         Assert.Contains("\"500\"", GameHost.Print("chooseView/goldNumText"));
     }
 
-    // Job 1: confirming "reset data" sends army.armyUserDataDel; the loading cover shows until the
-    // reply and is hidden by it.
+    // Job 1: the reset view shows once "reset data" is pressed; confirming it sends
+    // army.armyUserDataDel; the loading cover shows until the reply and is hidden by it.
     [Fact]
     public void ResetData_SendsDelete_AndHidesLoadingOnReply()
     {
         StartScene();
         Assert.True(GameHost.RunUntil(() => GameHost.Find("GameLoadInitial/button") != null));
+        Assert.Null(GameHost.Find("GameLoadInitial/resetView"));
         GameHost.Do("click GameLoadInitial/resetButton");
+        Assert.NotNull(GameHost.Find("GameLoadInitial/resetView"));
         GameHost.Do("click GameLoadInitial/resetViewButton");
         Assert.Null(GameHost.Find("GameLoadInitial/resetView"));
         Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("army.armyUserDataDel")));
@@ -297,6 +299,85 @@ public class PadTests
         Assert.Contains("\"29/30\"", GameHost.Print("chooseView/strengthLabel"));
         Assert.NotNull(GameHost.Find(Tiles + "[1]/setXunZhangList0"));
         Assert.NotNull(GameHost.Find(Tiles + "[2]/jiantou"));
+    }
+
+    // Jobs 3 and 4 on stage 1-4 (open once 91003 is cleared), which has two waves: enemy 101, then
+    // 102 and 101. Each move is seeded, so its refill meets the same board. Only the heroes whose
+    // colour a move lines up attack on it: hero 1 alone takes 75 with a second group (the healing
+    // orbs) and 60 without; a move that lines up nothing makes no hero attack, and the enemy still
+    // answers. After wave 1 falls the map scrolls to wave 2, which takes moves until the stage is
+    // won; no group reached 5 orbs, so the results and the map give no third star.
+    [Fact]
+    public void TwoWaves_OnlyMatchedHeroesAttack_WaveTwoPlays_NoStar3BelowCount()
+    {
+        ChapterMap(Saves("91001,1,1,1,1,3,5|91002,1,1,0,1,3,5|91003,1,0,0,1,3,5|", "500|10|3|"));
+        GameHost.Do("click " + Tiles + "[3]/selfButton");
+        GameHost.Do("seed 5");
+        GameHost.Do("click checkpoint/checkpointEnterGame/enterButton");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find(Piece + "[29]") != null && PadGameVariable.isTheBattle, 15));
+        UnitStats enemy = Enemy(101);
+
+        Move(1, 4, 0, 2, 0);
+        Assert.Equal(45, enemy.health);
+        float team = PadGameVariable.health;
+        Assert.True(team < 360);
+        Move(2, 0, 0, 3, 0);
+        Assert.Equal(45, enemy.health);
+        Assert.True(PadGameVariable.health < team);
+        Assert.Equal(2, PadGameVariable.roundCount);
+
+        Move(3, 1, 0, 5, 0);
+        Assert.Equal(200, Enemy(102).health);
+        Assert.Equal(120, Enemy(101).health);
+        Move(4, 2, 0, 2, 1);
+        Assert.Null(Enemy(102));
+        Assert.Equal(120, Enemy(101).health);
+        Move(5, 0, 0, 3, 0);
+        Assert.Equal(60, Enemy(101).health);
+        Move(6, 1, 1, 2, 1);
+
+        const string Results = "gameManagerUI/settlementViewGame";
+        Assert.True(GameHost.RunUntil(() => GameHost.Find(Results + "/startTextList2") != null
+            && GameHost.Print(Results + "/startTextList2").Contains("Turns["), 15));
+        Assert.Contains("\"Turns[3/5]\"", GameHost.Print(Results + "/startTextList2"));
+        Assert.True(GameHost.RunUntil(() => GameHost.Print(Results + "/jingliGame").Contains("\"金币 x20\""), 10));
+        GameHost.Run(1.5);
+        GameHost.Do("click " + Results + "/backButton");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("chooseView") != null, 15));
+        Assert.Equal(0, PadGameVariable.checkpointIdList[91004].Star_3);
+        Assert.NotNull(GameHost.Find(Tiles + "[3]/setXunZhangList0"));
+        Assert.Null(GameHost.Find(Tiles + "[3]/setXunZhangList1"));
+    }
+
+    // The living enemy of that id, or null.
+    static UnitStats Enemy(int id)
+    {
+        foreach (UnityEngine.GameObject e in UnityEngine.GameObject.FindGameObjectsWithTag("EnemyUnit"))
+            if (e.GetComponent<UnitStats>().heroId == id) return e.GetComponent<UnitStats>();
+        return null;
+    }
+
+    // Seeds the refill and drags the orb of cell (x1,y1) (x from the left, y from the top row) onto
+    // cell (x2,y2); then waits until the board takes moves again (or the battle is over) and the
+    // enemy's hits and the camera's shake are done.
+    static void Move(int seed, int x1, int y1, int x2, int y2)
+    {
+        GameHost.Do("seed " + seed);
+        GameHost.Do("drag " + Cell(x1, y1) + " " + Cell(x2, y2));
+        Assert.True(GameHost.RunUntil(() => PadGameVariable.gameOver
+            || PadGameVariable.isTheBattle && !BattleTurnSystem._instance.isMapRunning, 20));
+        GameHost.Run(1);
+    }
+
+    // The player's path of the orb in that cell: Name[n], the n-th active orb of its name.
+    static string Cell(int x, int y)
+    {
+        UnityEngine.GameObject orb = GameManager.Instance.Sweets[x, y].gameObject;
+        UnityEngine.Transform board = orb.transform.parent;
+        int n = 0;
+        for (int i = 0; board.GetChild(i).gameObject != orb; i++)
+            if (board.GetChild(i).name == orb.name && board.GetChild(i).gameObject.activeInHierarchy) n++;
+        return "GameManager/" + orb.name + "[" + n + "]";
     }
 
     // Job 8, the tutorial of a new account: the first stage (91001) lays the board out from
