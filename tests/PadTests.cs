@@ -439,7 +439,9 @@ public class PadTests
         var replies = (System.Text.Json.Nodes.JsonObject)System.Text.Json.Nodes.JsonNode.Parse(File.ReadAllText(Path.Combine(GameHost.RepoRoot, "stubs/GameServer/replies/pad.json")));
         var saves = replies["army.armyUserDataAll"]["data"]["ArmyUserDataList"].AsArray();
         saves[4]["valueSet"] = "10";
-        saves.Add(System.Text.Json.Nodes.JsonNode.Parse("{\"keySet\":\"huifutimeNum\",\"valueSet\":\"" + (System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 13 * 60) + "\"}"));
+        // 15 minutes ago, midway between two and three 6-minute points: the client holds server time as a float of
+        // seconds, about a minute either way.
+        saves.Add(System.Text.Json.Nodes.JsonNode.Parse("{\"keySet\":\"huifutimeNum\",\"valueSet\":\"" + (System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 15 * 60) + "\"}"));
         ChapterMap(replies.ToJsonString());
         Assert.Contains("\"12/30\"", GameHost.Print("chooseView/strengthLabel"));
         Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("army.armyUserDataSave")));
