@@ -52,10 +52,9 @@ public class CqActivityTests
         Assert.True(ConsoleShows("role.roleChat channel=5&targetId=201&contend=[-90003#铁剑]&",
             "click " + Chat + "/chatSendInput/creButton"), "link not sent whole");
         Assert.Equal("[-90003#铁剑]", UtilJsonCommandData.getPrivateDialogueList(201)[0].Contend);
-        // Choosing the contact again shows one's own line and hers.
-        Assert.True(GameHost.RunUntil(() => UtilJsonCommandData.getPrivateDialogueList(201).Count == 2), "answer not pushed");
-        GameHost.Do("click " + Chat + "/chatTypeScreen4/itPrivateParent/201/selfButton");
+        // The open conversation shows one's own line and hers.
         const string Row = Chat + "/chatTypeScreen4/viewScroll/content/liatianPrivateItem(Clone)";
+        Assert.True(GameHost.RunUntil(() => GameHost.Find(Row + "[1]") != null), "answer not shown");
         Assert.Equal("李逍遥", GameHost.Find(Row + "[0]/nameText").GetComponent<Text>().text);
         Assert.Equal("[-90003#铁剑]", GameHost.Find(Row + "[0]/textCon").GetComponent<InlineText>().text);
         Assert.Equal("Azure", GameHost.Find(Row + "[1]/nameText").GetComponent<Text>().text);

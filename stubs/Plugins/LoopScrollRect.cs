@@ -78,7 +78,6 @@ namespace UnityEngine.UI
 
         // A row only runs this many cell builds in one refill, so a list of zero-size cells ends.
         private const int MaxCellsPerFill = 500;
-        private Vector2 lastContentPosition;
 
         protected abstract float GetSize(RectTransform item);
         protected abstract float GetDimension(Vector2 vector);
@@ -296,7 +295,6 @@ namespace UnityEngine.UI
                 float shift = GetDimension(new Vector2(before.x - after.x, before.y - after.y));
                 content.anchoredPosition = content.anchoredPosition + GetVector(shift);
             }
-            lastContentPosition = content.anchoredPosition;
             return size;
         }
 
@@ -369,7 +367,6 @@ namespace UnityEngine.UI
                 }
             }
             content.anchoredPosition = content.anchoredPosition + GetVector(shift);
-            lastContentPosition = content.anchoredPosition;
         }
 
         private Bounds ViewBounds()
@@ -391,14 +388,13 @@ namespace UnityEngine.UI
             return b;
         }
 
-        // When something has moved the content, cells are added or dropped at the ends.
+        // Every frame, cells are added or dropped at the ends as the view needs (the content moved, or the count grew).
         protected virtual void LateUpdate()
         {
-            if (content == null || content.anchoredPosition == lastContentPosition)
+            if (content == null)
             {
                 return;
             }
-            lastContentPosition = content.anchoredPosition;
             UpdateItems(ViewBounds(), ContentBounds());
         }
     }
