@@ -136,7 +136,11 @@ namespace UnityEngine
         {
             if (t == typeof(string)) return value;
             if (t.IsEnum) return Enum.Parse(t, value);
-            if (t == typeof(Vector3)) return Activator.CreateInstance(t, Array.ConvertAll(value.Split(' '), w => (object)float.Parse(w, System.Globalization.CultureInfo.InvariantCulture)));
+            if (t == typeof(Vector3))
+            {
+                float[] v = Array.ConvertAll(value.Split(' '), w => float.Parse(w, System.Globalization.CultureInfo.InvariantCulture));
+                return new Vector3(v[0], v[1], v[2]);
+            }
             if (IsEngineObjectType(t))
             {
                 if (value == "null") return null;
