@@ -197,13 +197,13 @@ namespace WW
 
 		public static bool getBoolActi (String startTime, String endTime)
 		{
-			long currentTimeLong = GameVariable.getServerCurrentDate ();
 			DateTime currentTime = UtilTime.ConvertIntDatetime (GameVariable.getServerCurrentDate ());
+			long currentTimeLong = ConvertDateTimeInt (currentTime) / 1000;
 			String start = currentTime.ToString ("yyyy-MM-dd") + " " + startTime;
 			String end = currentTime.ToString ("yyyy-MM-dd") + " " + endTime;
 
 			// Dividing by 1000 brings the millisecond value back to seconds to compare with the
-			// server date.
+			// current time on the same clock.
 			long startTimeLong = ConvertStringToLong (start) / 1000;
 			long endTimeLong = ConvertStringToLong (end) / 1000;
 			if (currentTimeLong >= startTimeLong && currentTimeLong <= endTimeLong) {
