@@ -37,6 +37,7 @@ public class AutoSeting : MonoSingleton<AutoSeting>
         UtilTools.BUTChoose(chiYaoBut, "ffdeb9");
         UtilTools.BUTWeiChoose(shiQuBut, "46a8bc");
         chiyaoObj.SetActive(true);
+        shiquObj.SetActive(false);
     }
 
     public void ShiQUBUT()
@@ -44,8 +45,9 @@ public class AutoSeting : MonoSingleton<AutoSeting>
         BriraTroHelper.instance.PlaySound(1);
         UtilTools.BUTWeiChoose(chiYaoBut, "ffdeb9");
         UtilTools.BUTChoose(shiQuBut, "46a8bc");
-        // The pickup tab only hides the potion panel. shiquObj is never shown here.
+        // The pickup tab hides the potion panel and shows shiquObj.
         chiyaoObj.SetActive(false);
+        shiquObj.SetActive(true);
     }
 
 }
