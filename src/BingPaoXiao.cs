@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using WW;
 
@@ -5,6 +6,22 @@ using WW;
 /// Damage comes only from triggers, not from a per-frame scan, so Update and shexian are emptied.
 /// </summary>
 public class BingPaoXiao : BaoLieHuoYan {
+    private readonly Dictionary<Collider, float> stayTimers = new Dictionary<Collider, float>();
+
+    private bool TickStay(Collider other)
+    {
+        float t;
+        stayTimers.TryGetValue(other, out t);
+        t += Time.deltaTime;
+        if (t > ranShaoTime)
+        {
+            stayTimers[other] = 0;
+            return true;
+        }
+        stayTimers[other] = t;
+        return false;
+    }
+
     public override  void Update()
     {
     }
@@ -29,17 +46,15 @@ public class BingPaoXiao : BaoLieHuoYan {
 
     public override void OnTriggerStay(Collider other)
     {
-        // Damage over time: timer is shared across every collider in the trigger, so several
-        // targets inside fill it faster and only the one seen when it passes ranShaoTime is hit.
+        // Damage over time: each collider in the trigger keeps its own timer and is hit
+        // when its timer passes ranShaoTime.
         if (other != null && CQGameVariable.isInPlayerMap&& other.gameObject&&_role!=null)
         {
             if (other.gameObject.layer == 9 && other.tag.Contains(CQStringConst.Monster))
             {
                 hitId = other.GetComponent<CQ_Base_Role>().IdSelf;
-                timer += Time.deltaTime;
-                if (timer > ranShaoTime)
+                if (TickStay(other))
                 {
-                    timer = 0;
                     _role.roleAcHit(skillId, hitId);
                 }
             }
@@ -48,10 +63,8 @@ public class BingPaoXiao : BaoLieHuoYan {
             else if (other.gameObject.layer == 8&& other.gameObject != _role.gameObject)
             {
                 hitId = other.GetComponent<CQ_Base_Role>().IdSelf;
-                timer += Time.deltaTime;
-                if (timer > ranShaoTime)
+                if (TickStay(other))
                 {
-                    timer = 0;
                     Log.error("打中怪物"+this.hitId);
                     _role.roleAcHit(skillId, hitId);
                 }
@@ -66,10 +79,8 @@ public class BingPaoXiao : BaoLieHuoYan {
 
                     hitId = other.GetComponent<CQ_Base_Role>().IdSelf;
                     Log.error("打中玩家"+this.hitId);
-                    timer += Time.deltaTime;
-                    if (timer > ranShaoTime)
+                    if (TickStay(other))
                     {
-                        timer = 0;
                         _role.roleAcHit(skillId, hitId);
                     }
                 }
@@ -81,6 +92,8 @@ public class BingPaoXiao : BaoLieHuoYan {
     public override void OnTriggerExit(Collider other)
     {
         hitId = 0;
+        if (other != null)
+            stayTimers.Remove(other);
         if (other != null && CQGameVariable.isInPlayerMap)
         {
             other = null;
