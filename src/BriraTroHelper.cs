@@ -365,7 +365,10 @@ public class BriraTroHelper : MonoBehaviour
 	/// </summary>
 	public static void agreeInvitaTeam()
 	{
-		go.SetActive(false);
+		if (go != null)
+		{
+			go.SetActive(false);
+		}
 		JsonCommand command = new JsonCommand("team.agreeInvitaTeam");
 		command.appendParam("leaderId", leaderIdSelf);
 		GameAuxiliary.sendDataWait(command, agreeInvitaTeam_BlackCall);
@@ -865,7 +868,10 @@ public class BriraTroHelper : MonoBehaviour
 
             }
             MeshRenderer[] itMeshs = go.GetComponentsInChildren<MeshRenderer>();
-            itMeshs[0].material.color = Color.green;
+            if (itMeshs.Length > 0)
+            {
+                itMeshs[0].material.color = Color.green;
+            }
         }
     }
     /// <summary>公用切换场景</summary>
