@@ -49,6 +49,7 @@ public class BulkSalePopupUICon : MonoBehaviour {
     }
 
     void OnEnable () {
+        soneName = "1";
         SetValue_2 ();
 
     }

@@ -228,4 +228,21 @@ public class CqSocialTests
         Assert.Empty(RuneManager._instance.runeBaglist.FindAll(r => r.RuneInfoId == 101));
         Assert.True(CqActivityTests.ConsoleShows("roleRune.saveRuneUse rune1=101|101|-1&rune2=0|-1|-1&", "send runeUI SetActive False"), "slots not saved");
     }
+
+    [Fact]
+    public void BulkSaleReopened_SellsTheLevelItShows()
+    {
+        CqTests.EnterMap();
+        Assert.True(GameHost.RunUntil(() => RuneManager._instance.runeBodylist.Count == 1), "worn runes not read");
+        GameHost.Do("send runeUI SetActive True");
+        GameHost.Do("send runeUI ButtonClice_2");
+        // Level 3 is picked and the popup closed; opened again it shows level 1, and selling sells the level-1 runes.
+        string bulk = "runeUI/BulkSalePopupUI/BulkSalePopupUI";
+        GameHost.Do("send runeUI/RuneBag Button_Click_4");
+        GameHost.Do("send " + bulk + "/view/grid/3 Button_Click");
+        GameHost.Do("send " + bulk + " Close_Click");
+        GameHost.Do("send runeUI/RuneBag Button_Click_4");
+        GameHost.Do("send " + bulk + " bulkSale_Click");
+        Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("roleRune.saleRune")), "the level-1 runes not sold");
+    }
 }
