@@ -11,12 +11,14 @@ public class Bullet : MonoBehaviour
     private float angleSpeed; 	//角度速度
     private float angle;
     private float time;
+    private float totalFlyTime;
 
     // Use this for initialization
     void Start()
     {
         //计算出达到目的物体时所用时间
         float flyTime = Vector3.Distance(this.transform.position, target.transform.position) / speed / 2;
+        totalFlyTime = flyTime * 2;
         //计算出垂直方向的初始速度
         verticalSpeed = g * flyTime;
         //让子弹的头部朝向目的物体
@@ -36,9 +38,8 @@ public class Bullet : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Movement stops after 1 s whatever the real flight time, so long shots end before they
-        // arrive and short ones drop past the target.
-        if (time >= 1)
+        // Movement stops once the full flight time to the target has passed.
+        if (time >= totalFlyTime)
         {
             WW.Log.log("所用时间" + time, new object[0]);
             return;
