@@ -237,8 +237,8 @@ public class CQGameVariable : GameVariable
     public static Dictionary<int, GameObject> DuiwuRoleDic
     {
         // Adds team members that are present in playerDic, but never the local hero. Entries are
-        // only ever added here. Only ClearnAllDic empties the backing map, so members who leave
-        // stay in it until logout.
+        // only ever added here. Only ClearnAllDic and ClearnGuoTu empty the backing map, so members
+        // who leave stay in it until logout or a map change.
         get
         {
             if (myDuiWu != null)
@@ -309,8 +309,8 @@ public class CQGameVariable : GameVariable
     }
 
     /// <summary>
-    /// Same as PetDuiWuDic, but built from guild members. Entries are only added, and only
-    /// ClearnAllDic clears them.
+    /// Same as PetDuiWuDic, but built from guild members. Entries are added here, and are removed
+    /// by ClearnAllDic, ClearnGuoTu, or when ComOtherPet respawns a known pet.
     /// </summary>
     public static Dictionary<int, GameObject> PetGuildDic
     {
@@ -541,6 +541,10 @@ public class CQGameVariable : GameVariable
         sign = 0;
         BriraTroHelper.instance.StopAllCoroutines();
         miniiconDic.Clear();
+        duiwuRoleDic.Clear();
+        hanghuiRoleDic.Clear();
+        petDuiWuDic.Clear();
+        petGuildDic.Clear();
         myCityInfoData = null;
     }
 
@@ -574,6 +578,8 @@ public class CQGameVariable : GameVariable
         autoYaoStr = "";
         duiwuRoleDic.Clear();
         hanghuiRoleDic.Clear();
+        petDuiWuDic.Clear();
+        petGuildDic.Clear();
         shaneRoleDic.Clear();
         equipstr = "";
         equipst.Clear();
@@ -686,6 +692,8 @@ public class CQGameVariable : GameVariable
             go = Singleton<ObjectPool>.Instance.SwpanObject(monsterData.MonsterModle,
                 UtilTools.splitVector3Ver(xYZ, '|', StringSplitOptions.RemoveEmptyEntries), Quaternion.identity, 1);
             petDic.Remove(id);
+            petDuiWuDic.Remove(id);
+            petGuildDic.Remove(id);
         }
         else
         {
