@@ -202,6 +202,7 @@ public class CQRoleBase
 
     public CQRoleBase(int id)
     {
+        this.id = id;
     }
 
     /// <summary>
