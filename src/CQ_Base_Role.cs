@@ -181,7 +181,7 @@ public class CQ_Base_Role : MonoBehaviour
     {
         if (CQGameVariable.getRole(name) == null)
         {
-            BriraTroHelper.instance.getFightObj(id, 2);
+            BriraTroHelper.instance.getFightObj(name, 2);
         }
         DTime.ExecuteAfterSeconds(1, () =>
         {
