@@ -194,6 +194,7 @@ public class CQ_BeginGame : MonoBehaviour
         }
         else
         {
+            loadingCon.Instance.setBool(false);
             return false;
         }
         return true;
@@ -314,6 +315,10 @@ public class CQ_BeginGame : MonoBehaviour
                 loginUserByPlatType();
             }
         }
+        else
+        {
+            loadingCon.Instance.setBool(false);
+        }
 
         return true;
     }
@@ -404,6 +409,11 @@ public class CQ_BeginGame : MonoBehaviour
             GameVariable.UseId = userId;
             //获取服务器列表
             getSeverList(userId);
+        }
+        else
+        {
+            loadingCon.Instance.setBool(false);
+            UGUIUtilTips.showTips("登录失败", true);
         }
         return true;
     }
