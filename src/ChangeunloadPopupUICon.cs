@@ -71,6 +71,12 @@ public class ChangeunloadPopupUICon : MonoBehaviour {
                     // Only runes whose equip type matches the requested slot type are shown, and
                     // they are packed from row 0.
                     if ((int)item.Rune.RuneEquips==runetypes) {
+                        if (i >= runeBagGameList.Count) {
+                            GameObject go = GameAuxiliary.getPrefab("coc/runeCard/ChangeBagItemUI",ChangeunloadItem);
+                            go.name = "ChangeBagItemUI" + (i + 1);
+                            go.transform.localPosition = Vector3.zero;
+                            runeBagGameList.Add(go);
+                        }
                         runeBagGameList[i].gameObject.SetActive(true);
                         if (runeBagGameList[i].gameObject != null) {
                             runeBagGameList[i].GetComponent<changeBagItemUICon>().SetValue(item,position);
@@ -79,8 +85,8 @@ public class ChangeunloadPopupUICon : MonoBehaviour {
                     }
                 }
             }
-            // Hides the leftover rows. Relies on the bag having no more entries than rows exist.
-            for (int j = i; j< runeBagList.Count; j++) {
+            // Hides the leftover rows.
+            for (int j = i; j< runeBagGameList.Count; j++) {
                 runeBagGameList[j].gameObject.SetActive(false);
             }
         } else {
