@@ -43,8 +43,9 @@ public class ReceiveData
         if (this.isData())
         {
 
-            // Indexing the dictionary throws KeyNotFoundException when the reply has no "err" key.
-            object err = data["err"];
+            // A reply with no "err" key leaves err null.
+            object err;
+            data.TryGetValue("err", out err);
 
             if (err != null && err is List<object>)
             {
@@ -88,8 +89,10 @@ public class ReceiveData
         Log.log(data);
         if (data != null)
         {
-            // Expects "err" to be a list with at least two entries, otherwise it throws.
-            List<object> list = (List<object>)data["err"];
+            // Expects "err" to be a list with at least two entries, or a plain code.
+            List<object> list = data["err"] as List<object>;
+            if (list == null)
+                return "Request Error code = " + data["err"];
             string info = "Request Error code = " + list[0] + ",err = " + list[1];
             return info;
         }
