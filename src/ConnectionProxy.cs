@@ -217,7 +217,7 @@ public class ConnectionProxy
 
     /// <summary>
     /// Each pass walks the count taken at its start and always reads index 0, because every sent
-    /// item is removed. If the connection is down, the item is dropped without being sent.
+    /// item is removed. If the connection is down, the item stays queued for a later pass.
     /// </summary>
     private void sendSocketData()
     {
@@ -258,6 +258,7 @@ public class ConnectionProxy
                                 closeConnnect(true);
                                 return;
                             }
+                            return;
                         }
                         removeSendData(bytes);
                     }
