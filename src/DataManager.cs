@@ -120,9 +120,14 @@ public class DataManager : Singleton<DataManager>
     public float GETMAX()
     {
         List<ArrayList> list = new List<ArrayList>();
-        // DESC opens and closes its own connection. An empty table yields an empty list, so [0]
-        // throws.
-        return Convert.ToSingle(DESC()[0][1]);
+        // DESC opens and closes its own connection. An empty table yields an empty list, which
+        // gives 0, as SelectData does for no match.
+        list = DESC();
+        if (list.Count == 0)
+        {
+            return 0;
+        }
+        return Convert.ToSingle(list[0][1]);
     }
 
     #endregion
