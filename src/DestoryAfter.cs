@@ -7,7 +7,7 @@ public class DestoryAfter : MonoBehaviour {
         // already destroyed, which compares as false.
         DTime.ExecuteAfterSeconds(5, () =>
         {
-            if (this.gameObject)
+            if (this != null && this.gameObject)
                 GameObject.DestroyImmediate(this.gameObject);
         }
         );
