@@ -42,6 +42,7 @@ public class EffectBase : MonoBehaviour
     /// Ensures Hit sends at most once per effect; reset in OnDestoryObject.
     /// </summary>
     protected bool isSend;//是否发送
+    private int destroyGeneration;
 
     #region 初始化
 
@@ -94,11 +95,12 @@ public class EffectBase : MonoBehaviour
         // Burn interval defaults to the full duration, which suits a single tick; HuoQiang
         // overrides it.
         ranShaoTime = cqmagicAtt.Duration;
-        // The timer is not cancelled, so an effect already returned and reused from the pool can
-        // be released early by an older timer if it is active again.
+        // The timer is not cancelled; an older timer is ignored once the effect has been
+        // reinitialised from the pool.
+        int generation = ++destroyGeneration;
         DTime.ExecuteAfterSeconds(xiaoshiTime, () =>
         {
-            if (gameObject.activeSelf)
+            if (generation == destroyGeneration && gameObject.activeSelf)
             {
                 Singleton<ObjectPool>.Instance.DestoryObject(gameObject, _type);
             }
@@ -197,9 +199,9 @@ public class EffectBase : MonoBehaviour
                         continue;
                      }
                  }
-                 // Ids are joined with "," except after the last list entry. A skipped or filtered
-                 // last entry can leave a trailing comma, and an entry matching several
-                 // dictionaries is appended more than once.
+                 // Ids are joined with "," except after the last list entry. Each entry is appended
+                 // at most once, and a trailing comma left by a skipped or filtered last entry is
+                 // removed before sending.
                  if (targets.Count > 1)
                  {
                      if (i < targets.Count - 1)
@@ -210,11 +212,11 @@ public class EffectBase : MonoBehaviour
                          {
                              sb.Append(targets[i].IdSelf + ",");
                          }
-                         if (CQGameVariable.petDic.ContainsKey(targets[i].IdSelf)&&rolecon.getisEnemy(targets[i].IdSelf,0))
+                         else if (CQGameVariable.petDic.ContainsKey(targets[i].IdSelf)&&rolecon.getisEnemy(targets[i].IdSelf,0))
                          {
                              sb.Append(targets[i].IdSelf + ",");
                          }
-                         if (CQGameVariable.monsterDic.ContainsKey(targets[i].IdSelf))
+                         else if (CQGameVariable.monsterDic.ContainsKey(targets[i].IdSelf))
                          {
                              sb.Append(targets[i].IdSelf + ",");
                          }
@@ -227,12 +229,12 @@ public class EffectBase : MonoBehaviour
                          {
                              sb.Append(targets[i].IdSelf);
                          }
-                         if (CQGameVariable.monsterDic.ContainsKey(targets[i].IdSelf))
+                         else if (CQGameVariable.monsterDic.ContainsKey(targets[i].IdSelf))
                          {
                              sb.Append(targets[i].IdSelf);
                          }
                          
-                         if (CQGameVariable.petDic.ContainsKey(targets[i].IdSelf)&&rolecon.getisEnemy(targets[i].IdSelf,0))
+                         else if (CQGameVariable.petDic.ContainsKey(targets[i].IdSelf)&&rolecon.getisEnemy(targets[i].IdSelf,0))
                          {
                              sb.Append(targets[i].IdSelf);
                          }
@@ -246,13 +248,13 @@ public class EffectBase : MonoBehaviour
                           sb.Append(targets[i].IdSelf);
                       }
 
-                      if (CQGameVariable.monsterDic.ContainsKey(targets[i].IdSelf))
+                      else if (CQGameVariable.monsterDic.ContainsKey(targets[i].IdSelf))
                       {
                           sb.Append(targets[i].IdSelf);
                       }
                       
 
-                      if (CQGameVariable.petDic.ContainsKey(targets[i].IdSelf)&&rolecon.getisEnemy(targets[i].IdSelf,0))
+                      else if (CQGameVariable.petDic.ContainsKey(targets[i].IdSelf)&&rolecon.getisEnemy(targets[i].IdSelf,0))
                       {
                           sb.Append(targets[i].IdSelf);
                       }
@@ -264,6 +266,7 @@ public class EffectBase : MonoBehaviour
 
          // Sends one combined hit per effect, with the third argument 1, then lets SetFalse end
          // the effect.
+         if (sb.Length > 0 && sb[sb.Length - 1] == ',') sb.Length--;
          if (sb.ToString() != "" && !isSend)
          {
              
