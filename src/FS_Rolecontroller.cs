@@ -589,9 +589,9 @@ public override void ShuaXinSkill()
 		{
 			//====================直线瞄准===========================
 			tempHuoZhishi_di.transform.position = transform.position;
-			// The joystick offset is divided by disMaxZidong, so a larger range shrinks the
-			// offset; for a range of 5, a unit input moves the indicator 0.2 units.
-			tempHuoZhishi.transform.position = transform.position + JoystackCc.instance.MovePosiNorm / disMaxZidong;
+			// The joystick offset (at most 50, the stick's MoveMaxDistance) is scaled so a full
+			// push places the indicator at the skill range disMaxZidong.
+			tempHuoZhishi.transform.position = transform.position + JoystackCc.instance.MovePosiNorm / 50f * disMaxZidong;
 
 		}
 	}
@@ -693,7 +693,7 @@ public override void ShuaXinSkill()
 			//====================直线瞄准===========================
 			tempHuo2zhishi_di.transform.position = transform.position;
 			// Same scaling as the first joystick, using the second joystick's input.
-			tempHuo2zhishi.transform.position = transform.position + JoystackCc2.instance.MovePosiNorm / disMaxZidong;
+			tempHuo2zhishi.transform.position = transform.position + JoystackCc2.instance.MovePosiNorm / 50f * disMaxZidong;
 
 		}
 
