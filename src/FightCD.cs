@@ -120,8 +120,8 @@ public class FightCD : MonoBehaviour {
                 }
                 label.enabled = true;
                 Log.log(time + MonoHelper.PrintLog);
-                // Negative times are clamped to 0; CD then ends on the first frame and, since time
-                // is not above 0, leaves the collider disabled.
+                // Negative times are clamped to 0; CD then ends on the first frame and
+                // re-enables the collider.
                 if (time <= 0) {
                     time = 0;
                 }
@@ -164,7 +164,7 @@ public class FightCD : MonoBehaviour {
                     //!!!!!! 隐藏膜
                     bg.enabled = false;
                     label.enabled = false;
-                    if (time > 0) {
+                    if (boxCollider) {
                         boxCollider.enabled = true;
                     }
                     // The fill is reset to 1 so the next cooldown starts from a full overlay.
