@@ -123,13 +123,13 @@ public class FightStartReady : MonoBehaviour {
             // iterated wins. Below 0 uses row 1 and 10000 or above uses row 27.
             if (GameVariable.fightData.B[0].RoleXingZhi) {
                 /*判断是不是玩家,如果为true就是玩家,如果为false就是系统*/
-                if (GameVariable.fightData.A[0].Num < 0) {
+                if (GameVariable.fightData.B[0].Num < 0) {
                     info_rank info = GameData.getInstance.getTableByID<info_rank>(TABLE_NAME.info_rank, 1);
                     jiangBeiNum.text = GameTranslation.getTranslationStr(info.NameID);
                     UtilPic.setUISprite("msg_221_" + info.ArenaID, macthIcon);
-                } else if (GameVariable.fightData.A[0].Num < 10000) {
+                } else if (GameVariable.fightData.B[0].Num < 10000) {
                     foreach (info_rank infoRank in cardall.Values) {
-                        if (GameVariable.fightData.A[0].Num >= infoRank.Exp && GameVariable.fightData.A[0].Num <= infoRank.ExpMax) {
+                        if (GameVariable.fightData.B[0].Num >= infoRank.Exp && GameVariable.fightData.B[0].Num <= infoRank.ExpMax) {
                             jiangBeiNum.text = GameTranslation.getTranslationStr(infoRank.NameID);
                             UtilPic.setUISprite("msg_221_" + infoRank.ArenaID, macthIcon);
                         }
@@ -140,7 +140,7 @@ public class FightStartReady : MonoBehaviour {
                     UtilPic.setUISprite("msg_221_" + info.ArenaID, macthIcon);
                 }
             } else {
-                if (GameVariable.fightData.A[0].Num < 0) {
+                if (GameVariable.fightData.B[0].Num < 0) {
                     info_rank info = GameData.getInstance.getTableByID<info_rank>(TABLE_NAME.info_rank, 1);
                     jiangBeiNum.text = GameTranslation.getTranslationStr(info.NameID);
                     UtilPic.setUISprite("msg_221_" + info.ArenaID, macthIcon);
@@ -164,9 +164,9 @@ public class FightStartReady : MonoBehaviour {
                     info_rank info = GameData.getInstance.getTableByID<info_rank>(TABLE_NAME.info_rank, 1);
                     jiangBeiNum.text = GameTranslation.getTranslationStr(info.NameID);
                     UtilPic.setUISprite("msg_221_" + info.ArenaID, macthIcon);
-                } else if (GameVariable.fightData.B[0].Num < 10000) {
+                } else if (GameVariable.fightData.A[0].Num < 10000) {
                     foreach (info_rank infoRank in cardall.Values) {
-                        if (GameVariable.fightData.B[0].Num >= infoRank.Exp && GameVariable.fightData.B[0].Num <= infoRank.ExpMax) {
+                        if (GameVariable.fightData.A[0].Num >= infoRank.Exp && GameVariable.fightData.A[0].Num <= infoRank.ExpMax) {
                             jiangBeiNum.text = GameTranslation.getTranslationStr(infoRank.NameID);
                             UtilPic.setUISprite("msg_221_" + infoRank.ArenaID, macthIcon);
                         }
