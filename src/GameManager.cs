@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 using WW;
@@ -107,9 +108,9 @@ public class GameManager : MonoBehaviour
 
         // float.Parse throws if the config value is not a number, and Awake then stops before the
         // sound plays.
-        fillTime = float.Parse(DBPadconfig.Get(14).values);
-        fillTime_2 = float.Parse(DBPadconfig.Get(15).values);
-        fillTime_3 = float.Parse(DBPadconfig.Get(16).values);
+        fillTime = float.Parse(DBPadconfig.Get(14).values, CultureInfo.InvariantCulture);
+        fillTime_2 = float.Parse(DBPadconfig.Get(15).values, CultureInfo.InvariantCulture);
+        fillTime_3 = float.Parse(DBPadconfig.Get(16).values, CultureInfo.InvariantCulture);
         SoundManager.Instance.PlayAudioEffect(6);
     }
 
@@ -588,6 +589,12 @@ public class GameManager : MonoBehaviour
                             newSweet.SetParent(gameObject.transform);
                             newSweet.localPosition = CorrectPositon(x, -(fillY + 1));
                             newSweet.name = "------------------" + (fillY).ToString();
+
+                            if (null != Sweets[x, emptySweetCount - fillY] &&
+                                Sweets[x, emptySweetCount - fillY].Type == SweetsType.EMPTY)
+                            {
+                                Destroy(Sweets[x, emptySweetCount - fillY].gameObject);
+                            }
 
                             Sweets[x, emptySweetCount - fillY] = newSweet.GetComponent<GameSweet>();
                             Sweets[x, emptySweetCount - fillY].Init(x, emptySweetCount - fillY, this,
