@@ -38,6 +38,7 @@ public class GuildDuiWu : MonoSingleton<GuildDuiWu>
 
     public void InitPanel(JsonData teams)
     {
+        strbuild.Length = 0;
 
         if (guildParent.childCount > 0)
         {
@@ -102,8 +103,10 @@ public class GuildDuiWu : MonoSingleton<GuildDuiWu>
         tran.GetChild(3).GetComponent<Text>().text = _duiwu.Name;
         tran.GetChild(4).GetComponent<Text>().text = _duiwu.GuildName;
         tran.GetChild(2).GetChild(0).GetComponent<Text>().text = _duiwu.Level.ToString();
-        // A listener is added each time a row is filled, so reused rows keep their earlier
-        // listeners and can append ids more than once.
+        // Earlier listeners are removed and the toggle is reset each time a row is filled,
+        // so reused rows append only their current id.
+        tran.GetChild(9).GetComponent<Toggle>().onValueChanged.RemoveAllListeners();
+        tran.GetChild(9).GetComponent<Toggle>().isOn = false;
         tran.GetChild(9).GetComponent<Toggle>().onValueChanged.AddListener(delegate (bool value) { OnToggleClick(value, _duiwu.RoleId); });
 
         // The split result is not kept, so this line changes nothing on screen.
@@ -114,9 +117,15 @@ public class GuildDuiWu : MonoSingleton<GuildDuiWu>
     public void OnToggleClick(bool value, int id)
     {
         Debug.Log("toggle change " + (value == true ? "On" : "Off") + id);
-        // Ids are only appended and never cleared here, so later requests also carry every earlier
-        // selection.
-        strbuild.Append(id.ToString() + "|");
+        // Ids are appended when a toggle is switched on and removed when it is switched off.
+        if (value)
+            strbuild.Append(id.ToString() + "|");
+        else
+        {
+            string ids = ("|" + strbuild.ToString()).Replace("|" + id.ToString() + "|", "|");
+            strbuild.Length = 0;
+            strbuild.Append(ids.Substring(1));
+        }
     }
     public void applyJoinTeam()
     {

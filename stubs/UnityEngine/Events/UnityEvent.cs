@@ -28,6 +28,8 @@ namespace UnityEngine.Events
                 listeners.RemoveAt(i);
         }
 
+        public void RemoveAllListeners() { listeners.Clear(); }
+
         protected Delegate[] Snapshot()
         {
             return listeners.ToArray();
