@@ -79,6 +79,7 @@ public class HeGizmosCircle : MonoBehaviour
         itTweenPosition.to = new Vector3(sprite.transform.localPosition.x + x,
             sprite.transform.localPosition.y + y,
             0f);
+        itTweenPosition.ResetToBeginning();
         // Each finish queues moveGO again, which keeps the loop running until the object is gone.
         EventDelegate.Add(itTweenPosition.onFinished, moveGO);
 
