@@ -221,7 +221,7 @@ public class HeroRecruitCon : MonoBehaviour
 		
 		
 
-		if(PadGameVariable.cardIndex>-1)
+		if(PadGameVariable.cardIndex>-1 && PadGameVariable.cardIndex < PadGameVariable.cardList.Count)
 		{
 			Log.error("PadGameVariable.cardIndex:"+PadGameVariable.cardIndex);
 			int ids = PadGameVariable.cardList[PadGameVariable.cardIndex];
@@ -337,7 +337,10 @@ public class HeroRecruitCon : MonoBehaviour
 	{
 		SetCanvel(false, true);
 		DTime.ExecuteAfterSeconds(7,()=>{
-			changeObj();
+			if(!istrue)
+			{
+				changeObj();
+			}
 		});
 	}
 

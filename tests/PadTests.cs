@@ -97,6 +97,9 @@ public class PadTests
         Assert.True(PadGameVariable.heroDataList.ContainsKey(4));
         GameHost.Do("click HeroRecruitCon/backBtn");
         Assert.True(GameHost.RunUntil(() => GameHost.Find("chooseView") != null, 15));
+        // The screen's seven-second reveal timer, once back was pressed, reveals and saves no next hero.
+        GameHost.Run(8);
+        Assert.False(PadGameVariable.heroDataList.ContainsKey(5));
     }
 
     // Job 6: with less gold than a recruit costs, the lottery shows "not enough gold" and stays.
