@@ -62,19 +62,24 @@ public class ItemForge : MonoBehaviour
             tiletext.text = BriraTroHelper.instance.getLanegerById(100411);
         }
 
-        // Rows are refilled in order; if another forge type has more entries than type 1, GetChild
-        // runs past the last row and throws.
+        // Rows are refilled in order; missing rows are created and leftover rows are hidden.
         foreach (cq_info_forge item in allData.Values)
         {
             if (item.ForgeType == forgType)
             {
-                go = parentSunZi.GetChild(j).gameObject;
+                if (j < parentSunZi.childCount)
+                    go = parentSunZi.GetChild(j).gameObject;
+                else
+                    go = GameAuxiliary.getPrefabItem("duanzao");
+                go.SetActive(true);
                 go.transform.SetParent(parentSunZi);
                 go.GetComponent<ItemFrogesingle>().init(item);
                 go.transform.localScale = Vector3.one;
                 j++;
             }
         }
+        for (int k = j; k < parentSunZi.childCount; k++)
+            parentSunZi.GetChild(k).gameObject.SetActive(false);
     }
     void CloseBUT()
     {
