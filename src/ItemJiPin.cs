@@ -114,10 +114,11 @@ public void setItemBool(bool isShow)
         bestReset();
     }
     /// <summary>
-    /// Sends idItem as it stands, which is null if no item was placed since the screen was created.
+    /// Sends idItem only when an item is placed and shown in the slot.
     /// </summary>
     public void bestReset()
     {
+        if (string.IsNullOrEmpty(idItem) || !masterworkiIem.activeSelf) return;
         JsonCommand cmd = new JsonCommand("item.bestReset");
         cmd.appendParam("itemId", idItem);
         GameAuxiliary.sendDataWait(cmd, bestReset_BlackCall);

@@ -102,8 +102,10 @@ public class CqForgeTests
         GameHost.Do("click ItemLuckynek/parentCon/ItemLuckysingle(Clone)/buweiBut");
         Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("item.luckEquip")), "no luck request");
 
+        // With no item placed in its slot, reset sends nothing.
         GameHost.Do("send ItemJiPin ChongZhiBUT");
-        Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("item.bestReset")), "no reset request");
+        GameHost.Run(0.5);
+        Assert.DoesNotContain("item.bestReset", GameHost.Requests);
     }
 
     [Fact]
