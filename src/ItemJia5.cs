@@ -115,13 +115,18 @@ public class ItemJia5 : MonoBehaviour
             if ( item.Type == addlevelType)
             {
                 
-                go = parentCon.GetChild(i).gameObject;
+                go = i < parentCon.childCount ? parentCon.GetChild(i).gameObject : GameAuxiliary.getPrefabItem("ItemAdd5");
+                go.SetActive(true);
                 go.transform.SetParent(parentCon);
                 go.GetComponent<ItemJia5single>().Init(item,this);
                 go.transform.localScale = Vector3.one;
                 i++;
             }
 
+        }
+        for (int j = i; j < parentCon.childCount; j++)
+        {
+            parentCon.GetChild(j).gameObject.SetActive(false);
         }
 
     }
