@@ -35,7 +35,7 @@ public class ItemMianfeiBaojisingle : MonoBehaviour
         myit = it;
         id = it.Id;
 
-        // When no equipment is worn in this place, idItem keeps its earlier value and the name is
+        // When no equipment is worn in this place, idItem is reset to its unset value and the name is
         // blanked.
         if (UtilJsonData.getCqEquips(it.EquipPlace) != null)
         {
@@ -44,6 +44,7 @@ public class ItemMianfeiBaojisingle : MonoBehaviour
         }
         else
         {
+            idItem = 0;
             nameText.text = "";
         }
         buweiText.text = it.Name;
@@ -64,6 +65,7 @@ public class ItemMianfeiBaojisingle : MonoBehaviour
         }
         else
         {
+            idItem = 0;
             nameText.text = "";
         }
         buweiText.text = it.Name;
