@@ -57,7 +57,7 @@ public class LoadingProcess{
 	public void OnUpdate (bool iscomback){
 		progerss = mAsy.progress;
         Log.log(" mAsy.progress======="+ mAsy.progress);
-        if (mAsy.progress <= 0.9f){
+        if (mAsy.progress >= 0.9f){
 			progerss *= 100f;
 			progerss = Mathf.Clamp(progerss, 1, 100);
 			isCom = true;
