@@ -50,7 +50,7 @@ public class MB_Singleton<T> : MonoBehaviour where T : Component
             _instance = this as T;
         }
         //当我们实例不为空 并且还存在一个我们自身挂载了该脚本的游戏对象的话 自身脚本直接移除
-        else
+        else if (_instance != this as T)
         {
             // A second copy destroys its whole GameObject, not just this component.
             Destroy(this.gameObject);
