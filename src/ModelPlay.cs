@@ -18,14 +18,14 @@ public class ModelPlay : MonoBehaviour {
 	}
 
 	 /// <summary>
-	 /// This calls the second attack and the stand animation back to back on the same Animation.
-	 /// Since Play stops the current clip by default, the stand animation replaces the attack.
+	 /// This plays the second attack and then queues the stand animation on the same Animation.
+	 /// The stand animation starts once the attack has finished.
 	 /// </summary>
 	 public void go() {
 		string animationStr = "";
 		animationStr = nameGO + "_attack_2";
 		playAttack(animationStr);
-		playReady();
+		this.gameObject.GetComponent<Animation>().PlayQueued(nameGO + "_stand", QueueMode.CompleteOthers);
 	}
 
 	//随机播放攻击或待机动画

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's legacy Animation, AnimationState, AnimationClip, AnimationEvent and WrapMode (no Unity here): clip states whose time follows game time.
+// Stand-in for the Unity engine's legacy Animation, AnimationState, AnimationClip, AnimationEvent, WrapMode and QueueMode (no Unity here): clip states whose time follows game time.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -8,6 +8,8 @@ namespace UnityEngine
     public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1 }
 
     public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
+
+    public enum QueueMode { CompleteOthers = 0, PlayNow = 5 }
 
     public class AnimationEvent
     {
@@ -57,6 +59,7 @@ namespace UnityEngine
                     mTime = 0f;
                     mEnabled = false;
                     weight = 0f;
+                    owner.ClipEnded();
                 }
             }
             lastSample = now;
@@ -113,6 +116,29 @@ namespace UnityEngine
             target.weight = 1f;
             target.enabled = true;
             return true;
+        }
+
+        private readonly List<string> queued = new List<string>();
+
+        // Plays the clip at once (PlayNow) or once the clips playing now have ended (CompleteOthers).
+        public AnimationState PlayQueued(string animation, QueueMode queue)
+        {
+            AnimationState target = this[animation];
+            if (target == null) return null;
+            bool busy = false;
+            foreach (AnimationState s in states) busy |= s != target && s.enabled;
+            if (queue == QueueMode.PlayNow || !busy) Play(animation); else queued.Add(animation);
+            return target;
+        }
+
+        // A clip played to its end: the next queued one starts when no other clip is playing.
+        internal void ClipEnded()
+        {
+            if (queued.Count == 0) return;
+            foreach (AnimationState s in states) if (s.enabled) return;
+            string next = queued[0];
+            queued.RemoveAt(0);
+            Play(next);
         }
 
         public IEnumerator GetEnumerator()
