@@ -85,6 +85,7 @@ public class MovedSweet : MonoBehaviour
     {
         target = new Vector3(newX,newY);
         distanceToTarget = Vector3.Distance(transform.position, target);
+        move = true;
         StartCoroutine(Move());
     }
 
