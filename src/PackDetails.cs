@@ -248,19 +248,22 @@ public class packDetails : MonoBehaviour
         }
         else if (propTypeEnum == propDetailsEnumType.dalGoodPack) //交易货物
         {
-            // The two trade contexts leave the backing panel at the size set by the previous init.
+            // The two trade contexts size the backing panel for the one button they show.
             setUseButtonListBool(false, false, false, false, false, false, false, false, false, true, false, false, false, false);
+            useOperBaclLengh(1);
             setPropertyApproach(true, true);
         }
         else if (propTypeEnum == propDetailsEnumType.dalGoodOnOur) // 交易栏
         {
             setUseButtonListBool(false, false, false, false, false, false, false, false, false, false, true, false, false, false);
+            useOperBaclLengh(1);
             setPropertyApproach(true, true);
         }
         else if (propTypeEnum == propDetailsEnumType.stallBug)
         {
             // For a stall purchase, slot 10 (remove from trade) is shown next to the buy button.
             setUseButtonListBool(false, false, false, false, false, false, false, false, false, false, true, false, false, true);
+            useOperBaclLengh(2);
             setPropertyApproach(true, true);
         }
         propertyCon propertyConGame = property.GetComponent<propertyCon>();
