@@ -85,16 +85,15 @@ public class PageView : MonoBehaviour {
 	{
 		if (isDown == true)
 		{
-			beganX = 0;
-			beganY = 0;
+			beganX = Input.mousePosition.x;
+			beganY = Input.mousePosition.y;
 			isPress = true;
 		}
 		else
 		{
-			// x is fixed at 0 and beganX is reset to 0 on press, so the left-swipe branch never
-			// runs and every release with no tween playing advances a page unless on the last
-			// page.
-			float x = 0;
+			// The release position is compared with the press position to pick the swipe direction;
+			// a move shorter than DRAG_OFFECT turns no page.
+			float x = Input.mousePosition.x;
 			Debug.Log(0);
 			if (isPress && !isPlay)
 			{
@@ -108,7 +107,7 @@ public class PageView : MonoBehaviour {
 					}
 				}
 				//右滑
-				else if (x - beganX < DRAG_OFFECT)
+				else if (x - beganX < -DRAG_OFFECT)
 				{
 					if(!isPageFoot)
 					{
