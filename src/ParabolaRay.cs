@@ -44,6 +44,7 @@ public class ParabolaRay : MonoBehaviour
         k = base.transform.forward.y / vector.magnitude;
         b = k;
         bool flag = false;
+        prevPoint = base.transform.position;
         // Stops at the first segment that hits; points past it keep last frame's positions.
         for (int i = 0; i < density; i++)
         {
