@@ -469,7 +469,7 @@ namespace QUAVIRA
 
                         if (CQGameVariable.petDic.ContainsKey(id))
                         {
-                            MonoBehaviour.Destroy(CQGameVariable.petDic[id]);
+                            MonoBehaviour.Destroy(CQGameVariable.petDic[id].gameObject);
                             CQGameVariable.petDic.Remove(id);
                         }
 
@@ -514,14 +514,18 @@ namespace QUAVIRA
                         }
                         else
                         {
-                            // The player and monster branches index their dictionaries without a
-                            // ContainsKey check, unlike the pet branch.
-                            CQGameVariable.playerDic[id].Dead();
+                            if (CQGameVariable.playerDic.ContainsKey(id))
+                            {
+                                CQGameVariable.playerDic[id].Dead();
+                            }
                         }
                         break;
                     case CQ_RoleType.monoster:
 
-                        CQGameVariable.monsterDic[id].Dead();
+                        if (CQGameVariable.monsterDic.ContainsKey(id))
+                        {
+                            CQGameVariable.monsterDic[id].Dead();
+                        }
                         break;
                     case CQ_RoleType.pet:
                         if (CQGameVariable.petDicFrom.ContainsKey(CQGameVariable._cqRoleBase.id))
@@ -728,8 +732,8 @@ namespace QUAVIRA
                     Log.error("无目标");
                     return receiveData.isSuccess();
                 }
-                // Only the first target is checked for null. The hit effects below are placed at
-                // that first target, and the loop further down looks up every target again by id.
+                // The first target is checked for null here. The hit effects below are placed at
+                // that first target, and the loop further down checks and looks up every target by id.
                 if (CQGameVariable.getRole(targetidArray[0]) == null)
                 {
                     return receiveData.isSuccess();
@@ -780,6 +784,10 @@ namespace QUAVIRA
                     {
                         //让被击中人 不能移动
 
+                        if (CQGameVariable.getRole(targetidArray[i]) == null)
+                        {
+                            continue;
+                        }
                         Transform beijiObj = CQGameVariable.getRole(targetidArray[i]).transform;
                         CQ_Base_Role beiji = CQGameVariable.getRole(targetidArray[i]);
                         beiji.beYeKang = true;
