@@ -193,7 +193,7 @@ public class RoleController : CQ_Base_Role
        
         // isXiaoTui latches the slot 4 flag on the first HP report: above 80% it turns the slot
         // on, otherwise off. While the latch stays true, later reports leave the flag alone.
-        if (!CQGameVariable.isXiaoTui)
+        if (!CQGameVariable.isXiaoTui && CQGameVariable.autoYaoList.Count > 4)
         {
             if (a / b > 0.8f)
             {
@@ -211,8 +211,8 @@ public class RoleController : CQ_Base_Role
         {
             return;
         }
-        // The checks below index autoYaoList[4], so an empty list has to return before they run.
-        if (CQGameVariable.autoYaoList.Count == 0)
+        // The checks below index autoYaoList[4], so a list without slot 4 has to return before they run.
+        if (CQGameVariable.autoYaoList.Count <= 4)
         {
             return;
         }
