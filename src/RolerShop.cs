@@ -70,10 +70,12 @@ public class RolerShop {
                             if (i.MacthLevel == ir.ArenaID) {
                                 RolerShopSingle rss = new RolerShopSingle(i.Id, 0, i);
                                 rShop.Add(rss);
+                                break;
                             }
                         } else if (GameVariable.Roler.Data.MatchScore > 10000 && i.MacthLevel == 8) {
                             RolerShopSingle rss = new RolerShopSingle(i.Id, 0, i);
                             rShop.Add(rss);
+                            break;
                         }
                     }
                 }
