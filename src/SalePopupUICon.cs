@@ -227,14 +227,14 @@ public class SalePopupUICon : MonoBehaviour
     }
 
     /// <summary>
-    /// This compares against the rune's sell price, not the shop price, and the balance must be
-    /// strictly greater. The shop row used here comes from GETRUNE, which is null for runes not
+    /// This compares against the shop price for the whole count, and the balance must be at least
+    /// that much. The shop row used here comes from GETRUNE, which is null for runes not
     /// sold in shop type 4.
     /// </summary>
     public void buyRune(int num)
     {
         //条件满足
-        if (GameVariable.Roler.getCoin(coin_type.MoneyRune) > rune.Price)
+        if (GameVariable.Roler.getCoin(coin_type.MoneyRune) >= _infoRune.BuyPrice * num)
         {
             JsonCommand nCommand = new JsonCommand("roleRune.buyRune");
             nCommand.appendParam("shopInfoId", _infoRune.infoShop.Id);
