@@ -74,7 +74,11 @@ public class SdkManager : MonoBehaviour {
         // the table.
         CountUmeng(1);
         for (int i = 0; i < 10; i++) {
-            SetValuesss();
+            try {
+                SetValuesss();
+            } catch (Exception ex) {
+                SetBuglyValue(ex, ex.Message);
+            }
         }
         InitPush();
     }
