@@ -60,6 +60,8 @@ public class ShenQingListPanel : MonoBehaviour
     public void InitPanel(JsonData jsonData)
     {
         JsonData jsonListData = UtilJson.getData(jsonData, "TeamAppList");
+        // The rows' ticks are cleared below, so the ids ticked on an earlier list go too.
+        AddRoleStr.Length = 0;
         if (listParent.childCount > 0)
         {
             // More rows than requests: fill the first Count rows and hide the rest.
@@ -70,6 +72,7 @@ public class ShenQingListPanel : MonoBehaviour
                     DuiWuRoleData _duidata = new DuiWuRoleData();
                     _duidata.initDuiWu2(jsonListData[i]);
                     Transform tran = listParent.GetChild(i);
+                    tran.gameObject.SetActive(true);
                     tran.SetParent(listParent);
                     tran.localScale = Vector3.one;
                     initChengYuan(tran.transform, _duidata);
@@ -89,6 +92,7 @@ public class ShenQingListPanel : MonoBehaviour
                     DuiWuRoleData _duidata = new DuiWuRoleData();
                     _duidata.initDuiWu2(jsonListData[i]);
                     Transform tran = listParent.GetChild(i);
+                    tran.gameObject.SetActive(true);
                     tran.SetParent(listParent);
                     tran.localScale = Vector3.one;
                     initChengYuan(tran.transform, _duidata);
@@ -128,9 +132,12 @@ public class ShenQingListPanel : MonoBehaviour
     {
         tran.GetChild(3).GetComponent<Text>().text = _duidata.Name;
         tran.GetChild(4).GetComponent<Text>().text = _duidata.GuildName;
-        // AddListener adds to any listeners already there, so a row that is filled again keeps its
-        // earlier callbacks too.
-        tran.GetChild(2).GetComponent<Toggle>().onValueChanged.AddListener((bool value) => { OnToggleClick(value, _duidata.RoleId); });
+        // Earlier listeners and the tick are cleared first, so a row that is filled again only
+        // selects its current applicant.
+        Toggle toggle = tran.GetChild(2).GetComponent<Toggle>();
+        toggle.onValueChanged.RemoveAllListeners();
+        toggle.isOn = false;
+        toggle.onValueChanged.AddListener((bool value) => { OnToggleClick(value, _duidata.RoleId); });
     }
 
     public void OnToggleClick(bool value,int id)
@@ -139,15 +146,25 @@ public class ShenQingListPanel : MonoBehaviour
 
         // The string is wrapped in '|' on both sides so that id 2 does not match inside "12|". An
         // id is added at most once.
-        if (!("|" + AddRoleStr.ToString()).Contains("|" + id.ToString() + "|"))
+        if (value)
         {
-            AddRoleStr.Append(id.ToString() + "|");
+            if (!("|" + AddRoleStr.ToString()).Contains("|" + id.ToString() + "|"))
+            {
+                AddRoleStr.Append(id.ToString() + "|");
+            }
+        }
+        else
+        {
+            string str = ("|" + AddRoleStr.ToString()).Replace("|" + id.ToString() + "|", "|");
+            AddRoleStr.Length = 0;
+            AddRoleStr.Append(str.Substring(1));
         }
     }
     public void agreeAppTeam()
     {
         JsonCommand cmd = new JsonCommand("team.agreeAppTeam");
         cmd.appendParam("targetRoleId", AddRoleStr.ToString());
+        AddRoleStr.Length = 0;
         GameAuxiliary.sendDataWait(cmd, agreeAppTeam_BlackCall);
     }
     /// <summary>
@@ -169,6 +186,7 @@ public class ShenQingListPanel : MonoBehaviour
     {
         JsonCommand cmd = new JsonCommand("team.refuseAppTeam");
         cmd.appendParam("targetRoleId", AddRoleStr.ToString());
+        AddRoleStr.Length = 0;
         GameAuxiliary.sendDataWait(cmd, refuseAppTeam_BlackCall);
     }
     private bool refuseAppTeam_BlackCall(ReceiveData data)
