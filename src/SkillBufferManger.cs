@@ -17,12 +17,12 @@ public class SkillBufferManger : Singleton<SkillBufferManger>
             Log.error("增加buffer");
         }
         else {
-            // Must run before Add, otherwise Add throws on the duplicate key. While isloading is
-            // set RemoveBuffer leaves the old entry in place, so this Add would then throw.
+            // Must run before the new buff is stored. While isloading is set RemoveBuffer
+            // leaves the old entry in place, so the entry is overwritten by key.
             RemoveBuffer(go,bufferId,skillid);
             SkillBuffer buff = new SkillBuffer(bufferId, go, skillid);
             buff.AddBuffer();
-            go.bufferDic.Add(bufferId, buff);
+            go.bufferDic[bufferId] = buff;
             Log.error("已有增加buffer");
         }
         
