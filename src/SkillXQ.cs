@@ -79,9 +79,8 @@ public class SkillXQ : MonoBehaviour
         miaoshu.text = _skill._mtmagic.SkillDesc;
         skillname.text = _skill._mtmagic.ShowNameId;
         CurrentSkillSl = _skill;
-        // tempSkillCon is the "|"-joined bar string, so this is a plain substring test: an id that
-        // is part of a longer id also counts as already set.
-        if (CQGameVariable.tempSkillCon.Contains(_skill._mtmagic.InfoID.ToString()))
+        // tempSkillCon is the "|"-joined bar string; only a whole id on the bar counts as already set.
+        if (IsOnBar(_skill._mtmagic.InfoID.ToString()))
         {
             butText.text = "已设置";
             call = YiShezhi;
@@ -105,7 +104,7 @@ public class SkillXQ : MonoBehaviour
         
         miaoshu.text = "技能介绍技能介绍技能介绍技能介绍技能介绍技能介绍技能介绍技能介绍技能介绍技能介绍技能介绍技能介绍技能介绍技能介绍技能介绍技能介绍技能介绍技能介绍技能介绍技能介绍技能介绍技能介绍";
         skillname.text = _mtmagic.ShowNameId;
-        if (CQGameVariable.tempSkillCon.Contains(_mtmagic.InfoID.ToString()))
+        if (IsOnBar(_mtmagic.InfoID.ToString()))
         {
             butText.text = "已设置";
             call = YiShezhi;
@@ -117,6 +116,11 @@ public class SkillXQ : MonoBehaviour
         }
 
     }
+    private bool IsOnBar(string id)
+    {
+        return Array.IndexOf(CQGameVariable.tempSkillCon.Split('|'), id) >= 0;
+    }
+
     //技能栏技能设置
     public void SheZhi()
     {
