@@ -66,6 +66,10 @@ public class SliderHp : MonoBehaviour
 		// The bubble background grows with the label; 50 is padding, so a 40-high label gives a
 		// 90-high bubble.
 		maopao_Ui.height = mapPao_Label.height + 50;
+		if (index_in != 0)
+		{
+			InvokeManager.removeTimeCount(index_in);
+		}
 		index_in = InvokeManager.addTimeCount(delegate
 		{
 			try
@@ -76,7 +80,7 @@ public class SliderHp : MonoBehaviour
 			{
 				throw;
 			}
-		}, time, InvokeManager.FOREVER);
+		}, time, 1f);
 	}
 
 	public void OnAwake(int cardId, string own, int _level)
