@@ -58,9 +58,14 @@ public class TestLoad : MonoBehaviour
         {
             progress = "100%";
             byte[] data = www.downloadHandler.data;
-            Debug.LogError(data.Length);
-            // Data is saved even when the request failed, since isDone is also true on error.
-            fileSave = SaveAssets(Application.streamingAssetsPath, name, data);
+            // isDone is also true on error, so failed requests or missing data are not saved.
+            if (string.IsNullOrEmpty(www.error) && data != null)
+            {
+                Debug.LogError(data.Length);
+                fileSave = SaveAssets(Application.streamingAssetsPath, name, data);
+            }
+            else
+                Debug.LogError("error:" + www.error);
 
             if (Finish != null)
                 Finish(fileSave, progress);
