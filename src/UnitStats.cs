@@ -212,6 +212,7 @@ public class UnitStats : MonoBehaviour
 
 		intialBlood = info_card_att.hp;
 		health = intialBlood;
+		beforehealth = intialBlood;
 		attack = info_card_att.attack;
 		magAttack = info_card_att.magAttack;
 		phyDef = info_card_att.phyDef;
@@ -363,7 +364,7 @@ public class UnitStats : MonoBehaviour
 			beforehealth -= damage;
 			if (beforehealth <= 0)
 			{
-				beforeDead = false;
+				beforeDead = true;
 			}
 		}
 	}
