@@ -161,6 +161,9 @@ public class UtilJsonCommandData
         }
         // Each of the three scans stops at the first entry whose job is one of its two, so the
         // order sent by the server decides which name is shown.
+        CQGameVariable.firstZs = "";
+        CQGameVariable.firstDs = "";
+        CQGameVariable.firstFs = "";
         for(int i = 0;i < CQGameVariable.TeamGuildRkDataList.Count;i++)
         {
             if(CQGameVariable.TeamGuildRkDataList[i].Job == (int)roleProfessional.warrior|| CQGameVariable.TeamGuildRkDataList[i].Job == (int)roleProfessional.assassin)
@@ -325,7 +328,8 @@ public class UtilJsonCommandData
             //退出
             return;
         }
-        CQGameVariable.myCQGuildData = new CQGuildData();
+        if (CQGameVariable.myCQGuildData == null)
+            CQGameVariable.myCQGuildData = new CQGuildData();
         if(CQGameVariable.myCQGuildData.cqguildRoleList != null)
         {
             foreach (CQGuildRoleData itCQGuild in CQGameVariable.myCQGuildData.cqguildRoleList)
