@@ -76,6 +76,8 @@ namespace WW
 					try {
 						return getInt (data, dataCol);            
 					} catch {
+						if (data [dataCol].IsDouble)
+							return (float)(double)data [dataCol];
 						return getStrToFloat (data, dataCol);
 					}
 				}
