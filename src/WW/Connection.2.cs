@@ -196,6 +196,7 @@ namespace WW
 
             MemoryStream tmpStream = new MemoryStream();
             tmpStream.Write(bytes, 0, bytes.Length);
+            tmpStream.Position = 0;
             inMemoryReader = new BinaryReader(tmpStream);
 
 
