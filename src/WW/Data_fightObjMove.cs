@@ -96,9 +96,10 @@ namespace WW
                 if (Obj != null)
                 {
                     Vector3 temp = new Vector3(this.obj.transform.position.x + v3.x, this.obj.transform.position.y + v3.y, this.obj.transform.position.z + v3.z);
-                    // Each accepted tick restarts the tween with the full moveTime, not the
-                    // remaining time.
-                    iTween.MoveTo(obj, iTween.Hash("position", this.endPosition, "time", this.moveTime, "easetype", iTween.EaseType.linear));
+                    // Each accepted tick restarts the tween with the time remaining of moveTime,
+                    // never less than one throttle tick.
+                    float remainingTime = Mathf.Max(this.startTime + this.moveTime - time, 0.1f);
+                    iTween.MoveTo(obj, iTween.Hash("position", this.endPosition, "time", remainingTime, "easetype", iTween.EaseType.linear));
                     // Arrival is flagged within 0.2 scene units, or within 5 map units after
                     // conversion.
                     if(Vector3.Distance(this.obj.transform.position, this.endPosition)<=0.2f)
