@@ -63,8 +63,10 @@ namespace WW
 					}
 					Thread.Sleep(100);
 				}
-				catch (Exception)
+				catch (Exception e)
 				{
+					Log.warn(e.Message);
+					Thread.Sleep(100);
 					continue;
 				}
 			}			
