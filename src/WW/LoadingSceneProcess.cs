@@ -69,7 +69,7 @@ namespace WW
         {
             if (this.isAdditive)
             {
-                async = UnityEngine.SceneManagement.SceneManager.LoadSceneAsync(levelname);
+                async = UnityEngine.SceneManagement.SceneManager.LoadSceneAsync(levelname, LoadSceneMode.Additive);
             }
             else
             {
@@ -95,7 +95,7 @@ namespace WW
 
             if (this.isAdditive)
             {
-                mAsy = SceneManager.LoadSceneAsync(levelname);
+                mAsy = SceneManager.LoadSceneAsync(levelname, LoadSceneMode.Additive);
             }
             else
             {
