@@ -1110,9 +1110,9 @@ namespace WW
                 // Application.isPlaying guards DestroyImmediate, which is only used here during
                 // play. The dictionary entry is removed even if the component has already been
                 // destroyed, so that stale keys do not block a later re-entry.
-                if (CQGameVariable.playerDic.ContainsKey(id) && Application.isPlaying && CQGameVariable.playerDic[id] != null)
+                if (CQGameVariable.playerDic.ContainsKey(id) && Application.isPlaying)
                 {
-                    if (CQGameVariable.playerDic[id].onDeadIcon != null)
+                    if (CQGameVariable.playerDic[id] != null && CQGameVariable.playerDic[id].onDeadIcon != null)
                         CQGameVariable.playerDic[id].onDeadIcon(CQGameVariable.playerDic[id]);
 
                     // This uses UnityEngine.Object's implicit bool conversion. It is false for a
