@@ -644,8 +644,9 @@ namespace WW
             Log.log(b + "wefrefhdsiu");
 
 
-            // Coins and the tip are applied even on failure; missing keys are then read with
-            // UtilJson's defaults.
+            // Coins and the tip are applied only when the request succeeds.
+            if (b)
+            {
             JsonData data = receiveData.Data;
             //角色信息  返回的是钻石  
             GameVariable.Roler.setCoin(coin_type.MoneyDiamond,
@@ -657,6 +658,7 @@ namespace WW
             // The tip shows translation text 100322 followed by the amount added. For example,
             // "addMoneyGold" of 500 shows that text with 500 appended.
             UtilTips.showTips(GameTranslation.getTranslationStr(100322) + addMoney);
+            }
 
             return receiveData.isSuccess();
         }
