@@ -71,7 +71,7 @@ namespace WW
                     workSocket.Close();
                     return false;
                 }
-                else
+                else if (workSocket.Connected)
                 {
                     State = CONNECT_STATE.CNT_ESTABLISH_OK;
                     return true;
