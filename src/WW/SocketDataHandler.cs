@@ -35,7 +35,12 @@ namespace WW
                 {
                     byte[] dataTemp = new byte[4];
                     // Frame header: a 4-byte big-endian length, so 00 00 01 00 means 256 bytes.
-                    if (this.connection.receive(dataTemp) == 4)
+                    int headerRead = receiveFully(dataTemp);
+                    if (headerRead < 4)
+                    {
+                        break;
+                    }
+                    if (headerRead == 4)
                     {
 						int len = ((dataTemp[0] & 0xff) << 24) + ((dataTemp[1] & 0xff) << 16) + ((dataTemp[2] & 0xff) << 8) + (dataTemp[3] & 0xff);
 						// Frames with a negative length or one at or above maxBuffSize are skipped
@@ -44,7 +49,7 @@ namespace WW
                         {
 							byte[] data = new byte[len]	;
 							//连续接收len 个数据 防截断
-                            if (connection.receive(data) == len)
+                            if (receiveFully(data) == len)
                             {
                                 connection.addReceiveData(data);
                                 Thread.Sleep(1);    
@@ -68,6 +73,23 @@ namespace WW
             // Runs after a normal loop exit too, so closeConnect(true) can be called twice.
             connection.closeConnect(true);
         }
+
+		private int receiveFully(byte[] buffer)
+		{
+			int total = 0;
+			while (total < buffer.Length)
+			{
+				byte[] chunk = new byte[buffer.Length - total];
+				int n = this.connection.receive(chunk);
+				if (n <= 0)
+				{
+					break;
+				}
+				Array.Copy(chunk, 0, buffer, total, n);
+				total += n;
+			}
+			return total;
+		}
 
 		void testLog(byte[] data)
 		{
