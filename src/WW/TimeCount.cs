@@ -136,7 +136,7 @@ namespace WW
 			}
 			minText = sp.Minutes < 10 ? 0.ToString() + sp.Minutes.ToString() : sp.Minutes.ToString();
 			secText = sp.Seconds < 10 ? 0.ToString() + sp.Seconds.ToString() : sp.Seconds.ToString();
-			if ((int)sp.TotalDays == 0) {
+			if (leftT > 0 && (int)sp.TotalDays == 0) {
 				return hourText + "小时" + minText + "分" + secText + "秒";
 			} else {
 				if (leftT <= 0) {
