@@ -57,9 +57,8 @@ namespace WW
         /// <param name="txtText">文本文字</param>
         public void AddTxtTextByFileStream(string pathStr, string txtText)
         {
-            // FileMode.Create truncates an existing file; pathStr is not used, so the target is
-            // always dataPath/Json/MyTxtByFileStream.txt.
-            FileStream fileStream = new FileStream(UnityEngine.Application.dataPath + "/Json/MyTxtByFileStream.txt", FileMode.Create);
+            // FileMode.Create truncates an existing file at pathStr.
+            FileStream fileStream = new FileStream(pathStr, FileMode.Create);
            
             byte[] bytes = Encoding.UTF8.GetBytes(txtText);
             fileStream.Write(bytes, 0, bytes.Length);
