@@ -173,9 +173,9 @@ namespace WW
                 {
                     string UserMailMd5_recv = UtilJson.getStr(Data, "userMailMd5");
                     string old = GameVariable.Roler.getdataMd5(md5Type.UserMail); ;
-                    // The flag is set to true when the digests are equal, and false when they
-                    // differ.
-                    GameVariable.Roler.Ex.setNewInfo(newInfoType.UserMail, UserMailMd5_recv.Equals(old));//newInfoType : 角色邮件是否有更新
+                    // The flag is set to true when the digests differ, and false when they
+                    // are equal.
+                    GameVariable.Roler.Ex.setNewInfo(newInfoType.UserMail, !UserMailMd5_recv.Equals(old));//newInfoType : 角色邮件是否有更新
                     Log.error("+++++++++++++++++++md5====  " + UserMailMd5_recv);
                 }
 
