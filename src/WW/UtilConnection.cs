@@ -272,6 +272,7 @@ namespace WW
                             if (command != null)
                             {
                                 command.notify(data);
+                                resendTime = 0;
                                 command = null;
                                 waitCommandDic.Remove(waitCommandList[i]);
                             }
@@ -353,7 +354,7 @@ namespace WW
             {
                 Log.log("reconnect 2");
                 deactiveWaitScreen();
-                resendTime++;
+                resendTime = 0;
             }
         }
 
@@ -409,11 +410,15 @@ namespace WW
                 connectionsocket.sendData(data.ToString());
             }
 
-            // If the service is already waiting, the first entry is kept. Its timer index is not
-            // the new one, so the new timer is never removed by the reply.
+            // If the service is already waiting, the first entry is kept and takes the reply, so
+            // the new entry's timer is removed here.
             if (!waitCommandDic.ContainsKey(data.Service))
             {
                 waitCommandDic.Add(data.Service, waitCommand);
+            }
+            else
+            {
+                InvokeManager.removeTimeCount(waitCommand.TimeCountIndex);
             }
 
             return true;
