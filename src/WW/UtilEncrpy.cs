@@ -120,7 +120,7 @@ namespace WW
 			for (int i = 0; i < array2.Length; i++)
 			{
 				byte b = array2[i];
-				text += System.Convert.ToString(b, 16);
+				text += System.Convert.ToString(b, 16).PadLeft(2, '0');
 			}
 			return text;
 		}
