@@ -558,7 +558,7 @@ namespace WW
             if (data != null)
             {
                 dataStr = UtilJson.getStr(data, "storyInfoStr");
-                starRewardStr = UtilJson.getStr(dataStr, "starRewardStr");
+                starRewardStr = UtilJson.getStr(data, "starRewardStr");
                 JieXiData(dataStr);
                 jiexistarRewardStr(starRewardStr);
             }
@@ -573,16 +573,16 @@ namespace WW
             if (starRewardStr != "")
             {
                 string[] arry = starRewardStr.Split('|');
-                // One list is created for the whole string. Every key added below refers to this
-                // same list, which ends up holding fields 1 and 2 of every segment in order.
+                // Each segment gets its own list, holding fields 1 and 2 of that segment.
                 List<string> list = new List<string>();
                 for (int i = 0; i < arry.Length; i++)
                 {
+                    list = new List<string>();
                     string[] a = arry[i].Split('#');
                     list.Add(a[1]);
                     list.Add(a[2]);
-                    // Only the first occurrence of a key is inserted, and later duplicates still
-                    // append their fields to the shared list.
+                    // Only the first occurrence of a key is inserted, and later duplicates are
+                    // ignored.
                     if (!(starRewardStrDic.ContainsKey(a[0])))
                     {
                         starRewardStrDic.Add(a[0], list);
@@ -595,8 +595,9 @@ namespace WW
         {
             // Parses "id#flag#stars" segments separated by '|', where every field must be an
             // integer. A missing field throws IndexOutOfRangeException and a non-numeric or empty
-            // field throws FormatException, so an empty input string throws too.
-            string[] ssss = data.Split('|');
+            // field throws FormatException. Empty segments are skipped, so an empty input string
+            // adds nothing.
+            string[] ssss = data.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
             foreach (string s in ssss)
             {
                 string[] ww = s.Split('#');
