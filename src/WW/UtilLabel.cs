@@ -42,12 +42,11 @@ namespace WW
 		{
 			system_title  itsystem_title= allData [labelText];
 
-			// itLabelContent is read but not used; the replacement works on the label's current
-			// text, not on the stored Desc.
+			// The replacement works on the stored Desc, not on the label's current text.
 			string itLabelContent  = itsystem_title.Desc;
 			// If the placeholder is absent the text comes back unchanged, and every occurrence is
 			// replaced, not only the first.
-			string new_str=itUILabel.text.Replace (placeholder, replace_coutent);
+			string new_str=itLabelContent.Replace (placeholder, replace_coutent);
 			itUILabel.text = new_str;
 			itUILabel.fontSize = itsystem_title.FontSize;
 		}
