@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace WW
 {
@@ -83,15 +84,14 @@ namespace WW
 		}
 
 		/// <summary>
-		/// Computes the difference of the two times but returns now minus the 1970 epoch, ignoring
-		/// both inputs.
+		/// Computes the difference of the two times.
 		/// </summary>
 		public static TimeSpan getTimeSpanByTwoTime (long showTime1, long showTime2)
 		{
 			DateTime showTimeDate1 = UtilTime.ConvertIntDatetime (showTime1);
 			DateTime showTimeDate2 = UtilTime.ConvertIntDatetime (showTime2);
 			TimeSpan s = showTimeDate1 - showTimeDate2;
-			return System.DateTime.Now - DateTime.Parse ("1970-01-01 00:00:00");
+			return s;
 		}
 
 		public static TimeSpan getTimeSpanByTwoTime_2 (long showTime1, long showTime2)
@@ -108,17 +108,17 @@ namespace WW
 		{
 			// Truncates toward zero by cutting at the decimal point; int.Parse throws past about
 			// 68 years of seconds.
-			return int.Parse (getTimeSpanBySystem (showTime).TotalSeconds.ToString ().Split (new char[]{ '.' }) [0]);
+			return int.Parse (getTimeSpanBySystem (showTime).TotalSeconds.ToString (CultureInfo.InvariantCulture).Split (new char[]{ '.' }) [0]);
 		}
 
 		public static long getTimeDisSecondsByTwoTime (long showTime1, long showTime2)
 		{
-			return int.Parse (getTimeSpanByTwoTime (showTime1, showTime2).TotalSeconds.ToString ().Split (new char[]{ '.' }) [0]);
+			return int.Parse (getTimeSpanByTwoTime (showTime1, showTime2).TotalSeconds.ToString (CultureInfo.InvariantCulture).Split (new char[]{ '.' }) [0]);
 		}
 
 		/// <summary>
-		/// Takes seconds. Under one whole minute of remainder the result is replaced by a single
-		/// translated string, dropping any days or hours built before. Example: 90061 gives 1 day,
+		/// Takes seconds. When no days or hours were built and at most one minute remains, the
+		/// result is a single translated string. Example: 90061 gives 1 day,
 		/// 1 hour, 1 minute.
 		/// </summary>
 		public static string How_Long_After (long Time)
@@ -139,7 +139,7 @@ namespace WW
 				long num4 = num / 60L;
 				str = str + Convert.ToString (num4) + GameTranslation.getTranslationStr (900110);
 				num -= 60L * num4;
-			} else {
+			} else if (str == "") {
 				str = GameTranslation.getTranslationStr (900106);
 			} 
 			return str;
