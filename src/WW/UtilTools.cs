@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -29,7 +30,7 @@ namespace WW
         {
             var enumValue = (Enum)Enum.ToObject(enumType, value);
             var underlyingType = Enum.GetUnderlyingType(enumType);
-            return ((int)Convert.ChangeType(enumValue, underlyingType)) == value;
+            return Enum.IsDefined(enumType, enumValue) && ((int)Convert.ChangeType(enumValue, underlyingType)) == value;
         }
 
         /// <summary>
@@ -337,12 +338,12 @@ namespace WW
 
         public static float[] splitFloats(string info, char split = ',', StringSplitOptions option = StringSplitOptions.RemoveEmptyEntries)
         {
-            return Array.ConvertAll<string, float>(splitStrs(info, split, option), s => float.Parse(s));
+            return Array.ConvertAll<string, float>(splitStrs(info, split, option), s => float.Parse(s, CultureInfo.InvariantCulture));
         }
 
         public static double[] splitDoubles(string info, char split = ',', StringSplitOptions option = StringSplitOptions.RemoveEmptyEntries)
         {
-            return Array.ConvertAll<string, double>(splitStrs(info, split, option), s => double.Parse(s));
+            return Array.ConvertAll<string, double>(splitStrs(info, split, option), s => double.Parse(s, CultureInfo.InvariantCulture));
         }
 
         /// <summary>
