@@ -79,11 +79,11 @@ namespace WW
             }
             else if (types == Color_TYPE.Black)
             {
-                // Black is given alpha 0 here, the same as BlackNoAlpha.
+                // Black is opaque here, unlike BlackNoAlpha.
                 tempColor.r = 0;
                 tempColor.g = 0;
                 tempColor.b = 0;
-                tempColor.a = 0;
+                tempColor.a = 1;
             }
             else if (types == Color_TYPE.BLUE)
             {
