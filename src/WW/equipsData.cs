@@ -269,6 +269,7 @@ namespace WW
         {
             ac = UtilJson.getInt(data, "ac");
             ac2 = UtilJson.getInt(data, "ac2");
+            bind = UtilJson.getInt(data, "bind");
             // createTime is read as a long, not an int, and is kept as the server sent it.
             createTime = UtilJson.getLong(data, "createTime");
             dc = UtilJson.getInt(data, "dc");
