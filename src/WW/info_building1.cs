@@ -268,9 +268,9 @@ namespace WW
             this.attackUp = read.GetDouble(read.GetOrdinal("attackUp"));
             this.phyDefUp = read.GetDouble(read.GetOrdinal("phyDefUp"));
             this.magDefUp = read.GetDouble(read.GetOrdinal("magDefUp"));
-            // defenceField is stored as a double but fetched with GetInt32, so the column has to
-            // hold an integer-typed value for this call to succeed.
-            this.defenceField = read.GetInt32(read.GetOrdinal("defenceField"));
+            // defenceField is stored as a double and fetched with GetDouble, so a fractional
+            // multiplier in the column is kept.
+            this.defenceField = read.GetDouble(read.GetOrdinal("defenceField"));
         }
 	}
 }
