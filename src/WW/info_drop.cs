@@ -15,6 +15,7 @@ namespace WW
 		public void readFromReader(Mono.Data.Sqlite.SqliteDataReader read)
 		{
 			id = read.GetInt32(read.GetOrdinal("id"));
+			infoID = id;
 			desc = read.GetString(read.GetOrdinal("desc"));
 			// Empty entries are dropped, so a stray or doubled '|' in dropList yields no zero id.
 			dropList = UtilTools.splitInts(read.GetString(read.GetOrdinal("dropList")), '|', StringSplitOptions.RemoveEmptyEntries);
