@@ -6,11 +6,13 @@ using UnityEngine;
 public class ZhanBeiJi : MonoBehaviour {
     public string _type;
     public float time;
+    private int _enableCount;
     private void OnEnable()
     {
+        int enableId = ++_enableCount;
         DTime.ExecuteAfterSeconds(time, () => {
-            // Skips the return if the object was already deactivated before the delay ran out.
-            if (gameObject.activeSelf) {
+            // Skips the return if the object was already deactivated before the delay ran out, or enabled again since.
+            if (enableId == _enableCount && gameObject.activeSelf) {
                 Singleton<ObjectPool>.Instance.DestoryObject(gameObject, _type);
             }
 
