@@ -46,10 +46,11 @@ public class ZhanDouLoading : MonoBehaviour
     /// <returns></returns>
     public float VectorAngle(Vector3 from, Vector3 to)
     {
-        // Creates a new GameObject on each call and never destroys it.
+        // Creates a temporary GameObject on each call and destroys it afterwards.
         GameObject go = new GameObject();
         go.transform.localPosition = from;
         Vector3 targetDir = go.transform.InverseTransformPoint(to);
+        Destroy(go);
 
         return Mathf.Atan2(targetDir.x, targetDir.z) * Mathf.Rad2Deg;
 
