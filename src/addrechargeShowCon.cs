@@ -32,6 +32,10 @@ public class addrechargeShowCon : MonoBehaviour {
 		Content.GetComponent<RectTransform>().anchoredPosition = new Vector2(-2, 0);
         // str_1 stays empty until InitData has run, so the first enable pushes no text.
         if (str_1 != "") {
+			integral_value = CQGameVariable.CqCurrencyData[cqCurrency.recharge];
+			str_2 = GameColor.getQualityColorsUGUIStringLable(colorType.Yellow,"功能说明:") +
+				GameColor.getQualityColorsUGUIStringLable(colorType.White, "共充值了:") +
+				GameColor.getQualityColorsUGUIStringLable(colorType.Green, integral_value + "元");
 			chongzhifulicon.Instance.SetTextValue(str_1, str_2);
 		}
 
@@ -44,8 +48,8 @@ public class addrechargeShowCon : MonoBehaviour {
             }
 			refData();
 		}
-		// The recharge total is read on every enable. The str_2 text built in InitData keeps the
-		// value it had then.
+		// The recharge total is read on every enable. On later enables str_2 is rebuilt from the
+		// current total before it is shown.
 		integral_value = CQGameVariable.CqCurrencyData[cqCurrency.recharge];
 
 		// Asks the server for the claim state; the reply updates actiInfoStr and the buttons.
