@@ -50,9 +50,8 @@ public class applyguild : MonoBehaviour
         texts[4].text = UtilJson.getInt(jsondata, "online").ToString();
         this._roleId = UtilJson.getInt(jsondata, "roleId");
         this.roleId = this._roleId;
-        // Ids are kept in roleAdd as "id|"; the substring test means id 12 is skipped if "112|" is
-        // already there.
-        if (!CQGuildApplyPanel.Instance.roleAdd.ToString().Contains(this._roleId.ToString()))
+        // Ids are kept in roleAdd as "id|"; the test below matches whole delimited ids only.
+        if (!("|" + CQGuildApplyPanel.Instance.roleAdd.ToString()).Contains("|" + this._roleId.ToString() + "|"))
         {
             CQGuildApplyPanel.Instance.roleAdd.Append(this._roleId.ToString() + "|");
         }
