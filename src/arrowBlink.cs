@@ -12,7 +12,7 @@ public class arrowBlink : MonoBehaviour
     void Start()
     {
         Vector3 moveFloat = gameObject.GetComponent<RectTransform>().localPosition + new Vector3(0, 20, 0);
-        var gameObjectMoveFloat = gameObject.transform.TransformPoint(moveFloat);
+        var gameObjectMoveFloat = gameObject.transform.parent != null ? gameObject.transform.parent.TransformPoint(moveFloat) : moveFloat;
 
         float moveTime = 0.5f;
         iTween.MoveTo(gameObject, iTween.Hash("time", moveTime, "position", gameObjectMoveFloat, "looptype", "pingPong"));
