@@ -84,9 +84,9 @@ public class backPackChat : MonoBehaviour
             }
         }
 
-        // Holds at most 80 items; a larger PropDatas runs past itemGameList. Slots past the item
+        // Holds at most 80 items; items past the created slots are not shown. Slots past the item
         // count stay as they are, so a shorter list leaves old data in them.
-        for (int j = 0; j < dataList.Count; j++)
+        for (int j = 0; j < dataList.Count && j < itemGameList.Count; j++)
         {
             var itProGrid = itemGameList[j].GetComponent<propGridItemChatCon>();
             if (itProGrid != null)

@@ -99,11 +99,11 @@ public class backPackView : MonoBehaviour
                 }
             }
         }
-        // Slot i gets the i-th sorted item. This assumes dataList never holds more items than the
-        // 80 slots, or itemGameList[i] will be out of range.
+        // Slot i gets the i-th sorted item. Items beyond the number of created slots are not
+        // shown.
         for (int i = 0; i < dataList.Count; i++)
         {
-            if (itemGameList != null && itemGameList.Count > 0)
+            if (itemGameList != null && i < itemGameList.Count)
             {
                 propGridItemCon itCon = itemGameList[i].GetComponent<propGridItemCon>();
                 if (itCon != null)
