@@ -71,8 +71,12 @@ public class checkpointEnter : MonoBehaviour
 				num = 2;
 				setstatNumGameListShow(isShow: true, isShow_2: true, isShow_3: false);
 				break;
-			// The default branch takes every sum other than 1 or 2, including 0, and lights all
-			// three star markers.
+			case 0:
+				num = 0;
+				setstatNumGameListShow(isShow: false, isShow_2: false, isShow_3: false);
+				break;
+			// The default branch takes every sum other than 0, 1 or 2 and lights all three star
+			// markers.
 			default:
 				num = 3;
 				setstatNumGameListShow(isShow: true, isShow_2: true, isShow_3: true);
@@ -176,15 +180,14 @@ public class checkpointEnter : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Targets are read from the chapter at PadGameVariable.checkpointId, not from the chapter
-	/// passed to init. The star string holds '|'-separated entries of '#'-separated ints. Field 0
+	/// Targets are read from the chapter passed to init. The star string holds '|'-separated entries of '#'-separated ints. Field 0
 	/// is the star type and field 2 is the target. For example, "2#7#5" gives 5 for type 2. Every
 	/// entry needs at least three fields. Returns 0 when no entry matches the type.
 	/// </summary>
 	public int setCompleteNum(int type)
 	{
 		int num = 0;
-		string[] array = UtilTools.splitStrs(DBInfochapter.Get(PadGameVariable.checkpointId).star, '|', StringSplitOptions.RemoveEmptyEntries);
+		string[] array = UtilTools.splitStrs(myDBInfochapter.star, '|', StringSplitOptions.RemoveEmptyEntries);
 		foreach (string src in array)
 		{
 			int[] array2 = UtilTools.splitInts(src, '#', StringSplitOptions.RemoveEmptyEntries);
@@ -256,8 +259,7 @@ public class checkpointEnter : MonoBehaviour
 		// view opens, if a checkpoint screen exists.
 		if (PadGameVariable.strengNum > 0)
 		{
-			// checkpointId must be set before the level scene loads, since later code and
-			// setCompleteNum read it.
+			// checkpointId must be set before the level scene loads, since later code reads it.
 			PadGameVariable.checkpointId = myDBInfochapter.id;
 			EnterThe(myDBInfochapter.id);
 			SoundManager.Instance.stopGaudio();
