@@ -224,7 +224,14 @@ public class dealViewCon : MonoBehaviour
 
             }
 			if(packGoodsDic.ContainsKey(it.Id)){
-				packGoodsDic.Remove (it.Id);
+				if (packGoodsDic[it.Id].Num > itNum)
+				{
+					packGoodsDic[it.Id].Num -= itNum;
+				}
+				else
+				{
+					packGoodsDic.Remove (it.Id);
+				}
 			}
             // Every change sends the whole offer to the server again, then redraws our slots.
             this.sendPutGoods(CQGameVariable.beingDealId);
@@ -233,7 +240,7 @@ public class dealViewCon : MonoBehaviour
         independCommonBackPack commonBackPack = FindObjectOfType<independCommonBackPack>();
         if (commonBackPack != null)
         {
-            commonBackPack.temporaryRemPackGoods(it,it.Num);
+            commonBackPack.temporaryRemPackGoods(it,itNum);
             commonBackPack.pagingPack();
         }
     }
@@ -405,7 +412,7 @@ public class dealViewCon : MonoBehaviour
     {
         Log.log("完成金额1");
         // Empty input is ignored. Non-numeric text makes int.Parse throw. Amounts above the
-        // current balance reset the field to "0" and nothing is sent.
+        // current balance reset the field to "0" and withdraw any amount already offered.
         if (this.moneyInput_1.text != "")
         {
             if (int.Parse(this.moneyInput_1.text) <= UtilJsonData.getCqCurrency(cqCurrency.gold))
@@ -417,6 +424,11 @@ public class dealViewCon : MonoBehaviour
             else
             {
                 moneyInput_1.text = "0";
+                if (this.moneyNum_1 != 0)
+                {
+                    this.moneyNum_1 = 0;
+                    this.sendPutCoin();
+                }
             }
         }
     }
@@ -435,6 +447,11 @@ public class dealViewCon : MonoBehaviour
             else
             {
                 moneyInput_2.text = "0";
+                if (this.moneyNum_2 != 0)
+                {
+                    this.moneyNum_2 = 0;
+                    this.sendPutCoin();
+                }
             }
         }
         setMoneyNum();

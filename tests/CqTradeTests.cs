@@ -172,10 +172,10 @@ public class CqTradeTests
         Assert.Contains("role.putCoin", GameHost.Requests);
         Assert.True(GameHost.RunUntil(() => GameHost.Find("ZhuUi/view/dealView(Clone)/oppositeGoodItems/propDalitem(Clone)") != null), "partner's goods not shown");
 
-        // A coin amount above what the role owns is refused.
+        // A coin amount above what the role owns is refused, and the earlier offer is withdrawn.
         GameHost.Do("type " + DealView + "/moneyInput_1 999999");
         Assert.Equal("0", deal.moneyInput_1.text);
-        Assert.Equal(100, deal.moneyNum_1);
+        Assert.Equal(0, deal.moneyNum_1);
 
         GameHost.Do("click " + DealView + "/confirmTradeButton");
         Assert.True(GameHost.RunUntil(() => CQGameVariable.myDealStateType == dealStateType.dealEnd), "trade not completed");
