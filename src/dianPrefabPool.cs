@@ -29,6 +29,10 @@ public class dianPrefabPool
     public GameObject GetObj(string objName)
     {
         GameObject gameObject = null;
+        if (pool.ContainsKey(objName))
+        {
+            pool[objName].RemoveAll(o => o == null);
+        }
         if (pool.ContainsKey(objName) && pool[objName].Count > 0)
         {
             gameObject = pool[objName][0];
@@ -36,8 +40,7 @@ public class dianPrefabPool
             {
                 gameObject.SetActive(value: true);
             }
-            // Removes the first entry even when it is null (a destroyed object), so the caller can
-            // get null back from this path.
+            // Destroyed objects were pruned above, so the first entry handed out here is live.
             pool[objName].Remove(gameObject);
             return gameObject;
         }
