@@ -687,14 +687,17 @@ public class CQ_Base_Role : MonoBehaviour
 
 
     /// <summary>
-    /// newGo must be a valid child index of the first child, or GetChild throws. All bodies are
+    /// newGo outside allplayBoby keeps the current anim and playBoby. All bodies are
     /// hidden first, and only newGo is shown again when it is inside allplayBoby.
     /// </summary>
     public void UpdateBoby(int newGo, int oldGo = 0)
     {
 
-        anim = transform.GetChild(0).GetChild(newGo).GetComponent<Animator>();
-        playBoby = transform.GetChild(0).GetChild(newGo).GetComponent<PlayBoby>();
+        if (newGo < allplayBoby.Length)
+        {
+            anim = transform.GetChild(0).GetChild(newGo).GetComponent<Animator>();
+            playBoby = transform.GetChild(0).GetChild(newGo).GetComponent<PlayBoby>();
+        }
 
         for (int i = 0; i < allplayBoby.Length; i++)
         {

@@ -343,10 +343,13 @@ public class equipGameCon : MonoBehaviour ,IBeginDragHandler,IDragHandler, IEndD
 
 	public void UpdateBoby(int newGo, int oldGo = 0)
 	{
-		// newGo is used as a child index here without a bounds check. Only the later loop over
-		// allplayBoby checks newGo against the length.
-		anim = itSingMaoModel.transform.GetChild(0).GetChild(newGo).GetComponent<Animator>();
-		playBoby = itSingMaoModel.transform.GetChild(0).GetChild(newGo).GetComponent<PlayBoby>();
+		// newGo is used as a child index here only when it is below the number of body variants,
+		// as in the later loop over allplayBoby.
+		if (newGo < allplayBoby.Length)
+		{
+			anim = itSingMaoModel.transform.GetChild(0).GetChild(newGo).GetComponent<Animator>();
+			playBoby = itSingMaoModel.transform.GetChild(0).GetChild(newGo).GetComponent<PlayBoby>();
+		}
 
 		for (int i = 0; i < allplayBoby.Length; i++)
 		{
