@@ -148,9 +148,9 @@ public class forgingCon : MonoBehaviour
             index++;
             creItem.SetActive(true);
         }
-        // Height uses the fixed allCount rather than the number of rows built, so with allCount 6
-        // the content is 105 * 6 + 10 = 640 high whatever the table size.
-        setSCrollContetSize(allCount);
+        // Height uses the larger of allCount and the number of rows built, so with allCount 6
+        // the content is at least 105 * 6 + 10 = 640 high and grows with the table size.
+        setSCrollContetSize(Mathf.Max(allCount, index));
     }
     
     /// <summary>
