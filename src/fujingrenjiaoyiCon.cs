@@ -35,12 +35,17 @@ public class fujingrenjiaoyiCon : MonoBehaviour
 
     /// <summary>
     /// Trade is requested only within 20 units of the local player and only when no trade is open
-    /// or the last one has ended; the player must be present in playerDic or the lookup throws.
+    /// or the last one has ended; a player absent from playerDic is treated as out of range.
     /// </summary>
     public void requestButtonInit(privatePlayerData itData)
     {
         Log.log("请求交易");
 
+        if (!CQGameVariable.playerDic.ContainsKey(itData.Id))
+        {
+            UGUIUtilTips.showTips("超出交易范围", true);
+            return;
+        }
         float dis = Vector3.Distance(CQGameVariable._cqplayer.transform.position, CQGameVariable.playerDic[itData.Id].transform.position); ;
         if (dis < 20f)
         {

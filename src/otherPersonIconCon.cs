@@ -117,7 +117,7 @@ public class otherPersonIconCon : MonoBehaviour
     {
         Log.log("请求交易");
 
-        if (Vector3.Distance(CQGameVariable._cqplayer.transform.position, CQGameVariable.playerDic[playerIDCount].transform.position) < 20)
+        if (CQGameVariable.playerDic.ContainsKey(playerIDCount) && Vector3.Distance(CQGameVariable._cqplayer.transform.position, CQGameVariable.playerDic[playerIDCount].transform.position) < 20)
         {
             // A request is sent only when no deal is running or the last one ended. Otherwise
             // nothing happens and no tip is shown.

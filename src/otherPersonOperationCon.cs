@@ -64,9 +64,9 @@ public class otherPersonOperationCon : MonoBehaviour
         // The menu hides first, so it closes even when the trade is refused or out of range.
         closeAll();
         Log.log("请求交易");
-        // Trade is offered only within 20 world units of the local player. The target must still
-        // be in playerDic, or the lookup throws.
-        if (Vector3.Distance(CQGameVariable._cqplayer.transform.position,CQGameVariable.playerDic[playerIDCount].transform.position)<20)
+        // Trade is offered only within 20 world units of the local player. A target no longer in
+        // playerDic counts as out of range.
+        if (CQGameVariable.playerDic.ContainsKey(playerIDCount) && Vector3.Distance(CQGameVariable._cqplayer.transform.position,CQGameVariable.playerDic[playerIDCount].transform.position)<20)
         {
             // A new request goes out only when no trade is in progress or the last one has ended;
             // otherwise the click silently does nothing.
