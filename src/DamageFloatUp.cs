@@ -82,7 +82,7 @@ public class DamageFloatUp : MonoBehaviour
     {
         DBInfoskill skill = DBInfoskill.Get(_typeId * 100 + 1);
         float scope = (num - 3) * 0.25f + 1f;
-        damage += attack * scope * (skill.damage1 / 100);
+        damage += attack * scope * (skill.damage1 / 100f);
         label().text = "+" + damage.ToString("F0");
     }
 

@@ -381,8 +381,8 @@ public class gameManagerUI : MonoBehaviour
 			int attack = dBInfocardatt.attack;
 			// Same match scaling as the heal: 3 beads give 1.0, 4 give 1.25, 5 give 1.5.
 			float num2 = (float)(num - 3) * 0.25f + 1f;
-			// damage1 / 100 is integer division, so a damage1 of 150 yields 1, not 1.5.
-			float num3 = dBInfoskill.damage1 / 100;
+			// damage1 is a percentage, so a damage1 of 150 yields 1.5.
+			float num3 = (float)dBInfoskill.damage1 / 100f;
 			float num4 = (float)attack * num2 * num3;
 			// Only one floating number exists per hero type until delDamage clears the map; later
 			// matches add to it through initJia instead of spawning another.

@@ -341,9 +341,8 @@ public class padGameSet
         string[] skillList = hero_atten.skill.Split('|');
 
         DBInfoskill infoskill = DBInfoskill.Get(skillId);
-        // damage1 is divided by the integer 100. If damage1 is an integer type, the division is
-        // integer division, so values under 100 become 0 and, for example, 150 becomes 1.
-        float damage1 = infoskill.damage1 / 100;
+        // damage1 is a percentage, so 150 gives 1.5.
+        float damage1 = infoskill.damage1 / 100f;
         int hurtType = infoskill.hurtType;
 
         int attackData = 0;
