@@ -26,7 +26,7 @@ public class giftBag : MonoBehaviour
     //倒计时类
     TimeCount timeCount;
     //处理更新
-    int checkIndex;
+    int checkIndex = -1;
     void Start()
     {
         //礼包倒计时处理  初始化中包括开启的 礼包的奖励 已存储的数据
@@ -40,7 +40,7 @@ public class giftBag : MonoBehaviour
         //关闭领取界面
         clsoelinquView.onClick.AddListener(clsoelinquViewInit);
         //处理更新
-        checkIndex = InvokeManager.addTimeCount(goUpdate, 1f, InvokeManager.FOREVER);
+        if (checkIndex == -1) checkIndex = InvokeManager.addTimeCount(goUpdate, 1f, InvokeManager.FOREVER);
     }
     /// <summary>
     /// 礼包倒计时处理
@@ -80,7 +80,7 @@ public class giftBag : MonoBehaviour
                     Log.log("开启倒计时礼包开启");
                     lingquHuiButton.gameObject.SetActive(true);
                     hongdian.gameObject.SetActive(false);
-                    checkIndex = InvokeManager.addTimeCount(goUpdate, 1f, InvokeManager.FOREVER);
+                    if (checkIndex == -1) checkIndex = InvokeManager.addTimeCount(goUpdate, 1f, InvokeManager.FOREVER);
                     // The remaining time is target minus now, e.g. 1800 seconds for 30 minutes
                     // left.
                     setTime(long.Parse(PadGameVariable.giftBagNumString) - GameVariable.getServerCurrentDate());
@@ -113,10 +113,15 @@ public class giftBag : MonoBehaviour
         }
 
     }
+    private void OnEnable()
+    {
+        if (checkIndex == -1) checkIndex = InvokeManager.addTimeCount(goUpdate, 1f, InvokeManager.FOREVER);
+    }
     /// <summary>  停止更新计时器  </summary>
     private void OnDisable()
     {
         InvokeManager.removeTimeCount(checkIndex);
+        checkIndex = -1;
     }
     /// <summary>  领取界面初始化  奖励初始化  </summary>
     public void rewardInit()
