@@ -14,11 +14,11 @@ public class huidiaoaaCon : MonoBehaviour
     }
     IEnumerator IGetData()
     {
-        UnityWebRequest www = new UnityWebRequest("https://api.weixin.qq.com/sns/oauth2/refresh_token?appid=APPID&grant_type=refresh_token&refresh_token=REFRESH_TOKEN");
-        yield return www;
+        UnityWebRequest www = UnityWebRequest.Get("https://api.weixin.qq.com/sns/oauth2/refresh_token?appid=APPID&grant_type=refresh_token&refresh_token=REFRESH_TOKEN");
+        yield return www.SendWebRequest();
         if (www.error != null)
         {
-            yield return null;
+            yield break;
         }
 
         string str_1 = www.downloadHandler.text;
