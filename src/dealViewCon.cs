@@ -226,6 +226,7 @@ public class dealViewCon : MonoBehaviour
 			if(packGoodsDic.ContainsKey(it.Id)){
 				if (packGoodsDic[it.Id].Num > itNum)
 				{
+					packGoodsDic[it.Id] = independCommonBackPack.copyPackData(packGoodsDic[it.Id]);
 					packGoodsDic[it.Id].Num -= itNum;
 				}
 				else
@@ -269,6 +270,7 @@ public class dealViewCon : MonoBehaviour
         // the id is still present.
         if (packGoodsDic.ContainsKey(it.Id))
         {
+            packGoodsDic[it.Id] = independCommonBackPack.copyPackData(packGoodsDic[it.Id]);
             packGoodsDic[it.Id].Num += it.Num;
         }
         else

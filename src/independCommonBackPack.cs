@@ -3,6 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Linq;
 using UnityEngine.EventSystems;
+using System.Reflection;
 using WW;
 
 /// <summary>
@@ -429,6 +430,10 @@ public class independCommonBackPack : MonoBehaviour
 
 
     #region 临时添加和移除
+    internal static CQPackData copyPackData(CQPackData src)
+    {
+        return (CQPackData)typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(src, null);
+    }
     /// <summary>
     /// 临时扣取背包物品
     /// </summary>
@@ -442,6 +447,7 @@ public class independCommonBackPack : MonoBehaviour
             // kept at zero.
             if ((packGoodsDic[it.Id].Num - itNum) > 0){
 
+                packGoodsDic[it.Id] = copyPackData(packGoodsDic[it.Id]);
                 packGoodsDic[it.Id].Num -= itNum;
             }
             else
@@ -461,6 +467,7 @@ public class independCommonBackPack : MonoBehaviour
         {
             // Adds the count onto the existing entry; a new item is stored as the passed object
             // itself.
+            packGoodsDic[it.Id] = copyPackData(packGoodsDic[it.Id]);
             packGoodsDic[it.Id].Num += it.Num;
         }
         else
