@@ -183,7 +183,7 @@ public class info_novice : WWObject,IReadSql{
         cardId = read.GetInt32(read.GetOrdinal("cardId"));
         effectId = read.GetInt32(read.GetOrdinal("effectId"));
 
-        effectPosition = UtilTools.splitTypeValueFloatSingle(read.GetString(read.GetOrdinal("handPosition")), '|');
+        effectPosition = UtilTools.splitTypeValueFloatSingle(read.GetString(read.GetOrdinal("effectPosition")), '|');
         // The text is split on '|' into floats. How a malformed or empty cell behaves is decided
         // by UtilTools.splitTypeValueFloatSingle.
         position = UtilTools.splitTypeValueFloatSingle(read.GetString(read.GetOrdinal("position")), '|');
