@@ -268,7 +268,7 @@ public class initShowJobsInfo : MonoBehaviour {
 			public void copyConnectContent()
 			{
 			uiMain tempObj = GameObject.FindObjectOfType<uiMain>();
-			if(tempObj != null)
+			if(tempObj != null && itJobsCompanyInfo != null)
 			{
 				tempObj.CopyToClipboard(itJobsJobsInfo.JobsId,fromId, posId , itJobsCompanyInfo.ConnectContent);
 			}	
