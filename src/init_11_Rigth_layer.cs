@@ -188,8 +188,7 @@ public class init_11_Rigth_layer : MonoBehaviour
         setButton(false);
         JsonCommand json = new JsonCommand("talk.getGoods");
         json.appendParam("mailId", Mail_data.MailId);
-        GameVariable.Roler.getdataMd5(md5Type.UserMail);
-        json.appendParam("md5", GameVariable.getPlayer().UserID);
+        json.appendParam("md5", GameVariable.Roler.getdataMd5(md5Type.UserMail));
         GameAuxiliary.sendDataWait(json, getGoods_Net_BlackCall);
     }
 
@@ -237,8 +236,7 @@ public class init_11_Rigth_layer : MonoBehaviour
         setButton(false);
         JsonCommand json = new JsonCommand("talk.delMail");
         json.appendParam("mailId", Mail_data.MailId);
-        GameVariable.Roler.getdataMd5(md5Type.UserMail);
-        json.appendParam("md5", GameVariable.getPlayer().UserID);
+        json.appendParam("md5", GameVariable.Roler.getdataMd5(md5Type.UserMail));
         // Delete reuses the claim reply handler, so both end with the panel cleared and the list
         // rebuilt.
         GameAuxiliary.sendDataWait(json, getGoods_Net_BlackCall);

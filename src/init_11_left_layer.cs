@@ -234,8 +234,7 @@ public class init_11_left_layer : MonoBehaviour
             //申请邮件阅读----
             JsonCommand json = new JsonCommand("talk.read");
             json.appendParam("mailId", SP.Mail_data.MailId);
-            GameVariable.Roler.getdataMd5(md5Type.UserMail);
-            json.appendParam("md5", GameVariable.getPlayer().UserID);
+            json.appendParam("md5", GameVariable.Roler.getdataMd5(md5Type.UserMail));
             GameAuxiliary.sendData(json);
 
         }
