@@ -84,6 +84,9 @@ public class init_1_MainUI_TaskMove : MonoBehaviour {
             allBoxCollider = FindObjectsOfType<BoxCollider>();
         }
         foreach ( BoxCollider  item in allBoxCollider) {
+            if (item == null) {
+                continue;
+            }
             // This affects every BoxCollider in the scene, not only the ones in this panel.
             item.enabled = isTrue;
         }
