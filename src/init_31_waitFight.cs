@@ -14,10 +14,10 @@ public class init_31_waitFight : MonoBehaviour
     private int fightNum = 1;
     private bool isCheckFightResult = false;
     public UILabel buttonLabel;
-    private int checkIndex = 0;
+    private int checkIndex = -1;
     public GameObject showGoFight;
     private int stroyId;
-    private int checkIndex3;
+    private int checkIndex3 = -1;
 
     private void Start()
     {
@@ -55,6 +55,8 @@ public class init_31_waitFight : MonoBehaviour
         {
             // Only after the cancel succeeds does it switch back to the game server and close this
             // screen.
+            InvokeManager.removeTimeCount(checkIndex);
+            InvokeManager.removeTimeCount(checkIndex3);
             GameInit.linkGameServerUrl();
             WW.SceneManagers.popScene();
             Destroy(gameObject);

@@ -302,6 +302,21 @@ public class CocTests
     }
 
     [Fact]
+    public void Guest_match_cancelled_stops_asking_for_the_result()
+    {
+        // The match server finds no rival; the player cancels the wait.
+        ToGuestMainScreen();
+        GameHost.Server(RepliesWith("fight.fightMacthResult", "{\"data\":{}}"));
+        GameHost.Do("send 12_tempStart enterFight 1 1000 0");
+        Assert.True(GameHost.RunUntil(() => Sent("fight.fightMacthResult")));
+        GameHost.Do("send MainUI/31_waitFight cancel");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("MainUI/31_waitFight") == null));
+        int asked = GameHost.Requests.FindAll(r => r == "fight.fightMacthResult").Count;
+        GameHost.Run(3);
+        Assert.Equal(asked, GameHost.Requests.FindAll(r => r == "fight.fightMacthResult").Count);
+    }
+
+    [Fact]
     public void Guest_start_finds_a_match_readies_and_plays_the_server_turns_to_the_result()
     {
         ToGuestMainScreen();
