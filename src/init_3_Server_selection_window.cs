@@ -51,12 +51,13 @@ public class init_3_Server_selection_window : MonoBehaviour
             );
             Log.warn("目前使用选中的登录服务器.....");
         }
-        else if (GameVariable.Game_Data_03.serverId != 0)
+        else if (GameVariable.Game_Data_03.serverId != 0 && Util_sever_tools.get_WWServers(
+                     GameVariable.Game_Data_03.serverId, GameVariable.Game_Data_03.Servers_Box) != null)
         {
             //设置自动扫描到的登录服务器
             NGUITools.SetActive(SetverState_pic.gameObject, true);
-            // get_WWServers result is read with no null check, so an id missing from Servers_Box
-            // would throw on the next line.
+            // This branch is only taken when get_WWServers finds serverId in Servers_Box, so the
+            // result read on the next line is not null.
             GameVariable.Game_Data_03.currently_selected_sever_Data = Util_sever_tools.get_WWServers(
                 GameVariable.Game_Data_03.serverId, GameVariable.Game_Data_03.Servers_Box
             );
@@ -66,7 +67,8 @@ public class init_3_Server_selection_window : MonoBehaviour
             );
             Log.warn("发现最后一次登录服务器.....");
         }
-        else if (GameVariable.Game_Data_03.recServerId != 0)
+        else if (GameVariable.Game_Data_03.recServerId != 0 && Util_sever_tools.get_WWServers(
+                     GameVariable.Game_Data_03.recServerId, GameVariable.Game_Data_03.Servers_Box) != null)
         {
             NGUITools.SetActive(SetverState_pic.gameObject, true);
             GameVariable.Game_Data_03.currently_selected_sever_Data = Util_sever_tools.get_WWServers(
