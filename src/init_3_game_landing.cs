@@ -77,8 +77,8 @@ public class init_3_game_landing : MonoBehaviour
 		
 		Log.warn("START_in");
 		GameData.getInstance.closeSql();
-		UnityWebRequest w = new UnityWebRequest(url);
-		yield return w;
+		UnityWebRequest w = UnityWebRequest.Get(url);
+		yield return w.SendWebRequest();
 		if (w.isDone)
 		{
 			byte[] bytes = w.downloadHandler.data;
