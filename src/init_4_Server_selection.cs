@@ -386,11 +386,11 @@ public class init_4_Server_selection : MonoBehaviour
         {
             tempOBJ = cell_Box_left[areaPage];
         }
-        else
+        else if (cell_Box_left.Count > 0)
         {
             tempOBJ = cell_Box_left[cell_Box_left.Count - 1];
         }
-        init_Area_Choose_button_Cell tempApw_1 = tempOBJ.GetComponent<init_Area_Choose_button_Cell>();
+        init_Area_Choose_button_Cell tempApw_1 = tempOBJ != null ? tempOBJ.GetComponent<init_Area_Choose_button_Cell>() : null;
         if (tempApw_1 != null)
         {
             tempApw_1.oneself_button_Black_Call();
