@@ -148,16 +148,16 @@ public class init_6_Create_the_role : MonoBehaviour
         JsonCommand jsonCommand = new JsonCommand("user.createUser");
         // The name is appended before validation, but a failed check returns before anything is
         // sent.
-        jsonCommand.appendParam("name", nameInput.label.text);
+        jsonCommand.appendParam("name", nameInput.value);
 
-        if (nameInput.label.text == null || nameInput.label.text.Equals(""))
+        if (nameInput.value == null || nameInput.value.Equals(""))
         {
             WW.UtilTips.showSysTips("textNull");
             return;
         }
 
         // Length counts UTF-16 characters.
-        if (nameInput.label.text.Length > UtilEnum.getSystemValueInt("nameLengthMax"))
+        if (nameInput.value.Length > UtilEnum.getSystemValueInt("nameLengthMax"))
         {
             WW.UtilTips.showSysTips("textOverLong");
             return;
