@@ -49,6 +49,8 @@ public class init_7_Backpack : MonoBehaviour
 
     private GameObject exitButton;
 
+    private GameObject paging_Suite_Objd;
+
     //每页显示的物品数量;
     private int Backpack_Max_Int = 64;
     /// <summary>
@@ -233,7 +235,12 @@ public class init_7_Backpack : MonoBehaviour
     //翻页按钮
     public void init_Paging()
     {
+        if (paging_Suite_Objd != null)
+        {
+            Destroy(paging_Suite_Objd);
+        }
         GameObject pagint_button_Suite_Objd = NGUITools.AddChild(Paging_button_suite_Socket, Paging_button_suite);
+        paging_Suite_Objd = pagint_button_Suite_Objd;
         init_Paging_button_Suite script = pagint_button_Suite_Objd.GetComponent<init_Paging_button_Suite>();
         script.Basis_Function_Objd = gameObject;
         script.Work_Environment = Work_Environment_Enum.Backpack;
