@@ -221,7 +221,7 @@ public class init_9_Function_Layer_01 : MonoBehaviour
             int index = i + start;
             if (index < end)
             {
-                if (index < partner_show_box_Data_Box.Count)
+                if (i < partner_show_box_Data_Box.Count)
                 {
                     NGUITools.SetActive(item, true);
                     item.name = (1000 + i).ToString();
