@@ -106,7 +106,6 @@ public class init_BattleSkillShow : MonoBehaviour
     {
         Vector3 mouseWolrdPosi = UtilTools.getMouseVector3();
         gameObject.transform.localPosition = UtilTools.getDisVec3(gameObject, mouseWolrdPosi, bg.width, bg.height);
-        gameObject.transform.localPosition = new Vector3(0, 0, 0);
     }
 
     public void showGOB()
