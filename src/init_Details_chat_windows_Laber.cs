@@ -55,7 +55,7 @@ public class init_Details_chat_windows_Laber : MonoBehaviour
         add_Chat_channel_button();
         // The settings button mirrors the tab marked open during creation, so it has to run after
         // add_Chat_channel_button.
-        set_Channel_set_button(Channel_set_button,false);
+        set_Channel_set_button(Using_channels_button1,false);
     }
 
     // 录制语音 按钮回调
