@@ -29,6 +29,7 @@ public class init_Function_Layer_01 : MonoBehaviour
 
     public GameObject EXP_meter_socket;     //经验 进度条 父物体
     public UILabel EXP_Label;               //经验 进度条 属性数据
+    private GameObject EXP_meter_bar;       //经验 进度条
 
     public GameObject State_Switch_Button_cell;     //基础 高级 状态按钮 预制体
 
@@ -55,8 +56,8 @@ public class init_Function_Layer_01 : MonoBehaviour
         add_Hp_or_Mp_progress_bar();
         add_basis_And_senior_button();
         add_EXP_meter();
-        // The experience text starts at 0 here and is not filled from character data.
-        set_EXP_Label(0);
+        // The experience text is filled from character data.
+        set_EXP_Label(GameVariable.Roler.getCoin(coin_type.MoneyRoleExp));
         set_basis_UILabel();
         set_senior_UILabel();
         set_Name_Lv_SeverID();
@@ -115,12 +116,17 @@ public class init_Function_Layer_01 : MonoBehaviour
     }
 
     /// <summary>
-    /// Each call adds another experience bar under EXP_meter_socket; nothing removes the earlier
+    /// Each call adds an experience bar under EXP_meter_socket and removes the earlier
     /// one.
     /// </summary>
     public void add_EXP_meter()
     {
-        init_progress_bar A_script = NGUITools.AddChild(EXP_meter_socket, progress_bar_cell).GetComponent<init_progress_bar>();
+        if (EXP_meter_bar != null)
+        {
+            Destroy(EXP_meter_bar);
+        }
+        EXP_meter_bar = NGUITools.AddChild(EXP_meter_socket, progress_bar_cell);
+        init_progress_bar A_script = EXP_meter_bar.GetComponent<init_progress_bar>();
         A_script.set_frame_pic("zjm_1_3");
         A_script.set_frame_pic_Size(300, 40);
         A_script.set_fillers_pic("zjm_1_2");
@@ -141,9 +147,9 @@ public class init_Function_Layer_01 : MonoBehaviour
     public void basis_button_BlackCall(GameObject objd)
     {
         // Highlights the new button first and then clears the previous one. If the same button is
-        // pressed again, it ends up not highlighted.
+        // pressed again, it stays highlighted.
         objd.GetComponent<init_State_Switch_Button_Sprite>().set_button_State(true);
-        if (selected_button != null)
+        if (selected_button != null && selected_button != objd)
         {
             selected_button.GetComponent<init_State_Switch_Button_Sprite>().set_button_State(false);
         }
@@ -158,7 +164,7 @@ public class init_Function_Layer_01 : MonoBehaviour
     {
         WW.Log.warn("高级按钮回调事件");
         objd.GetComponent<init_State_Switch_Button_Sprite>().set_button_State(true);
-        if (selected_button != null)
+        if (selected_button != null && selected_button != objd)
         {
             selected_button.GetComponent<init_State_Switch_Button_Sprite>().set_button_State(false);
         }
