@@ -162,7 +162,11 @@ public class init_button_coat : MonoBehaviour
         init_Phase_2_bit_progress_bar script = init_Phase_2_bit_progress_bar_Objd.GetComponent<init_Phase_2_bit_progress_bar>();
         Using_Points += 1;
         WW.Log.warn($"当前值为   Using_Points  == {Using_Points}");
-        set_Label_02((int)(Using_Points + Using_Points_GD));
+        if (set_Label_02((int)(Using_Points + Using_Points_GD)) == false)
+        {
+            Using_Points -= 1;
+            return;
+        }
         script.set_secondary((int)(Using_Points + Using_Points_GD));
     }
 }
