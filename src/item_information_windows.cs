@@ -31,6 +31,9 @@ public class item_information_windows : MonoBehaviour {
 
     public Work_Environment_Enum Work_Environment = WW.Work_Environment_Enum.No_Seting;
 
+    int Main_Bg_pic_base_height = -1;           //底层背景的初始高度
+    Vector3 button_list_base_position;          //按钮列表的初始位置
+
 
     void Start() {
 
@@ -127,6 +130,13 @@ public class item_information_windows : MonoBehaviour {
     public void set_Main_Bg_pic() {
         //底层背景    Main_Bg_pic
         //物品的介绍文本  item_instructions
+        if (Main_Bg_pic_base_height < 0) {
+            Main_Bg_pic_base_height = this.Main_Bg_pic.height;
+            button_list_base_position = this.item_information_windows_button_list.transform.localPosition;
+        } else {
+            this.Main_Bg_pic.height = Main_Bg_pic_base_height;
+            this.item_information_windows_button_list.transform.localPosition = button_list_base_position;
+        }
         if (item_instructions.height <= 60) {
             // A short description (60 or less) only grows the background when there are three or
             // more buttons, which then wrap to a second row.
