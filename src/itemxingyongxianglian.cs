@@ -29,9 +29,9 @@ public class itemxingyongxianglian : MonoBehaviour
             xianglianGame.SetActive(true);
             //设置金币值
             cq_info_luckynek tempXianglian = null;
-            // Attribute 23 is the luck value already on the necklace; 0, 1 and 2 pick table rows
-            // 1, 2 and 3, any other value picks row 0.
-            int tempNum = CQGameSet.attributeUpNum(23, mtitem.OtherAtt);
+            // Attribute 23 is the luck on the necklace plus the luck from its base data; 0, 1 and 2
+            // pick table rows 1, 2 and 3, any other value picks row 0.
+            int tempNum = CQGameSet.attributeUpNum(23, mtitem.OtherAtt) + CQGameSet.attributeUpNum(23, mtitem.InfoData.Pro);
             if (tempNum == 0) {
                 tempXianglian = WW.GameData.getInstance.getTableByID<cq_info_luckynek>(WW.TABLE_NAME.cq_info_luckynek, 1);
             }
@@ -73,7 +73,7 @@ public class itemxingyongxianglian : MonoBehaviour
         int tempInt = CQGameSet.attributeUpNum(23, mtitem.OtherAtt);//装备累积幸运数值
         //升级需要幸运数值
         int tempInfoDataPro = CQGameSet.attributeUpNum(23, mtitem.InfoData.Pro);
-        // Unlike init, the row comes from the luck on the item plus the luck from its base data,
+        // As in init, the row comes from the luck on the item plus the luck from its base data,
         // plus one; for example 1 + 0 gives row 2.
         cq_info_luckynek tempXianglian = WW.GameData.getInstance.getTableByID<cq_info_luckynek>(WW.TABLE_NAME.cq_info_luckynek,  tempInt+ tempInfoDataPro+ 1);
         if (tempXianglian != null)
