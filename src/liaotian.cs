@@ -227,20 +227,21 @@ public class liaotian : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Counts occurrences of the first recorded name found in the text only. Example: name of
+	/// Sums occurrences of each distinct recorded name found in the text. Example: name of
 	/// length 2 appearing three times removes 6 chars, and 6 / 2 = 3.
 	/// </summary>
 	public int sendItemCount()
 	{
 		sendText = inputChat.text;
+		int total = 0;
 		for (int i = 0; i < index; i++)
 		{
-			if (sendText.Contains(chushiText[i]))
+			if (sendText.Contains(chushiText[i]) && Array.IndexOf(chushiText, chushiText[i], 0, i) < 0)
 			{
-				return (sendText.Length - sendText.Replace(chushiText[i], "").Length) / chushiText[i].Length;
+				total += (sendText.Length - sendText.Replace(chushiText[i], "").Length) / chushiText[i].Length;
 			}
 		}
-		return 0;
+		return total;
 	}
 
 	public void SendEndEdit()
