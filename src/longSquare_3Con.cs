@@ -105,6 +105,10 @@ public class longSquare_3Con : MonoBehaviour
     public void ShowImg(List<string> strs, List<string> names)
     {       
         // Exactly five slots are handled; slots beyond strs.Count are hidden.
+        if (objActList != null)
+        {
+            objActList.Clear();
+        }
         for (int i = 0; i < 5; i++)
         {
             if (strs.Count > i)
@@ -112,18 +116,14 @@ public class longSquare_3Con : MonoBehaviour
                 objList[i].gameObject.SetActive(true);
                 objList[i].transform.GetChild(1).GetComponent<Image>().sprite = UtilPic.setUGUISprite("Texture/prop/" + strs[i]);
                 objList[i].transform.GetChild(0).GetComponent<Text>().text = names[i];
-                // When the list is null it is only created, and the shown slot's button is not
+                // When the list is null it is created first; the shown slot's button is then
                 // added.
                 if (objActList == null)
                 {
                     objActList = new List<Button>();
                 }
-                else
-                {
-                    objActList.Clear();
-                    Button btn_3 = objList[i].GetComponent<Button>();
-                    objActList.Add(btn_3);
-                }
+                Button btn_3 = objList[i].GetComponent<Button>();
+                objActList.Add(btn_3);
             }
             else
             {
