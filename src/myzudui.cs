@@ -52,13 +52,15 @@ public class MyZuDui : MonoBehaviour
             }
 
             leaveBut.gameObject.SetActive(true);
-            // foundGuildButton is used here without the null check made in Start.
+            // foundGuildButton is optional, as in Start.
+            if (foundGuildButton != null)
             foundGuildButton.gameObject.SetActive(false);
         }
         else
         {
             myzudui.SetActive(false);
             leaveBut.gameObject.SetActive(false);
+            if (foundGuildButton != null)
             foundGuildButton.gameObject.SetActive(true);
         }
     
@@ -133,8 +135,8 @@ public class MyZuDui : MonoBehaviour
         if (CQGameVariable.myDuiWu != null)
         {
             // After sorting, the first member is taken as leader; only the leader sees the public
-            // and private toggles. With a team but no members, index 0 throws.
-            if (CQGameVariable.getJudgeRoleId(CQGameVariable.myDuiWu.duiwuListRole[0].RoleId) == true)
+            // and private toggles. With a team but no members, the toggles are hidden.
+            if (CQGameVariable.myDuiWu.duiwuListRole.Count > 0 && CQGameVariable.getJudgeRoleId(CQGameVariable.myDuiWu.duiwuListRole[0].RoleId) == true)
             {
                 //队长显示开关 非队长隐藏开关
                 MonoSingleton<ZuDui>.Instance.gongkai.gameObject.SetActive(true);
