@@ -39,6 +39,15 @@ public class otherPersonIconCon : MonoBehaviour
         addFriendsButton.onClick.AddListener(addFirendButtonInit);
     }
 
+    private void OnDisable()
+    {
+        personIconCloseButton.onClick.RemoveListener(personIconCloseInit);
+        examineCloseButton.onClick.RemoveListener(examineCloseInit);
+        _quickLongTap.onLongTap.RemoveListener(changan);
+        requestButton.onClick.RemoveListener(requestButtonInit);
+        addFriendsButton.onClick.RemoveListener(addFirendButtonInit);
+    }
+
     public void changan(Gesture go)
     {
         Log.log("长按显示玩家信息");
