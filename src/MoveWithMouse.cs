@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
-public class MoveWithMouse : MonoBehaviour
+public class MoveWithMouse : MonoBehaviour, ICanvasRaycastFilter
 {
     private RectTransform rect;
     private Canvas canvas; //画布

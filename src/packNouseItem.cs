@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using WW;
 
-public class packNouseItem : MonoBehaviour
+public class packNouseItem : MonoBehaviour, ICanvasRaycastFilter
 {
     private RectTransform rect;
     private Canvas canvas;

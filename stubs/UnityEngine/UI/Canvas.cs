@@ -1,9 +1,14 @@
-// Stand-in for the Unity engine's Canvas, CanvasGroup, RenderMode and UnityEngine.UI.CanvasScaler (no Unity here): canvas settings, group alpha/interaction and the screen scale factor.
+// Stand-in for the Unity engine's Canvas, CanvasGroup, RenderMode, ICanvasRaycastFilter and UnityEngine.UI.CanvasScaler (no Unity here): canvas settings, group alpha/interaction, the raycast filter's shape and the screen scale factor.
 using UnityEngine.EventSystems;
 
 namespace UnityEngine
 {
     public enum RenderMode { ScreenSpaceOverlay = 0, ScreenSpaceCamera = 1, WorldSpace = 2 }
+
+    public interface ICanvasRaycastFilter
+    {
+        bool IsRaycastLocationValid(Vector2 sp, Camera eventCamera);
+    }
 
     public class Canvas : Behaviour
     {
