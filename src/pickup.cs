@@ -39,8 +39,7 @@ public class pickup : MonoBehaviour {
             int[] str2 = UtilTools.splitInts(strs[i],'#', System.StringSplitOptions.RemoveEmptyEntries);
             CQGameVariable.equipst.Add(str2);
         }
-        // Listeners are added on every enable and never removed, so reopening the screen adds
-        // another call per change.
+        // Listeners are added on every enable and removed again in OnDisable.
         if (pickEquipOpen != null) { pickEquipOpen.onValueChanged.AddListener(pickEquipOpenInit); }
         for (int i = 0; i < CQGameVariable.equipst.Count; i++)
         {
@@ -170,6 +169,11 @@ public class pickup : MonoBehaviour {
     /// </summary>
     private void OnDisable()
     {
+        if (pickEquipOpen != null) { pickEquipOpen.onValueChanged.RemoveListener(pickEquipOpenInit); }
+        for (int i = 0; i < pickEquipToggleList.Count; i++)
+        {
+            if (pickEquipToggleList[i] != null) { pickEquipToggleList[i].onValueChanged.RemoveAllListeners(); }
+        }
         sendEquipstr();
     }
 
