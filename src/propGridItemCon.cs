@@ -21,9 +21,10 @@ public class propGridItemCon : MonoBehaviour {
 	//从背包传过来的一条数据
 	public void init(CQPackData item)
 	{
-		// Reset first, so a null item leaves the slot empty. dataView and the sprite are not
-		// cleared here.
+		// Reset first, so a null item leaves the slot empty. The sprite is not cleared here.
 		myItem = null;
+		setDataView(false);
+		propNum.text = "";
 		if(item != null)
 		{
 			setDataView(true);
