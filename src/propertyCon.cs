@@ -30,10 +30,10 @@ public class propertyCon : MonoBehaviour {
 			addition(ititem, myStd);
 			commandPro(ititem, myStd);
 		}else{
-			// With no pack item there are no per-item stats, so the commandPro rows keep their
-			// last state.
+			// With no pack item there are no per-item stats, so commandPro only hides its rows.
 			jiben(ititem, myStd);
 			addition(ititem, myStd);
+			commandPro(ititem, myStd);
 		}		
 	}
 
@@ -270,11 +270,10 @@ public class propertyCon : MonoBehaviour {
 					if(commonPrice  > 0){
 						if(temprilAry[0] == 23){
 							if(addition_baidengHao == "%"){
-								// Adds the int bonus to the suffix string, so the bonus and "%" or
-								// "" are joined as text, not summed.
-								temp.GetComponent<Text>().text = ((propertyEnumStrRercen)temprilAry[0]).ToString() + "："+ temprilAry[1].ToString() + (commonPrice + baifengbi(temprilAry[0])).ToString() + ")";
+								// Shown as one summed value of the stat and its per-item bonus.
+								temp.GetComponent<Text>().text = ((propertyEnumStrRercen)temprilAry[0]).ToString() + "：+" + (temprilAry[1] + commonPrice).ToString() + addition_baidengHao;
 							}else{
-								temp.GetComponent<Text>().text = ((propertyEnumStr)temprilAry[0]).ToString() + "："+ temprilAry[1].ToString() + (commonPrice + baifengbi(temprilAry[0])).ToString() + ")";
+								temp.GetComponent<Text>().text = ((propertyEnumStr)temprilAry[0]).ToString() + "：+" + (temprilAry[1] + commonPrice).ToString() + addition_baidengHao;
 							}
 						}else{
 							if(addition_baidengHao == "%"){
