@@ -23,7 +23,7 @@ public class resuctCarditem : MonoBehaviour {
         }
 
 
-        if (idAndHun[1] != 0 && idAndHun != null) {
+        if (idAndHun != null && idAndHun.Length > 1 && idAndHun[1] != 0) {
                 cardLevel.text = idAndHun[1]+ GameTranslation.getTranslationStr(100240);
                 // The level number is also used as the colour type, so level 3 gets colour type 3.
                 cardLevel.color = GameColor.getColor((colorType)idAndHun[1]);
