@@ -50,8 +50,9 @@ public class sendEquiptext : MonoBehaviour
 
     public void AddEquip(string equipName, int id)
     {
-        // Each link is appended to the builder, which is never cleared. The field is then set to
-        // all links so far plus the previous text.
+        // Each link is written to the builder after clearing it. The field is then set to
+        // the new link plus the previous text.
+        addBuider.Clear();
         addBuider.Append("[" + equipName + "]");
         chushiText[index] = equipName;
         chushiId[index] = id;
