@@ -24,6 +24,7 @@ public class shelvesAmendStallCon : MonoBehaviour {
     #region 临时变量
     CQPackData myPackItem;
     stallBoothData myStallData;
+    bool isClearingInput = false;
     #endregion
     
     private void Awake()
@@ -160,19 +161,25 @@ public class shelvesAmendStallCon : MonoBehaviour {
     //输入时判断是否能出现值＝＝判断输入的值类型
     private void goldInputInit(string arg0)
     {
+        if (isClearingInput) return;
         // The currency type is set to 4 for coins and the other field is cleared, so only one
         // price type is ever active.
         cqCurencyType = 4;
-        // Clearing the other field raises its change event, which resets the type, so the last
-        // field typed into decides the type.
+        // Clearing the other field does not run its handler, so the last field typed into
+        // decides the type.
+        isClearingInput = true;
         diamondInput.text = "";
+        isClearingInput = false;
 
         Log.log("正在输入金币数量" + goldInput.text);
         if(goldInput.text != "")
         {
-            // An empty field keeps the last parsed number, so clearing the box does not reset the
-            // price to 0.
+            // An empty field resets the price to 0.
             cqCurencyNum = int.Parse(goldInput.text);
+        }
+        else
+        {
+            cqCurencyNum = 0;
         }
 
     }
@@ -180,12 +187,19 @@ public class shelvesAmendStallCon : MonoBehaviour {
     {
 
         // The currency type is set to 2 for ingots, in the same way as the coin field.
+        if (isClearingInput) return;
         cqCurencyType = 2;
+        isClearingInput = true;
         goldInput.text = "";
+        isClearingInput = false;
         Log.log("正在输入元宝数量" + diamondInput.text);
         if(diamondInput.text != "")
         {
             cqCurencyNum = int.Parse(diamondInput.text);
+        }
+        else
+        {
+            cqCurencyNum = 0;
         }
     }
 
