@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using WW;
 
-public class shopPickedItem : MonoBehaviour
+public class shopPickedItem : MonoBehaviour, ICanvasRaycastFilter
 {
     public static shopPickedItem Instance;
     public static bool dragNpcItem = false;
