@@ -153,7 +153,7 @@ public class shopScrollViewcon : MonoBehaviour
             typeName = "杂货";
         }
         string shopDesc2 = "类型:" + typeName;
-        shopcon.Instance.SetValueShopdesCon(cq_info_stditem.Quality, index, shopdata.Name, shopDesc2
+        shopcon.Instance.SetValueShopdesCon(cq_info_stditem.Quality, indexdata.GoodsId, shopdata.Name, shopDesc2
             , shopDesc, shopdata.Desc, cq_info_stditem.Looks
             , "bigButton_3");
     }
