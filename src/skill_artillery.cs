@@ -44,11 +44,11 @@ public class skill_artillery
         UnitStats attackReceiver = _currentActUnitTarget.GetComponent<UnitStats>();
         Transform attackTans = _currentActUnit.GetComponent<UnitStats>().attackTans;
         string[] _attackpos = itinfo_skill.attackpos.Split('|');
-        // The attack point is moved by the offset, not set to it. attackpos must hold three
-        // '|'-separated floats parsed with the current culture.
-        attackTans.position += new Vector3(float.Parse(_attackpos[0]), float.Parse(_attackpos[1]), float.Parse(_attackpos[2]));
+        // The offset is added to a copy of the attack point, which is not moved. attackpos must hold
+        // three '|'-separated floats parsed with the current culture.
+        Vector3 attackPos = attackTans.position + new Vector3(float.Parse(_attackpos[0]), float.Parse(_attackpos[1]), float.Parse(_attackpos[2]));
         GameObject itGameSelf = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.selfAnimation);
-        itGameSelf.transform.position = attackTans.transform.position;
+        itGameSelf.transform.position = attackPos;
         // Scale is '#'-separated. Empty entries are dropped, so "1##1#1" still gives three values.
         // Fewer than three throws.
         float[] array3 = UtilTools.splitFloats(itinfo_skill.selfAnimationScale, '#', StringSplitOptions.RemoveEmptyEntries);
@@ -86,14 +86,14 @@ public class skill_artillery
         {
             GameObject itGamefly = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.contrailAnimation);
             attackOwner.PlayAudioEffect(10);
-            itGamefly.transform.position = attackTans.position;
+            itGamefly.transform.position = attackPos;
             float[] array2 = UtilTools.splitFloats(itinfo_skill.contrailAnimationScale, '#', StringSplitOptions.RemoveEmptyEntries);
             itGamefly.transform.localScale = new Vector3(array2[0], array2[1], array2[2]);
             itGamefly.transform.LookAt(attackReceiver.hitTrans.transform.position);
             // The tween lasts contrailSpeed seconds. The timer below uses the same value, so
             // impact coincides with the projectile's arrival.
-            TweenPosition positionTween = TweenPosition.Begin(itGamefly, contrailSpeed, attackTans.position, true);
-            positionTween.from = attackTans.position;
+            TweenPosition positionTween = TweenPosition.Begin(itGamefly, contrailSpeed, attackPos, true);
+            positionTween.from = attackPos;
             positionTween.to = _currentActUnitTarget.GetComponent<UnitStats>().hitTrans.position;
             positionTween.SetOnFinished(new EventDelegate.Callback(() =>
             {
@@ -207,11 +207,11 @@ public class skill_artillery
         float attackAnimationTime = _currentActUnit.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).length;
         Transform attackTans = _currentActUnit.GetComponent<UnitStats>().attackTans;
         string[] _attackpos = itinfo_skill.attackpos.Split('|');
-        // The offset is added to attackTans, so it accumulates across calls, the same as in the
-        // single shot.
-        attackTans.position += new Vector3(float.Parse(_attackpos[0]), float.Parse(_attackpos[1]), float.Parse(_attackpos[2]));
+        // The offset is added to a copy of attackTans' position, so it does not accumulate, the
+        // same as in the single shot.
+        Vector3 attackPos = attackTans.position + new Vector3(float.Parse(_attackpos[0]), float.Parse(_attackpos[1]), float.Parse(_attackpos[2]));
         GameObject itGameSelf = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.selfAnimation);
-        itGameSelf.transform.position = attackTans.transform.position;
+        itGameSelf.transform.position = attackPos;
         float[] array3 = UtilTools.splitFloats(itinfo_skill.selfAnimationScale, '#', StringSplitOptions.RemoveEmptyEntries);
         itGameSelf.transform.localScale = new Vector3(array3[0], array3[1], array3[2]);
         itGameSelf.transform.localEulerAngles = padSkillPublic.skillSelf(attackOwner.heroType);
@@ -240,12 +240,12 @@ public class skill_artillery
         {
             GameObject itGamefly = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.contrailAnimation);
             attackOwner.PlayAudioEffect(10);
-            itGamefly.transform.position = attackTans.position;
+            itGamefly.transform.position = attackPos;
             float[] array2 = UtilTools.splitFloats(itinfo_skill.contrailAnimationScale, '#', StringSplitOptions.RemoveEmptyEntries);
             itGamefly.transform.localScale = new Vector3(array2[0], array2[1], array2[2]);
             itGamefly.transform.LookAt(attackReceiver.hitTrans.transform.position);
-            TweenPosition positionTween = TweenPosition.Begin(itGamefly, contrailSpeed, attackTans.position, true);
-            positionTween.from = attackTans.position;
+            TweenPosition positionTween = TweenPosition.Begin(itGamefly, contrailSpeed, attackPos, true);
+            positionTween.from = attackPos;
             positionTween.to = _currentActUnitTarget.GetComponent<UnitStats>().hitTrans.position;
             positionTween.SetOnFinished(new EventDelegate.Callback(() =>
             {
@@ -479,9 +479,9 @@ public class skill_artillery
         UnitStats attackReceiver = _currentActUnitTarget.GetComponent<UnitStats>();
         Transform attackTans = _currentActUnit.GetComponent<UnitStats>().attackTans;
         string[] _attackpos = itinfo_skill.attackpos.Split('|');
-        attackTans.position += new Vector3(float.Parse(_attackpos[0]), float.Parse(_attackpos[1]), float.Parse(_attackpos[2]));
+        Vector3 attackPos = attackTans.position + new Vector3(float.Parse(_attackpos[0]), float.Parse(_attackpos[1]), float.Parse(_attackpos[2]));
         GameObject itGameSelf = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.selfAnimation);
-        itGameSelf.transform.position = attackTans.transform.position;
+        itGameSelf.transform.position = attackPos;
         // This skill's scale fields are split on '|' rather than '#'. Its table entries must use
         // '|' with at least three numbers, or indexing throws.
         float[] array3 = UtilTools.splitFloats(itinfo_skill.selfAnimationScale, '|', StringSplitOptions.RemoveEmptyEntries);
@@ -506,12 +506,12 @@ public class skill_artillery
         {
             itGamefly.GetComponent<ParticleSystem>().Play();
         }
-        itGamefly.transform.position = attackTans.position;
+        itGamefly.transform.position = attackPos;
         float[] array2 = UtilTools.splitFloats(itinfo_skill.contrailAnimationScale, '|', StringSplitOptions.RemoveEmptyEntries);
         itGamefly.transform.localScale = new Vector3(array2[0], array2[1], array2[2]);
         itGamefly.transform.LookAt(attackReceiver.hitTrans.transform.position);
-        TweenPosition positionTween = TweenPosition.Begin(itGamefly, contrailSpeed, attackTans.position, true);
-        positionTween.from = attackTans.position;
+        TweenPosition positionTween = TweenPosition.Begin(itGamefly, contrailSpeed, attackPos, true);
+        positionTween.from = attackPos;
         positionTween.to = _currentActUnitTarget.GetComponent<UnitStats>().hitTrans.position;
         positionTween.SetOnFinished(new EventDelegate.Callback(() =>
         {
@@ -557,8 +557,8 @@ public class skill_artillery
         {
             if (_tattleTargetList[i] != null)
             {
-                float attackData = padGameSet.attackData(_tattleTargetList[i].GetComponent<UnitStats>(), attackReceiver, skillId);
-                BattleTurnSystem._instance.WaitForTakeDamage_2(attackAnimationTime, _tattleTargetList[i], Mathf.Round(attackData), padGameSet.restraint(attackOwner, attackReceiver));
+                float attackData = padGameSet.attackData(attackOwner, _tattleTargetList[i].GetComponent<UnitStats>(), skillId);
+                BattleTurnSystem._instance.WaitForTakeDamage_2(attackAnimationTime, _tattleTargetList[i], Mathf.Round(attackData), padGameSet.restraint(attackOwner, _tattleTargetList[i].GetComponent<UnitStats>()));
             }
         }
     }
@@ -592,9 +592,9 @@ public class skill_artillery
         UnitStats attackOwner = _currentActUnit.GetComponent<UnitStats>();
         Transform attackTans = _currentActUnit.GetComponent<UnitStats>().attackTans;
         string[] _attackpos = itinfo_skill.attackpos.Split('|');
-        attackTans.position += new Vector3(float.Parse(_attackpos[0]), float.Parse(_attackpos[1]), float.Parse(_attackpos[2]));
+        Vector3 attackPos = attackTans.position + new Vector3(float.Parse(_attackpos[0]), float.Parse(_attackpos[1]), float.Parse(_attackpos[2]));
         GameObject itGameSelf = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.selfAnimation);
-        itGameSelf.transform.position = attackTans.transform.position;
+        itGameSelf.transform.position = attackPos;
         float[] array3 = UtilTools.splitFloats(itinfo_skill.selfAnimationScale, '#', StringSplitOptions.RemoveEmptyEntries);
         itGameSelf.transform.localScale = new Vector3(array3[0], array3[1], array3[2]);
         itGameSelf.transform.localEulerAngles = padSkillPublic.skillSelf(attackOwner.heroType);
@@ -638,15 +638,17 @@ public class skill_artillery
         UnitStats attackOwner = _currentActUnit.GetComponent<UnitStats>();
         UnitStats attackReceiver = remainingUnitsGame.GetComponent<UnitStats>();
         Transform attackTans = _currentActUnit.GetComponent<UnitStats>().attackTans;
+        string[] _attackpos = itinfo_skill.attackpos.Split('|');
+        Vector3 attackPos = attackTans.position + new Vector3(float.Parse(_attackpos[0]), float.Parse(_attackpos[1]), float.Parse(_attackpos[2]));
         GameObject itGamefly = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.contrailAnimation);
-        itGamefly.transform.position = attackTans.position;
+        itGamefly.transform.position = attackPos;
         float[] array2 = UtilTools.splitFloats(itinfo_skill.contrailAnimationScale, '#', StringSplitOptions.RemoveEmptyEntries);
         itGamefly.transform.localScale = new Vector3(array2[0], array2[1], array2[2]);
         itGamefly.transform.LookAt(remainingUnitsGame.GetComponent<UnitStats>().hitTrans.transform.position);
         float contrailSpeed = itinfo_skill.contrailSpeed;
         attackOwner.PlayAudioEffect(10);
-        TweenPosition positionTween = TweenPosition.Begin(itGamefly, contrailSpeed, attackTans.position, true);
-        positionTween.from = attackTans.position;
+        TweenPosition positionTween = TweenPosition.Begin(itGamefly, contrailSpeed, attackPos, true);
+        positionTween.from = attackPos;
         positionTween.to = _currentActUnitTarget.GetComponent<UnitStats>().hitTrans.position;
         // Unlike the other attacks, impact effects and damage run when the tween finishes, not on
         // a timer. The projectile is recycled first.
