@@ -79,18 +79,18 @@ public class skill_helicopter {
         UnitStats attackOwner = _currentActUnit.GetComponent<UnitStats>();
         UnitStats attackReceiver = _currentActUnitTarget.GetComponent<UnitStats>();
 
-        // attackTans is the unit's own transform, so the += below moves it for good. Each call
-        // shifts the firing point again by the attackpos offset.
+        // attackTans is the unit's own transform, so the attackpos offset is kept apart and added
+        // to its position when the firing point is read; the transform itself is not moved.
         Transform itFlyPos = _currentActUnit.GetComponent<UnitStats>().attackTans;
 
         string[] attackAcceptpostrs = itinfo_skill.attackpos.Split('|');
         // float.Parse uses the current culture and throws on text it cannot read, which stops the
         // rest of the shot.
-        itFlyPos.position += new Vector3(float.Parse(attackAcceptpostrs[0]), float.Parse(attackAcceptpostrs[1]), float.Parse(attackAcceptpostrs[2]));
+        Vector3 flyOffset = new Vector3(float.Parse(attackAcceptpostrs[0]), float.Parse(attackAcceptpostrs[1]), float.Parse(attackAcceptpostrs[2]));
 
 
         GameObject itGameSelf = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.selfAnimation);
-        itGameSelf.transform.position = itFlyPos.transform.position;
+        itGameSelf.transform.position = itFlyPos.position + flyOffset;
 
         float[] selfAnimationScalesf = WW.UtilTools.splitFloats(itinfo_skill.selfAnimationScale, '#');
 
@@ -119,7 +119,7 @@ public class skill_helicopter {
 
             attackOwner.PlayAudioEffect(10, false);
 
-            itGamefly.transform.position = itFlyPos.position;
+            itGamefly.transform.position = itFlyPos.position + flyOffset;
 
             float[] contrailAnimationScalef = WW.UtilTools.splitFloats(itinfo_skill.contrailAnimationScale, '#');
 
@@ -128,8 +128,8 @@ public class skill_helicopter {
             itGamefly.transform.LookAt(attackReceiver.hitTrans.transform.position);
 
             //将特效的src值变为它自身的pos属性
-            TweenPosition tween = TweenPosition.Begin(itGamefly, currenFlySpeed, itFlyPos.position);
-            tween.from = itFlyPos.position;
+            TweenPosition tween = TweenPosition.Begin(itGamefly, currenFlySpeed, itFlyPos.position + flyOffset);
+            tween.from = itFlyPos.position + flyOffset;
             tween.to = _currentActUnitTarget.GetComponent<UnitStats>().hitTrans.position;
 
             tween.SetOnFinished(delegate () {
@@ -258,7 +258,7 @@ public class skill_helicopter {
     /// </summary>
     public void skill_helicopter_skill(int id, GameObject _currentActUnit, GameObject _currentActUnitTarget, DBInfoskill itinfo_skill) {
         UnitStats attackOwner = _currentActUnit.GetComponent<UnitStats>();
-        UnitStats attackReceiver = _currentActUnitTarget.GetComponent<UnitStats>();
+        UnitStats attackReceiver = _currentActUnitTarget != null ? _currentActUnitTarget.GetComponent<UnitStats>() : null;
 
 
         // This animator length is sampled when the run starts and is reused later for
@@ -270,11 +270,11 @@ public class skill_helicopter {
 
         Transform itFlyPos = _currentActUnit.GetComponent<UnitStats>().attackTans;
         string[] attackAcceptpostrs = itinfo_skill.attackpos.Split('|');
-        itFlyPos.position += new Vector3(float.Parse(attackAcceptpostrs[0]), float.Parse(attackAcceptpostrs[1]), float.Parse(attackAcceptpostrs[2]));
+        Vector3 flyOffset = new Vector3(float.Parse(attackAcceptpostrs[0]), float.Parse(attackAcceptpostrs[1]), float.Parse(attackAcceptpostrs[2]));
 
 
         GameObject itGameSelf = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.selfAnimation);
-        itGameSelf.transform.position = itFlyPos.transform.position;
+        itGameSelf.transform.position = itFlyPos.position + flyOffset;
 
         float[] selfAnimationScalesf = WW.UtilTools.splitFloats(itinfo_skill.selfAnimationScale, '#');
 
@@ -282,7 +282,9 @@ public class skill_helicopter {
 
         itGameSelf.transform.localEulerAngles = WW.padSkillPublic.skillSelf(attackOwner.heroType);
 
-        itGameSelf.transform.LookAt(attackReceiver.hitTrans.transform.position);
+        if (attackReceiver != null) {
+            itGameSelf.transform.LookAt(attackReceiver.hitTrans.transform.position);
+        }
 
         DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.selfAnimationDes), delegate () {
             dianPrefabPool.GetInstance().RecycleObj(itGameSelf);
@@ -314,7 +316,7 @@ public class skill_helicopter {
         GameObject itGamefly = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.contrailAnimation);
 
 
-        itGamefly.transform.position = itFlyPos.position;
+        itGamefly.transform.position = itFlyPos.position + flyOffset;
 
         float[] contrailAnimationScalef = WW.UtilTools.splitFloats(itinfo_skill.contrailAnimationScale, '#');
 
@@ -324,8 +326,8 @@ public class skill_helicopter {
 
 
         //将特效的src值变为它自身的pos属性
-        TweenPosition tween = TweenPosition.Begin(itGamefly, currenFlySpeed, itFlyPos.position);
-        tween.from = itFlyPos.position;
+        TweenPosition tween = TweenPosition.Begin(itGamefly, currenFlySpeed, itFlyPos.position + flyOffset);
+        tween.from = itFlyPos.position + flyOffset;
 
         if (attackOwner.heroType == 1) {
             // The drop point moves 5.22 along the map's local z for each round past the first. In
@@ -523,7 +525,10 @@ public class skill_helicopter {
                 DTime.ExecuteAfterSeconds(itinfo_skill.intervalTime * indexBattle, delegate () {
                     for (int idex = 0; idex < remainingUnits.Length; idex++) {
                         // Each pass takes the next unused unit. A dead or null unit at the current
-                        // index stops further hits, because the index does not move past it.
+                        // index is passed over.
+                        while (targerCountNum < remainingUnits.Length && (remainingUnits[targerCountNum] == null || remainingUnits[targerCountNum].GetComponent<UnitStats>().IsDead())) {
+                            targerCountNum++;
+                        }
                         if (_currentActUnit != null && remainingUnits.Length != 0 && remainingUnits.Length > targerCountNum && remainingUnits[targerCountNum] != null && !remainingUnits[targerCountNum].GetComponent<UnitStats>().IsDead()
                             && battleroundContNum == PadGameVariable.battleroundCont) {
                             skill_helicopter_AllThe(id, _currentActUnit, remainingUnits[targerCountNum], itinfo_skill);
@@ -572,7 +577,7 @@ public class skill_helicopter {
 
         Transform itFlyPos = _currentActUnit.GetComponent<UnitStats>().attackTans;
         string[] attackAcceptpostrs = itinfo_skill.attackpos.Split('|');
-        itFlyPos.position += new Vector3(float.Parse(attackAcceptpostrs[0]), float.Parse(attackAcceptpostrs[1]), float.Parse(attackAcceptpostrs[2]));
+        Vector3 flyOffset = new Vector3(float.Parse(attackAcceptpostrs[0]), float.Parse(attackAcceptpostrs[1]), float.Parse(attackAcceptpostrs[2]));
 
 
         GameObject itGameSelf = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.selfAnimation);
@@ -606,7 +611,7 @@ public class skill_helicopter {
             attackOwner.PlayAudioEffect(10, false);
             GameObject itGamefly = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.contrailAnimation);
 
-            itGamefly.transform.position = itFlyPos.transform.position;
+            itGamefly.transform.position = itFlyPos.position + flyOffset;
 
             float[] contrailAnimationScalef = WW.UtilTools.splitFloats(itinfo_skill.contrailAnimationScale, '#');
 
@@ -615,8 +620,8 @@ public class skill_helicopter {
             itGamefly.transform.LookAt(_currentActUnitTarget.GetComponent<UnitStats>().hitTrans.transform.position);
 
             //将特效的src值变为它自身的pos属性
-            TweenPosition tween = TweenPosition.Begin(itGamefly, currenFlySpeed, itFlyPos.position);
-            tween.from = itFlyPos.position;
+            TweenPosition tween = TweenPosition.Begin(itGamefly, currenFlySpeed, itFlyPos.position + flyOffset);
+            tween.from = itFlyPos.position + flyOffset;
             tween.to = _currentActUnitTarget.GetComponent<UnitStats>().hitTrans.position;
 
             tween.SetOnFinished(delegate () {
