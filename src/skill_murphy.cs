@@ -95,13 +95,13 @@ public class skill_murphy
         // attackpos must hold at least three numbers separated by '|'. float.Parse throws on a
         // missing or non-numeric part and uses the current culture's decimal separator.
         string[] itTrailEffectPosition = itinfo_skill.attackpos.Split('|');
-        // The offset is added to the attacker's attackTans transform itself, so every later use of
-        // that transform sees the moved position.
-        itFlyPos.position += new Vector3(float.Parse(itTrailEffectPosition[0]), float.Parse(itTrailEffectPosition[1]), float.Parse(itTrailEffectPosition[2]));
+        // The offset is added to a copy of the attackTans position, so the transform itself does
+        // not move.
+        Vector3 itFlyPoint = itFlyPos.position + new Vector3(float.Parse(itTrailEffectPosition[0]), float.Parse(itTrailEffectPosition[1]), float.Parse(itTrailEffectPosition[2]));
 
         //角色自身特效的量处理
         GameObject itGameSelf = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.selfAnimation);
-        itGameSelf.transform.position = itFlyPos.transform.position;
+        itGameSelf.transform.position = itFlyPoint;
         // Scale strings hold three numbers separated by '#', read in x, y, z order.
         float[] itSelfScale = WW.UtilTools.splitFloats(itinfo_skill.selfAnimationScale, '#');
         itGameSelf.transform.localScale = new Vector3(itSelfScale[0], itSelfScale[1], itSelfScale[2]);
@@ -126,17 +126,17 @@ public class skill_murphy
         }
         GameObject itGamefly = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.contrailAnimation);
         attackOwner.PlayAudioEffect(9);
-        itGamefly.transform.position = itFlyPos.position;
+        itGamefly.transform.position = itFlyPoint;
         float[] itSyScale = WW.UtilTools.splitFloats(itinfo_skill.contrailAnimationScale, '#');
         itGamefly.transform.localScale = new Vector3(itSyScale[0], itSyScale[1], itSyScale[2]);
         itGamefly.transform.LookAt(attackReceiver.hitTrans.transform.position);
 
         // Begin creates or reuses the tween, and then from and to are overwritten explicitly.
         // SetStartToCurrentValue takes the object's current position, which was just set to
-        // itFlyPos. ResetToBeginning must run before PlayForward so a reused tween restarts from
+        // itFlyPoint. ResetToBeginning must run before PlayForward so a reused tween restarts from
         // that start point.
-        TweenPosition tweenPosition = TweenPosition.Begin(itGamefly, contrailAnimationtTS, itFlyPos.position);
-        tweenPosition.from = itFlyPos.position;
+        TweenPosition tweenPosition = TweenPosition.Begin(itGamefly, contrailAnimationtTS, itFlyPoint);
+        tweenPosition.from = itFlyPoint;
         tweenPosition.to = _currentActUnitTarget.GetComponent<UnitStats>().hitTrans.position;
         tweenPosition.SetOnFinished(() =>
         {
@@ -336,8 +336,8 @@ public class skill_murphy
                         if (isBattlew)
                         {
                             _currentActUnit.GetComponent<Animator>().SetTrigger("xiadun3");
-                            // heroType 2 clears the flag at once. The other path clears it only
-                            // after attackAnimationTime plus 0.5s.
+                            // Both paths clear the flag at once, so later ticks do not end the
+                            // turn again.
                             if (attackOwner.heroType == 2)
                             {
                                 isBattlew = false;
@@ -345,6 +345,7 @@ public class skill_murphy
                             }
                             else
                             {
+                                isBattlew = false;
                                 DTime.ExecuteAfterSeconds(attackAnimationTime, () =>
                                 {
                                     cameracase._instance.setMoveBack();
@@ -384,7 +385,7 @@ public class skill_murphy
 
         Transform itFlyPos = _currentActUnit.GetComponent<UnitStats>().attackTans;
         string[] itTrailEffectPosition = itinfo_skill.attackpos.Split('|');
-        itFlyPos.position += new Vector3(float.Parse(itTrailEffectPosition[0]), float.Parse(itTrailEffectPosition[1]), float.Parse(itTrailEffectPosition[2]));
+        Vector3 itFlyPoint = itFlyPos.position + new Vector3(float.Parse(itTrailEffectPosition[0]), float.Parse(itTrailEffectPosition[1]), float.Parse(itTrailEffectPosition[2]));
 
         // The crouch-fire trigger and the projectile start 0.1s after each shot tick.
         DTime.ExecuteAfterSeconds(0.1f, () =>
@@ -402,10 +403,10 @@ public class skill_murphy
             GameObject itGamefly = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.contrailAnimation);
             float[] itSyScale = WW.UtilTools.splitFloats(itinfo_skill.contrailAnimationScale, '#');
             itGamefly.transform.localScale = new Vector3(itSyScale[0], itSyScale[1], itSyScale[2]);
-            itGamefly.transform.position = itFlyPos.position;
+            itGamefly.transform.position = itFlyPoint;
             itGamefly.transform.LookAt(_currentActUnitTarget.GetComponent<UnitStats>().hitTrans.position);
-            TweenPosition tweenPosition = TweenPosition.Begin(itGamefly, contrailAnimationtTS, itFlyPos.position);
-            tweenPosition.from = itFlyPos.position;
+            TweenPosition tweenPosition = TweenPosition.Begin(itGamefly, contrailAnimationtTS, itFlyPoint);
+            tweenPosition.from = itFlyPoint;
             tweenPosition.to = _currentActUnitTarget.GetComponent<UnitStats>().hitTrans.position;
             tweenPosition.SetOnFinished(() =>
             {
@@ -477,9 +478,9 @@ public class skill_murphy
             {
                 DTime.ExecuteAfterSeconds(itinfo_skill.intervalTime * j, () =>
                 {
-                    // The loop indexes by targerCountNum, not i. The index advances only on a hit,
-                    // so the first wave walks the living units in order. A dead or null entry
-                    // stops the walk at that index for the rest of the iterations and waves.
+                    // The loop indexes by targerCountNum, not i. The index advances on a hit and
+                    // on a dead or null entry, so the first wave walks the units in order and
+                    // skips the ones that cannot be hit.
                     for (int i = 0; i < remainingUnits.Length; i++)
                     {
                         if (_currentActUnit != null && remainingUnits.Length != 0 && remainingUnits.Length > targerCountNum && remainingUnits[targerCountNum] != null && !remainingUnits[targerCountNum].GetComponent<UnitStats>().IsDead())
@@ -490,6 +491,7 @@ public class skill_murphy
                         else
                         {
                             _currentActUnit.GetComponent<Animator>().SetTrigger("fangxia");
+                            targerCountNum++;
                         }
                         //最后一次设置动作 放下动作
                         if (targerCountNum == targerCount)
@@ -524,7 +526,7 @@ public class skill_murphy
         Transform itFlyPos = _currentActUnit.GetComponent<UnitStats>().attackTans;
         string[] itTrailEffectPosition = itinfo_skill.attackpos.Split('|');
 
-        itFlyPos.position += new Vector3(float.Parse(itTrailEffectPosition[0]), float.Parse(itTrailEffectPosition[1]), float.Parse(itTrailEffectPosition[2]));
+        Vector3 itFlyPoint = itFlyPos.position + new Vector3(float.Parse(itTrailEffectPosition[0]), float.Parse(itTrailEffectPosition[1]), float.Parse(itTrailEffectPosition[2]));
 
         GameObject itGameSelf = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.selfAnimation);
         // The muzzle effect here sits 0.05 units above the attacker's feet, not at attackTans.
@@ -550,14 +552,14 @@ public class skill_murphy
             }
             attackOwner.PlayAudioEffect(9);
             GameObject itGamefly = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.contrailAnimation);
-            itGamefly.transform.position = itFlyPos.transform.position;
+            itGamefly.transform.position = itFlyPoint;
             float[] itSyScale = WW.UtilTools.splitFloats(itinfo_skill.contrailAnimationScale, '#');
             itGamefly.transform.localScale = new Vector3(itSyScale[0], itSyScale[1], itSyScale[2]);
             itGamefly.transform.LookAt(_currentActUnitTarget.GetComponent<UnitStats>().hitTrans.position);
 
-            TweenPosition tweenPosition = TweenPosition.Begin(itGamefly, contrailAnimationtTS, itFlyPos.position);
+            TweenPosition tweenPosition = TweenPosition.Begin(itGamefly, contrailAnimationtTS, itFlyPoint);
 
-            tweenPosition.from = itFlyPos.position;
+            tweenPosition.from = itFlyPoint;
             tweenPosition.to = _currentActUnitTarget.GetComponent<UnitStats>().hitTrans.position;
             tweenPosition.SetOnFinished(() =>
             {
