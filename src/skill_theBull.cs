@@ -40,11 +40,11 @@ public class skill_theBull
         UnitStats attackReceiver = _currentActUnitTarget.GetComponent<UnitStats>();
         Transform questAttackBone = _currentActUnit.GetComponent<UnitStats>().attackTans;
         string[] attackposStrs = itinfo_skill.attackpos.Split('|');
-        // This shifts the attack bone itself by the configured offset, and the shift is never
-        // undone here. Each cast of this skill adds the offset again on top of the earlier ones.
-        questAttackBone.position = questAttackBone.position + new Vector3(float.Parse(attackposStrs[0]), float.Parse(attackposStrs[1]), float.Parse(attackposStrs[2]));
+        // The configured offset is added to the attack bone's position. The bone itself is not
+        // moved, so each cast starts from the same point.
+        Vector3 questAttackPos = questAttackBone.position + new Vector3(float.Parse(attackposStrs[0]), float.Parse(attackposStrs[1]), float.Parse(attackposStrs[2]));
         GameObject itGameSelf = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.selfAnimation);
-        itGameSelf.transform.position = questAttackBone.transform.position;
+        itGameSelf.transform.position = questAttackPos;
         float[] animationSelfScale = UtilTools.splitFloats(itinfo_skill.selfAnimationScale);
         itGameSelf.transform.localScale = new Vector3(animationSelfScale[0], animationSelfScale[1], animationSelfScale[2]);
         itGameSelf.transform.localEulerAngles= padSkillPublic.skillSelf(attackOwner.heroType);
@@ -76,7 +76,7 @@ public class skill_theBull
         }
         attackOwner.PlayAudioEffect(10,false);
         GameObject itGamefly = dianPrefabPool.GetInstance().GetObj("skill/"+itinfo_skill.contrailAnimation);
-        itGamefly.transform.position = questAttackBone.position;
+        itGamefly.transform.position = questAttackPos;
         float[] contrailAnimationScale = UtilTools.splitFloats(itinfo_skill.contrailAnimationScale);
         itGamefly.transform.localScale = new Vector3(contrailAnimationScale[0], contrailAnimationScale[1], contrailAnimationScale[2]);
         itGamefly.transform.LookAt(attackReceiver.hitTrans.transform.position);
@@ -85,8 +85,8 @@ public class skill_theBull
         // The NGUI tween flies the trail effect from the attack bone to the target's hit point
         // over contrailSpeed seconds. The DTime callback below uses the same delay, so the trail
         // is recycled and damage lands when the flight ends.
-        TweenPosition twGamefly = TweenPosition.Begin(itGamefly, contrailSpeed, questAttackBone.position, true);
-        twGamefly.from = questAttackBone.position;
+        TweenPosition twGamefly = TweenPosition.Begin(itGamefly, contrailSpeed, questAttackPos, true);
+        twGamefly.from = questAttackPos;
         twGamefly.to = (_currentActUnitTarget.GetComponent<UnitStats>().hitTrans.position);
         twGamefly.SetOnFinished(new EventDelegate.Callback(() =>
         {
@@ -194,11 +194,11 @@ public class skill_theBull
         float attackAnimationTime = _currentActUnit.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).length;//获取动画时间，保证在攻击动画完成后退回
         Transform questAttackBone = _currentActUnit.GetComponent<UnitStats>().attackTans;
         string[] attackposStrs = itinfo_skill.attackpos.Split('|');
-        // This moves the attack bone permanently, the same way the single shot does. The offset
-        // builds up over repeated casts.
-        questAttackBone.position = questAttackBone.position + new Vector3(float.Parse(attackposStrs[0]), float.Parse(attackposStrs[1]), float.Parse(attackposStrs[2]));
+        // The offset is added to a copy of the attack bone's position, the same way the single
+        // shot does, so it does not build up over repeated casts.
+        Vector3 questAttackPos = questAttackBone.position + new Vector3(float.Parse(attackposStrs[0]), float.Parse(attackposStrs[1]), float.Parse(attackposStrs[2]));
         GameObject itGameSelf = dianPrefabPool.GetInstance().GetObj("skill/"+itinfo_skill.selfAnimation);
-        itGameSelf.transform.position = questAttackBone.transform.position;
+        itGameSelf.transform.position = questAttackPos;
         float[] animationSelfScale = UtilTools.splitFloats(itinfo_skill.selfAnimationScale);
         itGameSelf.transform.localScale = new Vector3(animationSelfScale[0], animationSelfScale[1], animationSelfScale[2]);
         itGameSelf.transform.localEulerAngles = padSkillPublic.skillSelf(attackOwner.heroType);
@@ -228,12 +228,12 @@ public class skill_theBull
         }
         attackOwner.PlayAudioEffect(10, false);
         GameObject itGamefly = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.contrailAnimation);
-        itGamefly.transform.position = questAttackBone.position;
+        itGamefly.transform.position = questAttackPos;
         float[] contrailAnimationScale = UtilTools.splitFloats(itinfo_skill.contrailAnimationScale);
         itGamefly.transform.localScale = new Vector3(contrailAnimationScale[0], contrailAnimationScale[1], contrailAnimationScale[2]);
         itGamefly.transform.LookAt(attackReceiver.hitTrans.transform.position);
-        TweenPosition twGamefly = TweenPosition.Begin(itGamefly, contrailSpeed, questAttackBone.position, true);
-        twGamefly.from = questAttackBone.position;
+        TweenPosition twGamefly = TweenPosition.Begin(itGamefly, contrailSpeed, questAttackPos, true);
+        twGamefly.from = questAttackPos;
         if (attackOwner.heroType==1)
         {
             // The blast aims at a point on the map, not at the target. It steps 5.22 units along
@@ -414,11 +414,11 @@ public class skill_theBull
         UnitStats attackReceiver = _currentActUnitTarget.GetComponent<UnitStats>();
         Transform questAttackBone = _currentActUnit.GetComponent<UnitStats>().attackTans;
         string[] attackposStrs = itinfo_skill.attackpos.Split('|');
-        // This moves the attack bone by the offset once per volley. It happens before the
-        // per-target shots, which then all start from the shifted bone.
-        questAttackBone.position = questAttackBone.position + new Vector3(float.Parse(attackposStrs[0]), float.Parse(attackposStrs[1]), float.Parse(attackposStrs[2]));
+        // The offset is added to a copy of the attack bone's position; the per-target shots add
+        // the same offset, so all start from the same point and the bone is not moved.
+        Vector3 questAttackPos = questAttackBone.position + new Vector3(float.Parse(attackposStrs[0]), float.Parse(attackposStrs[1]), float.Parse(attackposStrs[2]));
         GameObject itGameSelf = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.selfAnimation);
-        itGameSelf.transform.position = questAttackBone.transform.position;
+        itGameSelf.transform.position = questAttackPos;
         float[] animationSelfScale = UtilTools.splitFloats(itinfo_skill.selfAnimationScale);
         itGameSelf.transform.localScale = new Vector3(animationSelfScale[0], animationSelfScale[1], animationSelfScale[2]);
         itGameSelf.transform.localEulerAngles = padSkillPublic.skillSelf(attackOwner.heroType);
@@ -475,15 +475,17 @@ public class skill_theBull
         UnitStats attackOwner = _currentActUnit.GetComponent<UnitStats>();
         UnitStats attackReceiver = remainingUnitsGame.GetComponent<UnitStats>();
         Transform questAttackBone = _currentActUnit.GetComponent<UnitStats>().attackTans;
+        string[] attackposStrs = itinfo_skill.attackpos.Split('|');
+        Vector3 questAttackPos = questAttackBone.position + new Vector3(float.Parse(attackposStrs[0]), float.Parse(attackposStrs[1]), float.Parse(attackposStrs[2]));
         attackOwner.PlayAudioEffect(10, false);
         GameObject itGamefly = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.contrailAnimation);
-        itGamefly.transform.position = questAttackBone.position;
+        itGamefly.transform.position = questAttackPos;
         float[] contrailAnimationScale = UtilTools.splitFloats(itinfo_skill.contrailAnimationScale);
         itGamefly.transform.localScale = new Vector3(contrailAnimationScale[0], contrailAnimationScale[1], contrailAnimationScale[2]);
         itGamefly.transform.LookAt(remainingUnitsGame.GetComponent<UnitStats>().hitTrans.transform.position);
         float contrailSpeed = itinfo_skill.contrailSpeed;//拖尾动画速度（以及时间）
-        TweenPosition twGamefly = TweenPosition.Begin(itGamefly, contrailSpeed, questAttackBone.position, true);
-        twGamefly.from = questAttackBone.position;
+        TweenPosition twGamefly = TweenPosition.Begin(itGamefly, contrailSpeed, questAttackPos, true);
+        twGamefly.from = questAttackPos;
         twGamefly.to = _currentActUnitTarget.GetComponent<UnitStats>().hitTrans.position;
         DTime.ExecuteAfterSeconds(contrailSpeed, () =>
         {
