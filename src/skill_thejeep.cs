@@ -160,8 +160,8 @@ public class skill_thejeep
 
         Transform itFlyPos = itFly.transform;
         string[] strs = itinfo_skill.attackpos.Split('|');
-        // The attackpos offset "x|y|z" is added to itFly's own transform, not to a copy.
-        itFlyPos.position += new Vector3(float.Parse(strs[0]), float.Parse(strs[1]), float.Parse(strs[2]));
+        // The attackpos offset "x|y|z" is added to a copy of itFly's position, not to its transform.
+        Vector3 flyStartPos = itFlyPos.position + new Vector3(float.Parse(strs[0]), float.Parse(strs[1]), float.Parse(strs[2]));
         float flyTime = itinfo_skill.contrailSpeed;
 
         if (_currentActUnitTarget == null)
@@ -172,14 +172,14 @@ public class skill_thejeep
         GameObject itGamefly = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.contrailAnimation);
         float[] dataScale = UtilTools.splitFloats(itinfo_skill.contrailAnimationScale, '#');
         itGamefly.transform.localScale = new Vector3(dataScale[0], dataScale[1], dataScale[2]);
-        itGamefly.transform.position = itFlyPos.position;
+        itGamefly.transform.position = flyStartPos;
         itGamefly.transform.LookAt(_currentActUnitTarget.GetComponent<UnitStats>().hitTrans.position);
 
         // Begin is called with worldSpace set to true, so from and to are world positions. The
         // tween is reset and played forward because pooled objects may still carry an earlier
         // tween state.
-        TweenPosition itTweenPosition = TweenPosition.Begin(itGamefly, flyTime, itFlyPos.position, true);
-        itTweenPosition.from = itFlyPos.position;
+        TweenPosition itTweenPosition = TweenPosition.Begin(itGamefly, flyTime, flyStartPos, true);
+        itTweenPosition.from = flyStartPos;
         itTweenPosition.to = _currentActUnitTarget.GetComponent<UnitStats>().hitTrans.position;
         itTweenPosition.SetOnFinished(delegate ()
         {
@@ -345,11 +345,11 @@ public class skill_thejeep
         
         Transform itFlyPos = _currentActUnit.GetComponent<UnitStats>().attackTans;
         string[] strs = itinfo_skill.attackpos.Split('|');
-        // The attackpos offset is added to the attacker's attackTans transform itself.
-        itFlyPos.position += new Vector3(float.Parse(strs[0]), float.Parse(strs[1]), float.Parse(strs[2]));
+        // The attackpos offset is added to a copy of the attacker's attackTans position.
+        Vector3 flyStartPos = itFlyPos.position + new Vector3(float.Parse(strs[0]), float.Parse(strs[1]), float.Parse(strs[2]));
 
         GameObject itGameSelf = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.selfAnimation); 
-        itGameSelf.transform.position = itFlyPos.position;
+        itGameSelf.transform.position = flyStartPos;
         float[] dataScale = UtilTools.splitFloats(itinfo_skill.selfAnimationScale, '#');
         itGameSelf.transform.localScale = new Vector3(dataScale[0], dataScale[1], dataScale[2]);
         itGameSelf.transform.localEulerAngles = padSkillPublic.skillSelf(attackOwner.heroType);
@@ -370,10 +370,10 @@ public class skill_thejeep
             GameObject itGamefly = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.contrailAnimation);
             float[] flyScale = UtilTools.splitFloats(itinfo_skill.contrailAnimationScale, '#');
             itGamefly.transform.localScale = new Vector3(flyScale[0], flyScale[1], flyScale[2]);
-            itGamefly.transform.position = itFlyPos.position;
+            itGamefly.transform.position = flyStartPos;
             itGamefly.transform.LookAt(targetWould);
-            TweenPosition itTweenPosition = TweenPosition.Begin(itGamefly, flyTime, itFlyPos.position, true);
-            itTweenPosition.from = itFlyPos.position;
+            TweenPosition itTweenPosition = TweenPosition.Begin(itGamefly, flyTime, flyStartPos, true);
+            itTweenPosition.from = flyStartPos;
             itTweenPosition.to = _currentActUnitTarget.GetComponent<UnitStats>().hitTrans.position;
             itTweenPosition.SetOnFinished(delegate ()
             {
