@@ -140,8 +140,8 @@ public class strengthenCon : MonoBehaviour
             creItem.SetActive(true);
         }
         
-        // Height is based on allCount, 100 by default, not the list size: 105 * 100 + 10 = 10510.
-        setSCrollContetSize(allCount);
+        // Height is based on the number of equipment items shown.
+        setSCrollContetSize(equipList.Count);
     }
 
     /// <summary>
