@@ -119,8 +119,13 @@ public class takeMedicineItemCon : MonoBehaviour {
     {
         BriraTroHelper.instance.PlaySound(1);
         Log.log("输入结束" + s);
-        // Non-numeric input throws here before anything is stored.
-        float timeFloat = float.Parse(s);
+        // Non-numeric input shows the stored interval again and stores nothing.
+        float timeFloat;
+        if (!float.TryParse(s, out timeFloat))
+        {
+            timeInputField.text = CQGameVariable.autoYaoList[myDrugId][3];
+            return;
+        }
         // Input above 99.9 becomes 99.9; input below 0.1 becomes 0.5, not 0.1, so 0.05 is stored
         // as 0.5.
         if (timeFloat > 99.9)
