@@ -18,14 +18,17 @@ public class wxloginCon : MonoBehaviour
 
         if (loginButton != null)
         {
+            loginButton.onClick.RemoveListener(loginButtonInit);
             loginButton.onClick.AddListener(loginButtonInit);
         }
         if (intoGamoButton != null)
         {
+            intoGamoButton.onClick.RemoveListener(intoGamoButtonInit);
             intoGamoButton.onClick.AddListener(intoGamoButtonInit);
         }
         if (logoutButton != null)
         {
+            logoutButton.onClick.RemoveListener(logoutButtonInit);
             logoutButton.onClick.AddListener(logoutButtonInit);
         }
         if (PlayerPrefs.HasKey("wxOpenId"))
@@ -69,6 +72,7 @@ public class wxloginCon : MonoBehaviour
     {
         BriraTroHelper.instance.PlaySound(1);
         Debug.Log("注销按钮 ");
+        PlayerPrefs.DeleteKey("wxOpenId");
         setBoolLogin(true, false);
     }
 
@@ -94,6 +98,7 @@ public class wxloginCon : MonoBehaviour
         catch
         {
             Debug.Log("解析json错误");
+            yield break;
         }
         string openId = getStr(data_1, "openid");
         PlayerPrefs.SetString("wxOpenId", openId);
