@@ -4,6 +4,8 @@ public class xuanzhong : MonoBehaviour
 {
     public Transform oldParent;
 
+    private bool pendingHide;
+
     public void OnEnable()
     {
 
@@ -13,6 +15,16 @@ public class xuanzhong : MonoBehaviour
     /// </summary>
     public void OnDisable()
     {
-        this.gameObject.SetActive(false);
+        if (this.gameObject.activeInHierarchy) this.gameObject.SetActive(false);
+        else if (this.gameObject.activeSelf) pendingHide = true;
+    }
+
+    private void LateUpdate()
+    {
+        if (pendingHide)
+        {
+            pendingHide = false;
+            this.gameObject.SetActive(false);
+        }
     }
 }
