@@ -4,7 +4,7 @@ using WW;
 
 /// <summary>
 /// Drives one scene load through LoadingSceneProcess and picks which artwork to show. LevelName and
-/// IsAdd must be set before Start runs, because aaa() copies them into the process there.
+/// IsAdd must be set before Start runs, because beginLoad() copies them into the process there.
 /// </summary>
 public class loading : MonoBehaviour {
     public UILabel progress;
@@ -42,7 +42,7 @@ public class loading : MonoBehaviour {
 
         // The load starts before the artwork is chosen, so both story and arena modes begin
         // loading on the same frame.
-        aaa();
+        beginLoad();
         if (GameVariable.storyFight)
         {
                 Log.log( "故事模式");
@@ -62,7 +62,7 @@ public class loading : MonoBehaviour {
     /// <summary>
     /// Any waiting-fight object is told to delete itself before the new load begins.
     /// </summary>
-    void aaa() {
+    void beginLoad() {
         //Off mono
         init_31_waitFight waitFightCS = UnityEngine.Object.FindObjectOfType<init_31_waitFight>();
 
