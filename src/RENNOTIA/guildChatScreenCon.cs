@@ -90,7 +90,7 @@ namespace RENNOTIA
 			this.Invoke("onBottom", 0.2f);
 		}
 
-		public void setSendStr(WW.roleChatRceData aaa)
+		public void setSendStr(WW.roleChatRceData chatData)
 		{
 			viewScroll.GetComponent<LoopVerticalScrollRect>().prefabSource.prefabName = "Prefab/Global/ui/chat/chatItem";
 			LoopScrollRect data = viewScroll.GetComponent<LoopScrollRect>();

@@ -37,7 +37,7 @@ namespace RENNOTIA {
         /// Recounts from the stored list and refills from the end, so the view lands on the last
         /// message.
         /// </summary>
-        public void setSendStr(WW.roleChatRceData aaa) {
+        public void setSendStr(WW.roleChatRceData chatData) {
             viewScroll.GetComponent<LoopVerticalScrollRect>().prefabSource.prefabName = "Prefab/Global/ui/chat/liatianItem";
             var ls = viewScroll.GetComponent<LoopScrollRect>();
             if (ls == null)

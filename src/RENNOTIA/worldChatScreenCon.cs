@@ -52,7 +52,7 @@ namespace RENNOTIA {
             // without any compile error.
             Invoke("onBottom", 0.2f);
         }
-        public void setSendStr(WW.roleChatRceData aaa) {
+        public void setSendStr(WW.roleChatRceData chatData) {
             viewScroll.GetComponent<LoopVerticalScrollRect>().prefabSource.prefabName = "Prefab/Global/ui/chat/chatItem";          
             viewScroll.GetComponent<LoopScrollRect>().totalCount = (UtilJsonCommandData.getChatDialogueList(Convert.ToInt32(WW.MessageIdOnJson.chatInfoWorld)).Count);
             WW.Log.error("进来222");
