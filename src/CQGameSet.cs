@@ -1150,7 +1150,7 @@ public class CQGameSet
         // "cost ", "0 gold"; with func {"5"} this gives "cost 50 gold", then removing "0" gives
         // "cost 5 gold".
         string[] temp = UtilTools.splitStrs(oldStr, '%', StringSplitOptions.RemoveEmptyEntries);
-        string aa = "";
+        string result = "";
         int len = temp.Length - 1;
         if (func.Length < len)
         {
@@ -1159,16 +1159,16 @@ public class CQGameSet
         }
         for (int i = 0; i < len; i++)
         {
-            aa += temp[i] + func[i];
+            result += temp[i] + func[i];
         }
-        aa += temp[len];
+        result += temp[len];
         for (int i = 0; i < len; i++)
         {
             // Removes each index marker that followed a '%'. This removes every occurrence of the
             // marker, including matches inside the inserted values.
-            aa = aa.Replace(replaceStr + i, "");
+            result = result.Replace(replaceStr + i, "");
         }
-        return aa;
+        return result;
     }
 
     /// <summary>
