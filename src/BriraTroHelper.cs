@@ -478,8 +478,8 @@ public class BriraTroHelper : MonoBehaviour
 		List<string[]> itList = new List<string[]>();
 		foreach (string itData in itStr)
 		{
-			string[] aaa = UtilTools.splitStrs(itData, '#', StringSplitOptions.RemoveEmptyEntries);
-			itList.Add(aaa);
+			string[] itParts = UtilTools.splitStrs(itData, '#', StringSplitOptions.RemoveEmptyEntries);
+			itList.Add(itParts);
 		}
 
 		return itList;
