@@ -242,7 +242,7 @@ public class GameAuxiliary
 			{
 				animation.transform.rotation = father.transform.rotation;
 				Transform[] componentsInChildren = animation.GetComponentsInChildren<Transform>();
-				for (int i = 0; i < (int)componentsInChildren.Length; i++)
+				for (int i = 0; i < componentsInChildren.Length; i++)
 				{
 					componentsInChildren[i].gameObject.transform.localScale = scale;
 				}
@@ -278,7 +278,7 @@ public class GameAuxiliary
 		GameObject obj = UnityEngine.Object.Instantiate(Resources.Load(string.Concat("Prefab/skill/", skillName)), GameAuxiliary.target.transform.position, Quaternion.identity) as GameObject;
 		obj.layer = 15;
 		Transform[] componentsInChildren = obj.GetComponentsInChildren<Transform>();
-		for (int i = 0; i < (int)componentsInChildren.Length; i++)
+		for (int i = 0; i < componentsInChildren.Length; i++)
 		{
 			componentsInChildren[i].gameObject.layer = 15;
 		}
@@ -311,7 +311,7 @@ public class GameAuxiliary
 		if (isSkillLayer)
 		{
 			componentsInChildren = obj.GetComponentsInChildren<Transform>();
-			for (i = 0; i < (int)componentsInChildren.Length; i++)
+			for (i = 0; i < componentsInChildren.Length; i++)
 			{
 				componentsInChildren[i].gameObject.layer = 15;
 			}
@@ -319,7 +319,7 @@ public class GameAuxiliary
 		else
 		{
 			componentsInChildren = obj.GetComponentsInChildren<Transform>();
-			for (i = 0; i < (int)componentsInChildren.Length; i++)
+			for (i = 0; i < componentsInChildren.Length; i++)
 			{
 				componentsInChildren[i].gameObject.layer = 0;
 			}
@@ -340,7 +340,7 @@ public class GameAuxiliary
 		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Prefab/cardDead/" + name)) as GameObject;
 		gameObject.layer = 15;
 		Transform[] componentsInChildren = gameObject.GetComponentsInChildren<Transform>();
-		for (int i = 0; i < (int)componentsInChildren.Length; i++)
+		for (int i = 0; i < componentsInChildren.Length; i++)
 		{
 			componentsInChildren[i].gameObject.layer = 15;
 		}
@@ -354,7 +354,7 @@ public class GameAuxiliary
 	public static void changeLayer(GameObject it, layerString layerStr)
 	{
 		Transform[] componentsInChildren = it.GetComponentsInChildren<Transform>();
-		for (int i = 0; i < (int)componentsInChildren.Length; i++)
+		for (int i = 0; i < componentsInChildren.Length; i++)
 		{
 			componentsInChildren[i].gameObject.layer = (int)layerStr;
 		}
@@ -606,7 +606,7 @@ public class GameAuxiliary
 		GameObject obj = UnityEngine.Object.Instantiate(Resources.Load("Prefab/model/baoXiang/" + prefabname)) as GameObject;
 		obj.layer = 14;
 		Transform[] componentsInChildren = obj.GetComponentsInChildren<Transform>();
-		for (int i = 0; i < (int)componentsInChildren.Length; i++)
+		for (int i = 0; i < componentsInChildren.Length; i++)
 		{
 			componentsInChildren[i].gameObject.layer = 14;
 		}
@@ -622,7 +622,7 @@ public class GameAuxiliary
 		GameObject obj = UnityEngine.Object.Instantiate(Resources.Load("Prefab/model/baoXiang/" + prefabname)) as GameObject;
 		obj.layer = 14;
 		Transform[] componentsInChildren = obj.GetComponentsInChildren<Transform>();
-		for (int i = 0; i < (int)componentsInChildren.Length; i++)
+		for (int i = 0; i < componentsInChildren.Length; i++)
 		{
 			componentsInChildren[i].gameObject.layer = 14;
 		}

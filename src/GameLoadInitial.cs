@@ -83,7 +83,7 @@ public class GameLoadInitial : MonoBehaviour
 		Log.error(GameLoadInitial.serverInt);
 		Debug.Log(string.Concat("是否输出", GameLoadInitial.isLog.ToString()));
 		// An out-of-range index falls back to the first entry; an empty list throws.
-		if (GameLoadInitial.serverInt < (int)GameLoadInitial.serverList.Length)
+		if (GameLoadInitial.serverInt < GameLoadInitial.serverList.Length)
 		{
 			GameLoadInitial.serverUrl = GameLoadInitial.serverList[GameLoadInitial.serverInt];
 		}
@@ -94,7 +94,7 @@ public class GameLoadInitial : MonoBehaviour
 		GameLoadInitial.testPingServerUrl = GameLoadInitial.serverUrl;
 		string[] strArrays = GameLoadInitial.testPingServerUrl.Split(new char[] { ':' });
 		// Expects "host:port"; anything else keeps the previous ip and port and only logs.
-		if ((int)strArrays.Length == 2)
+		if (strArrays.Length == 2)
 		{
 			GameLoadInitial.newServerIp = strArrays[0];
 			GameLoadInitial.newServerPort = Convert.ToInt32(strArrays[1]);
@@ -148,7 +148,7 @@ public class GameLoadInitial : MonoBehaviour
 
 	public static void httpConnection()
 	{
-		if (GameLoadInitial.serverInt < (int)GameLoadInitial.serverList.Length)
+		if (GameLoadInitial.serverInt < GameLoadInitial.serverList.Length)
 		{
 			GameLoadInitial.serverUrl = GameLoadInitial.serverList[GameLoadInitial.serverInt];
 		}
@@ -159,7 +159,7 @@ public class GameLoadInitial : MonoBehaviour
 		// The entry is "host:port", port 10001 by default; the armyMain endpoint is on that host.
 		string[] strArrays = GameLoadInitial.serverUrl.Split(new char[] { ':' });
 		int num = 10001;
-		if ((int)strArrays.Length == 2)
+		if (strArrays.Length == 2)
 		{
 			num = int.Parse(strArrays[1]);
 		}
