@@ -205,7 +205,7 @@ public class GameManager : MonoBehaviour
             if (timeStr != 0)
             {
                 // The gauge assumes a 7-second turn. For example, 3.5 s left gives a fill of 0.5.
-                turnBasedTimeImage.fillAmount = timeStr / (float)7;
+                turnBasedTimeImage.fillAmount = timeStr / GameSweet.turnTime;
                 // "F0" rounds to whole seconds, so 2.6 shows as 3.
                 string timeStr_2 = timeStr.ToString("F0");
                 turnBasedTime.text = timeStr_2;
