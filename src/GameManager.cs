@@ -207,8 +207,7 @@ public class GameManager : MonoBehaviour
                 // The gauge assumes a 7-second turn. For example, 3.5 s left gives a fill of 0.5.
                 turnBasedTimeImage.fillAmount = timeStr / GameSweet.turnTime;
                 // "F0" rounds to whole seconds, so 2.6 shows as 3.
-                string timeStr_2 = timeStr.ToString("F0");
-                turnBasedTime.text = timeStr_2;
+                turnBasedTime.text = timeStr.ToString("F0");
                 turnBasedTimeGame.SetActive(true);
             }
         }
