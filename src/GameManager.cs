@@ -196,23 +196,23 @@ public class GameManager : MonoBehaviour
     }
 
     //设置回合时间显示
-    public void setTurnBasedTime(float timeStr)
+    public void setTurnBasedTime(float secondsLeft)
     {
         if (null != turnBasedTime)
         {
             // Zero is the signal to hide the timer, so it skips the display update here and is
             // handled below.
-            if (timeStr != 0)
+            if (secondsLeft != 0)
             {
                 // The gauge assumes a 7-second turn. For example, 3.5 s left gives a fill of 0.5.
-                turnBasedTimeImage.fillAmount = timeStr / GameSweet.turnTime;
+                turnBasedTimeImage.fillAmount = secondsLeft / GameSweet.turnTime;
                 // "F0" rounds to whole seconds, so 2.6 shows as 3.
-                turnBasedTime.text = timeStr.ToString("F0");
+                turnBasedTime.text = secondsLeft.ToString("F0");
                 turnBasedTimeGame.SetActive(true);
             }
         }
 
-        if (timeStr == 0)
+        if (secondsLeft == 0)
         {
             turnBasedTimeGame.SetActive(false);
             turnBasedTime.text = "";
