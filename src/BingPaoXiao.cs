@@ -50,7 +50,7 @@ public class BingPaoXiao : BaoLieHuoYan {
         // when its timer passes ranShaoTime.
         if (other != null && CQGameVariable.isInPlayerMap&& other.gameObject&&_role!=null)
         {
-            if (other.gameObject.layer == 9 && other.tag.Contains(CQStringConst.Monster))
+            if (other.gameObject.layer == MonsterBase.MonsterLayer && other.tag.Contains(CQStringConst.Monster))
             {
                 hitId = other.GetComponent<CQ_Base_Role>().IdSelf;
                 if (TickStay(other))

@@ -327,7 +327,7 @@ public class EffectBase : MonoBehaviour
                 Log.error(collider.gameObject==_role.gameObject);
                 return true;
             }
-            if (collider.gameObject.layer == 9 && collider.tag.Contains(CQStringConst.Monster))
+            if (collider.gameObject.layer == MonsterBase.MonsterLayer && collider.tag.Contains(CQStringConst.Monster))
             {
                 return true;
             }
