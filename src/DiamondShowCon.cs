@@ -201,8 +201,8 @@ public class DiamondShowCon : MonoBehaviour
         else
         {
             // Shortfall shown to the player, e.g. cost 50 with a balance of 30 shows a lack of 20.
-            int xxm = cost_2 - myNumData;
-            UGUIUtilTips.showTips("缺少" + xxm + "个" + typeName, true);
+            int shortfall = cost_2 - myNumData;
+            UGUIUtilTips.showTips("缺少" + shortfall + "个" + typeName, true);
         }
 
 
