@@ -176,15 +176,15 @@ public class ActiCommandHandler : IJsonCommandHandler
 
             // A fresh object replaces the global one, so no value from a previous sign-in carries
             // over.
-            signInData asdf = new signInData();
+            signInData signIn = new signInData();
 
             bool currentSignIn = UtilJson.getBool(data, "sign");//是否签到
             int amountDay = UtilJson.getInt(data, "signNum");//已签到天数
 
-            asdf.CurrentSignIn = currentSignIn;
-            asdf.AmountDay = amountDay;
-            asdf.Type = signType;
-            global::CQGameVariable.mySignInData = asdf;
+            signIn.CurrentSignIn = currentSignIn;
+            signIn.AmountDay = amountDay;
+            signIn.Type = signType;
+            global::CQGameVariable.mySignInData = signIn;
         }
         return receiveData.isSuccess();
     }
