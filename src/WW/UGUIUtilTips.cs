@@ -49,10 +49,10 @@ public class UGUIUtilTips : MonoBehaviour
     {
         readTipsGOB();
         Log.log(tips);
-        UGUITips aaa = tipsGOB.GetComponent<UGUITips>();
-        aaa.showTips(tips, isShowBG);
+        UGUITips uguiTips = tipsGOB.GetComponent<UGUITips>();
+        uguiTips.showTips(tips, isShowBG);
 
-        queues.Enqueue(aaa);
+        queues.Enqueue(uguiTips);
         // Clearing the cached object makes every call create a new tip. Each queued entry
         // therefore owns its own instance.
         tipsGOB = null;
@@ -73,10 +73,10 @@ public class UGUIUtilTips : MonoBehaviour
             tipsGOB.gameObject.transform.localPosition = new Vector3(0, 50, 0);
             tipsGOB.gameObject.transform.localScale = Vector3.one * 0.9f;
         }
-        UGUITips aaa = tipsGOB.GetComponent<UGUITips>();
-        aaa.showTips(tips, isShowBG);
+        UGUITips uguiTips = tipsGOB.GetComponent<UGUITips>();
+        uguiTips.showTips(tips, isShowBG);
 
-        queues.Enqueue(aaa);
+        queues.Enqueue(uguiTips);
         tipsGOB = null;
     }
 
