@@ -292,10 +292,10 @@ namespace WW
                 // current team stays as it is.
                 if (UtilJson.hasNode(team, "TeamRoleList"))
                 {
-                     JsonData ddddd = UtilJson.getData(team, "TeamRoleList");
-                    if (ddddd != null)
+                     JsonData teamRoleList = UtilJson.getData(team, "TeamRoleList");
+                    if (teamRoleList != null)
                     {
-                        UtilJsonCommandData.CommandTeamRoleList(ddddd);
+                        UtilJsonCommandData.CommandTeamRoleList(teamRoleList);
                     }
                 }
             }
