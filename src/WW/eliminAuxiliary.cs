@@ -168,10 +168,10 @@ namespace WW
         {
             for (int i = 0; i < theInitialEliminateList.Length; i++)
             {
-                int adad = boolColorThree(theInitialEliminateList, i);
-                if (adad > 1)
+                int tripleIndex = boolColorThree(theInitialEliminateList, i);
+                if (tripleIndex > 1)
                 {
-                    return adad;
+                    return tripleIndex;
                 }
             }
             return 0;
