@@ -75,8 +75,8 @@ namespace WW
 			// The colour prefix and the trailing "[-]" are NGUI colour markup; "[-]" closes the
 			// colour again so later text keeps the label's own colour.
 			string tempflagcolor = Util_string_color.getColorsLabelString (Color_TYPE.Green);
-			string itssss = tempflagcolor + "永久[-]";
-			addUILabelTemp (12, "Fighting_partner_01",  itssss,22);
+			string foreverText = tempflagcolor + "永久[-]";
+			addUILabelTemp (12, "Fighting_partner_01",  foreverText,22);
 
 
 			addUILabelTemp (13, "Partner_type_01", "物理型", 22);
