@@ -91,13 +91,13 @@ namespace WW {
             // roleListStr is not an array.
             Cupcustrole = new List<cupCustomRole>();
 
-            JsonData rTempJajA = UtilJson.getData(jsonData, "roleListStr");
+            JsonData roleList = UtilJson.getData(jsonData, "roleListStr");
             // A value that is not an array is ignored. Each array element becomes one
             // cupCustomRole, in array order.
-            if (rTempJajA.IsArray) {
+            if (roleList.IsArray) {
                 //数组有信息
-                for (int idx = 0; idx < rTempJajA.Count; idx++) {
-                    cupCustomRole temprole = new cupCustomRole(rTempJajA[idx]);
+                for (int idx = 0; idx < roleList.Count; idx++) {
+                    cupCustomRole temprole = new cupCustomRole(roleList[idx]);
                     Cupcustrole.Add(temprole);
                 }
             }
