@@ -24,21 +24,21 @@ namespace WW
 		/// <summary>             
 		/// 将Unix时间戳格式转换为C# DateTime时间格式             
 		/// </summary>             
-		/// <param name="aaaTiem"> Unix时间戳格式</param>            
+		/// <param name="unixTime"> Unix时间戳格式</param>            
 		/// <returns>C# DateTime时间格式</returns>
-		public static DateTime ConvertIntDatetime (long aaaTiem)
+		public static DateTime ConvertIntDatetime (long unixTime)
 		{
-			return ConvertIntDatetimeBySec (aaaTiem);
+			return ConvertIntDatetimeBySec (unixTime);
 		}
 
 		/// <summary>             
 		/// 将Unix时间戳格式转换为C# DateTime时间格式             
 		/// </summary>             
-		/// <param name="aaaTiem"> Unix时间戳格式</param>            
+		/// <param name="unixTime"> Unix时间戳格式</param>            
 		/// <returns>C# DateTime时间格式</returns>
-		public static DateTime ConvertIntDatetimeBySec (long aaaTiem)
+		public static DateTime ConvertIntDatetimeBySec (long unixTime)
 		{
-			double intResult = aaaTiem;
+			double intResult = unixTime;
 			System.DateTime startTime = TimeZoneInfo.ConvertTime (new System.DateTime(1970, 1, 1), TimeZoneInfo.Local);
 			startTime = startTime.AddSeconds (intResult);
 			// Adds eight hours after the local-time epoch; results depend on the device time zone.
@@ -48,11 +48,11 @@ namespace WW
 		/// <summary>             
 		/// 将Unix时间戳格式转换为C# DateTime时间格式             
 		/// </summary>             
-		/// <param name="aaaTiem"> Unix时间戳格式</param>            
+		/// <param name="unixTime"> Unix时间戳格式</param>            
 		/// <returns>C# DateTime时间格式</returns>
-		public static DateTime ConvertIntDatetimeBySec_2 (long aaaTiem)
+		public static DateTime ConvertIntDatetimeBySec_2 (long unixTime)
 		{
-			double intResult = aaaTiem;
+			double intResult = unixTime;
 			System.DateTime startTime = TimeZoneInfo.ConvertTime (new System.DateTime(1970, 1, 1), TimeZoneInfo.Local);
 			startTime = startTime.AddSeconds (intResult);
 			startTime = startTime.AddHours (-8);
