@@ -189,7 +189,7 @@ namespace WW
         /// <summary>
         /// Feeds a string to the receive handlers directly, with no decryption.
         /// </summary>
-        public void gogogStr(string reData) 
+        public void receiveStr(string reData) 
         {
             if(cntGetDataEvent!=null)
                 cntGetDataEvent(reData);
