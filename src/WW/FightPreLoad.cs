@@ -1815,11 +1815,11 @@ namespace WW {
 		/// 1000 falls to 1.
 		/// </summary>
 		int GetVedio() {
-			int oc = GameVariable.GetTotalMemory();
-            if (oc >= 2000)
+			int totalMemory = GameVariable.GetTotalMemory();
+            if (totalMemory >= 2000)
             {
 	            return 3;
-            }else if (oc < 2000 && oc > 1000)
+            }else if (totalMemory < 2000 && totalMemory > 1000)
             {
 	            return 2;
             }
