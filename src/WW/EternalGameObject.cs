@@ -24,10 +24,10 @@ namespace WW
                 eternalObj = new GameObject();
                 eternalObj.name = "AuxiliaryObj";
                 eternalObj.transform.position = Vector3.zero;
-                monoHelper = eternalObj.AddComponent<BriraTroHelper>() as BriraTroHelper;
+                monoHelper = eternalObj.AddComponent<BriraTroHelper>();
                 DBInit.Init((AssetBundle)null);
 
-                monoSdkManager = eternalObj.AddComponent<SdkManager>() as SdkManager;
+                monoSdkManager = eternalObj.AddComponent<SdkManager>();
 
                 eternalObj.AddComponent<strengthMgr>();
 

@@ -58,7 +58,7 @@ namespace WW
         {
             if (manager == null)
             {
-                manager = EternalGameObject.getInstance().AddComponent<InvokeManager>() as InvokeManager;
+                manager = EternalGameObject.getInstance().AddComponent<InvokeManager>();
                 // Because of this 0.1 s polling, a callback can run up to 0.1 s after its
                 // TimeCount completes.
                 manager.InvokeRepeating("updateTimeCount", 0.0f, 0.1f);
