@@ -147,7 +147,7 @@ namespace WW
             }
             else if (mProgerss >= 100)
             {
-                mLabel.text = ((int)100).ToString() + "%";
+                mLabel.text = 100.ToString() + "%";
                 mLabel.transform.GetChild(0).gameObject.SetActive(true);
                 // isCom turns true only when the delayed callback runs. So the call that first
                 // reaches 100 does not activate the scene, and a later call does.

@@ -211,7 +211,7 @@ namespace WW
         {
             if (CQGameVariable.CqCurrencyData.ContainsKey(type))//类型
             {
-                return (int)(CQGameVariable.CqCurrencyData[type]);
+                return CQGameVariable.CqCurrencyData[type];
             }
             return 0;
         }
