@@ -11,14 +11,14 @@ public class TweenPositionArc : MonoBehaviour
     public Transform from;
     public Transform to;
 
-    private float mF1;
-    private float mF2;
-    private float mFloat;
+    private float mBendY;
+    private float mBendX;
+    private float mElapsed;
     private bool isYes = false;
     void Start()
     {
-        mF1 = UnityEngine.Random.Range(-5.0f, 5.0f);
-        mF2 = UnityEngine.Random.Range(0.0f, 1.0f);
+        mBendY = UnityEngine.Random.Range(-5.0f, 5.0f);
+        mBendX = UnityEngine.Random.Range(0.0f, 1.0f);
         isYes = true;
     }
     
@@ -26,16 +26,16 @@ public class TweenPositionArc : MonoBehaviour
     {
         if(isYes)
         {
-             mFloat += Time.deltaTime;
+             mElapsed += Time.deltaTime;
              Vector3 center = (from.position+to.position)*0.5f;
              // The midpoint is shifted by up to 1 unit on x and 5 units either way on y, which
              // sets how far the path bends.
-             center -= new Vector3(mF2,mF1,0);
+             center -= new Vector3(mBendX,mBendY,0);
              Vector3 riscRel =  from.position-center;
              Vector3 rerRel =  to.position-center;
                 // Slerp clamps its t to 0..1, so the object arrives at about one second and then
                 // follows the target.
-                transform.position = Vector3.Slerp(riscRel,rerRel,mFloat);
+                transform.position = Vector3.Slerp(riscRel,rerRel,mElapsed);
 
                 transform.position += center;
         }
