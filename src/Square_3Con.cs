@@ -57,10 +57,8 @@ public class Square_3Con : MonoBehaviour {
     public void refPic()
     {
         itembg.transform.GetChild(0).GetComponent<SpriteAnimator>().Init(qualityIds);
-        string _names = namesss;
-        names.text = WW.GameColor.getQualityColorsUGUIStringLable((colorType)qualityIds, _names);
-        string des1 =desss;
-        des.text = CQGameSet.ConLabelColor(12, 10, des1);
+        names.text = WW.GameColor.getQualityColorsUGUIStringLable((colorType)qualityIds, namesss);
+        des.text = CQGameSet.ConLabelColor(12, 10, desss);
     }
 
 }

@@ -53,7 +53,6 @@ public class Square_4Con : MonoBehaviour {
     /// </summary>
     public void reflabelcolor(int num)
     {
-        string des1 = desss;
-        des.text = CQGameSet.ConLabelColor(2,num, des1);
+        des.text = CQGameSet.ConLabelColor(2,num, desss);
     }
 }

@@ -99,8 +99,7 @@ namespace WW
 				
 				Log.error ("enterFightNotify_2 ");
 				fightStatus = fightStatus.fightStatus_no;
-				LitJson.JsonData newdata = data;
-				UtilJsonData.getFightData (newdata);
+				UtilJsonData.getFightData (data);
 				FightData fi = GameVariable.fightData;
 				fightMap = fi.getSceneMapStr ();
 				GameInit.fightServerPort = GameLoadInitial.newServerPort = fi.Port;
