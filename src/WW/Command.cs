@@ -35,10 +35,7 @@ namespace WW
             return this;
         }
 
-        /// <summary>
-        /// Despite its name, this overload appends a string.
-        /// </summary>
-        public Command appendInt(string pStr, bool isAddCom)
+        public Command appendStr(string pStr, bool isAddCom)
         {
             command.Append(pStr);
             if (isAddCom)
@@ -46,7 +43,7 @@ namespace WW
             return this;
         }
 
-        public Command appendInt(bool pBool, bool isAddCom)
+        public Command appendBool(bool pBool, bool isAddCom)
         {
             command.Append(pBool);
             if (isAddCom)
