@@ -255,33 +255,33 @@ public class info_story : WW.WWObject,IReadSql {
         // The inherited InfoID must equal the row id so that the table lookup by id finds this
         // stage.
         InfoID = id;
-        storyName = (string)read.GetString(read.GetOrdinal("storyName"));
-        storyDesc = (string)read.GetString(read.GetOrdinal("storyDesc"));
-        storyDescId = (int)read.GetInt32(read.GetOrdinal("storyDescId"));
-        storyNameId = (int)read.GetInt32(read.GetOrdinal("storyNameId"));
+        storyName = read.GetString(read.GetOrdinal("storyName"));
+        storyDesc = read.GetString(read.GetOrdinal("storyDesc"));
+        storyDescId = read.GetInt32(read.GetOrdinal("storyDescId"));
+        storyNameId = read.GetInt32(read.GetOrdinal("storyNameId"));
 		openCondition = read.GetString(read.GetOrdinal("openCondition"));
 		openValue = read.GetString(read.GetOrdinal("openValue"));
 		cardLimit = read.GetString(read.GetOrdinal("cardLimit"));
-		timeStr = (int)read.GetInt32(read.GetOrdinal("timeStr"));
-		mapStr = (string)read.GetString(read.GetOrdinal("mapStr"));
-		cameraStr = (int)read.GetInt32(read.GetOrdinal("cameraStr"));
+		timeStr = read.GetInt32(read.GetOrdinal("timeStr"));
+		mapStr = read.GetString(read.GetOrdinal("mapStr"));
+		cameraStr = read.GetInt32(read.GetOrdinal("cameraStr"));
 		eventId = read.GetString(read.GetOrdinal("eventId"));
         winCondition = read.GetString(read.GetOrdinal("winCondition"));
 		starCondition = read.GetString(read.GetOrdinal("starCondition"));
 		loseCondition = read.GetString(read.GetOrdinal("loseCondition"));
         defaultCard = read.GetString(read.GetOrdinal("defaultCard"));
-		FirstPrice = (string)read.GetString(read.GetOrdinal("firstPrice"));
-		attenuation = (int)read.GetInt32(read.GetOrdinal("attenuation"));
-        attenuationValue = (int)read.GetInt32(read.GetOrdinal("attenuationValue"));
-        storyType = (int)read.GetInt32(read.GetOrdinal("storyType"));
-        nextStoryID = (int)read.GetInt32(read.GetOrdinal("nextStoryID"));
-        chapterID = (int)read.GetInt32(read.GetOrdinal("chapterID"));
-        storyPic = (string)read.GetString(read.GetOrdinal("storyPic"));
-        previewGoods = (string)read.GetString(read.GetOrdinal("previewGoods"));
-        starConditionId = (string)read.GetString(read.GetOrdinal("starConditionId"));
+		FirstPrice = read.GetString(read.GetOrdinal("firstPrice"));
+		attenuation = read.GetInt32(read.GetOrdinal("attenuation"));
+        attenuationValue = read.GetInt32(read.GetOrdinal("attenuationValue"));
+        storyType = read.GetInt32(read.GetOrdinal("storyType"));
+        nextStoryID = read.GetInt32(read.GetOrdinal("nextStoryID"));
+        chapterID = read.GetInt32(read.GetOrdinal("chapterID"));
+        storyPic = read.GetString(read.GetOrdinal("storyPic"));
+        previewGoods = read.GetString(read.GetOrdinal("previewGoods"));
+        starConditionId = read.GetString(read.GetOrdinal("starConditionId"));
         // Stored raw here. It is parsed only when CoordinateOff or FUCoordinateOff is read, so a
         // bad cell fails at that point, not during loading.
-        coordinateOff = (string)read.GetString(read.GetOrdinal("coordinateOff"));
+        coordinateOff = read.GetString(read.GetOrdinal("coordinateOff"));
         bossId = read.GetInt32(read.GetOrdinal("bossId"));
         roleExp = read.GetInt32(read.GetOrdinal("roleExp"));
         cardExp = read.GetInt32(read.GetOrdinal("cardExp"));
