@@ -107,10 +107,10 @@ public class attributeDetails : MonoBehaviour
         // throws if a key is missing, so every key read here must already be in dicPro.
         if (CQGameVariable._cqRoleBase._cqPropertyBase != null)
         {
-            float max = (float)CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.HP];
+            float max = CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.HP];
             lifeNum.text = CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.currentHP].ToString("F0") + "/" + CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.HP].ToString("F0");
 
-            float max2 = (float)CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.MP];
+            float max2 = CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.MP];
             magicNum.text = CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.currentMP].ToString("F0") + "/" + CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.MP].ToString("F0");
         }
     }

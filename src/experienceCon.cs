@@ -378,26 +378,26 @@ public class experienceCon : MonoBehaviour
     public void setHpMp()
     {
         // A zero max HP or MP gives an infinite or NaN fill; no guard is made here.
-        hpImage.fillAmount = CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.currentHP] / (float)CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.HP];
-        maImage.fillAmount = CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.currentMP] / (float)CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.MP];
+        hpImage.fillAmount = CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.currentHP] / CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.HP];
+        maImage.fillAmount = CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.currentMP] / CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.MP];
         hpNumText.text = CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.currentHP] + "/" + CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.HP];
         mpNumText.text = CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.currentMP] + "/" + CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.MP];
 
         if (roundHpImage != null)
         {
-            roundHpImage.fillAmount = CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.currentHP] / (float)CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.HP];
+            roundHpImage.fillAmount = CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.currentHP] / CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.HP];
         }
         if (roundMpImage != null)
         {
-            roundMpImage.fillAmount = CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.currentMP] / (float)CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.MP];
+            roundMpImage.fillAmount = CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.currentMP] / CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.MP];
         }
         if (roundHpText != null)
         {
-            roundHpText.text = (CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.currentHP] / (float)CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.HP] * 100).ToString("F0") + "%";
+            roundHpText.text = (CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.currentHP] / CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.HP] * 100).ToString("F0") + "%";
         }
         if (roundMpText != null)
         {
-            roundMpText.text = (CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.currentMP] / (float)CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.MP] * 100).ToString("F0") + "%";
+            roundMpText.text = (CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.currentMP] / CQGameVariable._cqRoleBase._cqPropertyBase.dicPro[CQPropertyEnum.MP] * 100).ToString("F0") + "%";
         }
     }
     public void characterButtonInit()
