@@ -16,7 +16,7 @@ public class getMapData
     /// Expands each cell into a scaleXY-square block: with 10, the 34x18 grid becomes 340x180 and
     /// cell [2,3] fills rows 20-29, columns 30-39.
     /// </summary>
-    void adfsdf(int[,] go) 
+    void logScaledMap(int[,] go) 
     {
         int height = y * scaleXY;
         int wigth = x * scaleXY;
@@ -49,7 +49,7 @@ public class getMapData
         int[,] goMapInt = getIntArrByString(riverXY, 1);
         Debug.LogWarning("goMapInt " + intArrayToStr(goMapInt, 34, 18));
 
-        adfsdf(goMapInt);
+        logScaledMap(goMapInt);
 
         // Layers merge in this order, so river and bridge cells override the drop areas; rows
         // 16-17 end as river or bridge, rows 0-15 as 1, rows 18-33 as -1.
