@@ -28,13 +28,13 @@ public class getMapData
 
             for (int j = 0; j < x; j++)
             {
-                int abcd = go[i, j];
+                int cellValue = go[i, j];
 
                 for (int x1 = 0; x1 < scaleXY; x1++)
                 {
                     for (int z1 = 0; z1 < scaleXY; z1++)
                     {
-                        zhi1[i * scaleXY + x1, j * scaleXY + z1] = abcd;
+                        zhi1[i * scaleXY + x1, j * scaleXY + z1] = cellValue;
                     }
                 }
             }
@@ -91,10 +91,10 @@ public class getMapData
         // earlier ones.
         int[,] goInt = initIntArray();
         string[] riverXY1 = WW.UtilTools.splitStrs(str, '|', StringSplitOptions.RemoveEmptyEntries);
-        foreach (string aaa in riverXY1)
+        foreach (string segment in riverXY1)
         {
             // A segment without '#' throws IndexOutOfRangeException.
-            string[] riverXY2 = WW.UtilTools.splitStrs(aaa, '#', StringSplitOptions.RemoveEmptyEntries);
+            string[] riverXY2 = WW.UtilTools.splitStrs(segment, '#', StringSplitOptions.RemoveEmptyEntries);
             int[] riverXY3 = WW.UtilTools.splitInts(riverXY2[0], '-', StringSplitOptions.RemoveEmptyEntries);
             int X0 = riverXY3[0];
             int X1 = riverXY3[1];
@@ -177,31 +177,31 @@ public class getMapData
     string intArrayToStr(int[,] gogogo,int y1=34, int x1=18)
     {
         // Rows are joined by '|' and values by ','; the default 34x18 matches y and x.
-        string aaaa0 = "";
+        string mapText = "";
         for (int i = 0; i < y1; i++)
         {
-            string aaaa1 = "";
+            string rowText = "";
             for (int j = 0; j < x1; j++)
             {
-                if (aaaa1.Length > 0)
+                if (rowText.Length > 0)
                 {
-                    aaaa1 = aaaa1 + "," + gogogo[i, j];
+                    rowText = rowText + "," + gogogo[i, j];
                 }
                 else
                 {
-                    aaaa1 = "" + gogogo[i, j];
+                    rowText = "" + gogogo[i, j];
                 }
             }
-            if (aaaa0.Length > 0)
+            if (mapText.Length > 0)
             {
-                aaaa0 = aaaa0 + "|" + aaaa1;
+                mapText = mapText + "|" + rowText;
             }
             else
             {
-                aaaa0 = aaaa1;
+                mapText = rowText;
             }
         }
-        return aaaa0;
+        return mapText;
     }
 
 	  int scaleXY = 10;//放大排数
