@@ -112,41 +112,41 @@ public class privateChatScreenCon : MonoBehaviour
             privateItemList[a].SetActive(false);
         }
 
-        int hhh = 0;
+        int contactIndex = 0;
 
 
 
 
         Log.log(CQGameVariable.privateDataList.Count);
-        int ssss = 0;
+        int showIndex = 0;
         if (CQGameVariable.privateDataList.Count <= 20)
         {
-            ssss = 0;
+            showIndex = 0;
         }
         else
         {
             // Only the last 20 contacts in the dictionary's enumeration order are shown. Example:
-            // with 25 contacts, ssss starts at 5, so items 5 to 24 are displayed.
-            ssss = CQGameVariable.privateDataList.Count - 20;
+            // with 25 contacts, showIndex starts at 5, so items 5 to 24 are displayed.
+            showIndex = CQGameVariable.privateDataList.Count - 20;
         }
 
         foreach (privatePlayerData itPrivate in CQGameVariable.privateDataList.Values)
         {
 
             Log.log("生成玩家私聊选择对象");
-            // ssss advances together with hhh once the start index is reached, so every later
-            // contact matches. Each head is stored at the slot equal to its enumeration index.
-            if (ssss == hhh)
+            // showIndex advances together with contactIndex once the start index is reached, so
+            // every later contact matches. Each head is stored at the slot equal to its enumeration index.
+            if (showIndex == contactIndex)
             {
-                GameObject aaa = null;
-                if (hhh < privateItemList.Count)
+                GameObject headObj = null;
+                if (contactIndex < privateItemList.Count)
                 {
-                    aaa = privateItemList[hhh];
+                    headObj = privateItemList[contactIndex];
                 }
                 else
                 {
-                    aaa = GameAuxiliary.getPrefab("Global/ui/chat/headChoose");
-                    privateItemList.Add(aaa);
+                    headObj = GameAuxiliary.getPrefab("Global/ui/chat/headChoose");
+                    privateItemList.Add(headObj);
 
                     
                 }
@@ -154,9 +154,9 @@ public class privateChatScreenCon : MonoBehaviour
                 Log.log("当前私聊id" + itPrivate.Id);
                 // The object name holds the contact id, and setHeadListRead parses it back to an
                 // int. Renaming the object in another format would make int.Parse throw.
-                aaa.name = itPrivate.Id.ToString();
-                aaa.SetActive(true);
-                headChooseCon itConn = aaa.GetComponent<headChooseCon>();
+                headObj.name = itPrivate.Id.ToString();
+                headObj.SetActive(true);
+                headChooseCon itConn = headObj.GetComponent<headChooseCon>();
                 if (itConn != null)
                 {
                     itConn.init(itPrivate, chooseId);
@@ -164,14 +164,14 @@ public class privateChatScreenCon : MonoBehaviour
 
                 RectTransform ihtRectMes = itPrivateParent.GetComponent<RectTransform>();
 
-                aaa.transform.SetParent(ihtRectMes);
+                headObj.transform.SetParent(ihtRectMes);
 
-                aaa.gameObject.transform.localPosition = new Vector3(0, 0, 0);
-                aaa.gameObject.transform.localScale = new Vector3(1, 1, 1);
+                headObj.gameObject.transform.localPosition = new Vector3(0, 0, 0);
+                headObj.gameObject.transform.localScale = new Vector3(1, 1, 1);
 
-                ssss++;
+                showIndex++;
             }
-            hhh++;
+            contactIndex++;
         }
 
 
@@ -192,10 +192,10 @@ public class privateChatScreenCon : MonoBehaviour
             }
         }
     }
-    public void setSendStr(roleChatRceData aaa)
+    public void setSendStr(roleChatRceData chatData)
     {
 
-        if (chooseId == aaa.RoleId)
+        if (chooseId == chatData.RoleId)
         {
             viewScroll.GetComponent<LoopVerticalScrollRect>().prefabSource.prefabName = "Prefab/Global/ui/chat/liatianPrivateItem";
             // The count grows only when the message belongs to the open conversation. Messages for
@@ -207,7 +207,7 @@ public class privateChatScreenCon : MonoBehaviour
         }
     }
 
-    public void setSendOreth(roleChatRceData aaa)
+    public void setSendOreth(roleChatRceData chatData)
     {
         viewScroll.GetComponent<LoopVerticalScrollRect>().prefabSource.prefabName = "Prefab/Global/ui/chat/liatianPrivateItem";
         // This reads the open conversation's list without a null check, so it expects chooseId to
