@@ -74,8 +74,8 @@ public class ZhanDouButton : MonoBehaviour
 
 
 
-    void OnClick1(UIButton abc)
+    void OnClick1(UIButton button)
     {
-        Debug.LogError(abc.name);
+        Debug.LogError(button.name);
     }
 }
