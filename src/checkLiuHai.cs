@@ -22,7 +22,7 @@ public class checkLiuHai : MonoBehaviour
 
         // Both adjustments run once, at start. Rotating the device or resizing the screen later
         // does not redo them.
-        gogogo();
+        adaptTallScreenLayout();
         iosScreenAdaptation();
     }
 
@@ -53,7 +53,7 @@ public class checkLiuHai : MonoBehaviour
 
     }
 
-    void gogogo()
+    void adaptTallScreenLayout()
     {
 
 
