@@ -100,7 +100,7 @@ public class ZhanDouUI : MonoBehaviour
     {
         // show decrements before it draws, hence the extra one. showTimeGo(3) stores 4, shows
         // zd_6_3, zd_6_2 and zd_6_1 after 1, 2 and 3 seconds, then hides the sprite at 4 seconds
-        // and calls gogogo.
+        // and calls onCountdownEnd.
         this.time = time + 1;
         InvokeRepeating("show", 1, 1);
     }
@@ -119,11 +119,11 @@ public class ZhanDouUI : MonoBehaviour
             // calls.
             CancelInvoke("show");
             NGUITools.SetActive(showTime.gameObject, false);
-            gogogo();
+            onCountdownEnd();
         }
     }
 
-    private void gogogo()
+    private void onCountdownEnd()
     {
     }
 
