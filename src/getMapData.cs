@@ -170,11 +170,11 @@ public class getMapData
     /// <summary>
     /// 遍历整数数组
     /// </summary>
-    /// <param name="gogogo"></param>
+    /// <param name="grid"></param>
     /// <param name="y1"></param>
     /// <param name="x1"></param>
     /// <returns></returns>
-    string intArrayToStr(int[,] gogogo,int y1=34, int x1=18)
+    string intArrayToStr(int[,] grid,int y1=34, int x1=18)
     {
         // Rows are joined by '|' and values by ','; the default 34x18 matches y and x.
         string mapText = "";
@@ -185,11 +185,11 @@ public class getMapData
             {
                 if (rowText.Length > 0)
                 {
-                    rowText = rowText + "," + gogogo[i, j];
+                    rowText = rowText + "," + grid[i, j];
                 }
                 else
                 {
-                    rowText = "" + gogogo[i, j];
+                    rowText = "" + grid[i, j];
                 }
             }
             if (mapText.Length > 0)
