@@ -304,7 +304,7 @@ public class XuanzeCon_1 : MonoBehaviour
 
     public void LoginJinBUT() //登录进入
     {
-        BriraTroHelper.instance.PlaySound(1);
+        BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
         // The request sends the selected slot's rolePos as received from the server, not the local
         // index. rolePos 0 means nothing is selected, and no request is made.
         if (CQGameVariable.NumRole != 0 && CQGameVariable.NumRole >= 1)
@@ -334,7 +334,7 @@ public class XuanzeCon_1 : MonoBehaviour
     /// </summary>
     public void ChuangjianBUT()   //创建角色
     {
-        BriraTroHelper.instance.PlaySound(1);
+        BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
         if (CQGameVariable.NumRole == 0)
         {
             creatObj.SetActive(true);
@@ -368,7 +368,7 @@ public class XuanzeCon_1 : MonoBehaviour
     /// including when no role exists.
     /// </summary>
     public void sureShanChuBUTInit() {
-        BriraTroHelper.instance.PlaySound(1);
+        BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
         if (CQGameVariable.NumRole == 0)
         {
             Log.error("没有角色");
@@ -396,14 +396,14 @@ public class XuanzeCon_1 : MonoBehaviour
         shanChuBUTGame.SetActive(false);
     }
     public void cancelShanChuBUTInit() {
-        BriraTroHelper.instance.PlaySound(1);
+        BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
         shanChuBUTGame.SetActive(false);
     }
 
     //返回按钮
     public void FanHuiBUT()
     {
-        BriraTroHelper.instance.PlaySound(1);
+        BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
         // The panel is closed before the socket, mirroring breakLoginInit but in the opposite
         // order.
         CQ_BeginGame.instace.CloseXuanZe();

@@ -154,7 +154,7 @@ public class ZuDui : MonoSingleton<ZuDui>
 
     public void CloseBUT()
     {
-        BriraTroHelper.instance.PlaySound(1);
+        BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
         gameObject.SetActive(false);
     }
 
@@ -262,7 +262,7 @@ public class ZuDui : MonoSingleton<ZuDui>
     /// </summary>
     public void OnToggleClick(bool value)
     {
-        BriraTroHelper.instance.PlaySound(1);
+        BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
         Debug.Log("toggle change " + (value ? "On" : "Off"));
         CQGameVariable.ZiDongJieShouFujinapp = value;
     }

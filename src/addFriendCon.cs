@@ -125,7 +125,7 @@ public class addFriendCon : MonoBehaviour
 
     public void closeButtonInit()
     {
-        BriraTroHelper.instance.PlaySound(1);
+        BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
         if (this.gameObject != null)
         {
             this.gameObject.SetActive(false);

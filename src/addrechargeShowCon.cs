@@ -136,7 +136,7 @@ public class addrechargeShowCon : MonoBehaviour {
 	/// </summary>
 	void ItemImage_2Event(GameObject go)
     {
-        BriraTroHelper.instance.PlaySound(1);
+        BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
         int ints = int.Parse(go.name);
 		int ints_2 = int.Parse(go.transform.parent.parent.name);
 		
@@ -153,7 +153,7 @@ public class addrechargeShowCon : MonoBehaviour {
 	public void ItemeEvent(GameObject go){
 		Log.log(istrue);
 
-        BriraTroHelper.instance.PlaySound(1);
+        BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
 
         int ints = int.Parse(go.name);
 			if (isJoin(ints)) {

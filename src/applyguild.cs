@@ -64,7 +64,7 @@ public class applyguild : MonoBehaviour
     public virtual void XuanZhongBut()
     {
         Log.error("单个申请成员");
-        BriraTroHelper.instance.PlaySound(1);
+        BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
         CQGuild.Instance.xunazhong.transform.SetParent(this.transform);
         CQGuild.Instance.xunazhong.transform.SetSiblingIndex(1);
         CQGuild.Instance.xunazhong.GetComponent<RectTransform>().localPosition = Vector3.zero;

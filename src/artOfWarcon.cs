@@ -158,7 +158,7 @@ public class artOfWarcon : MonoBehaviour {
     private cq_info_stditems itcq_info_stditems;
     public void ItemeEvent(GameObject go)
     {
-        BriraTroHelper.instance.PlaySound(1);
+        BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
         int idss = int.Parse(go.name);
 
         itcq_info_forges = GameData.getInstance.getTableByID<cq_info_forge>(TABLE_NAME.cq_info_forge, idss);
@@ -200,7 +200,7 @@ public class artOfWarcon : MonoBehaviour {
 
     private void ItemImageEvent(GameObject go)
     {
-        BriraTroHelper.instance.PlaySound(1);
+        BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
         int idss = int.Parse(go.name);
         cq_info_forge itcq_info_forges = GameData.getInstance.getTableByID<cq_info_forge>(TABLE_NAME.cq_info_forge, idss);
         cq_info_stditems itcq_info_stditems = GameData.getInstance.getTableByID<cq_info_stditems>(TABLE_NAME.cq_info_stditems, itcq_info_forges.ForgeItemId);
@@ -211,7 +211,7 @@ public class artOfWarcon : MonoBehaviour {
 
     private void ItemImage_2Event(GameObject go_1,GameObject go_2)
     {
-        BriraTroHelper.instance.PlaySound(1);
+        BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
         int idss_1 = int.Parse(go_1.name);
         int idss_2 = int.Parse(go_2.name);
         // The clicked cost icon's name picks the tooltip: 1 is the currency, 2 the material.
@@ -243,7 +243,7 @@ public class artOfWarcon : MonoBehaviour {
     {
         if (gameObject != null)
         {
-            BriraTroHelper.instance.PlaySound(1);
+            BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
             gameObject.SetActive(false);
         }
     }

@@ -297,7 +297,7 @@ public class bosscon : MonoBehaviour {
     private void closeButtonOnClick() {
         if (this.gameObject != null) {
             this.gameObject.SetActive(false);
-            BriraTroHelper.instance.PlaySound(1);
+            BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
         }
     }
 }

@@ -99,7 +99,7 @@ public class characterCon : MonoBehaviour {
 
     public void closeButtonInit()
     {
-        BriraTroHelper.instance.PlaySound(1);
+        BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
         // The parent is told the character view closed before this object is hidden.
         propertyParentCon parent = MonoBehaviour.FindObjectOfType<propertyParentCon>();
         if (parent != null)

@@ -112,7 +112,7 @@ public class chengyuanguild : applyguild
 
     public void tirenButtonInit()
     {
-        BriraTroHelper.instance.PlaySound(1);
+        BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
         Log.log("踢人");
         kickOffGuild();
     }

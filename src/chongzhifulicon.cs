@@ -73,7 +73,7 @@ public class chongzhifulicon : MonoBehaviour {
 
 
     private void CloseShopdesObj() {
-        BriraTroHelper.instance.PlaySound(1);
+        BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
         CloseItshopdesObj();
     }
 

@@ -346,7 +346,7 @@ public class daguaicon : MonoBehaviour {
     /// </summary>
     public void JoinEvent(GameObject go) {
 
-        BriraTroHelper.instance.PlaySound(1);
+        BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
 
 
         int actid_1 = int.Parse(go.name);
@@ -431,7 +431,7 @@ public class daguaicon : MonoBehaviour {
     private void closeButtonOnClick() {
         if (this.gameObject != null) {
             this.gameObject.SetActive(false);
-            BriraTroHelper.instance.PlaySound(1);
+            BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
         }
     }
 }

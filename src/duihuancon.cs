@@ -68,7 +68,7 @@ public class duihuancon : MonoBehaviour
 
     void CloseShopdesObj()
     {
-        BriraTroHelper.instance.PlaySound(1);
+        BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
         CloseItshopdesObj();
     }
 
@@ -158,7 +158,7 @@ public class duihuancon : MonoBehaviour
 
     public void OnCloseClick()
     {
-        BriraTroHelper.instance.PlaySound(1);
+        BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
         gameObject.SetActive(false);
     }
 

@@ -274,7 +274,7 @@ public class equipItemCon : MonoBehaviour
     {
 
 
-        BriraTroHelper.instance.PlaySound(1);
+        BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
         //播放道具点击声音
 
         Log.log("点击道具图片");

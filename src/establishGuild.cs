@@ -36,7 +36,7 @@ public class establishGuild : MonoBehaviour
 
     public void CreatBUT()
     {
-        BriraTroHelper.instance.PlaySound(1);
+        BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
         CreatHangHui();
     }
 
@@ -90,7 +90,7 @@ public class establishGuild : MonoBehaviour
 
     public void closeButtonInit()
     {
-        BriraTroHelper.instance.PlaySound(1);
+        BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
         if (this.gameObject != null)
         {
             this.gameObject.SetActive(false);

@@ -414,7 +414,7 @@ public class experienceCon : MonoBehaviour
         propertyParentCon itPropertyParentCon = FindObjectOfType<propertyParentCon>();
         if (itPropertyParentCon != null)
         {
-            BriraTroHelper.instance.PlaySound(1);
+            BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
             itPropertyParentCon.openCharbackButton();
         }
     }
@@ -469,7 +469,7 @@ public class experienceCon : MonoBehaviour
     /// </summary>
     public void attackTypeSet()
     {
-        BriraTroHelper.instance.PlaySound(1);
+        BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
         var mapTable = GameData.getInstance.getTableByID<cq_info_city>(TABLE_NAME.cq_info_city, 1);
         Log.log("CQGameVariable._cqRoleBase.mapId" + CQGameVariable._cqRoleBase.mapId);
         // On map 100 the attack mode cannot be changed.

@@ -129,7 +129,7 @@ public class friendCon : MonoBehaviour
 
     public void cloosetFriendOperationInit()
     {
-        BriraTroHelper.instance.PlaySound(1);
+        BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
         setFriendOperationBool(false);
     }
 
@@ -140,7 +140,7 @@ public class friendCon : MonoBehaviour
 
     public void closeButtonInit()
     {
-        BriraTroHelper.instance.PlaySound(1);
+        BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
         if (this.gameObject != null)
         {
             this.gameObject.SetActive(false);
@@ -149,7 +149,7 @@ public class friendCon : MonoBehaviour
 
     public void addFriendButtonInit()
     {
-        BriraTroHelper.instance.PlaySound(1);
+        BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
         mainInterface main = GameObject.FindObjectOfType<mainInterface>();
         if (main != null)
         {
@@ -163,7 +163,7 @@ public class friendCon : MonoBehaviour
     /// </summary>
     public void privateChatButtonInit()
     {
-        BriraTroHelper.instance.PlaySound(1);
+        BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
         Log.log("点击私聊");
         mainInterface main = GameObject.FindObjectOfType<mainInterface>();
         if (main != null)
@@ -198,13 +198,13 @@ public class friendCon : MonoBehaviour
 
     public void formTeamButtonInit()
     {
-        BriraTroHelper.instance.PlaySound(1);
+        BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
         invitaTeam(myFriendData.Id);
     }
 
     public void delFriendButtonInit()
     {
-        BriraTroHelper.instance.PlaySound(1);
+        BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
         if (myFriendData != null)
         {
             sendDelFriends(myFriendData.Id);

@@ -87,7 +87,7 @@ public class independCommonBackPack : MonoBehaviour
 
     public void settleBack()
     {
-        BriraTroHelper.instance.PlaySound(1);
+        BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
         pagingNum = 1;
 
         pagingPack();
@@ -481,7 +481,7 @@ public class independCommonBackPack : MonoBehaviour
 
     public void closeButtonInit()
     {
-        BriraTroHelper.instance.PlaySound(1);
+        BriraTroHelper.instance.PlaySound(audioIndex.Anniu);
         propertyParentCon propertyParent = FindObjectOfType<propertyParentCon>();
         if (propertyParent != null)
         {
