@@ -46,7 +46,7 @@ public class item_information_windows : MonoBehaviour {
     }
 
 
-    void xxxxx() {
+    void destroySelf() {
         Destroy(this.gameObject);
     }
 
