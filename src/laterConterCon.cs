@@ -42,39 +42,39 @@ public class laterConterCon : MonoBehaviour
             addGet = 20;
         }
 
-        foreach (WW.privatePlayerData aaa in CQGameVariable.privateDataList.Values)
+        foreach (WW.privatePlayerData playerData in CQGameVariable.privateDataList.Values)
         {
 
 
             if (addGet == i)
             {
 
-                GameObject itaaaa = null;
+                GameObject itemObj = null;
                 if (i < liaotianAllList.Count)
                 {
-                    itaaaa = liaotianAllList[i];
+                    itemObj = liaotianAllList[i];
                 }
                 else
                 {
-                    itaaaa = GameAuxiliary.getPrefab("Global/ui/chat/addPlayerItem");
-                    liaotianAllList.Add(itaaaa);
+                    itemObj = GameAuxiliary.getPrefab("Global/ui/chat/addPlayerItem");
+                    liaotianAllList.Add(itemObj);
                 }
 
 
-                itaaaa.SetActive(true);
+                itemObj.SetActive(true);
                 i += 1;
 
                 RectTransform mapListContent = this.itGuildCont.GetComponent<RectTransform>();
-                itaaaa.transform.SetParent(mapListContent);
+                itemObj.transform.SetParent(mapListContent);
                 // SetParent keeps world position by default, so position and scale are reset to
                 // sit in the layout.
-                itaaaa.gameObject.transform.localPosition = new Vector3(0, 0, 0);
-                itaaaa.gameObject.transform.localScale = new Vector3(1, 1, 1);
+                itemObj.gameObject.transform.localPosition = new Vector3(0, 0, 0);
+                itemObj.gameObject.transform.localScale = new Vector3(1, 1, 1);
 
-                addPlayerItemCon itaaaaCon = itaaaa.GetComponent<addPlayerItemCon>();
-                if (itaaaaCon != null)
+                addPlayerItemCon itemCon = itemObj.GetComponent<addPlayerItemCon>();
+                if (itemCon != null)
                 {
-                    itaaaaCon.init(aaa);
+                    itemCon.init(playerData);
                 }
 
                 addGet++;

@@ -64,34 +64,34 @@ public class nenrbtConterCon : MonoBehaviour
             liaotianAllList[i].SetActive(false);
         }
         i = 0;
-        foreach (privatePlayerData aaa in CQGameVariable.needPlayerData.Values)
+        foreach (privatePlayerData playerData in CQGameVariable.needPlayerData.Values)
         {
-            GameObject itaaaa = null;
+            GameObject itemObj = null;
 
             if (i < liaotianAllList.Count)
             {
-                itaaaa = liaotianAllList[i];
+                itemObj = liaotianAllList[i];
             }
             else
             {
-                itaaaa = GameAuxiliary.getPrefab("Global/ui/chat/addPlayerItem");
-                liaotianAllList.Add(itaaaa);
+                itemObj = GameAuxiliary.getPrefab("Global/ui/chat/addPlayerItem");
+                liaotianAllList.Add(itemObj);
             }
-            itaaaa.SetActive(true);
+            itemObj.SetActive(true);
 
             i += 1;
 
 
             RectTransform mapListContent = this.itPrivetCont.GetComponent<RectTransform>();
-            itaaaa.transform.SetParent(mapListContent);
+            itemObj.transform.SetParent(mapListContent);
             // Reset after SetParent, which keeps world position by default.
-            itaaaa.gameObject.transform.localPosition = new Vector3(0, 0, 0);
-            itaaaa.gameObject.transform.localScale = new Vector3(1, 1, 1);
+            itemObj.gameObject.transform.localPosition = new Vector3(0, 0, 0);
+            itemObj.gameObject.transform.localScale = new Vector3(1, 1, 1);
 
-            addPlayerItemCon itaaaaCon = itaaaa.GetComponent<addPlayerItemCon>();
-            if (itaaaaCon != null)
+            addPlayerItemCon itemCon = itemObj.GetComponent<addPlayerItemCon>();
+            if (itemCon != null)
             {
-                itaaaaCon.init(aaa);
+                itemCon.init(playerData);
             }
 
         }
