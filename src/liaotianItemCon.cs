@@ -21,8 +21,8 @@ public class liaotianItemCon : MonoBehaviour
         if (has_itCon != null)
         {
             List<WW.roleChatRceData> idialogueList = UtilJsonCommandData.getChatDialogueList(has_itCon.chatTypeCount);
-            WW.roleChatRceData aaa = idialogueList[dex];
-            initText(aaa);
+            WW.roleChatRceData chatData = idialogueList[dex];
+            initText(chatData);
         }
     }
 
@@ -84,7 +84,7 @@ public class liaotianItemCon : MonoBehaviour
         textCon.color = WW.GameColor.HexToColor(itchatInfoChannel.WordColor);
 
         // Every row takes its itColor from chatWord entry 1, whatever the channel.
-        WW.cq_info_chatWord aaaaa = WW.GameData.getInstance.getTableByID<WW.cq_info_chatWord>(WW.TABLE_NAME.cq_info_chatWord, 1);
-        textCon.itColor = aaaaa.Color;
+        WW.cq_info_chatWord chatWord = WW.GameData.getInstance.getTableByID<WW.cq_info_chatWord>(WW.TABLE_NAME.cq_info_chatWord, 1);
+        textCon.itColor = chatWord.Color;
     }
 }

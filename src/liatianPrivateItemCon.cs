@@ -25,8 +25,8 @@ public class liatianPrivateItemCon : MonoBehaviour
             List<WW.roleChatRceData> idialogueList = UtilJsonCommandData.getPrivateDialogueList(has_itCon.chooseId);
             if (idialogueList != null)
             {
-                WW.roleChatRceData aaa = idialogueList[dex];
-                initText(aaa);
+                WW.roleChatRceData chatData = idialogueList[dex];
+                initText(chatData);
             }
         }
 
@@ -80,8 +80,8 @@ public class liatianPrivateItemCon : MonoBehaviour
 
 
         // itColor always comes from chatWord entry 1.
-        WW.cq_info_chatWord aaaaa = WW.GameData.getInstance.getTableByID<WW.cq_info_chatWord>(WW.TABLE_NAME.cq_info_chatWord, 1);
-        textCon.itColor = aaaaa.Color;
+        WW.cq_info_chatWord chatWord = WW.GameData.getInstance.getTableByID<WW.cq_info_chatWord>(WW.TABLE_NAME.cq_info_chatWord, 1);
+        textCon.itColor = chatWord.Color;
     }
 
 

@@ -13,18 +13,18 @@ public class mainChatItemCon : MonoBehaviour
     /// </summary>
     private void ScrollCellIndex(int dex)
     {
-        roleChatRceData aaa = CQGameVariable.noticeChatList[dex];
+        roleChatRceData chatData = CQGameVariable.noticeChatList[dex];
         // Channel is used as the table ID directly, unlike the mapped IDs in the other chat rows.
-        cq_info_channel itchatInfoChannel = WW.GameData.getInstance.getTableByID<cq_info_channel>(WW.TABLE_NAME.cq_info_channel, aaa.Channel);
+        cq_info_channel itchatInfoChannel = WW.GameData.getInstance.getTableByID<cq_info_channel>(WW.TABLE_NAME.cq_info_channel, chatData.Channel);
 
         string contend = itchatInfoChannel.Channel;
 
-        string my_aaa = GameColor.getQualityColorsUGUIStringLable_2(GameColor.HexToColor(itchatInfoChannel.NameColor), aaa.RoleName);
-        GameColor.getQualityColorsUGUIStringLable_2(GameColor.HexToColor(itchatInfoChannel.WordColor), aaa.Contend);
+        string coloredName = GameColor.getQualityColorsUGUIStringLable_2(GameColor.HexToColor(itchatInfoChannel.NameColor), chatData.RoleName);
+        GameColor.getQualityColorsUGUIStringLable_2(GameColor.HexToColor(itchatInfoChannel.WordColor), chatData.Contend);
 
         // The row reads as channel label, then the coloured name in brackets, then the content.
         // Unlike initText, a space follows the bracket.
-        textCon.text = contend + "[" + my_aaa + "] " + aaa.Contend;
+        textCon.text = contend + "[" + coloredName + "] " + chatData.Contend;
 
     }
 
@@ -35,10 +35,10 @@ public class mainChatItemCon : MonoBehaviour
 
         string contend = itchatInfoChannel.Channel;
 
-        string my_aaa = GameColor.getQualityColorsUGUIStringLable_2(GameColor.HexToColor(itchatInfoChannel.NameColor), chatData.RoleName);
+        string coloredName = GameColor.getQualityColorsUGUIStringLable_2(GameColor.HexToColor(itchatInfoChannel.NameColor), chatData.RoleName);
         GameColor.getQualityColorsUGUIStringLable_2(GameColor.HexToColor(itchatInfoChannel.WordColor), chatData.Contend);
 
-        textCon.text = contend + "[" + my_aaa + "]" + chatData.Contend;
+        textCon.text = contend + "[" + coloredName + "]" + chatData.Contend;
 
     }
 }

@@ -51,7 +51,7 @@ public class mainViewChatCon : MonoBehaviour
     /// <summary>
     /// The message argument is not used; this only refreshes the scroll view.
     /// </summary>
-    public void setSendStr(roleChatRceData aaa)
+    public void setSendStr(roleChatRceData chatData)
     {
         this.resInit();
     }
@@ -76,22 +76,22 @@ public class mainViewChatCon : MonoBehaviour
     /// <summary>
     /// Adds a new row on every call, so liaotianAllList only grows.
     /// </summary>
-    public void crateSendStr(roleChatRceData aaa)
+    public void crateSendStr(roleChatRceData chatData)
     {
-        GameObject itaaaa = null;
-        itaaaa = GameAuxiliary.getPrefab("Global/ui/chat/mainChatItem");
-        liaotianAllList.Add(itaaaa);
+        GameObject chatItem = null;
+        chatItem = GameAuxiliary.getPrefab("Global/ui/chat/mainChatItem");
+        liaotianAllList.Add(chatItem);
 
         RectTransform mapListContent = this.liaotianAlItem.GetComponent<RectTransform>();
-        itaaaa.transform.SetParent(mapListContent);
+        chatItem.transform.SetParent(mapListContent);
         // SetParent keeps world position by default; resetting places the row in the layout.
-        itaaaa.transform.localPosition = new Vector3(0, 0, 0);
-        itaaaa.transform.localScale = new Vector3(1, 1, 1);
+        chatItem.transform.localPosition = new Vector3(0, 0, 0);
+        chatItem.transform.localScale = new Vector3(1, 1, 1);
 
-        mainChatItemCon itaaaaCon = itaaaa.GetComponent<mainChatItemCon>();
-        if (itaaaaCon != null)
+        mainChatItemCon chatItemCon = chatItem.GetComponent<mainChatItemCon>();
+        if (chatItemCon != null)
         {
-            itaaaaCon.initText(aaa);
+            chatItemCon.initText(chatData);
         }
     }
 
