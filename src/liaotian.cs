@@ -131,11 +131,11 @@ public class liaotian : MonoBehaviour
 	/// <summary>
 	/// An empty message is never sent.
 	/// </summary>
-	public void creLiaotian(string aaa)
+	public void creLiaotian(string content)
 	{
-		if (aaa != "")
+		if (content != "")
 		{
-			sendRoleChat(aaa);
+			sendRoleChat(content);
 		}
 	}
 
@@ -143,7 +143,7 @@ public class liaotian : MonoBehaviour
 	/// Channel 5 is private: the message is added to the local history for the chosen target and
 	/// echoed to the private chat screen; every other channel sends with targetId 0.
 	/// </summary>
-	public void sendRoleChat(string aaa)
+	public void sendRoleChat(string content)
 	{
 		if (chatTypeCount == 5)
 		{
@@ -151,7 +151,7 @@ public class liaotian : MonoBehaviour
 			roleChatRceData.Channel = chatTypeCount;
 			roleChatRceData.RoleId = CQGameVariable._cqRoleBase.id;
 			roleChatRceData.GuildPosition = 1;
-			roleChatRceData.Contend = aaa;
+			roleChatRceData.Contend = content;
 			roleChatRceData.Attach = "";
 			roleChatRceData.RoleName = CQGameVariable._cqRoleBase.roleName;
 			roleChatRceData.Job = CQGameVariable._cqRoleBase.job;
@@ -177,7 +177,7 @@ public class liaotian : MonoBehaviour
 				JsonCommand jsonCommand = new JsonCommand("role.roleChat");
 				jsonCommand.appendParam("channel", chatTypeCount);
 				jsonCommand.appendParam("targetId", chooseId);
-				jsonCommand.appendParam("contend", aaa);
+				jsonCommand.appendParam("contend", content);
 				jsonCommand.appendParam("attach", "");
 				GameAuxiliary.sendDataWait(jsonCommand, roleChatBrake);
 			}
@@ -192,7 +192,7 @@ public class liaotian : MonoBehaviour
 			JsonCommand jsonCommand2 = new JsonCommand("role.roleChat");
 			jsonCommand2.appendParam("channel", chatTypeCount);
 			jsonCommand2.appendParam("targetId", 0);
-			jsonCommand2.appendParam("contend", aaa);
+			jsonCommand2.appendParam("contend", content);
 			jsonCommand2.appendParam("attach", "");
 			GameAuxiliary.sendDataWait(jsonCommand2, roleChatBrake);
 		}
