@@ -239,15 +239,15 @@ public class skill_theBull
             // The blast aims at a point on the map, not at the target. It steps 5.22 units along
             // local z per battle round. In round 3 the offset is z = 5.22 * 2 = 10.44 from
             // daboazhaPos.
-            Vector3 rosss = BattleTurnSystem._instance.mapPos.transform.TransformPoint(BattleTurnSystem._instance.daboazhaPos.transform.localPosition + new Vector3(0, 0, 5.22f*(PadGameVariable.battleroundCont-1)));
-            twGamefly.to = rosss;
+            Vector3 blastPos = BattleTurnSystem._instance.mapPos.transform.TransformPoint(BattleTurnSystem._instance.daboazhaPos.transform.localPosition + new Vector3(0, 0, 5.22f*(PadGameVariable.battleroundCont-1)));
+            twGamefly.to = blastPos;
         }
         else
         {
             // For any heroType other than 1, the same point is moved 19 units back along z. In
             // round 3 that gives 10.44 - 19 = -8.56.
-            Vector3 rosss = BattleTurnSystem._instance.mapPos.transform.TransformPoint(BattleTurnSystem._instance.daboazhaPos.transform.localPosition + new Vector3(0, 0, 5.22f * (PadGameVariable.battleroundCont- 1)-19));
-            twGamefly.to = rosss;
+            Vector3 blastPos = BattleTurnSystem._instance.mapPos.transform.TransformPoint(BattleTurnSystem._instance.daboazhaPos.transform.localPosition + new Vector3(0, 0, 5.22f * (PadGameVariable.battleroundCont- 1)-19));
+            twGamefly.to = blastPos;
 
         }
         twGamefly.SetOnFinished(new EventDelegate.Callback(() =>
