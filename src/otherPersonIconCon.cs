@@ -69,9 +69,9 @@ public class otherPersonIconCon : MonoBehaviour
 
             // Both sides are cast to float so the ratio is not integer division, e.g. 30 current
             // of 120 max fills 0.25.
-            hpImage.fillAmount = (float)CQGameVariable.playerDic[playerId].GetComponent<OtherPlayer>()._cqPropertyBase.dicPro[CQPropertyEnum.currentHP] / (float)CQGameVariable.playerDic[playerId].GetComponent<OtherPlayer>()._cqPropertyBase.dicPro[CQPropertyEnum.HP];
+            hpImage.fillAmount = CQGameVariable.playerDic[playerId].GetComponent<OtherPlayer>()._cqPropertyBase.dicPro[CQPropertyEnum.currentHP] / CQGameVariable.playerDic[playerId].GetComponent<OtherPlayer>()._cqPropertyBase.dicPro[CQPropertyEnum.HP];
 
-            maImage.fillAmount = (float)CQGameVariable.playerDic[playerId].GetComponent<OtherPlayer>()._cqPropertyBase.dicPro[CQPropertyEnum.currentMP] / (float)CQGameVariable.playerDic[playerId].GetComponent<OtherPlayer>()._cqPropertyBase.dicPro[CQPropertyEnum.MP];
+            maImage.fillAmount = CQGameVariable.playerDic[playerId].GetComponent<OtherPlayer>()._cqPropertyBase.dicPro[CQPropertyEnum.currentMP] / CQGameVariable.playerDic[playerId].GetComponent<OtherPlayer>()._cqPropertyBase.dicPro[CQPropertyEnum.MP];
 
             hpNumText.text = CQGameVariable.playerDic[playerId].GetComponent<OtherPlayer>()._cqPropertyBase.dicPro[CQPropertyEnum.currentHP].ToString() + "/" + CQGameVariable.playerDic[playerId].GetComponent<OtherPlayer>()._cqPropertyBase.dicPro[CQPropertyEnum.HP].ToString();
             mpNumText.text = CQGameVariable.playerDic[playerId].GetComponent<OtherPlayer>()._cqPropertyBase.dicPro[CQPropertyEnum.currentMP].ToString() + "/" + CQGameVariable.playerDic[playerId].GetComponent<OtherPlayer>()._cqPropertyBase.dicPro[CQPropertyEnum.MP].ToString();

@@ -52,8 +52,8 @@ public class otherPersonOperationCon : MonoBehaviour
         // actions.
         playerIDCount = playerId;
         headIcon.sprite = UtilPic.setUGUISprite("Texture/ui/pictureUI/smallTitle/" + CQGameVariable.playerDic[playerId].GetComponent<OtherPlayer>().job);
-        hpImage.fillAmount = (float)CQGameVariable.playerDic[playerId].GetComponent<OtherPlayer>()._cqPropertyBase.dicPro[CQPropertyEnum.currentHP] / (float)CQGameVariable.playerDic[playerId].GetComponent<OtherPlayer>()._cqPropertyBase.dicPro[CQPropertyEnum.HP];
-        maImage.fillAmount = (float)CQGameVariable.playerDic[playerId].GetComponent<OtherPlayer>()._cqPropertyBase.dicPro[CQPropertyEnum.currentMP] / (float)CQGameVariable.playerDic[playerId].GetComponent<OtherPlayer>()._cqPropertyBase.dicPro[CQPropertyEnum.MP];
+        hpImage.fillAmount = CQGameVariable.playerDic[playerId].GetComponent<OtherPlayer>()._cqPropertyBase.dicPro[CQPropertyEnum.currentHP] / CQGameVariable.playerDic[playerId].GetComponent<OtherPlayer>()._cqPropertyBase.dicPro[CQPropertyEnum.HP];
+        maImage.fillAmount = CQGameVariable.playerDic[playerId].GetComponent<OtherPlayer>()._cqPropertyBase.dicPro[CQPropertyEnum.currentMP] / CQGameVariable.playerDic[playerId].GetComponent<OtherPlayer>()._cqPropertyBase.dicPro[CQPropertyEnum.MP];
         hpNumText.text = CQGameVariable.playerDic[playerId].GetComponent<OtherPlayer>()._cqPropertyBase.dicPro[CQPropertyEnum.currentHP].ToString() + "/" + CQGameVariable.playerDic[playerId].GetComponent<OtherPlayer>()._cqPropertyBase.dicPro[CQPropertyEnum.HP].ToString();
         mpNumText.text = CQGameVariable.playerDic[playerId].GetComponent<OtherPlayer>()._cqPropertyBase.dicPro[CQPropertyEnum.currentMP].ToString() + "/" + CQGameVariable.playerDic[playerId].GetComponent<OtherPlayer>()._cqPropertyBase.dicPro[CQPropertyEnum.MP].ToString();
     }
