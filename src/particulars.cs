@@ -46,7 +46,7 @@ public class particulars : MonoBehaviour
 
         // Mail type is cast to a table row id; a type with no row leaves mailData null and the
         // next line throws.
-        var mailData = GameData.getInstance.getTableByID<cq_info_mail>(TABLE_NAME.cq_info_mail, (int)itMail.Type);//Mail表
+        var mailData = GameData.getInstance.getTableByID<cq_info_mail>(TABLE_NAME.cq_info_mail, itMail.Type);//Mail表
         addresserText.text = "发件人:" + mailData.From;//mail表里面name对应的名字是发件人
         headline.text = itMail.Title;
         content.text = itMail.Content;
