@@ -258,18 +258,18 @@ public class skill_theBull
         {
             dianPrefabPool.GetInstance().RecycleObj(itGamefly);
             // This is only a placeholder. Both branches below overwrite it before it is used.
-            Vector3 k = new Vector3(1, 1, 1);
+            Vector3 impactPos = new Vector3(1, 1, 1);
             if (attackOwner.heroType == 1)
             {
 
                 // This recomputes the same map point as the tween end, at impact time. The result
                 // must match the tween's "to" value, or the impact effects appear away from where
                 // the shot landed.
-                k = BattleTurnSystem._instance.mapPos.transform.TransformPoint(BattleTurnSystem._instance.daboazhaPos.transform.localPosition + new Vector3(0, 0, 5.22f * (PadGameVariable.battleroundCont-1)));
+                impactPos = BattleTurnSystem._instance.mapPos.transform.TransformPoint(BattleTurnSystem._instance.daboazhaPos.transform.localPosition + new Vector3(0, 0, 5.22f * (PadGameVariable.battleroundCont-1)));
             }
             else
             {
-                k = BattleTurnSystem._instance.mapPos.transform.TransformPoint(BattleTurnSystem._instance.daboazhaPos.transform.localPosition + new Vector3(0, 0, 5.22f * (PadGameVariable.battleroundCont-1) - 19));
+                impactPos = BattleTurnSystem._instance.mapPos.transform.TransformPoint(BattleTurnSystem._instance.daboazhaPos.transform.localPosition + new Vector3(0, 0, 5.22f * (PadGameVariable.battleroundCont-1) - 19));
         
 
             }
@@ -287,7 +287,7 @@ public class skill_theBull
                 GameObject itGameorther = dianPrefabPool.GetInstance().GetObj("skill/" + targetAnimationList[0]);
                 float[] animationScale = UtilTools.splitFloats(targetAnimationScaleLsit[0]);
                 itGameorther.transform.localScale = new Vector3(animationScale[0], animationScale[1], animationScale[2]);
-                itGameorther.transform.position =  k + attackstrVector;
+                itGameorther.transform.position =  impactPos + attackstrVector;
 
                 DTime.ExecuteAfterSeconds(targetAnimationDesDesList[0], () =>
                 {
@@ -300,7 +300,7 @@ public class skill_theBull
                 GameObject itGameorther = dianPrefabPool.GetInstance().GetObj("skill/" + targetAnimationList[2]);
                 float[] animationScale = UtilTools.splitFloats(targetAnimationScaleLsit[2]);
                 itGameorther.transform.localScale = new Vector3(animationScale[0], animationScale[1], animationScale[2]);
-                itGameorther.transform.position =k;
+                itGameorther.transform.position =impactPos;
                 // Unlike the single shot, this uses lifetime index 2, so targetAnimationDes needs
                 // three entries here.
                 DTime.ExecuteAfterSeconds(targetAnimationDesDesList[2], () =>
