@@ -286,7 +286,7 @@ public class padGameSet
     /// </summary>
     public static void addHp()
     {
-        int a = 0;
+        int healTotal = 0;
         for (int i = 0; i < PadGameVariable.eliminateDataList.Count; i++)
         {
             eliminateData temData = PadGameVariable.eliminateDataList[i];
@@ -299,16 +299,16 @@ public class padGameSet
             if (itData.heroid == 0)
             {
                 int healNum = (temData.ComboNum * itData.heal);
-                a += healNum;
+                healTotal += healNum;
             }
         }
-        if (a > 0)
+        if (healTotal > 0)
         {
-            // Health is capped at maxHp. The UI still receives the full amount a, not the amount
+            // Health is capped at maxHp. The UI still receives the full amount healTotal, not the amount
             // actually applied.
-            if (PadGameVariable.health + a < PadGameVariable.maxHp)
+            if (PadGameVariable.health + healTotal < PadGameVariable.maxHp)
             {
-                PadGameVariable.health += a;
+                PadGameVariable.health += healTotal;
             }
             else
             {
@@ -318,10 +318,10 @@ public class padGameSet
             gameManagerUI UIbattle = UnityEngine.Object.FindObjectOfType<gameManagerUI>();
             if (UIbattle != null)
             {
-                UIbattle.addBloodFill(a);
+                UIbattle.addBloodFill(healTotal);
             }
 
-            Log.log("增加血量" + a);
+            Log.log("增加血量" + healTotal);
 
         }
 
