@@ -24,10 +24,10 @@ public class unLockBoxUICon : MonoBehaviour
         CancelButton_label.text = GameTranslation.getTranslationStr( 100113);
         ConfirmButton_label.text = GameTranslation.getTranslationStr( 100207);
         // Needs a scene object named "Tip" with three slot children.
-        GameObject a = GameObject.Find("Tip");
-        RuneEquipGameItem_1 = a.transform.Find("RuneEquipGameItem_1").GetComponent<RuneEquipGameItemCon>();
-        RuneEquipGameItem_2 = a.transform.Find("RuneEquipGameItem_2").GetComponent<RuneEquipGameItemCon>();
-        RuneEquipGameItem_3 = a.transform.Find("RuneEquipGameItem_3").GetComponent<RuneEquipGameItemCon>();
+        GameObject tip = GameObject.Find("Tip");
+        RuneEquipGameItem_1 = tip.transform.Find("RuneEquipGameItem_1").GetComponent<RuneEquipGameItemCon>();
+        RuneEquipGameItem_2 = tip.transform.Find("RuneEquipGameItem_2").GetComponent<RuneEquipGameItemCon>();
+        RuneEquipGameItem_3 = tip.transform.Find("RuneEquipGameItem_3").GetComponent<RuneEquipGameItemCon>();
        
     }
 
