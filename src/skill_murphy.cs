@@ -471,10 +471,10 @@ public class skill_murphy
         DTime.ExecuteAfterSeconds(0.2f, () =>
         {
             int targerCountNum = 0;
-            int jj = 3;
+            int waveCount = 3;
 
             // Three waves are scheduled at intervalTime * j after 0.2s.
-            for (int j = 0; j < jj; j++)
+            for (int j = 0; j < waveCount; j++)
             {
                 DTime.ExecuteAfterSeconds(itinfo_skill.intervalTime * j, () =>
                 {
