@@ -87,26 +87,26 @@ public class strengthenCon : MonoBehaviour
         
         equipList = new List<CQPackData>();
         //物品表
-        foreach (CQPackData aa in CQGameVariable.PropDatas.Values)
+        foreach (CQPackData packData in CQGameVariable.PropDatas.Values)
         {
-            Log.log("装备的id==" + aa.DataID);
-            cq_info_stditems tableByID = GameData.getInstance.getTableByID<cq_info_stditems>(TABLE_NAME.cq_info_stditems, aa.DataID);
+            Log.log("装备的id==" + packData.DataID);
+            cq_info_stditems tableByID = GameData.getInstance.getTableByID<cq_info_stditems>(TABLE_NAME.cq_info_stditems, packData.DataID);
             if (tableByID == null || !CQGameSet.isEquip(tableByID.StdMode))
             {
                 continue;
             }
-            equipList.Add(aa); 
+            equipList.Add(packData); 
             Log.log("成功添加装备");
         }
         //装备表
-        foreach (CQPackData bb in CQGameVariable.CqEquipsList.Values)
+        foreach (CQPackData packData in CQGameVariable.CqEquipsList.Values)
         {
-            cq_info_stditems tableByID = GameData.getInstance.getTableByID<cq_info_stditems>(TABLE_NAME.cq_info_stditems, bb.DataID);
+            cq_info_stditems tableByID = GameData.getInstance.getTableByID<cq_info_stditems>(TABLE_NAME.cq_info_stditems, packData.DataID);
             if (tableByID == null || !CQGameSet.isEquip(tableByID.StdMode))
             {
                 continue;
             }
-            equipList.Add(bb);
+            equipList.Add(packData);
             Log.log("成功添加装备");
         }
        
