@@ -50,10 +50,10 @@ public class init_1_MainUI_Task_Task : MonoBehaviour {
                 // A new click handler is added on every init and the old ones are never cleared.
                 // Reused items therefore collect extra taskGO calls.
                 EventDelegate wjj = new EventDelegate(this, "taskGO");
-                EventDelegate.Parameter qqww = new EventDelegate.Parameter(prefab);
+                EventDelegate.Parameter prefabParam = new EventDelegate.Parameter(prefab);
                 // The item itself is passed as the parameter, so taskGO can read the task it
                 // belongs to.
-                wjj.parameters[0] = qqww;
+                wjj.parameters[0] = prefabParam;
                 but.onClick.Add(wjj);
 
             }
