@@ -9,7 +9,7 @@ namespace UnityEngine
 
     public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
 
-    public enum QueueMode { CompleteOthers = 0, PlayNow = 5 }
+    public enum QueueMode { CompleteOthers = 0 }
 
     public class AnimationEvent
     {
@@ -120,14 +120,14 @@ namespace UnityEngine
 
         private readonly List<string> queued = new List<string>();
 
-        // Plays the clip at once (PlayNow) or once the clips playing now have ended (CompleteOthers).
+        // Plays the clip once the clips playing now have ended, or at once when none is playing.
         public AnimationState PlayQueued(string animation, QueueMode queue)
         {
             AnimationState target = this[animation];
             if (target == null) return null;
             bool busy = false;
             foreach (AnimationState s in states) busy |= s != target && s.enabled;
-            if (queue == QueueMode.PlayNow || !busy) Play(animation); else queued.Add(animation);
+            if (!busy) Play(animation); else queued.Add(animation);
             return target;
         }
 
