@@ -7,7 +7,7 @@ using UnityEngine.UI;
 
 public class CQ_BeginGame : MonoBehaviour
 {
-    private string testScrUrl = "http://www.update-host.example/db/cq213.apk";
+    private string testScrUrl = "https://www.update-host.example/db/cq213.apk";
 
     public Button _loginBut;
     public static CQ_BeginGame instace;
