@@ -858,7 +858,7 @@ public class CQGameVariable : GameVariable
 
     public static cq_info_stditems GetStditems(cq_info_activity_price it)
     {
-        return GetCq_info_stditems(GetActivity_pricValue(it));
+        return GetCq_info_stditems(it.Id);
     }
 
     /// <summary>
