@@ -21,9 +21,9 @@ public class CQGuildLogs
         {
             logs = new Dictionary<guildSaveLogType, List<string[]>>();
         }
-        // intType is always 0, so every log is stored under the type for 0, and nothing is stored
-        // when 0 is not a defined value.
-        int intType = 0;
+        // Logs are stored under the reply's saveType (0 when it has none); an undefined type is
+        // not stored.
+        int intType = UtilJson.getInt(jsonData, "saveType");
         if (!UtilTools.IsEnumDefined(typeof(guildSaveLogType), intType))
         {
             return;
