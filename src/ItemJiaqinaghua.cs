@@ -343,19 +343,19 @@ public class ItemJiaqinaghua : MonoBehaviour
             JsonData _pData = (data as JsonReceiveData).Data;
             UGUIUtilTips.showTips("强化成功", true);
             cq_info_strengthen stren = GameData.getInstance.getTableByID<cq_info_strengthen>(TABLE_NAME.cq_info_strengthen, upType);
-            // Chat wording keys on row ids: 1 and 11 say attack, 2 and 12 say magic, 3 and 13 say
-            // Taoism; any other id sends no chat line.
+            // Chat wording keys on row ids: 1 and 11 say attack, 2 and 12 say Taoism, 3 and 13 say
+            // magic; any other id sends no chat line.
             if(upType==1|| upType == 11)
             {
                 CQGameSet.addSysTemChat("恭喜您成功将" + GameColor.getQualityColorsUGUIStringLable((colorType)mtitem.InfoData.Quality, mtitem.InfoData.Name) + "攻击+" + stren.StrLevel);
             }
              else if(upType == 2 || upType == 12)
             {
-                CQGameSet.addSysTemChat("恭喜您成功将" + GameColor.getQualityColorsUGUIStringLable((colorType)mtitem.InfoData.Quality, mtitem.InfoData.Name) + "魔法+" + stren.StrLevel);
+                CQGameSet.addSysTemChat("恭喜您成功将" + GameColor.getQualityColorsUGUIStringLable((colorType)mtitem.InfoData.Quality, mtitem.InfoData.Name) + "道术+" + stren.StrLevel);
             }
              else if (upType == 3 || upType == 13)
             {
-                CQGameSet.addSysTemChat("恭喜您成功将" + GameColor.getQualityColorsUGUIStringLable((colorType)mtitem.InfoData.Quality, mtitem.InfoData.Name) + "道术+" + stren.StrLevel);
+                CQGameSet.addSysTemChat("恭喜您成功将" + GameColor.getQualityColorsUGUIStringLable((colorType)mtitem.InfoData.Quality, mtitem.InfoData.Name) + "魔法+" + stren.StrLevel);
             }
 
             if (mtitem != null)

@@ -174,6 +174,11 @@ public class CqForgeTests
         GameHost.Do("click " + Pick + "1000/dataButton");
         Assert.Contains("木剑", GameHost.Print(Win + "nameText"));
         Assert.Contains("+100", GameHost.Print(Win + "ViewList0/goldNumList0"));
+        // Taoism (row 2) first, answered with no change: the system notice names Taoism.
+        Reply("item.itemAddLevel", "{\"data\":{}}");
+        GameHost.Do("click " + Win + "ViewList0/upButtonList1");
+        Assert.True(GameHost.RunUntil(() => CQGameVariable.noticeChatList.Exists(c => c.Contend.Contains("道术+5"))), "no Taoism notice");
+        GameHost.ServerFile("stubs/GameServer/replies/cq.json");
         GameHost.Do("click " + Win + "ViewList0/upButtonList0");
         Assert.True(GameHost.RunUntil(() => UtilJsonData.getCqEquips(1000).OtherAtt == "12#5|16#3|20#3"), "attack not raised");
         // The panel is refilled from the updated sword: attack is now offered at +7 for 300.

@@ -14,14 +14,14 @@ INSERT INTO cq_info_stditems ("id", "name", "profession", "StdMode", "Shape", "W
 -- cq_info_goods_coin 2: the diamond (元宝) the forge costs are paid in.
 INSERT INTO cq_info_goods_coin ("id", "name", "pic", "desc", "isShow", "type", "smallType", "quality", "num", "belongBag", "level") VALUES (2, '元宝', 'yuanbao', '元宝', 1, 1, 2, 4, 0, 0, 1);
 
--- cq_info_strengthen: rows 1-3 raise attack (12), magic (16) and Taoism (20) from +0 (needLevel) to +5, rows 11-13 from +5 to +7;
+-- cq_info_strengthen: rows 1-3 raise attack (12), Taoism (20) and magic (16) from +0 (needLevel) to +5, rows 11-13 from +5 to +7;
 -- cost "coinType#diamonds".
 INSERT INTO cq_info_strengthen ("id", "childType", "strProp", "strLevel", "needLevel", "cost", "strRate") VALUES (1, '攻击+5', 12, 5, 0, '2#100', 100);
-INSERT INTO cq_info_strengthen ("id", "childType", "strProp", "strLevel", "needLevel", "cost", "strRate") VALUES (2, '魔法+5', 16, 5, 0, '2#100', 100);
-INSERT INTO cq_info_strengthen ("id", "childType", "strProp", "strLevel", "needLevel", "cost", "strRate") VALUES (3, '道术+5', 20, 5, 0, '2#100', 100);
+INSERT INTO cq_info_strengthen ("id", "childType", "strProp", "strLevel", "needLevel", "cost", "strRate") VALUES (2, '道术+5', 20, 5, 0, '2#100', 100);
+INSERT INTO cq_info_strengthen ("id", "childType", "strProp", "strLevel", "needLevel", "cost", "strRate") VALUES (3, '魔法+5', 16, 5, 0, '2#100', 100);
 INSERT INTO cq_info_strengthen ("id", "childType", "strProp", "strLevel", "needLevel", "cost", "strRate") VALUES (11, '攻击+7', 12, 7, 5, '2#300', 50);
-INSERT INTO cq_info_strengthen ("id", "childType", "strProp", "strLevel", "needLevel", "cost", "strRate") VALUES (12, '魔法+7', 16, 7, 5, '2#300', 50);
-INSERT INTO cq_info_strengthen ("id", "childType", "strProp", "strLevel", "needLevel", "cost", "strRate") VALUES (13, '道术+7', 20, 7, 5, '2#300', 50);
+INSERT INTO cq_info_strengthen ("id", "childType", "strProp", "strLevel", "needLevel", "cost", "strRate") VALUES (12, '道术+7', 20, 7, 5, '2#300', 50);
+INSERT INTO cq_info_strengthen ("id", "childType", "strProp", "strLevel", "needLevel", "cost", "strRate") VALUES (13, '魔法+7', 16, 7, 5, '2#300', 50);
 
 -- cq_info_strengthen_base: the NPC strengthen (type 5) and bless (type 7) lists, one row per equipment place, with the
 -- cq_info_strengthen rows it offers.
