@@ -45,9 +45,9 @@ namespace RENNOTIA
 			}
 			else
             {
-				// Team chat reads channel table row 2 for the level limit, but dialogue list 4 for
+				// Team chat reads channel table row 4 for the level limit and dialogue list 4 for
 				// the history.
-				WW.cq_info_channel data = WW.GameData.getInstance.getTableByID<WW.cq_info_channel>(WW.TABLE_NAME.cq_info_channel, 2);
+				WW.cq_info_channel data = WW.GameData.getInstance.getTableByID<WW.cq_info_channel>(WW.TABLE_NAME.cq_info_channel, 4);
 				// A role whose level equals LevelLimit may send.
 				if ((CQGameVariable._cqRoleBase.Level >= data.LevelLimit))
                 {
