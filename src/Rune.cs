@@ -41,14 +41,11 @@ public class Rune
 
     }
 
-    /// <summary>
-    /// Sets infoId and Number, not RuneInfoId or Num, so those two remain 0 from this constructor.
-    /// </summary>
     public Rune(int runeInfoId, int num)
     {
         this.infoId = runeInfoId;
-        // Number is the rune's id, while the count lives in Num.
-        this.Number = num;
+        this.RuneInfoId = runeInfoId;
+        this.Num = num;
     }
 
     public int Id
