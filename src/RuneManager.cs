@@ -952,7 +952,7 @@ public class RuneManager : MonoBehaviour
     {
         List<runeRole> tempList = new List<runeRole>();
         bool flag;
-        for (int i = func.Count - 1; i > 0; --i)
+        for (int i = func.Count - 1; i >= 0; --i)
         {
             flag = true;
             for (int j = 0; j < i; ++j)
@@ -968,6 +968,8 @@ public class RuneManager : MonoBehaviour
             tempList.Add(func[i]);
             if (flag == true)
             {
+                // The rest is in order already: it follows, largest first.
+                for (int k = i - 1; k >= 0; --k) tempList.Add(func[k]);
                 break;
             }
         }
@@ -981,7 +983,7 @@ public class RuneManager : MonoBehaviour
             return null;
         }
         bool flag;
-        for (int i = func.Count - 1; i > 0; --i)
+        for (int i = func.Count - 1; i >= 0; --i)
         {
             flag = true;
             for (int j = 0; j < i; ++j)
@@ -998,6 +1000,8 @@ public class RuneManager : MonoBehaviour
             // 加入已排序好的list中
             if (flag == true)
             {
+                // The rest is in order already: it follows, largest first.
+                for (int k = i - 1; k >= 0; --k) playerid_1.Add(func[k]);
                 break;
             }
             // 如果flag=true，说明排序已经提前达到了我们要的有序，可以退出了
@@ -1014,7 +1018,7 @@ public class RuneManager : MonoBehaviour
             return null;
         }
         bool flag;
-        for (int i = func.Count - 1; i > 0; --i)
+        for (int i = func.Count - 1; i >= 0; --i)
         {
             flag = true;
             for (int j = 0; j < i; ++j)
@@ -1031,6 +1035,8 @@ public class RuneManager : MonoBehaviour
             // 加入已排序好的list中
             if (flag == true)
             {
+                // The rest is in order already: it follows, largest first.
+                for (int k = i - 1; k >= 0; --k) Sortlist.Add(func[k]);
                 break;
             }
             // 如果flag=true，说明排序已经提前达到了我们要的有序，可以退出了
