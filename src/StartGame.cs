@@ -76,8 +76,8 @@ public class StartGame : MonoBehaviour
 
     public void sendarmyUserDataAll()
     {
-        // useData stays false while the request is pending, so repeated presses send nothing. It
-        // is set back only on success, so a failed reply blocks later presses too.
+        // useData stays false while the request is pending, so repeated presses send nothing. Any
+        // reply sets it back, so a press after a failed reply asks again.
         useData = false;
         JsonCommand command = new JsonCommand("army.armyUserDataAll");
         command.appendParam("userId", PadGameVariable.userId);
@@ -85,9 +85,9 @@ public class StartGame : MonoBehaviour
     }
     public bool armyUserDataAll_BlackCall(ReceiveData data)
     {
+        useData = true;
         if (data.isSuccess())
         {
-            useData = true;
             WW.Log.log("服务器时间秒="+GameVariable.getServerCurrentDate());
             WW.Log.log("服务器时间豪秒="+GameVariable.getServerCurrentDateHaoMiao());
             // strengthMgr is initialised only when one exists in the loaded scene.

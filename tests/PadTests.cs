@@ -52,6 +52,25 @@ public class PadTests
         Assert.Contains("\"500\"", GameHost.Print("chooseView/goldNumText"));
     }
 
+    // Job 1: a load of the saves that the server refuses leaves the start button working: the next
+    // press asks again.
+    [Fact]
+    public void StartButton_AfterAFailedLoad_AsksAgain()
+    {
+        var replies = (System.Text.Json.Nodes.JsonObject)System.Text.Json.Nodes.JsonNode.Parse(File.ReadAllText(Path.Combine(GameHost.RepoRoot, "stubs/GameServer/replies/pad.json")));
+        replies["army.armyUserDataAll"] = new System.Text.Json.Nodes.JsonArray(System.Text.Json.Nodes.JsonNode.Parse("{\"code\":101,\"data\":{\"ArmyUserDataList\":[]}}"), replies["army.armyUserDataAll"].DeepClone());
+        FreshStart();
+        GameHost.Server(replies.ToJsonString());
+        GameHost.Load("StartGame");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("GameLoadInitial/button") != null));
+        GameHost.Do("click GameLoadInitial/button");
+        Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("army.armyUserDataAll")));
+        GameHost.Run(0.5);
+        Assert.Null(GameHost.Find("chooseView"));
+        GameHost.Do("click GameLoadInitial/button");
+        Assert.True(GameHost.RunUntil(() => GameHost.Find("chooseView") != null, 15));
+    }
+
     // Job 1: the reset view shows once "reset data" is pressed; confirming it sends
     // army.armyUserDataDel; the loading cover shows until the reply and is hidden by it.
     [Fact]
@@ -163,6 +182,17 @@ public class PadTests
         Assert.Equal(91002, PadGameVariable.checkpointId);
         Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("army.armyOpenArea")));
         Assert.True(GameHost.RunUntil(() => GameHost.Find("BattleManager") != null, 15));
+    }
+
+    // Job 2: the right button pages the chapter map to its last page, 9; odd pages take route 1.
+    [Fact]
+    public void ChapterPages_OddPagesShowRouteOne()
+    {
+        ChapterMap();
+        for (int i = 0; i < 9; i++) GameHost.Do("click checkpoint/righeButton");
+        Assert.Null(GameHost.Find("checkpoint/righeButton"));
+        Assert.NotNull(GameHost.Find("checkpoint/xianluGameList1"));
+        Assert.Null(GameHost.Find("checkpoint/xianluGameList2"));
     }
 
     // Job 5: the upgrade screen shows hero 1's next level from DBInfocardatt and its cost from
