@@ -81,6 +81,18 @@ public class SharedTests
         }
     }
 
+    /// <summary>A reply that no handler has a method for still reaches its callback, after the replies with it.</summary>
+    [Fact]
+    public void ReplyWithoutAHandler_StillReachesTheCallback()
+    {
+        Connect(@"{""army.noSuchReply"": {""data"": {}, ""otherResp"": [{""service"": ""user.linkMainServer"", ""code"": 100, ""data"": {""token"": ""after""}}]}}");
+        GameVariable.playerToken = null;
+
+        SendAndWait(new JsonCommand("army.noSuchReply"), 2);
+
+        Assert.Equal("after", GameVariable.playerToken);
+    }
+
     [Fact]
     public void OtherReplies_AreHandledInOrder_BeforeTheCallback()
     {

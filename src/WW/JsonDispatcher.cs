@@ -68,9 +68,13 @@ namespace WW
             if (split.Length == 2)
             {
                 object objs = this.getObj(split[0], split[1]);
-                MethodInfo methodInfo = this.getMethod(objs, netData.Service, split[1]);
-                // The method must return bool, or the cast throws.
-                bool isSuc = (bool)methodInfo.Invoke(objs, BindingFlags.Instance | BindingFlags.Public, null, new object[] { netData }, null);
+                MethodInfo methodInfo = objs == null ? null : this.getMethod(objs, netData.Service, split[1]);
+                // A reply that no handler has a method for is left to the waiting callback.
+                if (methodInfo != null)
+                {
+                    // The method must return bool, or the cast throws.
+                    bool isSuc = (bool)methodInfo.Invoke(objs, BindingFlags.Instance | BindingFlags.Public, null, new object[] { netData }, null);
+                }
             }
         }
 
@@ -113,12 +117,12 @@ namespace WW
             if (obj == null)
             {
                 Log.warn("serviceName " + serviceName);
-                // Type.GetType returns null for an unknown class, and CreateInstance then throws
-                // instead of returning null.
-                obj = Activator.CreateInstance(type);
+                // No handler class has the method: nothing is created or cached.
+                obj = type == null ? null : Activator.CreateInstance(type);
                 if (obj == null)
                 {
                     Log.warn("类不存在 " + name);
+                    return null;
                 }
                 this.objMaps.Add(key, obj);
             }
