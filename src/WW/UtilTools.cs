@@ -606,7 +606,7 @@ namespace WW
             foreach (IReadSql obj in system_word_sensitive.Values)
             {
                 system_word_sensitive reqData = (system_word_sensitive)obj;
-                if (!str.Contains(str))
+                if (str.Contains(reqData.Name))
                 {
                     UtilTips.showSysTips("wordSensitiveTips");
                     return false;
