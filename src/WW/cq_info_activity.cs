@@ -137,6 +137,7 @@ namespace WW
             SmallType = read.GetInt32(read.GetOrdinal("smallType"));
             EndCondition = read.GetString(read.GetOrdinal("endCondition"));
             Reward = read.GetString(read.GetOrdinal("reward"));
+            NoticeTime = read.GetString(read.GetOrdinal("noticeTime"));
             BeginTime = read.GetString(read.GetOrdinal("beginTime"));
             EndTime = read.GetString(read.GetOrdinal("endTime"));
             BeginTimeHour = read.GetString(read.GetOrdinal("beginTimeHour"));

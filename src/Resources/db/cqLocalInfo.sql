@@ -3,7 +3,7 @@
 -- "select * from <TABLE_NAME member>", columns as the IReadSql readers read them; only the rows a job needs.
 -- Other files in this folder are run after this one, in name order.
 
-CREATE TABLE cq_info_activity ("id" INTEGER, "title" TEXT, "content" TEXT, "type" INTEGER, "smallType" INTEGER, "endCondition" TEXT, "reward" TEXT, "beginTime" TEXT, "endTime" TEXT, "beginTimeHour" TEXT, "endTimeHour" TEXT, "serverID" INTEGER, "sort" INTEGER, "isShow" INTEGER, "clientTipPic" TEXT, "taskOpen" TEXT, "IsJoin" INTEGER);
+CREATE TABLE cq_info_activity ("id" INTEGER, "title" TEXT, "content" TEXT, "type" INTEGER, "smallType" INTEGER, "endCondition" TEXT, "reward" TEXT, "noticeTime" TEXT DEFAULT '', "beginTime" TEXT, "endTime" TEXT, "beginTimeHour" TEXT, "endTimeHour" TEXT, "serverID" INTEGER, "sort" INTEGER, "isShow" INTEGER, "clientTipPic" TEXT, "taskOpen" TEXT, "IsJoin" INTEGER);
 CREATE TABLE cq_info_activity_price ("id" INTEGER, "coins" TEXT, "items" TEXT, "equips" TEXT, "jobsEquips" TEXT);
 CREATE TABLE cq_info_activity_word ("id" INTEGER, "name" TEXT, "desc" TEXT);
 CREATE TABLE cq_info_announcement ("id" INTEGER, "condition" TEXT, "desc" TEXT, "variableNum" INTEGER, "place" TEXT);
