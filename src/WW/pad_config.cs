@@ -92,8 +92,7 @@ namespace WW
 			values = read.GetString (read.GetOrdinal ("values"));
             desc = read.GetString (read.GetOrdinal ("desc"));
 			type = read.GetString (read.GetOrdinal ("type"));
-			// Clasz is filled from the "type" column, so it always equals Type.
-			clasz = read.GetString (read.GetOrdinal ("type"));
+			clasz = read.GetString (read.GetOrdinal ("clasz"));
 		}
 		#endregion
 	}
