@@ -240,7 +240,7 @@ public class ZuDui : MonoSingleton<ZuDui>
     public void getGuildTeamList()
     {
         var packet = new JsonCommand("team.getGuildTeamList");
-        packet.appendParam("guildId", 1);
+        packet.appendParam("guildId", CQGameVariable.myCQGuildData == null ? 0 : CQGameVariable.myCQGuildData.Id);
         GameAuxiliary.sendDataWait(packet, getGuildTeamList_BlackCall);
     }
 

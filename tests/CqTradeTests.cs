@@ -113,6 +113,8 @@ public class CqTradeTests
         GameHost.Do("click ZhuUi/ZuDuiObj/fujinduiwu/fujinParent/fujinduiwuchengyuan(Clone)/jiatuButton");
         Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("team.applyJoinTeam")), "no apply");
 
+        // The guild's teams are asked for the player's guild (Dawn, 7): the server lists only those.
+        Assert.True(GameHost.RunUntil(() => CQGameVariable.myCQGuildData != null), "guild not received");
         GameHost.Do("send ZhuUi/ZuDuiObj getGuildTeamList");
         Assert.True(GameHost.RunUntil(() => GameHost.Find("ZhuUi/ZuDuiObj/gonghuiduiwu/guildParent/fujinduiwuchengyuan(Clone)") != null), "guild teams not listed");
         Assert.Equal("Azure", GameHost.Find("ZhuUi/ZuDuiObj/gonghuiduiwu/guildParent/fujinduiwuchengyuan(Clone)").transform.GetChild(3).GetComponent<Text>().text);
