@@ -294,7 +294,7 @@ public class checkpoint : MonoBehaviour
         {
             xianluGameListShow(false, false, true);
         }
-        else if (theLabelNum == 7)
+        else if (theLabelNum == 9)
         {
             xianluGameListShow(false, true, false);
         }
