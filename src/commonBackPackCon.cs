@@ -295,6 +295,7 @@ public class commonBackPackCon : MonoBehaviour {
 	public void temporaryRemPackGoods(CQPackData it, int itNum){
 		if (packGoodsDic.ContainsKey (it.Id)) {
 			if (packGoodsDic [it.Id].Num - itNum > 0) {
+				packGoodsDic [it.Id] = independCommonBackPack.copyPackData (packGoodsDic [it.Id]);
 				packGoodsDic [it.Id].Num -= itNum;
 			} else {
 				Log.log ("移除全部数量");
@@ -306,6 +307,7 @@ public class commonBackPackCon : MonoBehaviour {
 	//给背包添加一个道具
 	public void temporaryAddPackGoods(CQPackData it){
 		if (packGoodsDic.ContainsKey (it.Id)) {
+			packGoodsDic [it.Id] = independCommonBackPack.copyPackData (packGoodsDic [it.Id]);
 			packGoodsDic [it.Id].Num += it.Num;
 		} else {
 			packGoodsDic.Add (it.Id, it);
