@@ -37,7 +37,7 @@ public class info_morelanguage : WWObject,IReadSql {
 		infoID = id;
 		chinese = read.GetString(read.GetOrdinal("chinese"));
 		english = read.GetString(read.GetOrdinal("english"));
-		chineseTraditional = read.GetString(read.GetOrdinal("english"));
+		chineseTraditional = read.GetString(read.GetOrdinal("chineseTraditional"));
 	}
 	#endregion
 }

@@ -36,7 +36,7 @@ INSERT INTO info_card_new VALUES (201, 'Castle', 0, 0, 'card_201', 6, 'base_201'
 -- The preset tables GameInit.loadData reads at the guest start; the battle's card levels (info_card:
 -- info_card_att by cardInfoId and level) for the cards of the hand.
 CREATE TABLE IF NOT EXISTS system_error (id int, cmd text, "key" text, isSuccess bool, type int, operation int, updateType int, sendType int, content text);
-CREATE TABLE IF NOT EXISTS info_morelanguage (id int, chinese text, english text);
+CREATE TABLE IF NOT EXISTS info_morelanguage (id int, chinese text, english text, chineseTraditional text);
 CREATE TABLE IF NOT EXISTS pad_bead (id int, icon text, heroid int, energy int, heal int, count int);
 CREATE TABLE IF NOT EXISTS info_card_att (id int, cardInfoId int, level int, hp int, attack int, magAttack int, phyDef int, magDef int);
 INSERT INTO info_card_att VALUES (10101, 101, 1, 300, 40, 0, 10, 5);
