@@ -195,15 +195,15 @@ public class StartGame : MonoBehaviour
         JsonCommand command = new JsonCommand("army.armyUserDataDel");
         command.appendParam("userId", PadGameVariable.userId);
         GameAuxiliary.sendDataWait(command, armyUserDataDelBlackCall);
-        // The loading state is cleared only by a successful delete reply.
+        // The loading state is cleared by the delete reply, whether it succeeded or not.
         loadingCon.Instance.setBool(true);
     }
 
     public bool armyUserDataDelBlackCall(ReceiveData data)
     {
+        loadingCon.Instance.setBool(false);
         if (data.isSuccess())
         {
-            loadingCon.Instance.setBool(false);
             WW.Log.log("删除数据成功");
         }
         return data.isSuccess();

@@ -72,19 +72,27 @@ public class PadTests
     }
 
     // Job 1: the reset view shows once "reset data" is pressed; confirming it sends
-    // army.armyUserDataDel; the loading cover shows until the reply and is hidden by it.
+    // army.armyUserDataDel; the loading cover shows until the reply and is hidden by it, by a
+    // refusal (the first reply) as by a success.
     [Fact]
     public void ResetData_SendsDelete_AndHidesLoadingOnReply()
     {
-        StartScene();
+        var replies = (System.Text.Json.Nodes.JsonObject)System.Text.Json.Nodes.JsonNode.Parse(File.ReadAllText(Path.Combine(GameHost.RepoRoot, "stubs/GameServer/replies/pad.json")));
+        replies["army.armyUserDataDel"] = new System.Text.Json.Nodes.JsonArray(System.Text.Json.Nodes.JsonNode.Parse("{\"code\":101,\"data\":{}}"), System.Text.Json.Nodes.JsonNode.Parse("{\"data\":{}}"));
+        FreshStart();
+        GameHost.Server(replies.ToJsonString());
+        GameHost.Load("StartGame");
         Assert.True(GameHost.RunUntil(() => GameHost.Find("GameLoadInitial/button") != null));
-        Assert.Null(GameHost.Find("GameLoadInitial/resetView"));
-        GameHost.Do("click GameLoadInitial/resetButton");
-        Assert.NotNull(GameHost.Find("GameLoadInitial/resetView"));
-        GameHost.Do("click GameLoadInitial/resetViewButton");
-        Assert.Null(GameHost.Find("GameLoadInitial/resetView"));
-        Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("army.armyUserDataDel")));
-        Assert.True(GameHost.RunUntil(() => GameHost.Find("loadingCon/itGame") == null));
+        for (int press = 1; press <= 2; press++)
+        {
+            Assert.Null(GameHost.Find("GameLoadInitial/resetView"));
+            GameHost.Do("click GameLoadInitial/resetButton");
+            Assert.NotNull(GameHost.Find("GameLoadInitial/resetView"));
+            GameHost.Do("click GameLoadInitial/resetViewButton");
+            Assert.Null(GameHost.Find("GameLoadInitial/resetView"));
+            Assert.True(GameHost.RunUntil(() => GameHost.Requests.FindAll(r => r == "army.armyUserDataDel").Count == press));
+            Assert.True(GameHost.RunUntil(() => GameHost.Find("loadingCon/itGame") == null));
+        }
     }
 
     // Job 1: declining the privacy notice quits the app.
@@ -464,19 +472,20 @@ public class PadTests
     }
 
     // Stamina (strengthMgr): below the cap (pad config 18) one point comes back every pad config
-    // 19 minutes (6), also while the game was closed: 10 saved 13 minutes ago show as 12 on the
-    // map, and the new count is saved.
+    // 19 minutes (6), also while the game was closed: 10 saved 15 minutes ago show as 12 on the
+    // map, with the next point 3 minutes away, and the new count is saved.
     [Fact]
     public void Stamina_ComesBackWhileAway()
     {
         var replies = (System.Text.Json.Nodes.JsonObject)System.Text.Json.Nodes.JsonNode.Parse(File.ReadAllText(Path.Combine(GameHost.RepoRoot, "stubs/GameServer/replies/pad.json")));
         var saves = replies["army.armyUserDataAll"]["data"]["ArmyUserDataList"].AsArray();
         saves[4]["valueSet"] = "10";
-        // 15 minutes ago, midway between two and three 6-minute points: the client holds server time as a float of
-        // seconds, about a minute either way.
+        // 15 minutes ago, midway between two and three 6-minute points: the next point comes in 3 minutes.
         saves.Add(System.Text.Json.Nodes.JsonNode.Parse("{\"keySet\":\"huifutimeNum\",\"valueSet\":\"" + (System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 15 * 60) + "\"}"));
         ChapterMap(replies.ToJsonString());
         Assert.Contains("\"12/30\"", GameHost.Print("chooseView/strengthLabel"));
+        Assert.True(GameHost.RunUntil(() => GameHost.Print("chooseView/daojishi").Contains(":")));
+        Assert.Matches("\"2:5[0-9]\"", GameHost.Print("chooseView/daojishi"));
         Assert.True(GameHost.RunUntil(() => GameHost.Requests.Contains("army.armyUserDataSave")));
     }
 }

@@ -22,10 +22,8 @@ public class ArmyCommandHandler : IJsonCommandHandler
         if (receiveData.Time != 0)
         {
             long dateLong = receiveData.Time;
-            global::GameVariable.serverCurrentDate = new TimeCount(((float)(dateLong / 1000.0f)), TIMECOUNT_TYPE.TC_T_REAL);
-            global::GameVariable.serverCurrentDateHaoMiao = new TimeCount(((float)dateLong), TIMECOUNT_TYPE.TC_T_REAL);
-            // Only the long copy keeps the exact value. The float copies are rounded for large
-            // times.
+            global::GameVariable.serverCurrentDate = new TimeCount(dateLong / 1000.0, TIMECOUNT_TYPE.TC_T_REAL);
+            global::GameVariable.serverCurrentDateHaoMiao = new TimeCount(dateLong, TIMECOUNT_TYPE.TC_T_REAL);
             global::GameVariable.serverCurrentDateTimeLong = dateLong;
         }
         if (UtilJson.hasNode(data, "datetime"))

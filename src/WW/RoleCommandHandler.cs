@@ -929,8 +929,8 @@ namespace WW
                 if (time != 0)
                 {
                     long innerTime = time;
-                    GameVariable.serverCurrentDate = new TimeCount((float)(innerTime / 1000f), TIMECOUNT_TYPE.TC_T_REAL);
-                    GameVariable.serverCurrentDateHaoMiao = new TimeCount((float)innerTime, TIMECOUNT_TYPE.TC_T_REAL);
+                    GameVariable.serverCurrentDate = new TimeCount(innerTime / 1000.0, TIMECOUNT_TYPE.TC_T_REAL);
+                    GameVariable.serverCurrentDateHaoMiao = new TimeCount(innerTime, TIMECOUNT_TYPE.TC_T_REAL);
                     GameVariable.serverCurrentDateTimeLong = innerTime;
                     DateTime dt = UtilTime.ConvertIntDatetime(GameVariable.getServerCurrentDate());
                     Log.log("loginServerCurrentDta() " + dt.ToString("yyyy-MM-dd HH:mm:ss"));

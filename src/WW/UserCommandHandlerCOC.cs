@@ -136,9 +136,8 @@ namespace WW
                 if (UtilJson.hasNode(Data, "serverCurrentDate"))
                 { //serverCurrentDate
                     // The server sends milliseconds, and dividing by 1000 gives seconds. For
-                    // example, 1700000000123 becomes about 1700000000.1. A float holds only about
-                    // seven significant digits, so sub-second precision is lost at this size.
-                    GameVariable.serverCurrentDate = new TimeCount(UtilJson.getLong(Data, "serverCurrentDate") / (float)1000, TIMECOUNT_TYPE.TC_T_REAL);
+                    // example, 1700000000123 becomes 1700000000.123.
+                    GameVariable.serverCurrentDate = new TimeCount(UtilJson.getLong(Data, "serverCurrentDate") / 1000.0, TIMECOUNT_TYPE.TC_T_REAL);
 
                     DateTime dt = UtilTime.ConvertIntDatetime(GameVariable.getServerCurrentDate());
 
