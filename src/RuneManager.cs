@@ -51,7 +51,7 @@ public class RuneManager : MonoBehaviour
     }
     /// <summary>
     /// Counts are merged per runeInfoId. An id seen for the first time is added through
-    /// GetLocalRuneDict, which starts Num at 1 and returns null when the id is not in runeDict.
+    /// GetLocalRuneDict (null when the id is not in runeDict), with Num set to num.
     /// </summary>
     public void AddRuneRolelist(int runeInfoId, int runetype, int num,
     int runeid = 1, bool isrefresh = false, bool isHave = false, int Runeposition = 0)
@@ -68,7 +68,12 @@ public class RuneManager : MonoBehaviour
 
         }
         if (IsHad == false)
-            runeRolelist.Add(GetLocalRuneDict(runeInfoId));
+        {
+            runeRole added = GetLocalRuneDict(runeInfoId);
+            if (added != null)
+                added.Num = num;
+            runeRolelist.Add(added);
+        }
 
         // isrefresh true skips the UI refresh, so a caller adding several runes can refresh once
         // at the end.
@@ -929,7 +934,7 @@ public class RuneManager : MonoBehaviour
             for (int i = 0; i < countd; i++)
             {
 
-                if (runquip.RuneLevel[i] >= roleLevel)
+                if (roleLevel >= runquip.RuneLevel[i])
                 {
                     isopencount = 1;
                 }

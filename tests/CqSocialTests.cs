@@ -216,6 +216,12 @@ public class CqSocialTests
         Assert.Contains("roleRune.saleRune", GameHost.Requests);
         Assert.Null(GameHost.Find(sale));
         Assert.NotNull(GameHost.Find(bag + "2/102/textrue_gray"));
+        // Buying two of it back (the popup's buy button, wired in the editor): the bag holds both.
+        CqTradeTests.Reply("roleRune.buyRune", "{\"data\":{\"roleMoney\":{\"moneyRune\":50},\"addInfoId\":102,\"num\":2,\"roleRune\":{\"runeId\":12,\"runeInfoId\":102,\"num\":2}}}");
+        GameHost.Do("send " + bag + "2/102 ButtonClick");
+        GameHost.Do("send " + sale + " buyRune 2");
+        Assert.True(GameHost.RunUntil(() => Label("runeUI/gemnum") == "50"), "purchase not paid");
+        Assert.EndsWith("2", Label(bag + "2/102/Sprite_nums"));
 
         // The bag's other rune 101 goes into the empty second attack slot; closing the screen saves the slots.
         GameHost.Do("send runeUI ButtonClice_1");
