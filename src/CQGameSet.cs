@@ -1033,14 +1033,14 @@ public class CQGameSet
 
         }
 
-        // Compares neighbouring pairs only, keeping the last i whose player is closer than the
-        // next one. This is not a full nearest search: the last candidate can never be chosen, and
-        // a single candidate returns 0. The GameObject name must parse as an int, or int.Parse
-        // throws.
-        for (int i = 0; i < playlist.Count - 1; i++)
+        // Keeps the closest candidate seen so far. The GameObject name must parse as an int, or
+        // int.Parse throws.
+        int nearest = 0;
+        for (int i = 0; i < playlist.Count; i++)
         {
-            if (Vector3.Distance(CQGameVariable._cqplayer.transform.position, playlist[i].transform.position) < Vector3.Distance(CQGameVariable._cqplayer.transform.position, playlist[i + 1].transform.position))
+            if (Vector3.Distance(CQGameVariable._cqplayer.transform.position, playlist[i].transform.position) <= Vector3.Distance(CQGameVariable._cqplayer.transform.position, playlist[nearest].transform.position))
             {
+                nearest = i;
                 id = int.Parse(playlist[i].name);
             }
         }
@@ -1147,8 +1147,8 @@ public class CQGameSet
     {
         // oldStr is split on '%'. With n pieces, the template needs n-1 values, and it returns
         // null when func has fewer. For example, "cost %0 gold" with replaceStr "" splits into
-        // "cost ", "0 gold"; with func {"5"} this gives "cost 50 gold", then removing "0" gives
-        // "cost 5 gold".
+        // "cost ", "0 gold"; the marker "0" that starts the second piece is removed before the
+        // value goes in, so func {"100"} gives "cost 100 gold".
         string[] temp = UtilTools.splitStrs(oldStr, '%', StringSplitOptions.RemoveEmptyEntries);
         string result = "";
         int len = temp.Length - 1;
@@ -1159,15 +1159,15 @@ public class CQGameSet
         }
         for (int i = 0; i < len; i++)
         {
+            // Removes the index marker that followed the '%' from its own piece only, so the
+            // inserted values keep their digits.
+            if (temp[i + 1].StartsWith(replaceStr + i))
+            {
+                temp[i + 1] = temp[i + 1].Substring((replaceStr + i).Length);
+            }
             result += temp[i] + func[i];
         }
         result += temp[len];
-        for (int i = 0; i < len; i++)
-        {
-            // Removes each index marker that followed a '%'. This removes every occurrence of the
-            // marker, including matches inside the inserted values.
-            result = result.Replace(replaceStr + i, "");
-        }
         return result;
     }
 
