@@ -125,6 +125,9 @@ namespace WW
             // Every column read here must be present and non-NULL, or the read throws and the row
             // is not loaded.
             color = read.GetString(read.GetOrdinal("color"));
+            propTime = read.GetString(read.GetOrdinal("propTime"));
+            attribute4 = read.GetString(read.GetOrdinal("attribute4"));
+            priorityBuff = read.GetInt32(read.GetOrdinal("priorityBuff"));
         }
     }
 }

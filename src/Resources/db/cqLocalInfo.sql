@@ -7,7 +7,7 @@ CREATE TABLE cq_info_activity ("id" INTEGER, "title" TEXT, "content" TEXT, "type
 CREATE TABLE cq_info_activity_price ("id" INTEGER, "coins" TEXT, "items" TEXT, "equips" TEXT, "jobsEquips" TEXT);
 CREATE TABLE cq_info_activity_word ("id" INTEGER, "name" TEXT, "desc" TEXT);
 CREATE TABLE cq_info_announcement ("id" INTEGER, "condition" TEXT, "desc" TEXT, "variableNum" INTEGER, "place" TEXT);
-CREATE TABLE cq_info_buff ("id" INTEGER, "name" TEXT, "animation" TEXT, "time" INTEGER, "effectType" INTEGER, "attribute1" INTEGER, "attribute2" INTEGER, "attribute3" INTEGER, "buffType" INTEGER, "position" TEXT, "bufferName" TEXT, "bufferPosion" TEXT, "bufferSize" INTEGER, "color" TEXT);
+CREATE TABLE cq_info_buff ("id" INTEGER, "name" TEXT, "animation" TEXT, "time" INTEGER, "effectType" INTEGER, "attribute1" INTEGER, "attribute2" INTEGER, "attribute3" INTEGER, "buffType" INTEGER, "position" TEXT, "bufferName" TEXT, "bufferPosion" TEXT, "bufferSize" INTEGER, "color" TEXT, "propTime" TEXT DEFAULT '', "attribute4" TEXT DEFAULT '', "priorityBuff" INTEGER DEFAULT 0);
 CREATE TABLE cq_info_channel ("id" INTEGER, "channel" TEXT, "levelLimit" INTEGER, "wordColor" TEXT, "nameColor" TEXT, "index" INTEGER);
 CREATE TABLE cq_info_charge ("id" INTEGER, "name" TEXT, "type" INTEGER, "diamond" INTEGER, "price" INTEGER, "firstRewardDiamond" INTEGER, "rewardDiamond" INTEGER, "exp" INTEGER, "icon" TEXT, "desc" TEXT, "isGM" INTEGER, "appStoreID" TEXT);
 CREATE TABLE cq_info_chatWord ("id" INTEGER, "type" INTEGER, "color" TEXT, "canHit" INTEGER);
