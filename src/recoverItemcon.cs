@@ -105,6 +105,10 @@ public class recoverItemcon : MonoBehaviour
     /// Flips isRecover on each toggle change; 1 means skip the confirmation for later recycles.
     /// </summary>
     void btn_1(bool arg0) {
+        // Both lists add their listeners to the one shared dialog; only the list on show answers it.
+        if (!gameObject.activeInHierarchy) {
+            return;
+        }
         if (CQGameVariable.isRecover == 0) {
             CQGameVariable.isRecover = 1;
         } else {
@@ -112,6 +116,9 @@ public class recoverItemcon : MonoBehaviour
         }
     }
     public void button_leftOnClick() {
+        if (!gameObject.activeInHierarchy) {
+            return;
+        }
         recover(index);
         mainInterface.Instance.CloseConfirmObjCon();
     }
