@@ -255,11 +255,13 @@ public class settlementView : MonoBehaviour
             var starOne         = UtilTools.splitInts(oneStar, '#');
             var priceType       = starOne[0];
             var condition_count = starOne[2];
-            // Type 1 counts as met whenever the level lists it, because reaching this screen is
-            // taken as having satisfied it.
+            // Type 1 is winning the level, so it counts as met only on a win.
             if (type == 1 && priceType == type)
             {
-                return 1;
+                if (myIsVictory == 1)
+                {
+                    return 1;
+                }
             }
             else if (type == 2 && priceType == type)
             {
