@@ -128,7 +128,7 @@ public class checkpoint : MonoBehaviour
         Log.log("已经通过的关卡数" + PadGameVariable.checkpointIdList.Count);
 
         // Cleared stages 0 to 5 open page 0, and 6 to 11 open page 1. The later loop keeps the
-        // last index whose range contains the count.
+        // last index whose range contains the count, up to the last page.
         if (PadGameVariable.checkpointIdList.Count < 6)
         {
             theLabelNum = 0;
@@ -143,7 +143,7 @@ public class checkpoint : MonoBehaviour
             int itConut = 0;
             foreach (DBInfochapter item in itDBInfochapterall)
             {
-                if (PadGameVariable.checkpointIdList.Count >= (6 * itConut) && PadGameVariable.checkpointIdList.Count < (12 * itConut))
+                if (itConut < theLabelNumMax && PadGameVariable.checkpointIdList.Count >= (6 * itConut) && PadGameVariable.checkpointIdList.Count < (12 * itConut))
                 {
                     theLabelNum = itConut;
                 }
@@ -462,7 +462,7 @@ public class checkpoint : MonoBehaviour
         }
         else
         {
-            medaliNum = DBChapterPrice.Get(7).starLevel;
+            medaliNum = DBChapterPrice.Get(theLabelNum * 3 + 1).starLevel;
         }
 
         for (int i = 0; i < itDBChapterPriceAll.Count; i++)
