@@ -950,6 +950,8 @@ public class BriraTroHelper : MonoBehaviour
         if (itD_SoundManager != null)
         {
             itD_SoundManager.PlayBGAudio(audioId, true, 1);
+            // A background tune is chosen, so PlayBG may play it when the music is turned on.
+            mainBg = true;
         }
     }
     /// <summary>
