@@ -22,25 +22,24 @@ public class quxian : MonoBehaviour {
     {
         Debug.Log(Time1);
         point = new List<Vector3>();
-        // The parameter is i/100, so only the first 101 of the 200 points fall within t from 0 to
-        // 1; the rest extend the curve beyond its end point.
+        // The parameter runs from 0 to 1 over the 200 points, so the last point is the curve's end.
         for (int i = 0; i < pointNum; i++)
         {
 
-            Vector3 a = Vector3.Lerp(gameOjbet_tran[0].position, gameOjbet_tran[1].position, i / 100.0F);
-            Vector3 b = Vector3.Lerp(gameOjbet_tran[1].position, gameOjbet_tran[2].position, i / 100.0F);
-            Vector3 c = Vector3.Lerp(gameOjbet_tran[2].position, gameOjbet_tran[3].position, i / 100.0F);
-            Vector3 d = Vector3.Lerp(gameOjbet_tran[3].position, gameOjbet_tran[4].position, i / 100.0F);
+            Vector3 a = Vector3.Lerp(gameOjbet_tran[0].position, gameOjbet_tran[1].position, i / (pointNum - 1.0F));
+            Vector3 b = Vector3.Lerp(gameOjbet_tran[1].position, gameOjbet_tran[2].position, i / (pointNum - 1.0F));
+            Vector3 c = Vector3.Lerp(gameOjbet_tran[2].position, gameOjbet_tran[3].position, i / (pointNum - 1.0F));
+            Vector3 d = Vector3.Lerp(gameOjbet_tran[3].position, gameOjbet_tran[4].position, i / (pointNum - 1.0F));
 
 
-            Vector3 e = Vector3.Lerp(a, b, i / 100.0F);
-            Vector3 f = Vector3.Lerp(b, c, i / 100.0F);
-            Vector3 g = Vector3.Lerp(c, d, i / 100.0F);
+            Vector3 e = Vector3.Lerp(a, b, i / (pointNum - 1.0F));
+            Vector3 f = Vector3.Lerp(b, c, i / (pointNum - 1.0F));
+            Vector3 g = Vector3.Lerp(c, d, i / (pointNum - 1.0F));
 
-            Vector3 x = Vector3.Lerp(e, f, i / 100.0F);
-            Vector3 z = Vector3.Lerp(f, g, i / 100.0F);
+            Vector3 x = Vector3.Lerp(e, f, i / (pointNum - 1.0F));
+            Vector3 z = Vector3.Lerp(f, g, i / (pointNum - 1.0F));
 
-            Vector3 k = Vector3.Lerp(x, z, i / 100.0F);
+            Vector3 k = Vector3.Lerp(x, z, i / (pointNum - 1.0F));
             point.Add(k);
 
         }
