@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using UnityEngine;
 using WW;
@@ -45,8 +46,8 @@ public class skill_artillery
         Transform attackTans = _currentActUnit.GetComponent<UnitStats>().attackTans;
         string[] _attackpos = itinfo_skill.attackpos.Split('|');
         // The offset is added to a copy of the attack point, which is not moved. attackpos must hold
-        // three '|'-separated floats parsed with the current culture.
-        Vector3 attackPos = attackTans.position + new Vector3(float.Parse(_attackpos[0]), float.Parse(_attackpos[1]), float.Parse(_attackpos[2]));
+        // three '|'-separated floats, read with a dot as the decimal point.
+        Vector3 attackPos = attackTans.position + new Vector3(float.Parse(_attackpos[0], CultureInfo.InvariantCulture), float.Parse(_attackpos[1], CultureInfo.InvariantCulture), float.Parse(_attackpos[2], CultureInfo.InvariantCulture));
         GameObject itGameSelf = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.selfAnimation);
         itGameSelf.transform.position = attackPos;
         // Scale is '#'-separated. Empty entries are dropped, so "1##1#1" still gives three values.
@@ -57,7 +58,7 @@ public class skill_artillery
         itGameSelf.transform.LookAt(attackReceiver.hitTrans.transform.position);
         // selfAnimationDes is parsed as the launch effect's lifetime in seconds and must be a
         // valid float.
-        DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.selfAnimationDes), delegate ()
+        DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.selfAnimationDes, CultureInfo.InvariantCulture), delegate ()
         {
             dianPrefabPool.GetInstance().RecycleObj(itGameSelf);
         });
@@ -122,7 +123,7 @@ public class skill_artillery
                     // strikepos is three '|'-separated floats, added as an offset to the first
                     // impact effect only.
                     string[] _strikepos = itinfo_skill.strikepos.Split('|');
-                    Vector3 attackstrVector = new Vector3(float.Parse(_strikepos[0]), float.Parse(_strikepos[1]), float.Parse(_strikepos[2]));
+                    Vector3 attackstrVector = new Vector3(float.Parse(_strikepos[0], CultureInfo.InvariantCulture), float.Parse(_strikepos[1], CultureInfo.InvariantCulture), float.Parse(_strikepos[2], CultureInfo.InvariantCulture));
                     string[] targetAnimationList = UtilTools.splitStrs(itinfo_skill.targetAnimation, '|', StringSplitOptions.RemoveEmptyEntries);
                     string[] targetAnimationScaleLsit = UtilTools.splitStrs(itinfo_skill.targetAnimationScale, '|', StringSplitOptions.RemoveEmptyEntries);
                     float[] targetAnimationDesDesList = UtilTools.splitFloats(itinfo_skill.targetAnimationDes, '|', StringSplitOptions.RemoveEmptyEntries);
@@ -209,14 +210,14 @@ public class skill_artillery
         string[] _attackpos = itinfo_skill.attackpos.Split('|');
         // The offset is added to a copy of attackTans' position, so it does not accumulate, the
         // same as in the single shot.
-        Vector3 attackPos = attackTans.position + new Vector3(float.Parse(_attackpos[0]), float.Parse(_attackpos[1]), float.Parse(_attackpos[2]));
+        Vector3 attackPos = attackTans.position + new Vector3(float.Parse(_attackpos[0], CultureInfo.InvariantCulture), float.Parse(_attackpos[1], CultureInfo.InvariantCulture), float.Parse(_attackpos[2], CultureInfo.InvariantCulture));
         GameObject itGameSelf = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.selfAnimation);
         itGameSelf.transform.position = attackPos;
         float[] array3 = UtilTools.splitFloats(itinfo_skill.selfAnimationScale, '#', StringSplitOptions.RemoveEmptyEntries);
         itGameSelf.transform.localScale = new Vector3(array3[0], array3[1], array3[2]);
         itGameSelf.transform.localEulerAngles = padSkillPublic.skillSelf(attackOwner.heroType);
         itGameSelf.transform.LookAt(attackReceiver.hitTrans.transform.position);
-        DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.selfAnimationDes), delegate ()
+        DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.selfAnimationDes, CultureInfo.InvariantCulture), delegate ()
         {
             dianPrefabPool.GetInstance().RecycleObj(itGameSelf);
         });
@@ -261,7 +262,7 @@ public class skill_artillery
                     return;
                 }
                 string[] _strikepos = itinfo_skill.strikepos.Split('|');
-                Vector3 attackstrVector = new Vector3(float.Parse(_strikepos[0]), float.Parse(_strikepos[1]), float.Parse(_strikepos[2]));
+                Vector3 attackstrVector = new Vector3(float.Parse(_strikepos[0], CultureInfo.InvariantCulture), float.Parse(_strikepos[1], CultureInfo.InvariantCulture), float.Parse(_strikepos[2], CultureInfo.InvariantCulture));
                 Vector3 would = new Vector3(1f, 1f, 1f);
                 // The value computed here is replaced by the target's hit point below.
                 if(attackOwner.heroType==1)
@@ -479,7 +480,7 @@ public class skill_artillery
         UnitStats attackReceiver = _currentActUnitTarget.GetComponent<UnitStats>();
         Transform attackTans = _currentActUnit.GetComponent<UnitStats>().attackTans;
         string[] _attackpos = itinfo_skill.attackpos.Split('|');
-        Vector3 attackPos = attackTans.position + new Vector3(float.Parse(_attackpos[0]), float.Parse(_attackpos[1]), float.Parse(_attackpos[2]));
+        Vector3 attackPos = attackTans.position + new Vector3(float.Parse(_attackpos[0], CultureInfo.InvariantCulture), float.Parse(_attackpos[1], CultureInfo.InvariantCulture), float.Parse(_attackpos[2], CultureInfo.InvariantCulture));
         GameObject itGameSelf = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.selfAnimation);
         itGameSelf.transform.position = attackPos;
         // This skill's scale fields are split on '|' rather than '#'. Its table entries must use
@@ -534,7 +535,7 @@ public class skill_artillery
                 Log.log(_currentActUnit.name + "使用技能（" + 101 + "）对" + _currentActUnitTarget.name + "造成了" + attackData + "点伤害");
                 BattleTurnSystem._instance.WaitForTakeDamage_2(0f, _currentActUnitTarget, Mathf.Round(attackData), padGameSet.restraint(attackOwner, attackReceiver));
                 string[] _strikepos = itinfo_skill.strikepos.Split('|');
-                Vector3 attackstrVector = new Vector3(float.Parse(_strikepos[0]), float.Parse(_strikepos[1]), float.Parse(_strikepos[2]));
+                Vector3 attackstrVector = new Vector3(float.Parse(_strikepos[0], CultureInfo.InvariantCulture), float.Parse(_strikepos[1], CultureInfo.InvariantCulture), float.Parse(_strikepos[2], CultureInfo.InvariantCulture));
                 attackOwner.PlayAudioEffect(11);
                 // Here targetAnimation is used whole as one prefab name, not as a '|' list as in
                 // the other attacks.
@@ -592,13 +593,13 @@ public class skill_artillery
         UnitStats attackOwner = _currentActUnit.GetComponent<UnitStats>();
         Transform attackTans = _currentActUnit.GetComponent<UnitStats>().attackTans;
         string[] _attackpos = itinfo_skill.attackpos.Split('|');
-        Vector3 attackPos = attackTans.position + new Vector3(float.Parse(_attackpos[0]), float.Parse(_attackpos[1]), float.Parse(_attackpos[2]));
+        Vector3 attackPos = attackTans.position + new Vector3(float.Parse(_attackpos[0], CultureInfo.InvariantCulture), float.Parse(_attackpos[1], CultureInfo.InvariantCulture), float.Parse(_attackpos[2], CultureInfo.InvariantCulture));
         GameObject itGameSelf = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.selfAnimation);
         itGameSelf.transform.position = attackPos;
         float[] array3 = UtilTools.splitFloats(itinfo_skill.selfAnimationScale, '#', StringSplitOptions.RemoveEmptyEntries);
         itGameSelf.transform.localScale = new Vector3(array3[0], array3[1], array3[2]);
         itGameSelf.transform.localEulerAngles = padSkillPublic.skillSelf(attackOwner.heroType);
-        DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.selfAnimationDes), delegate ()
+        DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.selfAnimationDes, CultureInfo.InvariantCulture), delegate ()
         {
             dianPrefabPool.GetInstance().RecycleObj(itGameSelf);
         });
@@ -639,7 +640,7 @@ public class skill_artillery
         UnitStats attackReceiver = remainingUnitsGame.GetComponent<UnitStats>();
         Transform attackTans = _currentActUnit.GetComponent<UnitStats>().attackTans;
         string[] _attackpos = itinfo_skill.attackpos.Split('|');
-        Vector3 attackPos = attackTans.position + new Vector3(float.Parse(_attackpos[0]), float.Parse(_attackpos[1]), float.Parse(_attackpos[2]));
+        Vector3 attackPos = attackTans.position + new Vector3(float.Parse(_attackpos[0], CultureInfo.InvariantCulture), float.Parse(_attackpos[1], CultureInfo.InvariantCulture), float.Parse(_attackpos[2], CultureInfo.InvariantCulture));
         GameObject itGamefly = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.contrailAnimation);
         itGamefly.transform.position = attackPos;
         float[] array2 = UtilTools.splitFloats(itinfo_skill.contrailAnimationScale, '#', StringSplitOptions.RemoveEmptyEntries);
@@ -663,7 +664,7 @@ public class skill_artillery
                 BattleTurnSystem._instance.isshakeCameraTrue();
                 attackOwner.PlayAudioEffect(11);
                 string[] _strikepos = itinfo_skill.strikepos.Split('|');
-                Vector3 attackstrVector = new Vector3(float.Parse(_strikepos[0]), float.Parse(_strikepos[1]), float.Parse(_strikepos[2]));
+                Vector3 attackstrVector = new Vector3(float.Parse(_strikepos[0], CultureInfo.InvariantCulture), float.Parse(_strikepos[1], CultureInfo.InvariantCulture), float.Parse(_strikepos[2], CultureInfo.InvariantCulture));
                 string[] targetAnimationList = UtilTools.splitStrs(itinfo_skill.targetAnimation, '|', StringSplitOptions.RemoveEmptyEntries);
                 string[] targetAnimationScaleLsit = UtilTools.splitStrs(itinfo_skill.targetAnimationScale, '|', StringSplitOptions.RemoveEmptyEntries);
                 float[] targetAnimationDesDesList = UtilTools.splitFloats(itinfo_skill.targetAnimationDes, '|', StringSplitOptions.RemoveEmptyEntries);

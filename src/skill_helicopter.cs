@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -84,9 +85,9 @@ public class skill_helicopter {
         Transform itFlyPos = _currentActUnit.GetComponent<UnitStats>().attackTans;
 
         string[] attackAcceptpostrs = itinfo_skill.attackpos.Split('|');
-        // float.Parse uses the current culture and throws on text it cannot read, which stops the
+        // float.Parse reads a dot as the decimal point and throws on text it cannot read, which stops the
         // rest of the shot.
-        Vector3 flyOffset = new Vector3(float.Parse(attackAcceptpostrs[0]), float.Parse(attackAcceptpostrs[1]), float.Parse(attackAcceptpostrs[2]));
+        Vector3 flyOffset = new Vector3(float.Parse(attackAcceptpostrs[0], CultureInfo.InvariantCulture), float.Parse(attackAcceptpostrs[1], CultureInfo.InvariantCulture), float.Parse(attackAcceptpostrs[2], CultureInfo.InvariantCulture));
 
 
         GameObject itGameSelf = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.selfAnimation);
@@ -102,7 +103,7 @@ public class skill_helicopter {
 
         // The muzzle effect goes back to the pool after selfAnimationDes seconds. The pool object
         // is reused, so nothing here may touch itGameSelf after that.
-        DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.selfAnimationDes), delegate () {
+        DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.selfAnimationDes, CultureInfo.InvariantCulture), delegate () {
             dianPrefabPool.GetInstance().RecycleObj(itGameSelf);
         });
 
@@ -168,7 +169,7 @@ public class skill_helicopter {
 
                     BattleTurnSystem._instance.isshakeCameraTrue();
                     string[] attackstrpos = itinfo_skill.strikepos.Split('|');
-                    Vector3 attackstrVector = new Vector3(float.Parse(attackstrpos[0]), float.Parse(attackstrpos[1]), float.Parse(attackstrpos[2]));
+                    Vector3 attackstrVector = new Vector3(float.Parse(attackstrpos[0], CultureInfo.InvariantCulture), float.Parse(attackstrpos[1], CultureInfo.InvariantCulture), float.Parse(attackstrpos[2], CultureInfo.InvariantCulture));
 
 
                     attackOwner.PlayAudioEffect(11, false);
@@ -270,7 +271,7 @@ public class skill_helicopter {
 
         Transform itFlyPos = _currentActUnit.GetComponent<UnitStats>().attackTans;
         string[] attackAcceptpostrs = itinfo_skill.attackpos.Split('|');
-        Vector3 flyOffset = new Vector3(float.Parse(attackAcceptpostrs[0]), float.Parse(attackAcceptpostrs[1]), float.Parse(attackAcceptpostrs[2]));
+        Vector3 flyOffset = new Vector3(float.Parse(attackAcceptpostrs[0], CultureInfo.InvariantCulture), float.Parse(attackAcceptpostrs[1], CultureInfo.InvariantCulture), float.Parse(attackAcceptpostrs[2], CultureInfo.InvariantCulture));
 
 
         GameObject itGameSelf = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.selfAnimation);
@@ -286,7 +287,7 @@ public class skill_helicopter {
             itGameSelf.transform.LookAt(attackReceiver.hitTrans.transform.position);
         }
 
-        DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.selfAnimationDes), delegate () {
+        DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.selfAnimationDes, CultureInfo.InvariantCulture), delegate () {
             dianPrefabPool.GetInstance().RecycleObj(itGameSelf);
         });
 
@@ -370,7 +371,7 @@ public class skill_helicopter {
 
             #region 炸弹掉落的效果
             string[] attackstrpos = itinfo_skill.strikepos.Split('|');
-            Vector3 attackstrVector = new Vector3(float.Parse(attackstrpos[0]), float.Parse(attackstrpos[1]), float.Parse(attackstrpos[2]));
+            Vector3 attackstrVector = new Vector3(float.Parse(attackstrpos[0], CultureInfo.InvariantCulture), float.Parse(attackstrpos[1], CultureInfo.InvariantCulture), float.Parse(attackstrpos[2], CultureInfo.InvariantCulture));
 
             string[] targetAnimationList = WW.UtilTools.splitStrs(itinfo_skill.targetAnimation, '|');
             string[] targetAnimationScaleLsit = WW.UtilTools.splitStrs(itinfo_skill.targetAnimationScale, '|');
@@ -448,7 +449,7 @@ public class skill_helicopter {
                     GameObject itGameorther = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.targetBody);
 
                     string[] targetBodyPosstrs = itinfo_skill.targetBodyPos.Split('|');
-                    Vector3 targetBodyPos = new Vector3(float.Parse(targetBodyPosstrs[0]), float.Parse(targetBodyPosstrs[1]), float.Parse(targetBodyPosstrs[2]));
+                    Vector3 targetBodyPos = new Vector3(float.Parse(targetBodyPosstrs[0], CultureInfo.InvariantCulture), float.Parse(targetBodyPosstrs[1], CultureInfo.InvariantCulture), float.Parse(targetBodyPosstrs[2], CultureInfo.InvariantCulture));
 
 
                     itGameorther.transform.position = remainingUnits[i].GetComponent<UnitStats>().hitTrans.transform.position + targetBodyPos;
@@ -464,7 +465,7 @@ public class skill_helicopter {
 
 
 
-                    DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.targetBodyDes), delegate () {
+                    DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.targetBodyDes, CultureInfo.InvariantCulture), delegate () {
                         dianPrefabPool.GetInstance().RecycleObj(itGameorther);
                     });
 
@@ -577,7 +578,7 @@ public class skill_helicopter {
 
         Transform itFlyPos = _currentActUnit.GetComponent<UnitStats>().attackTans;
         string[] attackAcceptpostrs = itinfo_skill.attackpos.Split('|');
-        Vector3 flyOffset = new Vector3(float.Parse(attackAcceptpostrs[0]), float.Parse(attackAcceptpostrs[1]), float.Parse(attackAcceptpostrs[2]));
+        Vector3 flyOffset = new Vector3(float.Parse(attackAcceptpostrs[0], CultureInfo.InvariantCulture), float.Parse(attackAcceptpostrs[1], CultureInfo.InvariantCulture), float.Parse(attackAcceptpostrs[2], CultureInfo.InvariantCulture));
 
 
         GameObject itGameSelf = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.selfAnimation);
@@ -595,7 +596,7 @@ public class skill_helicopter {
 
         itGameSelf.transform.LookAt(attackReceiver.hitTrans.transform.position);
 
-        DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.selfAnimationDes), delegate () {
+        DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.selfAnimationDes, CultureInfo.InvariantCulture), delegate () {
             // This null check covers the pooled object having been destroyed before recycling.
             if (itGameSelf != null) {
                 dianPrefabPool.GetInstance().RecycleObj(itGameSelf);
@@ -649,7 +650,7 @@ public class skill_helicopter {
 
                 attackOwner.PlayAudioEffect(11, false);
                 string[] attackstrpos = itinfo_skill.strikepos.Split('|');
-                Vector3 attackstrVector = new Vector3(float.Parse(attackstrpos[0]), float.Parse(attackstrpos[1]), float.Parse(attackstrpos[2]));
+                Vector3 attackstrVector = new Vector3(float.Parse(attackstrpos[0], CultureInfo.InvariantCulture), float.Parse(attackstrpos[1], CultureInfo.InvariantCulture), float.Parse(attackstrpos[2], CultureInfo.InvariantCulture));
 
                 // The damage value was already computed, but it is applied only if the target
                 // still exists.

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -93,11 +94,11 @@ public class skill_murphy
         //技能飞行特效和拖尾的量处理
         Transform itFlyPos = _currentActUnit.GetComponent<UnitStats>().attackTans;
         // attackpos must hold at least three numbers separated by '|'. float.Parse throws on a
-        // missing or non-numeric part and uses the current culture's decimal separator.
+        // missing or non-numeric part and reads a dot as the decimal separator.
         string[] itTrailEffectPosition = itinfo_skill.attackpos.Split('|');
         // The offset is added to a copy of the attackTans position, so the transform itself does
         // not move.
-        Vector3 itFlyPoint = itFlyPos.position + new Vector3(float.Parse(itTrailEffectPosition[0]), float.Parse(itTrailEffectPosition[1]), float.Parse(itTrailEffectPosition[2]));
+        Vector3 itFlyPoint = itFlyPos.position + new Vector3(float.Parse(itTrailEffectPosition[0], CultureInfo.InvariantCulture), float.Parse(itTrailEffectPosition[1], CultureInfo.InvariantCulture), float.Parse(itTrailEffectPosition[2], CultureInfo.InvariantCulture));
 
         //角色自身特效的量处理
         GameObject itGameSelf = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.selfAnimation);
@@ -110,7 +111,7 @@ public class skill_murphy
 
         // selfAnimationDes is a seconds string that decides when the muzzle effect returns to the
         // pool.
-        DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.selfAnimationDes), () =>
+        DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.selfAnimationDes, CultureInfo.InvariantCulture), () =>
         {
             dianPrefabPool.GetInstance().RecycleObj(itGameSelf);
         });
@@ -168,7 +169,7 @@ public class skill_murphy
                 // targetBodyPos uses the same "x|y|z" format as attackpos. It is added to the
                 // target's hitTrans position.
                 string[] itAttackedPos = itinfo_skill.targetBodyPos.Split('|');
-                Vector3 v1 = new Vector3(float.Parse(itAttackedPos[0]), float.Parse(itAttackedPos[1]), float.Parse(itAttackedPos[2]));
+                Vector3 v1 = new Vector3(float.Parse(itAttackedPos[0], CultureInfo.InvariantCulture), float.Parse(itAttackedPos[1], CultureInfo.InvariantCulture), float.Parse(itAttackedPos[2], CultureInfo.InvariantCulture));
 
                 GameObject itGameorther = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.targetBody);
                 ParticleSystem itGameotherpatcs = itGameorther.GetComponent<ParticleSystem>();
@@ -180,7 +181,7 @@ public class skill_murphy
                 BattleTurnSystem._instance.isshakeCameraTrue();
 
                 // The hit effect's lifetime comes from the targetBodyDes seconds string.
-                DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.targetBodyDes), () =>
+                DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.targetBodyDes, CultureInfo.InvariantCulture), () =>
                 {
                     if (itGameorther != null)
                     {
@@ -385,7 +386,7 @@ public class skill_murphy
 
         Transform itFlyPos = _currentActUnit.GetComponent<UnitStats>().attackTans;
         string[] itTrailEffectPosition = itinfo_skill.attackpos.Split('|');
-        Vector3 itFlyPoint = itFlyPos.position + new Vector3(float.Parse(itTrailEffectPosition[0]), float.Parse(itTrailEffectPosition[1]), float.Parse(itTrailEffectPosition[2]));
+        Vector3 itFlyPoint = itFlyPos.position + new Vector3(float.Parse(itTrailEffectPosition[0], CultureInfo.InvariantCulture), float.Parse(itTrailEffectPosition[1], CultureInfo.InvariantCulture), float.Parse(itTrailEffectPosition[2], CultureInfo.InvariantCulture));
 
         // The crouch-fire trigger and the projectile start 0.1s after each shot tick.
         DTime.ExecuteAfterSeconds(0.1f, () =>
@@ -435,12 +436,12 @@ public class skill_murphy
 
                 GameObject itGameorther = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.targetBody);
                 string[] itAttackedPos = itinfo_skill.targetBodyPos.Split('|');
-                Vector3 v1 = new Vector3(float.Parse(itAttackedPos[0]), float.Parse(itAttackedPos[1]), float.Parse(itAttackedPos[2]));
+                Vector3 v1 = new Vector3(float.Parse(itAttackedPos[0], CultureInfo.InvariantCulture), float.Parse(itAttackedPos[1], CultureInfo.InvariantCulture), float.Parse(itAttackedPos[2], CultureInfo.InvariantCulture));
                 itGameorther.transform.position = _currentActUnitTarget.GetComponent<UnitStats>().hitTrans.position + v1;
                 float[] itSccale = WW.UtilTools.splitFloats(itinfo_skill.targetBodyScale, '#');
                 itGameorther.transform.localScale = new Vector3(itSccale[0], itSccale[1], itSccale[2]);
                 itGameorther.transform.localEulerAngles = WW.padSkillPublic.skillTarget(attackReceiver.heroType);
-                DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.targetBodyDes), () =>
+                DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.targetBodyDes, CultureInfo.InvariantCulture), () =>
                 {
                     dianPrefabPool.GetInstance().RecycleObj(itGameorther);
                 });
@@ -526,7 +527,7 @@ public class skill_murphy
         Transform itFlyPos = _currentActUnit.GetComponent<UnitStats>().attackTans;
         string[] itTrailEffectPosition = itinfo_skill.attackpos.Split('|');
 
-        Vector3 itFlyPoint = itFlyPos.position + new Vector3(float.Parse(itTrailEffectPosition[0]), float.Parse(itTrailEffectPosition[1]), float.Parse(itTrailEffectPosition[2]));
+        Vector3 itFlyPoint = itFlyPos.position + new Vector3(float.Parse(itTrailEffectPosition[0], CultureInfo.InvariantCulture), float.Parse(itTrailEffectPosition[1], CultureInfo.InvariantCulture), float.Parse(itTrailEffectPosition[2], CultureInfo.InvariantCulture));
 
         GameObject itGameSelf = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.selfAnimation);
         // The muzzle effect here sits 0.05 units above the attacker's feet, not at attackTans.
@@ -536,7 +537,7 @@ public class skill_murphy
         itGameSelf.transform.localEulerAngles = WW.padSkillPublic.skillSelf(attackOwner.heroType);
         itGameSelf.transform.LookAt(_currentActUnitTarget.GetComponent<UnitStats>().hitTrans.transform.position);
 
-        DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.selfAnimationDes), () =>
+        DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.selfAnimationDes, CultureInfo.InvariantCulture), () =>
         {
             dianPrefabPool.GetInstance().RecycleObj(itGameSelf);
         });
@@ -594,12 +595,12 @@ public class skill_murphy
 
                 GameObject itGameorther = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.targetBody);
                 string[] itAttackedPos = itinfo_skill.targetBodyPos.Split('|');
-                Vector3 v1 = new Vector3(float.Parse(itAttackedPos[0]), float.Parse(itAttackedPos[1]), float.Parse(itAttackedPos[2]));
+                Vector3 v1 = new Vector3(float.Parse(itAttackedPos[0], CultureInfo.InvariantCulture), float.Parse(itAttackedPos[1], CultureInfo.InvariantCulture), float.Parse(itAttackedPos[2], CultureInfo.InvariantCulture));
                 itGameorther.transform.position = _currentActUnitTarget.GetComponent<UnitStats>().hitTrans.position + v1;
                 float[] itSccale = WW.UtilTools.splitFloats(itinfo_skill.targetBodyScale, '#');
                 itGameorther.transform.localScale = new Vector3(itSccale[0], itSccale[1], itSccale[2]);
                 itGameorther.transform.localEulerAngles = WW.padSkillPublic.skillTarget(attackReceiver.heroType);
-                DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.targetBodyDes), () =>
+                DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.targetBodyDes, CultureInfo.InvariantCulture), () =>
                 {
                     dianPrefabPool.GetInstance().RecycleObj(itGameorther);
                 });

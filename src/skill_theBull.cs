@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using WW;
 using WW;
@@ -42,14 +43,14 @@ public class skill_theBull
         string[] attackposStrs = itinfo_skill.attackpos.Split('|');
         // The configured offset is added to the attack bone's position. The bone itself is not
         // moved, so each cast starts from the same point.
-        Vector3 questAttackPos = questAttackBone.position + new Vector3(float.Parse(attackposStrs[0]), float.Parse(attackposStrs[1]), float.Parse(attackposStrs[2]));
+        Vector3 questAttackPos = questAttackBone.position + new Vector3(float.Parse(attackposStrs[0], CultureInfo.InvariantCulture), float.Parse(attackposStrs[1], CultureInfo.InvariantCulture), float.Parse(attackposStrs[2], CultureInfo.InvariantCulture));
         GameObject itGameSelf = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.selfAnimation);
         itGameSelf.transform.position = questAttackPos;
         float[] animationSelfScale = UtilTools.splitFloats(itinfo_skill.selfAnimationScale);
         itGameSelf.transform.localScale = new Vector3(animationSelfScale[0], animationSelfScale[1], animationSelfScale[2]);
         itGameSelf.transform.localEulerAngles= padSkillPublic.skillSelf(attackOwner.heroType);
         itGameSelf.transform.LookAt(attackReceiver.hitTrans.transform.position);
-        DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.selfAnimationDes), () =>
+        DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.selfAnimationDes, CultureInfo.InvariantCulture), () =>
         {
             dianPrefabPool.GetInstance().RecycleObj(itGameSelf);
         });
@@ -113,7 +114,7 @@ public class skill_theBull
                 attackOwner.PlayAudioEffect(11, false);
                 BattleTurnSystem._instance.WaitForTakeDamage_2(0, _currentActUnitTarget, Mathf.Round(damage), padGameSet.restraint(attackOwner, attackReceiver));
                 string[] attackstrStrs = itinfo_skill.strikepos.Split('|');
-                Vector3 attackstrVector = new Vector3(float.Parse(attackstrStrs[0]), float.Parse(attackstrStrs[1]), float.Parse(attackstrStrs[2]));
+                Vector3 attackstrVector = new Vector3(float.Parse(attackstrStrs[0], CultureInfo.InvariantCulture), float.Parse(attackstrStrs[1], CultureInfo.InvariantCulture), float.Parse(attackstrStrs[2], CultureInfo.InvariantCulture));
                 string[] targetAnimationList = UtilTools.splitStrs(itinfo_skill.targetAnimation);
                 string[] targetAnimationScaleLsit = UtilTools.splitStrs(itinfo_skill.targetAnimationScale, '|');
                 // The effect lists are indexed 0 and 2 for name, scale and start time, but 0 and 1
@@ -196,14 +197,14 @@ public class skill_theBull
         string[] attackposStrs = itinfo_skill.attackpos.Split('|');
         // The offset is added to a copy of the attack bone's position, the same way the single
         // shot does, so it does not build up over repeated casts.
-        Vector3 questAttackPos = questAttackBone.position + new Vector3(float.Parse(attackposStrs[0]), float.Parse(attackposStrs[1]), float.Parse(attackposStrs[2]));
+        Vector3 questAttackPos = questAttackBone.position + new Vector3(float.Parse(attackposStrs[0], CultureInfo.InvariantCulture), float.Parse(attackposStrs[1], CultureInfo.InvariantCulture), float.Parse(attackposStrs[2], CultureInfo.InvariantCulture));
         GameObject itGameSelf = dianPrefabPool.GetInstance().GetObj("skill/"+itinfo_skill.selfAnimation);
         itGameSelf.transform.position = questAttackPos;
         float[] animationSelfScale = UtilTools.splitFloats(itinfo_skill.selfAnimationScale);
         itGameSelf.transform.localScale = new Vector3(animationSelfScale[0], animationSelfScale[1], animationSelfScale[2]);
         itGameSelf.transform.localEulerAngles = padSkillPublic.skillSelf(attackOwner.heroType);
         itGameSelf.transform.LookAt(attackReceiver.hitTrans.transform.position);
-        DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.selfAnimationDes), () =>
+        DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.selfAnimationDes, CultureInfo.InvariantCulture), () =>
         {
             dianPrefabPool.GetInstance().RecycleObj(itGameSelf);
         });
@@ -277,7 +278,7 @@ public class skill_theBull
             // Each hit offset is read as three '|'-separated floats, e.g. "0|0.5|0" gives (0, 0.5,
             // 0). There must be at least three parts, or indexing throws inside the timer
             // callback.
-            Vector3 attackstrVector = new Vector3(float.Parse(attackstrStrs[0]), float.Parse(attackstrStrs[1]), float.Parse(attackstrStrs[2]));
+            Vector3 attackstrVector = new Vector3(float.Parse(attackstrStrs[0], CultureInfo.InvariantCulture), float.Parse(attackstrStrs[1], CultureInfo.InvariantCulture), float.Parse(attackstrStrs[2], CultureInfo.InvariantCulture));
             string[] targetAnimationList = UtilTools.splitStrs(itinfo_skill.targetAnimation);
             string[] targetAnimationScaleLsit = UtilTools.splitStrs(itinfo_skill.targetAnimationScale, '|');
             float[] targetAnimationDesDesList = UtilTools.splitFloats(itinfo_skill.targetAnimationDes);
@@ -343,12 +344,12 @@ public class skill_theBull
                         attackOwner.PlayAudioEffect(11, false);
                         GameObject itGameorther = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.targetBody);
                         string[] strikeposStrs = itinfo_skill.targetBodyPos.Split('|');
-                        Vector3 strikeposVector = new Vector3(float.Parse(strikeposStrs[0]), float.Parse(strikeposStrs[1]), float.Parse(strikeposStrs[2]));
+                        Vector3 strikeposVector = new Vector3(float.Parse(strikeposStrs[0], CultureInfo.InvariantCulture), float.Parse(strikeposStrs[1], CultureInfo.InvariantCulture), float.Parse(strikeposStrs[2], CultureInfo.InvariantCulture));
                         itGameorther.transform.position = remainingUnits[i].GetComponent<UnitStats>().hitTrans.transform.position;
                         float[] targetBodyScale = UtilTools.splitFloats(itinfo_skill.targetBodyScale);
                         itGameorther.transform.localScale = new Vector3(targetBodyScale[0], targetBodyScale[1], targetBodyScale[2]);
                         itGameorther.transform.LookAt(remainingUnits[i].GetComponent<UnitStats>().hitTrans.transform.position);
-                        DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.targetBodyDes), () =>
+                        DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.targetBodyDes, CultureInfo.InvariantCulture), () =>
                         {
                             dianPrefabPool.GetInstance().RecycleObj(itGameorther);
                         });
@@ -416,14 +417,14 @@ public class skill_theBull
         string[] attackposStrs = itinfo_skill.attackpos.Split('|');
         // The offset is added to a copy of the attack bone's position; the per-target shots add
         // the same offset, so all start from the same point and the bone is not moved.
-        Vector3 questAttackPos = questAttackBone.position + new Vector3(float.Parse(attackposStrs[0]), float.Parse(attackposStrs[1]), float.Parse(attackposStrs[2]));
+        Vector3 questAttackPos = questAttackBone.position + new Vector3(float.Parse(attackposStrs[0], CultureInfo.InvariantCulture), float.Parse(attackposStrs[1], CultureInfo.InvariantCulture), float.Parse(attackposStrs[2], CultureInfo.InvariantCulture));
         GameObject itGameSelf = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.selfAnimation);
         itGameSelf.transform.position = questAttackPos;
         float[] animationSelfScale = UtilTools.splitFloats(itinfo_skill.selfAnimationScale);
         itGameSelf.transform.localScale = new Vector3(animationSelfScale[0], animationSelfScale[1], animationSelfScale[2]);
         itGameSelf.transform.localEulerAngles = padSkillPublic.skillSelf(attackOwner.heroType);
         itGameSelf.transform.LookAt(attackReceiver.hitTrans.transform.position);
-        DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.selfAnimationDes), () =>
+        DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.selfAnimationDes, CultureInfo.InvariantCulture), () =>
         {
             dianPrefabPool.GetInstance().RecycleObj(itGameSelf);
         });
@@ -476,7 +477,7 @@ public class skill_theBull
         UnitStats attackReceiver = remainingUnitsGame.GetComponent<UnitStats>();
         Transform questAttackBone = _currentActUnit.GetComponent<UnitStats>().attackTans;
         string[] attackposStrs = itinfo_skill.attackpos.Split('|');
-        Vector3 questAttackPos = questAttackBone.position + new Vector3(float.Parse(attackposStrs[0]), float.Parse(attackposStrs[1]), float.Parse(attackposStrs[2]));
+        Vector3 questAttackPos = questAttackBone.position + new Vector3(float.Parse(attackposStrs[0], CultureInfo.InvariantCulture), float.Parse(attackposStrs[1], CultureInfo.InvariantCulture), float.Parse(attackposStrs[2], CultureInfo.InvariantCulture));
         attackOwner.PlayAudioEffect(10, false);
         GameObject itGamefly = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.contrailAnimation);
         itGamefly.transform.position = questAttackPos;
@@ -495,7 +496,7 @@ public class skill_theBull
                 BattleTurnSystem._instance.isshakeCameraTrue();
                 attackOwner.PlayAudioEffect(11, false);
                 string[] attackstrStrs = itinfo_skill.strikepos.Split('|');
-                Vector3 attackstrVector = new Vector3(float.Parse(attackstrStrs[0]), float.Parse(attackstrStrs[1]), float.Parse(attackstrStrs[2]));
+                Vector3 attackstrVector = new Vector3(float.Parse(attackstrStrs[0], CultureInfo.InvariantCulture), float.Parse(attackstrStrs[1], CultureInfo.InvariantCulture), float.Parse(attackstrStrs[2], CultureInfo.InvariantCulture));
                 Vector3 _currentActUnitTargetVector = remainingUnitsGame.transform.position;
                 string[] targetAnimationList = UtilTools.splitStrs(itinfo_skill.targetAnimation);
                 string[] targetAnimationScaleLsit = UtilTools.splitStrs(itinfo_skill.targetAnimationScale, '|');

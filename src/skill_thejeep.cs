@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 using Spine.Unity;
 using unitytool;
@@ -161,7 +162,7 @@ public class skill_thejeep
         Transform itFlyPos = itFly.transform;
         string[] strs = itinfo_skill.attackpos.Split('|');
         // The attackpos offset "x|y|z" is added to a copy of itFly's position, not to its transform.
-        Vector3 flyStartPos = itFlyPos.position + new Vector3(float.Parse(strs[0]), float.Parse(strs[1]), float.Parse(strs[2]));
+        Vector3 flyStartPos = itFlyPos.position + new Vector3(float.Parse(strs[0], CultureInfo.InvariantCulture), float.Parse(strs[1], CultureInfo.InvariantCulture), float.Parse(strs[2], CultureInfo.InvariantCulture));
         float flyTime = itinfo_skill.contrailSpeed;
 
         if (_currentActUnitTarget == null)
@@ -206,12 +207,12 @@ public class skill_thejeep
             // with zero rotation.
             GameObject itGameorther = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.targetBody); 
             string[] strsstr = itinfo_skill.targetBodyPos.Split('|');
-            Vector3 backAttackstrVector = new Vector3(float.Parse(strsstr[0]), float.Parse(strsstr[1]), float.Parse(strsstr[2]));
+            Vector3 backAttackstrVector = new Vector3(float.Parse(strsstr[0], CultureInfo.InvariantCulture), float.Parse(strsstr[1], CultureInfo.InvariantCulture), float.Parse(strsstr[2], CultureInfo.InvariantCulture));
             itGameorther.transform.localEulerAngles = new Vector3(0, 0, 0);
             itGameorther.transform.position = _currentActUnitTarget.GetComponent<UnitStats>().hitTrans.position;
             float[] targetScale = UtilTools.splitFloats(itinfo_skill.targetBodyScale, '#');
             itGameorther.transform.localScale = new Vector3(targetScale[0], targetScale[1], targetScale[2]);
-            DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.targetBodyDes), () =>
+            DTime.ExecuteAfterSeconds(float.Parse(itinfo_skill.targetBodyDes, CultureInfo.InvariantCulture), () =>
             {
                 dianPrefabPool.GetInstance().RecycleObj(itGameorther);
             });
@@ -346,7 +347,7 @@ public class skill_thejeep
         Transform itFlyPos = _currentActUnit.GetComponent<UnitStats>().attackTans;
         string[] strs = itinfo_skill.attackpos.Split('|');
         // The attackpos offset is added to a copy of the attacker's attackTans position.
-        Vector3 flyStartPos = itFlyPos.position + new Vector3(float.Parse(strs[0]), float.Parse(strs[1]), float.Parse(strs[2]));
+        Vector3 flyStartPos = itFlyPos.position + new Vector3(float.Parse(strs[0], CultureInfo.InvariantCulture), float.Parse(strs[1], CultureInfo.InvariantCulture), float.Parse(strs[2], CultureInfo.InvariantCulture));
 
         GameObject itGameSelf = dianPrefabPool.GetInstance().GetObj("skill/" + itinfo_skill.selfAnimation); 
         itGameSelf.transform.position = flyStartPos;
@@ -390,7 +391,7 @@ public class skill_thejeep
                     return;
                 }
                 string[] strsstr = itinfo_skill.strikepos.Split('|');
-                Vector3 attackstrVector = new Vector3(float.Parse(strsstr[0]), float.Parse(strsstr[1]), float.Parse(strsstr[2]));
+                Vector3 attackstrVector = new Vector3(float.Parse(strsstr[0], CultureInfo.InvariantCulture), float.Parse(strsstr[1], CultureInfo.InvariantCulture), float.Parse(strsstr[2], CultureInfo.InvariantCulture));
                 attackOwner.PlayAudioEffect(11);
                 string[] targetAnimationList = UtilTools.splitStrs(itinfo_skill.targetAnimation, '|');
                 string[] targetAnimationScaleLsit = UtilTools.splitStrs(itinfo_skill.targetAnimationScale, '|');
